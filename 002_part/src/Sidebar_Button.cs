@@ -1,0 +1,77 @@
+using UnityEngine;
+using System;
+using UnityEngine.UI;
+using Holoville.HOTween;
+
+[Serializable]
+public class Sidebar_Button : MonoBehaviour
+{
+	public GameObject content;
+	
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void ShowAndHideSidebarMenu()
+	{
+		// This is the open x position scaled by aspect ratio. At 720x1280 it gives
+		// 1280/(1280/720)=720, so the result is 5.93. Wider screens push the position further
+		// right.
+		float valueContentWidthInPixel = 5.93f + (0.01f * ((1280f / (Screen.height * 1f / (Screen.width * 1f))) - 720f));
+		// The 5.5 threshold sits just below 5.93 so that an open menu counts as open. A menu
+		// caught mid-tween under 5.5 counts as closed.
+		if (content.transform.position.x < 5.5f)
+		{
+			TweenParms parms = new TweenParms();
+			Vector3 endValue = new Vector3((float)valueContentWidthInPixel, 0f, 0f);
+			parms.Prop("position", endValue);
+			parms.Ease(EaseType.EaseOutBack);
+			HOTween.To(content.transform, 0.25f, parms);
+			// Opening makes the button 5000 tall so it covers the screen and catches taps. Closing
+			// restores the height to 126.
+			int posY = 5000;
+			Vector2 sizeDelta = (gameObject.GetComponent(typeof(RectTransform)) as RectTransform).sizeDelta;
+			sizeDelta.y = posY;
+			(gameObject.GetComponent(typeof(RectTransform)) as RectTransform).sizeDelta = sizeDelta;
+		}
+		else
+		{
+			TweenParms parms = new TweenParms();
+			Vector3 endValue = new Vector3(0f, 0f, 0f);
+			parms.Prop("position", endValue);
+			parms.Ease(EaseType.EaseOutBack);
+			HOTween.To(content.transform, 0.25f, parms);
+			int posY = 126;
+			Vector2 sizeDelta = (gameObject.GetComponent(typeof(RectTransform)) as RectTransform).sizeDelta;
+			sizeDelta.y = posY;
+			(gameObject.GetComponent(typeof(RectTransform)) as RectTransform).sizeDelta = sizeDelta;
+		}
+	}
+
+	public virtual void HideSideBarMenu()
+	{
+		float valueContentWidthInPixel = 5.93f + (0.01f * ((1280f / (Screen.height * 1f / (Screen.width * 1f))) - 720f));
+		// This only closes the menu and does nothing if it is already closed. It eases in rather
+		// than out.
+		if (content.transform.position.x >= 5.5f)
+		{
+			TweenParms parms = new TweenParms();
+			Vector3 endValue = new Vector3(0f, 0f, 0f);
+			parms.Prop("position", endValue);
+			parms.Ease(EaseType.EaseInBack);
+			HOTween.To(content.transform, 0.25f, parms);
+			int posY = 126;
+			Vector2 sizeDelta = (gameObject.GetComponent(typeof(RectTransform)) as RectTransform).sizeDelta;
+			sizeDelta.y = posY;
+			(gameObject.GetComponent(typeof(RectTransform)) as RectTransform).sizeDelta = sizeDelta;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
