@@ -25,8 +25,8 @@ public partial class BasicFunctions : MonoBehaviour
 	public static IEnumerator ShowToastScale1(string message) => new Generator1(message).GetEnumerator();
 
 	/// <summary>
-	/// The error log is only stored at construction; nothing here reads or validates it, so null is
-	/// passed through unchanged.
+	/// The error log is only printed (its first line; null prints as empty); the toast shows the
+	/// user a plain connection message, never the raw log.
 	/// </summary>
 	public static IEnumerator ShowErrorToast(string errorLog) => new Generator2(errorLog).GetEnumerator();
 
@@ -65,6 +65,38 @@ public partial class BasicFunctions : MonoBehaviour
 			{
 				this.message = message;
 			}
+
+			/// <summary>
+			/// Copies the scene's "Toast" object to its place, fades the copy in with the message,
+			/// keeps it for timer seconds, fades it out and destroys it.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				switch (this._state)
+				{
+				case 1:
+					return false;
+				case 2:
+					Holoville.HOTween.HOTween.To(this.toastObj.GetComponent<Image>(), 0.5f, "color", new Color(0.4745f, 0.7725f, 0.6588f, 0f), false, Holoville.HOTween.EaseType.EaseOutBack, 0f);
+					return this.Yield(3, new WaitForSeconds(0.5f));
+				case 3:
+					UnityEngine.Object.Destroy(this.toastObj);
+					this.YieldDefault(1);
+					return false;
+				default:
+					GameObject toastTemplate = GameObject.Find("Toast");
+					this.position = toastTemplate.GetComponent<RectTransform>().anchoredPosition;
+					this.toastObj = (GameObject) UnityEngine.Object.Instantiate(toastTemplate, toastTemplate.transform.position, Quaternion.identity);
+					this.toastObj.transform.parent = toastTemplate.transform.parent;
+					this.toastObj.transform.localScale = new Vector3(1f, 1f, 1f);
+					this.toastObj.GetComponent<RectTransform>().anchoredPosition = this.position;
+					this.toastObj.transform.Find("Toast_Text").gameObject.GetComponent<Text>().text = this.message;
+					this.toastObj.GetComponent<RectTransform>().sizeDelta = new Vector2(this.toastObj.GetComponent<RectTransform>().sizeDelta.x, 44f + this.toastObj.transform.Find("Toast_Text").gameObject.GetComponent<Text>().preferredHeight / 3f);
+					Holoville.HOTween.HOTween.To(this.toastObj.GetComponent<Image>(), 0.5f, "color", new Color(0.4745f, 0.7725f, 0.6588f, 1f), false, Holoville.HOTween.EaseType.EaseOutBack, 0f);
+					this.timer = 2f;
+					return this.Yield(2, new WaitForSeconds(this.timer));
+				}
+			}
 		}
 	}
 
@@ -101,6 +133,39 @@ public partial class BasicFunctions : MonoBehaviour
 			{
 				this.message = message;
 			}
+
+			/// <summary>
+			/// Copies the scene's "Toast" object to its place and grows the copy from scale 0 to 1
+			/// with the message, keeps it for timer seconds, shrinks it back and destroys it.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				switch (this._state)
+				{
+				case 1:
+					return false;
+				case 2:
+					Holoville.HOTween.HOTween.To(this.toastObj.transform, 0.25f, "localScale", new Vector3(0f, 0f, 0f), false, Holoville.HOTween.EaseType.EaseOutBack, 0f);
+					return this.Yield(3, new WaitForSeconds(0.25f));
+				case 3:
+					UnityEngine.Object.Destroy(this.toastObj);
+					this.YieldDefault(1);
+					return false;
+				default:
+					GameObject toastTemplate = GameObject.Find("Toast");
+					this.position = toastTemplate.GetComponent<RectTransform>().anchoredPosition;
+					this.toastObj = (GameObject) UnityEngine.Object.Instantiate(toastTemplate, toastTemplate.transform.position, Quaternion.identity);
+					this.toastObj.transform.parent = toastTemplate.transform.parent;
+					this.toastObj.transform.localScale = new Vector3(this.scale, this.scale, this.scale);
+					this.toastObj.GetComponent<RectTransform>().anchoredPosition = this.position;
+					this.toastObj.transform.Find("Toast_Text").gameObject.GetComponent<Text>().text = this.message;
+					this.toastObj.GetComponent<RectTransform>().sizeDelta = new Vector2(this.toastObj.GetComponent<RectTransform>().sizeDelta.x, 44f + this.toastObj.transform.Find("Toast_Text").gameObject.GetComponent<Text>().preferredHeight / 3f);
+					this.toastObj.GetComponent<Image>().color = new Color(0.4745f, 0.7725f, 0.6588f, 1f);
+					Holoville.HOTween.HOTween.To(this.toastObj.transform, 0.5f, "localScale", new Vector3(1f, 1f, 1f), false, Holoville.HOTween.EaseType.EaseOutBack, 0f);
+					this.timer = 2f;
+					return this.Yield(2, new WaitForSeconds(this.timer));
+				}
+			}
 		}
 	}
 
@@ -120,8 +185,8 @@ public partial class BasicFunctions : MonoBehaviour
 		internal sealed partial class Enumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			/// <summary>
-			/// Values starts empty and index at zero, so each error toast begins from the first
-			/// entry.
+			/// Values holds the first line of the error log (for print) and index the position of
+			/// its first line break, or -1.
 			/// </summary>
 			internal string values = default(string);
 
@@ -138,6 +203,44 @@ public partial class BasicFunctions : MonoBehaviour
 			public Enumerator(string errorLog)
 			{
 				this.errorLog = errorLog;
+			}
+
+			/// <summary>
+			/// Prints the error log and shows the user a plain connection message instead of it, in
+			/// a copy of the scene's "Toast" object that fades in, stays for timer seconds, fades out
+			/// and is destroyed.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				switch (this._state)
+				{
+				case 1:
+					return false;
+				case 2:
+					Holoville.HOTween.HOTween.To(this.toastObj.GetComponent<Image>(), 0.5f, "color", new Color(0.4745f, 0.7725f, 0.6588f, 0f), false, Holoville.HOTween.EaseType.EaseOutBack, 0f);
+					return this.Yield(3, new WaitForSeconds(0.5f));
+				case 3:
+					UnityEngine.Object.Destroy(this.toastObj);
+					this.YieldDefault(1);
+					return false;
+				default:
+					this.values = (this.errorLog == null) ? string.Empty : this.errorLog;
+					this.index = this.values.IndexOf('\n');
+					if (this.index > -1)
+						this.values = this.values.Substring(0, this.index);
+					MonoBehaviour.print("error: " + this.values);
+					GameObject toastTemplate = GameObject.Find("Toast");
+					this.position = toastTemplate.GetComponent<RectTransform>().anchoredPosition;
+					this.toastObj = (GameObject) UnityEngine.Object.Instantiate(toastTemplate, toastTemplate.transform.position, Quaternion.identity);
+					this.toastObj.transform.parent = toastTemplate.transform.parent;
+					this.toastObj.transform.localScale = new Vector3(1f, 1f, 1f);
+					this.toastObj.GetComponent<RectTransform>().anchoredPosition = this.position;
+					this.toastObj.transform.Find("Toast_Text").gameObject.GetComponent<Text>().text = "Ada masalah dengan koneksi Kamu. :)";
+					this.toastObj.GetComponent<RectTransform>().sizeDelta = new Vector2(this.toastObj.GetComponent<RectTransform>().sizeDelta.x, 44f + this.toastObj.transform.Find("Toast_Text").gameObject.GetComponent<Text>().preferredHeight / 3f);
+					Holoville.HOTween.HOTween.To(this.toastObj.GetComponent<Image>(), 0.5f, "color", new Color(0.4745f, 0.7725f, 0.6588f, 1f), false, Holoville.HOTween.EaseType.EaseOutBack, 0f);
+					this.timer = 2f;
+					return this.Yield(2, new WaitForSeconds(this.timer));
+				}
 			}
 		}
 	}

@@ -106,7 +106,9 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
         } 
     }
     
-    IEnumerator GetAndSetImage()
+    // Same job as the public GetAndSetImage (Add_Product_Camera_Controller.cs), which both callers use;
+    // kept under another name so the two no longer clash.
+    IEnumerator GetAndSetImageCopy()
     {
         for(int i=0;i < jsonDetailInfo["data"]["display_picts"].Count; i++)
         {

@@ -41,6 +41,7 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 	public GameObject activate1, activate2, activate3, activate4, activate5, activate6, activate7, activate8, activate9, activate10;
 	public GameObject activateOn1, activateOff1, activateOn2, activateOff2, activateOn3, activateOff3, activateOn4, activateOff4, activateOn5, activateOff5, activateOn6, activateOff6, activateOn7, activateOff7, activateOn8, activateOff8, activateOn9, activateOff9, activateOn10, activateOff10;
 	public GameObject loadingIcon, shadow, confirmation, tutorial, tutorialShare;
+	public Button saveProduct, publishProduct;
 
 	public GoogleAnalyticsV3 googleAnalytics;
 	private GameObject categoryListText, categoryListNonBoldText;
@@ -464,5 +465,91 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 	public virtual void OnUploadBarangClicked()
 	{	
 		StartCoroutine(UploadBarang());
+	}
+
+	/// <summary>
+	/// Checks what UploadBarang sends: a chosen category, name, price (parsed with int.Parse when
+	/// sharing, so plain digits), weight, stock (the single field, or every enabled row up to
+	/// amountMultipleVariety, at least one) and at least one photo. An empty or wrong input field
+	/// gets a red placeholder message and outline; a missing choice or photo gets a toast.
+	/// </summary>
+	public virtual bool VerifyField()
+	{
+		int number;
+
+		for (int i = 0; i < inputFieldList.Length; i++)
+		{
+			inputFieldList[i].gameObject.GetComponent<Outline>().effectColor = new Color32(191, 191, 191, 255);
+			inputFieldList[i].placeholder.gameObject.GetComponent<Text>().color = new Color32(138, 138, 138, 255);
+		}
+
+		if (String.IsNullOrEmpty(categoryID))
+		{
+			StartCoroutine(BasicFunctions.ShowToastScale1("Kategori tidak boleh kosong"));
+			return false;
+		}
+
+		if (productNameText.Trim() == string.Empty)
+		{
+			namaBarangText.placeholder.gameObject.GetComponent<Text>().text = "Nama barang tidak boleh kosong";
+			namaBarangText.placeholder.gameObject.GetComponent<Text>().color = Color.red;
+			namaBarangText.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			return false;
+		}
+
+		if (!int.TryParse(priceText, System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out number))
+		{
+			hargaText.placeholder.gameObject.GetComponent<Text>().text = String.IsNullOrEmpty(priceText) ? "Harga tidak boleh kosong" : "Harga harus berupa angka";
+			hargaText.placeholder.gameObject.GetComponent<Text>().color = Color.red;
+			hargaText.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			return false;
+		}
+
+		if (String.IsNullOrEmpty(beratText))
+		{
+			StartCoroutine(BasicFunctions.ShowToastScale1("Berat tidak boleh kosong"));
+			return false;
+		}
+
+		if (GameObject.Find("Single"))
+		{
+			if (!int.TryParse(stockTextSingle, System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out number))
+			{
+				stokTextSingle.placeholder.gameObject.GetComponent<Text>().text = String.IsNullOrEmpty(stockTextSingle) ? "Stok tidak boleh kosong" : "Stok harus berupa angka";
+				stokTextSingle.placeholder.gameObject.GetComponent<Text>().color = Color.red;
+				stokTextSingle.gameObject.GetComponent<Outline>().effectColor = Color.red;
+				return false;
+			}
+		}
+		else
+		{
+			int stockRows = 0;
+			for (int i = 0; i < amountMultipleVariety && i < 10; i++)
+			{
+				if (stokTextMultiple[i].enabled)
+				{
+					if (!int.TryParse(stockTextMultiple[i], System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out number))
+					{
+						stokTextMultiple[i].placeholder.gameObject.GetComponent<Text>().text = String.IsNullOrEmpty(stockTextMultiple[i]) ? "Stok tidak boleh kosong" : "Stok harus berupa angka";
+						stokTextMultiple[i].placeholder.gameObject.GetComponent<Text>().color = Color.red;
+						stokTextMultiple[i].gameObject.GetComponent<Outline>().effectColor = Color.red;
+						return false;
+					}
+					stockRows++;
+				}
+			}
+			if (stockRows == 0)
+			{
+				StartCoroutine(BasicFunctions.ShowToastScale1("Stok tidak boleh kosong"));
+				return false;
+			}
+		}
+
+		if (!takenImage[0] && !takenImage[1] && !takenImage[2] && !takenImage[3] && !takenImage[4])
+		{
+			StartCoroutine(BasicFunctions.ShowToastScale1("Foto produk kamu masih kosong"));
+			return false;
+		}
+		return true;
 	}
 }

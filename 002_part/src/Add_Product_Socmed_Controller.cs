@@ -496,4 +496,151 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour {
 		// The header shows the product number, starting at "Produk 1".
 		headerText.text = "Produk " + currentProductID;
 	}
+
+	/// <summary>
+	/// Checks what UploadBarang (and AddProductGenerator) send: a chosen category, name, price
+	/// (parsed with int.Parse when sharing, so plain digits), weight, stock (the single field, or
+	/// every enabled row up to amountMultipleVariety, at least one) and at least one photo. An
+	/// empty or wrong input field gets a red placeholder message and outline; a missing choice or
+	/// photo gets a toast.
+	/// </summary>
+	public virtual bool  VerifyField (){
+		int number;
+
+		for (int i = 0; i < inputFieldList.Length; i++){
+			inputFieldList[i].gameObject.GetComponent<Outline>().effectColor = new Color32(191, 191, 191, 255);
+			inputFieldList[i].placeholder.gameObject.GetComponent<Text>().color = new Color32(138, 138, 138, 255);
+		}
+
+		if (string.IsNullOrEmpty(categoryID)){
+			StartCoroutine(BasicFunctions.ShowToastScale1("Kategori tidak boleh kosong"));
+			return false;
+		}
+
+		if (productNameText.Trim() == string.Empty){
+			namaBarangText.placeholder.gameObject.GetComponent<Text>().text = "Nama barang tidak boleh kosong";
+			namaBarangText.placeholder.gameObject.GetComponent<Text>().color = Color.red;
+			namaBarangText.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			return false;
+		}
+
+		if (!int.TryParse(priceText, System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out number)){
+			hargaText.placeholder.gameObject.GetComponent<Text>().text = string.IsNullOrEmpty(priceText) ? "Harga tidak boleh kosong" : "Harga harus berupa angka";
+			hargaText.placeholder.gameObject.GetComponent<Text>().color = Color.red;
+			hargaText.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			return false;
+		}
+
+		if (string.IsNullOrEmpty(beratText)){
+			StartCoroutine(BasicFunctions.ShowToastScale1("Berat tidak boleh kosong"));
+			return false;
+		}
+
+		if (GameObject.Find("Single")){
+			if (!int.TryParse(stockTextSingle, System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out number)){
+				stokTextSingle.placeholder.gameObject.GetComponent<Text>().text = string.IsNullOrEmpty(stockTextSingle) ? "Stok tidak boleh kosong" : "Stok harus berupa angka";
+				stokTextSingle.placeholder.gameObject.GetComponent<Text>().color = Color.red;
+				stokTextSingle.gameObject.GetComponent<Outline>().effectColor = Color.red;
+				return false;
+			}
+		} else {
+			int stockRows = 0;
+			for (int i = 0; i < amountMultipleVariety && i < 10; i++){
+				if (stokTextMultiple[i].enabled){
+					if (!int.TryParse(stockTextMultiple[i], System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out number)){
+						stokTextMultiple[i].placeholder.gameObject.GetComponent<Text>().text = string.IsNullOrEmpty(stockTextMultiple[i]) ? "Stok tidak boleh kosong" : "Stok harus berupa angka";
+						stokTextMultiple[i].placeholder.gameObject.GetComponent<Text>().color = Color.red;
+						stokTextMultiple[i].gameObject.GetComponent<Outline>().effectColor = Color.red;
+						return false;
+					}
+					stockRows++;
+				}
+			}
+			if (stockRows == 0){
+				StartCoroutine(BasicFunctions.ShowToastScale1("Stok tidak boleh kosong"));
+				return false;
+			}
+		}
+
+		if (!takenImage[0] && !takenImage[1] && !takenImage[2] && !takenImage[3] && !takenImage[4]){
+			StartCoroutine(BasicFunctions.ShowToastScale1("Foto produk kamu masih kosong"));
+			return false;
+		}
+		return true;
+	}
+
+	/// <summary>
+	/// Inverse of ActivateField: id 0 is size, 1 is colour and 2 is type; any other id changes
+	/// nothing. The option's "off" toggle is shown and its "on" toggle hidden, and the option's
+	/// field in every row up to amountMultipleVariety is greyed and locked.
+	/// </summary>
+	public virtual void  DectivateField (int id){
+		GameObject[] rows;
+		string fieldName;
+
+		if (id == 0){
+			sizeOnMultipleToggle.SetActive(false);
+			sizeOffMultipleToggle.SetActive(true);
+			rows = new GameObject[] { size1, size2, size3, size4, size5, size6, size7, size8, size9, size10 };
+			fieldName = "Ukuran_";
+		} else if (id == 1){
+			colorOnMultipleToggle.SetActive(false);
+			colorOffMultipleToggle.SetActive(true);
+			rows = new GameObject[] { color1, color2, color3, color4, color5, color6, color7, color8, color9, color10 };
+			fieldName = "Warna_";
+		} else if (id == 2){
+			typeOnMultipleToggle.SetActive(false);
+			typeOffMultipleToggle.SetActive(true);
+			rows = new GameObject[] { type1, type2, type3, type4, type5, type6, type7, type8, type9, type10 };
+			fieldName = "Tipe_";
+		} else {
+			return;
+		}
+
+		for (int index = 0; index < amountMultipleVariety && index < 10; index++)
+			DisableRowField(rows[index].transform, fieldName + (index + 1) + "_Input_Field");
+	}
+
+	/// <summary>
+	/// Inverse of ActivateOneRow: switches off variant row id (0 to 9 means rows 1 to 10; any other
+	/// id changes nothing). The row's "off" object is shown and its "on" object hidden; its size,
+	/// colour and type fields are greyed and locked unless their column is already off (then they
+	/// are grey already), and its stock field always is.
+	/// </summary>
+	public virtual void  DeactivateOneRow (int id){
+		if (id < 0 || id > 9)
+			return;
+
+		GameObject[] activateOnRows = { activateOn1, activateOn2, activateOn3, activateOn4, activateOn5, activateOn6, activateOn7, activateOn8, activateOn9, activateOn10 };
+		GameObject[] activateOffRows = { activateOff1, activateOff2, activateOff3, activateOff4, activateOff5, activateOff6, activateOff7, activateOff8, activateOff9, activateOff10 };
+		GameObject[] sizeRows = { size1, size2, size3, size4, size5, size6, size7, size8, size9, size10 };
+		GameObject[] colorRows = { color1, color2, color3, color4, color5, color6, color7, color8, color9, color10 };
+		GameObject[] typeRows = { type1, type2, type3, type4, type5, type6, type7, type8, type9, type10 };
+		GameObject[] stockRows = { stock1, stock2, stock3, stock4, stock5, stock6, stock7, stock8, stock9, stock10 };
+
+		activateOnRows[id].SetActive(false);
+		activateOffRows[id].SetActive(true);
+
+		if (sizeOffMultipleToggle.active != true)
+			DisableRowField(sizeRows[id].transform, "Ukuran_" + (id + 1) + "_Input_Field");
+		if (colorOffMultipleToggle.active != true)
+			DisableRowField(colorRows[id].transform, "Warna_" + (id + 1) + "_Input_Field");
+		if (typeOffMultipleToggle.active != true)
+			DisableRowField(typeRows[id].transform, "Tipe_" + (id + 1) + "_Input_Field");
+		DisableRowField(stockRows[id].transform, "Stok_" + (id + 1) + "_Input_Field");
+	}
+
+	/// <summary>
+	/// Looks up fieldName as a direct child of cell, tints its Image grey (alpha kept) and disables
+	/// its InputField, the reverse of what ActivateField and ActivateOneRow do to a field.
+	/// </summary>
+	private void  DisableRowField (Transform cell, string fieldName){
+		Transform field = cell.FindChild(fieldName);
+		Color fieldColor = field.GetComponent<Image>().color;
+		fieldColor.r = 192f / 255f;
+		fieldColor.g = 192f / 255f;
+		fieldColor.b = 192f / 255f;
+		field.GetComponent<Image>().color = fieldColor;
+		field.GetComponent<InputField>().enabled = false;
+	}
 }

@@ -21,17 +21,17 @@ public class Back_Button : MonoBehaviour {
 			Application.LoadLevel ("Inbox");
 		}
 		else {
-			allController.prevSceneName = "Inbox_Detail";
+			allController.prevSceneName = "Inbox Detail";
 			GameObject inboxDetailFrom = GameObject.Find(allController.prevSceneName);
 			inboxDetailFrom.transform.parent = allController.gameObject.transform;
 
 			// With more than one stored ID, the detail screen is only hidden under the controller;
 			// otherwise it is destroyed.
 			if (allController.productDetailIDs.length > 1) {
-				GameObject.Find("Inbox_Detail").SetActive (false);
+				GameObject.Find("Inbox Detail").SetActive (false);
 			}
 			else {
-				Destroy (GameObject.Find("Inbox_Detail"));
+				Destroy (GameObject.Find("Inbox Detail"));
 			}
 
 			// Pop removes the ID that Product Detail will show, so each back step uses up one
@@ -39,7 +39,7 @@ public class Back_Button : MonoBehaviour {
 			allController.productID = allController.productDetailIDs.Pop() as string;
 			print ("allController.productDetailIDs after Pop = " + allController.productDetailIDs);
 			Application.LoadLevelAdditive ("Product Detail"); 
-			allController.productDetailScreen = GameObject.Find("Product_Detail"); 
+			allController.productDetailScreen = GameObject.Find("Product Detail"); 
 		}
 	}
 
@@ -71,7 +71,7 @@ public class Back_Button : MonoBehaviour {
 
 	public void BackToProductFromProductDetail () {
 		print ("prevSceneName " + allController.prevSceneName);
-		Destroy (GameObject.Find("Product_Detail"));
+		Destroy (GameObject.Find("Product Detail"));
 
 		if (allController.prevSceneName == "Produk Saya") {
 			Application.LoadLevel ("Produk Saya");

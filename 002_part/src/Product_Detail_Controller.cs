@@ -109,7 +109,7 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 
 	public virtual void Start () {
 		allController = GameObject.Find("All_Controller").GetComponent<All_Controller>();
-		allController.productDetailScreen = GameObject.Find ("Product_Detail");
+		allController.productDetailScreen = GameObject.Find ("Product Detail");
 		productID = allController.GetParams()["ID"];
 		print("ID: "+productID);
 		StartCoroutine (GetProductDetailInfo ());
@@ -1715,5 +1715,71 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 
 	public virtual void OnBatalKirimReportClicked() {
 		addReportWindow.SetActive (false);
+	}
+
+	/// <summary>
+	/// Closes the full-size picture view; the back key calls this while isFullImages is set.
+	/// </summary>
+	public virtual void HideFullImages() {
+		fullImages.SetActive(false);
+		isFullImages = false;
+	}
+
+	/// <summary>
+	/// SendQuestion posts addQuestionString (copied from its input field in Update), so it must not
+	/// be empty; otherwise the field gets a red placeholder message and outline.
+	/// </summary>
+	public virtual bool VerifyFieldQuestion() {
+		if(addQuestionString.Trim() == string.Empty) {
+			addQuestionInputField.placeholder.gameObject.GetComponent<Text>().text = "Pertanyaan tidak boleh kosong";
+			addQuestionInputField.placeholder.gameObject.GetComponent<Text>().color = Color.red;
+			addQuestionInputField.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			return false;
+		}
+		return true;
+	}
+
+	/// <summary>
+	/// Logged-in report form: KirimReport sends addReportContentString1 only, so it must not be
+	/// empty.
+	/// </summary>
+	public virtual bool VerifyFieldReport1() {
+		if(addReportContentString1.Trim() == string.Empty) {
+			addReportContentInputField1.placeholder.gameObject.GetComponent<Text>().text = "Laporan tidak boleh kosong";
+			addReportContentInputField1.placeholder.gameObject.GetComponent<Text>().color = Color.red;
+			addReportContentInputField1.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			return false;
+		}
+		return true;
+	}
+
+	/// <summary>
+	/// Guest report form: KirimReport sends name, email and addReportContentString2, so none may be
+	/// empty. Marks left by an earlier try are cleared first.
+	/// </summary>
+	public virtual bool VerifyFieldReport2() {
+		for(int i = 0; i < notLoggedInReportInputFieldList.Length; i++) {
+			notLoggedInReportInputFieldList[i].gameObject.GetComponent<Outline>().effectColor = new Color32(191,191,191,255);
+			notLoggedInReportInputFieldList[i].placeholder.gameObject.GetComponent<Text>().color = new Color32(138,138,138,255);
+		}
+		if(addReportNameString.Trim() == string.Empty) {
+			addReportNameInputField.placeholder.gameObject.GetComponent<Text>().text = "Nama tidak boleh kosong";
+			addReportNameInputField.placeholder.gameObject.GetComponent<Text>().color = Color.red;
+			addReportNameInputField.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			return false;
+		}
+		if(addReportEmailString.Trim() == string.Empty) {
+			addReportEmailInputField.placeholder.gameObject.GetComponent<Text>().text = "Email tidak boleh kosong";
+			addReportEmailInputField.placeholder.gameObject.GetComponent<Text>().color = Color.red;
+			addReportEmailInputField.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			return false;
+		}
+		if(addReportContentString2.Trim() == string.Empty) {
+			addReportContentInputField2.placeholder.gameObject.GetComponent<Text>().text = "Laporan tidak boleh kosong";
+			addReportContentInputField2.placeholder.gameObject.GetComponent<Text>().color = Color.red;
+			addReportContentInputField2.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			return false;
+		}
+		return true;
 	}
 }

@@ -350,4 +350,54 @@ public partial class Shipping_Payment_Controller : MonoBehaviour
 		this.gameObject.transform.parent.gameObject.SetActive(false);
 		this.gameObject.transform.parent.gameObject.transform.parent = allController.gameObject.transform;
 	}
+
+	/// <summary>
+	/// Checks the buyer's data that SendBeliBayarRequest sends (copied from the input fields in
+	/// Update): name, e-mail, phone, address and postal code must not be empty. The first empty
+	/// one gets a red placeholder message and outline.
+	/// </summary>
+	public virtual  bool VerifyField()
+	{
+		for (int i = 0; i < inputFieldList.Length; i++)
+		{
+			((Outline)inputFieldList[i].gameObject.GetComponent(typeof(Outline))).effectColor = new Color32(191, 191, 191, 255);
+			((Text)inputFieldList[i].placeholder.gameObject.GetComponent(typeof(Text))).color = new Color32(138, 138, 138, 255);
+		}
+		if (namaString.Trim() == string.Empty)
+		{
+			((Text)namaInputField.placeholder.gameObject.GetComponent(typeof(Text))).text = "Nama tidak boleh kosong";
+			((Text)namaInputField.placeholder.gameObject.GetComponent(typeof(Text))).color = Color.red;
+			((Outline)namaInputField.gameObject.GetComponent(typeof(Outline))).effectColor = Color.red;
+			return false;
+		}
+		if (emailString.Trim() == string.Empty)
+		{
+			((Text)emailInputField.placeholder.gameObject.GetComponent(typeof(Text))).text = "Email tidak boleh kosong";
+			((Text)emailInputField.placeholder.gameObject.GetComponent(typeof(Text))).color = Color.red;
+			((Outline)emailInputField.gameObject.GetComponent(typeof(Outline))).effectColor = Color.red;
+			return false;
+		}
+		if (nomorHPString.Trim() == string.Empty)
+		{
+			((Text)nomorHPInputField.placeholder.gameObject.GetComponent(typeof(Text))).text = "Nomor HP tidak boleh kosong";
+			((Text)nomorHPInputField.placeholder.gameObject.GetComponent(typeof(Text))).color = Color.red;
+			((Outline)nomorHPInputField.gameObject.GetComponent(typeof(Outline))).effectColor = Color.red;
+			return false;
+		}
+		if (alamatString.Trim() == string.Empty)
+		{
+			((Text)alamatInputField.placeholder.gameObject.GetComponent(typeof(Text))).text = "Alamat tidak boleh kosong";
+			((Text)alamatInputField.placeholder.gameObject.GetComponent(typeof(Text))).color = Color.red;
+			((Outline)alamatInputField.gameObject.GetComponent(typeof(Outline))).effectColor = Color.red;
+			return false;
+		}
+		if (kodePosString.Trim() == string.Empty)
+		{
+			((Text)kodePosInputField.placeholder.gameObject.GetComponent(typeof(Text))).text = "Kode pos tidak boleh kosong";
+			((Text)kodePosInputField.placeholder.gameObject.GetComponent(typeof(Text))).color = Color.red;
+			((Outline)kodePosInputField.gameObject.GetComponent(typeof(Outline))).effectColor = Color.red;
+			return false;
+		}
+		return true;
+	}
 }

@@ -497,4 +497,54 @@ public partial class Shop_Info_Controller : MonoBehaviour
 	public virtual void Main()
 	{
 	}
+
+	//cek isi form sebelum CreateShopRequest: nama toko, nomor HP, kode verifikasi, dan minimal satu kurir
+	public virtual bool VerifyField()
+	{
+		//balikin warna input field yang sebelumnya ditandai merah
+		for(int i = 0; i < inputFieldList.Length; i++)
+		{
+			inputFieldList[i].gameObject.GetComponent<Outline>().effectColor = new Color32(191,191,191,255);
+			inputFieldList[i].placeholder.gameObject.GetComponent<Text>().color = new Color32(138,138,138,255);
+		}
+
+		if(namaShopString.Trim() == string.Empty)
+		{
+			namaShopInputField.placeholder.gameObject.GetComponent<Text>().text = "Nama toko tidak boleh kosong";
+			namaShopInputField.placeholder.gameObject.GetComponent<Text>().color = Color.red;
+			namaShopInputField.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			return false;
+		}
+
+		if(nomorHapeString.Trim() == string.Empty)
+		{
+			nomorHapeInputField.placeholder.gameObject.GetComponent<Text>().text = "Nomor HP tidak boleh kosong";
+			nomorHapeInputField.placeholder.gameObject.GetComponent<Text>().color = Color.red;
+			nomorHapeInputField.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			return false;
+		}
+
+		if(kodeVerifikasiString.Trim() == string.Empty)
+		{
+			kodeVerifikasiInputField.placeholder.gameObject.GetComponent<Text>().text = "Kode verifikasi tidak boleh kosong";
+			kodeVerifikasiInputField.placeholder.gameObject.GetComponent<Text>().color = Color.red;
+			kodeVerifikasiInputField.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			return false;
+		}
+
+		//kurir: JNE (indeks 0) dan/atau TIKI (indeks 1), minimal satu
+		bool isKurirChosen = false;
+		for(int i = 0; i < shippingOptionsStringArray.Length; i++)
+		{
+			if(!string.IsNullOrEmpty(shippingOptionsStringArray[i]))
+				isKurirChosen = true;
+		}
+
+		if(!isKurirChosen)
+		{
+			StartCoroutine(ShowToast("Kurir tidak boleh kosong"));
+			return false;
+		}
+		return true;
+	}
 }

@@ -733,4 +733,23 @@ public partial class Status_Order_Controller : MonoBehaviour{
 			checkRequested = true;
 		}
 	}
+
+	/// <summary>
+	/// SendCekStatusRequest sends orderIDString, taken from the typed field (copied in Update) or
+	/// from the dropdown, so it must not be empty. An empty typed field gets a red placeholder
+	/// message and outline; an id missing from the dropdown gets a toast.
+	/// </summary>
+	public virtual bool VerifyField () {
+		if (orderIDString.Trim () == string.Empty) {
+			if (orderIDInputField.gameObject.active == true) {
+				orderIDInputField.placeholder.gameObject.GetComponent<Text> ().text = "Resi / Transaction ID tidak boleh kosong";
+				orderIDInputField.placeholder.gameObject.GetComponent<Text> ().color = Color.red;
+				orderIDInputField.gameObject.GetComponent<Outline> ().effectColor = Color.red;
+			} else {
+				StartCoroutine (BasicFunctions.ShowToastScale1 ("Pilih dulu Resi / Transaction ID kamu :)"));
+			}
+			return false;
+		}
+		return true;
+	}
 }

@@ -1,0 +1,34 @@
+// Plain stand-in for the Facebook SDK's login glue on the All_Controller object (receiver of the app's
+// loginWithFacebook / LogOutFromFacebook messages). Sign-in answers with the identity given by settings
+// (FACEBOOK_EMAIL, FACEBOOK_NAME, FACEBOOK_TOKEN, FACEBOOK_USER_ID) through the app's own callbacks.
+using System.Collections;
+using UnityEngine;
+
+public class FacebookLogin : MonoBehaviour
+{
+	public bool signedIn;
+
+	public void loginWithFacebook() => StartCoroutine(SignIn());
+
+	IEnumerator SignIn()
+	{
+		yield return null;
+		string id = PluginSettings.Get("FACEBOOK_USER_ID", "100000000000001");
+		string[] info = {
+			PluginSettings.Get("FACEBOOK_EMAIL", "fb@sylelin.test"),
+			PluginSettings.Get("FACEBOOK_NAME", "Sylelin Facebook"),
+			PluginSettings.Get("FACEBOOK_TOKEN", "fb-token-" + id),
+			id };
+		signedIn = true;
+		Debug.Log("[facebook] signed in as " + info[0]);
+		var login = PluginSettings.ActiveComponent("Login_Controller");
+		if (login != null) login.gameObject.SendMessage("SetLoginWithFacebookInfo", info);
+		else PluginSettings.ActiveComponent("Socmed_Authentication_Controller")?.gameObject.SendMessage("OnFacebookAccessTokenSucceed", info);
+	}
+
+	public void LogOutFromFacebook()
+	{
+		signedIn = false;
+		Debug.Log("[facebook] signed out");
+	}
+}

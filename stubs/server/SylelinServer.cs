@@ -1,0 +1,159 @@
+// Backend replacement stand-in: starts the in-memory server, reads requests, resolves the caller, serves images.
+using System.Text;
+using System.Text.Encodings.Web;
+using System.Text.Json;
+using System.Text.Json.Nodes;
+using Microsoft.AspNetCore.Http.Features;
+
+namespace SylelinBackend;
+
+public static class SylelinServer
+{
+    public static Store Store { get; private set; }
+    public static WebApplication App { get; private set; }
+    public static string DefaultUrl => Environment.GetEnvironmentVariable("SYLELIN_SERVER") is { Length: > 0 } s ? s.TrimEnd('/') : "http://127.0.0.1:5080";
+
+    public static WebApplication Start(string url = null)
+    {
+        url ??= DefaultUrl;
+        var store = new Store();
+        var seed = Path.Combine(AppContext.BaseDirectory, "seed.json");
+        if (!File.Exists(seed)) seed = Path.Combine(Path.GetDirectoryName(typeof(SylelinServer).Assembly.Location) ?? ".", "seed.json");
+        store.Seed(seed);
+        var builder = WebApplication.CreateSlimBuilder(new WebApplicationOptions { ContentRootPath = AppContext.BaseDirectory });
+        builder.Logging.ClearProviders();
+        builder.WebHost.UseUrls(url);
+        builder.Services.Configure<FormOptions>(o => o.MultipartBodyLengthLimit = 64 << 20);
+        var app = builder.Build();
+        new Api(store).Map(app);
+        app.Start();
+        Store = store;
+        App = app;
+        store.Say($"[server] listening on {url}");
+        return app;
+    }
+}
+
+public class Req
+{
+    public HttpContext Ctx;
+    public Dictionary<string, string> F = new();
+    public Dictionary<string, (byte[] Data, string Name)> Files = new();
+    public User User;
+    public string Base;
+    public string this[string k] => F.TryGetValue(k, out var v) ? v ?? "" : "";
+    public string ImageBase => Environment.GetEnvironmentVariable("SYLELIN_IMAGE") is { Length: > 0 } s ? s.TrimEnd('/') : Base + "/images";
+}
+
+public partial class Api
+{
+    readonly Store S;
+    public Api(Store s) { S = s; }
+
+    static readonly JsonSerializerOptions Opts = new() { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
+    static bool Verbose => Environment.GetEnvironmentVariable("SYLELIN_SERVER_VERBOSE") == "1";
+
+    public static IResult Json(JsonNode n, int code = 200) => Results.Content(n.ToJsonString(Opts), "application/json; charset=utf-8", Encoding.UTF8, code);
+    public static IResult Ok(string message = "OK", JsonNode data = null) => Json(new JsonObject { ["status"] = "success", ["message"] = message, ["data"] = data ?? new JsonObject() });
+    public static IResult Err(string message, JsonNode data = null) => Json(new JsonObject { ["status"] = "error", ["message"] = message, ["data"] = data ?? new JsonObject() });
+    public static IResult Html(string title, string body) =>
+        Results.Content($"<!DOCTYPE html><html><head><meta charset=\"utf-8\"><title>{title}</title></head><body><h1>{title}</h1><p>{body}</p></body></html>", "text/html; charset=utf-8");
+    public static JsonArray Arr(IEnumerable<JsonNode> items) => new(items.ToArray());
+    public static JsonArray Strs(IEnumerable<string> items) => new(items.Select(x => (JsonNode)x).ToArray());
+
+    RequestDelegate H(Func<Req, IResult> fn) => async ctx =>
+    {
+        var r = new Req { Ctx = ctx, Base = $"{ctx.Request.Scheme}://{ctx.Request.Host}" };
+        foreach (var q in ctx.Request.Query) r.F[q.Key] = q.Value.ToString();
+        if (ctx.Request.HasFormContentType)
+        {
+            try
+            {
+                var form = await ctx.Request.ReadFormAsync();
+                foreach (var f in form) r.F[f.Key] = f.Value.ToString();
+                foreach (var file in form.Files)
+                {
+                    using var ms = new MemoryStream();
+                    await file.CopyToAsync(ms);
+                    r.Files[file.Name] = (ms.ToArray(), file.FileName);
+                }
+            }
+            catch (Exception e) when (e is InvalidDataException or IOException) { }
+        }
+        IResult res;
+        lock (S.Lock)
+        {
+            r.User = Caller(ctx);
+            try { res = fn(r); }
+            catch (Exception e) { S.Say($"[error] {ctx.Request.Path}: {e}"); res = Json(new JsonObject { ["status"] = 500, ["message"] = "Terjadi kesalahan di server" }, 500); }
+        }
+        if (Verbose) Console.WriteLine($"[req] {ctx.Request.Method} {ctx.Request.Path}{ctx.Request.QueryString} user={r.User?.Email ?? "-"}");
+        await res.ExecuteAsync(ctx);
+    };
+
+    void Map(WebApplication app, string path, Func<Req, IResult> fn) => app.MapMethods(path, new[] { "GET", "POST" }, H(fn));
+
+    Func<Req, IResult> Need(Func<Req, IResult> fn) => r => r.User == null
+        ? Json(new JsonObject { ["status"] = 401, ["message"] = "Silakan login terlebih dahulu" }, 401)
+        : fn(r);
+
+    User Caller(HttpContext ctx)
+    {
+        foreach (var part in ctx.Request.Headers.Cookie.ToString().Split(';'))
+        {
+            var kv = part.Trim().Split('=', 2);
+            if (kv.Length == 2 && kv[0] == "sid" && S.Sessions.TryGetValue(kv[1], out var uid) && S.UserById(uid) is User u) return u;
+        }
+        var auth = ctx.Request.Headers.Authorization.ToString();
+        if (!auth.StartsWith("Basic ", StringComparison.OrdinalIgnoreCase)) return null;
+        string pair;
+        try { pair = Encoding.UTF8.GetString(Convert.FromBase64String(auth[6..].Trim())); } catch (FormatException) { return null; }
+        int i = pair.LastIndexOf(':');
+        if (i <= 0) return null;
+        var user = S.UserByEmail(pair[..i]);
+        return user != null && user.Secret == pair[(i + 1)..] ? user : null;
+    }
+
+    string NewSession(HttpContext ctx, User u)
+    {
+        var sid = Store.Hex(20);
+        if (u != null) S.Sessions[sid] = u.Id;
+        ctx.Response.Headers.Append("Set-Cookie", $"sid={sid}; Path=/; HttpOnly");
+        return sid;
+    }
+
+    public void Map(WebApplication app)
+    {
+        MapAccount(app);
+        MapCatalog(app);
+        MapOrders(app);
+        MapSocial(app);
+        app.MapGet("/images/{**path}", (string path) =>
+        {
+            byte[] b;
+            lock (S.Lock) b = Image(path ?? "");
+            return b == null ? Results.NotFound() : Results.Bytes(b, Png.ContentType(b));
+        });
+        app.MapGet("/", () => Results.Text("Sylelin backend replacement is running.\n"));
+    }
+
+    byte[] Image(string path)
+    {
+        var seg = path.Split('/', StringSplitOptions.RemoveEmptyEntries).Where(s => s != "thumbnails").ToList();
+        if (seg.Count == 2 && seg[0] != "users" && seg[0] != "products") seg.Insert(0, "users");
+        if (seg.Count != 3) return null;
+        var key = string.Join('/', seg);
+        if (S.Images.TryGetValue(key, out var b)) return b;
+        if (seg[0] == "users" && (seg[2] == "default.png" || seg[2] == "default-seller.jpg") && S.UserById(seg[1]) != null)
+            return S.Images[key] = Png.Make(110, 110, "avatar" + seg[1]);
+        return null;
+    }
+
+    string SaveImage(string folder, byte[] data)
+    {
+        var ext = Png.ContentType(data) == "image/png" ? "png" : "jpg";
+        var name = $"{Store.Hex(6)}.{ext}";
+        S.Images[$"{folder}/{name}"] = data;
+        return name;
+    }
+}

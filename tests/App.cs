@@ -1,0 +1,53 @@
+// Test harness: one backend replacement on a free port for the run, and a fresh app (empty PlayerPrefs, the host's
+// start: All_Controller + Home) for each test, driven with the host's own commands.
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using UnityStandIn;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class App
+{
+	static readonly object gate = new object();
+	static string server;
+
+	public static string Server => server;
+
+	public static void Start()
+	{
+		lock (gate)
+		{
+			if (server == null)
+			{
+				var listener = new TcpListener(IPAddress.Loopback, 0);
+				listener.Start();
+				int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+				listener.Stop();
+				server = "http://127.0.0.1:" + port;
+				string home = Path.Combine(Path.GetTempPath(), "sylelin-tests-" + port);
+				Environment.SetEnvironmentVariable("SYLELIN_SERVER", server);
+				Environment.SetEnvironmentVariable("SYLELIN_IMAGE", server + "/images");
+				Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.Combine(home, "data"));
+				Environment.SetEnvironmentVariable("UNITY_TEMPORARY_CACHE_PATH", Path.Combine(home, "cache"));
+				Engine.Output = null;
+				SylelinBackend.SylelinServer.Start(server);
+			}
+			foreach (var dir in new[] { UnityEngine.Application.persistentDataPath, UnityEngine.Application.temporaryCachePath })
+				foreach (var file in Directory.GetFiles(dir)) File.Delete(file);
+			Host.Start();
+		}
+	}
+
+	public static void Do(params string[] commands)
+	{
+		foreach (var command in commands) Host.Execute(command);
+	}
+
+	public static string Screen => Engine.Show();
+
+	public static void Shows(string text) => Assert.Contains(text, Engine.Show());
+}
