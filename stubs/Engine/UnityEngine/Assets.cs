@@ -119,7 +119,15 @@ namespace UnityEngine
 
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture, rect = rect, name = texture ? texture.name : "" };
 
-		internal static Sprite Blank(string name) => new Sprite { texture = new Texture2D(1, 1, TextureFormat.RGBA32, false), rect = new Rect(0, 0, 1, 1), name = name };
+		static readonly System.Collections.Generic.Dictionary<string, Sprite> art = new System.Collections.Generic.Dictionary<string, Sprite>();
+
+		// The blank placeholder of the art asset of that name: the same sprite wherever the name is used.
+		internal static Sprite Blank(string name)
+		{
+			if (!art.TryGetValue(name, out var sprite))
+				art[name] = sprite = new Sprite { texture = new Texture2D(1, 1, TextureFormat.RGBA32, false), rect = new Rect(0, 0, 1, 1), name = name };
+			return sprite;
+		}
 	}
 
 	public sealed class Resources

@@ -406,8 +406,10 @@ namespace UnityEngine
 				foreach (var field in fields.EnumerateObject())
 				{
 					var info = component.GetType().GetField(field.Name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-					if (info == null) Write("[engine] " + component.GetType().Name + " has no field " + field.Name);
-					else info.SetValue(component, Value(field.Value, info.FieldType, component, root, field.Name));
+					var property = component.GetType().GetProperty(field.Name, BindingFlags.Instance | BindingFlags.Public);
+					if (info != null) info.SetValue(component, Value(field.Value, info.FieldType, component, root, field.Name));
+					else if (property != null && property.CanWrite) property.SetValue(component, Value(field.Value, property.PropertyType, component, root, field.Name));
+					else Write("[engine] " + component.GetType().Name + " has no field " + field.Name);
 				}
 			foreach (var (component, _) in filled) Defaults(component);
 		}
@@ -423,6 +425,7 @@ namespace UnityEngine
 
 		static object Value(JsonElement v, Type t, Component owner, GameObject root, string field)
 		{
+			if (v.ValueKind == JsonValueKind.Null) return null;
 			string text = v.ValueKind == JsonValueKind.String ? v.GetString() : v.GetRawText();
 			if (text.StartsWith("@") && v.ValueKind == JsonValueKind.String)
 			{
