@@ -324,6 +324,13 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour {
 		}
 	}
 
+	public void OnCategoryDropdownContentClicked(GameObject @object) {
+		string[] splitObject = @object.name.Split('_');
+		categoryChosenText.text = categoryText = splitObject[0];
+		categoryID = splitObject[1];
+		OnCategoryDropdownClicked();
+	}
+
 	// OnFacebookShareClicked
 	public new void OnFacebookShareClicked(GameObject @object) {
 		if(@object.transform.Find("Toggled_Icon").gameObject.active == true) {

@@ -278,6 +278,12 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour {
       categoryDropdownContent.SetActive(false);
     }
   }
+  public virtual void OnCategoryDropdownContentClicked(GameObject @object) {
+    string[] splitObject = @object.name.Split('_');
+    categoryChosenText.text = categoryText = splitObject[0];
+    categoryID = splitObject[1];
+    OnCategoryDropdownClicked();
+  }
 
   public virtual void OnConditionDropdownClicked() {
     if (!conditionDropdownContent.active) {
