@@ -103,8 +103,6 @@ public class Login_Controller : MonoBehaviour {
 			if ((json["status"].AsInt == 200) || (json["status"].Value == "success")) {
 				SaveUserInfoToPlayerPrefs(json, cookie);
 				PlayerPrefs.SetInt("Upload Tutorial", 1);
-				allController.Clear();
-				allController.PushScene("Home", null);
 			}
 			else {
 				loadingIcon.SetActive(false);
@@ -179,11 +177,11 @@ public class Login_Controller : MonoBehaviour {
 				print("Params: " + paramsVal);
 				JSONNode jParamsVal = JSON.Parse(paramsVal);
 				print("JParams: " + jParamsVal.ToString());
-				allController.PushOverlay(scene, jParamsVal);
+				allController.PushOverlay(scene, paramsVal);
 			} else {
 				paramsVal = allController.GetParams()["params"];
 				allController.ReinitSceneManager();
-				allController.PushScene(scene, JSON.Parse(paramsVal));
+				allController.PushScene(scene, paramsVal);
 			}
 		} else {
 			allController.Clear();

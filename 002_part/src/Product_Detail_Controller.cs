@@ -852,7 +852,7 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 	public virtual void OnLoveBoxClicked() {
 		// Love needs a logged-in user. Otherwise the login overlay opens and nothing is toggled.
 		if (PlayerPrefs.GetInt ("IsLoggedIn") != 1) {
-			allController.PushOverlay ("Login",null);
+			allController.PushOverlay ("Login","{next:\"Product Detail\", params:\"{ID:" + productID + "}\"}");
 			return;
 		}
 		else{
@@ -1272,7 +1272,7 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 		// user_can_review. Otherwise the tap does nothing.
 		var idConst = true;
 		if (PlayerPrefs.GetInt ("IsLoggedIn") != 1) {
-			allController.PushOverlay ("Login","{next:\"Product Detail\"}");
+			allController.PushOverlay ("Login","{next:\"Product Detail\", params:\"{ID:" + productID + "}\"}");
 			return;
 		}
 		else if(json["data"]["current_user_review"]["user_can_review"].AsBool == idConst){
@@ -1357,7 +1357,7 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 
 	public virtual void OnTambahKomentarClicked() {
 		if (PlayerPrefs.GetInt ("IsLoggedIn") != 1) {
-			allController.PushOverlay ("Login",null);
+			allController.PushOverlay ("Login","{next:\"Product Detail\", params:\"{ID:" + productID + "}\"}");
 			return;
 		}
 		else{
@@ -1371,7 +1371,7 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("IsLoggedIn") != 1) {
 			// The login overlay gets a next target and params so the user returns to this
 			// product's description tab after signing in.
-			string tempString = "{\"ID\":\"" + productID  + "\", \"tab\":\"description\"}";
+			string tempString = "{ID:" + productID  + ", tab:description}";
 			allController.PushOverlay ("Login","{next:\"Product Detail\", type:overlay, params:\"" + tempString + "\"}");
 			return;
 		}
