@@ -306,11 +306,6 @@ public partial class Shop_Info_Controller : MonoBehaviour
 		WWW create_shop = new WWW(SylelinPath.server + "/seller/create_shop", rawData, headers);
 		yield return create_shop;
 
-		//NORMALISASI STATUS
-		JSONNode jsonStatus = JSON.Parse(create_shop.text);
-		string textStatus = jsonStatus["status"].ToString();									//STATUS = "success"
-		textStatus = textStatus.Substring(1, textStatus.Length-2);	//STATUS = success
-
 		if(!string.IsNullOrEmpty(create_shop.error))
 		{
 			Debug.Log(create_shop.error);
@@ -327,8 +322,15 @@ public partial class Shop_Info_Controller : MonoBehaviour
 			loadingIcon.SetActive(false);
 			shadow.SetActive(false);
 			StartCoroutine(BasicFunctions.ShowErrorToast(create_shop.error));
+			yield break;
 		}
-		else if(textStatus != "success")	//kalau masih error
+
+		//NORMALISASI STATUS
+		JSONNode jsonStatus = JSON.Parse(create_shop.text);
+		string textStatus = jsonStatus["status"].ToString();									//STATUS = "success"
+		textStatus = textStatus.Substring(1, textStatus.Length-2);	//STATUS = success
+
+		if(textStatus != "success")	//kalau masih error
 		{
 			loadingIcon.SetActive(false);
 			shadow.SetActive(false);
@@ -465,6 +467,30 @@ public partial class Shop_Info_Controller : MonoBehaviour
 
 		for(int i=0; i < dropdownList.Length; i++)
 			dropdownList[i].transform.parent = target.transform;
+	}
+
+	//buka/tutup dropdown provinsi & region (seperti Akun_Saya_Controller): yg terbuka dipindah ke Dropdown_List
+	public virtual void OnProvinsiClicked()
+	{
+		OpenDropdown(provinsiDropdown);
+	}
+
+	public virtual void OnRegionClicked()
+	{
+		OpenDropdown(regionDropdown);
+	}
+
+	void OpenDropdown(GameObject dropdown)
+	{
+		bool open = !dropdown.activeSelf;
+		if(provinsiDropdown.activeSelf || regionDropdown.activeSelf)
+			MoveAllDropdownBack();
+		CloseAllDropdown();
+		if(open)
+		{
+			MoveAllDropdown(scrollView.transform.Find("Content/Dropdown_List").gameObject);
+			dropdown.SetActive(true);
+		}
 	}
 
 	public virtual void MoveAllDropdownBack()
