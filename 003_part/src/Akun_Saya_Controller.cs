@@ -702,6 +702,7 @@ public class Akun_Saya_Controller : MonoBehaviour {
 		print ("Layout vertikal toast: " + toast.transform.Find ("Toast_Text").gameObject.GetComponent<Text> ().preferredHeight / 3f);
 		Vector2 temp = toast.GetComponent<RectTransform> ().sizeDelta;
 		temp.y = 44f + toast.transform.Find ("Toast_Text").gameObject.GetComponent<Text> ().preferredHeight;
+		toast.GetComponent<RectTransform> ().sizeDelta = temp;
 		HOTween.To (toast.GetComponent<Image> (), 0.5f, "color", new Color(121f/255f,197f/255f,168f/255f,1f), false, EaseType.EaseOutBack, 0f);
 		yield return new WaitForSeconds(2);
 		HOTween.To (toast.GetComponent<Image> (), 0.5f, "color", new Color(121f/255f,197f/255f,168f/255f,0f), false, EaseType.EaseOutBack, 0f);

@@ -187,7 +187,7 @@ public partial class Api
         Map(app, "/seller/deactivate_account", Need(r => { r.User.IsActiveSeller = false; return Ok("Deaktivasi akun sukses", UserJson(r.User)); }));
         Map(app, "/seller/activate_account", Need(r =>
         {
-            if (r.User.ShopName == "") return Err("Buka toko terlebih dahulu");
+            if (r.User.ShopName == "") return Json(new JsonObject { ["status"] = 400, ["message"] = "Buka toko terlebih dahulu" }, 400); // the app reads only the HTTP error here
             r.User.IsActiveSeller = true;
             return Ok("Aktivasi akun sukses", UserJson(r.User));
         }));
