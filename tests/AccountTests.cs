@@ -1,0 +1,191 @@
+// Accounts: register, log in (e-mail, Facebook), push registration, create a shop, Akun Saya, login redirect.
+using System;
+using System.Net.Http;
+using System.Threading;
+using SylelinBackend;
+using UnityEngine;
+using UnityStandIn;
+using Xunit;
+
+public class AccountTests
+{
+	static User UserOf(string email) { lock (SylelinServer.Store.Lock) return SylelinServer.Store.UserByEmail(email); }
+
+	static string Register(string email = null)
+	{
+		email ??= "akun-" + Guid.NewGuid().ToString("N") + "@sylelin.test";
+		App.Do("load Login", "tap Login_Controller GoToRegisterFromLogin", "type username " + email, "type fullname Akun Baru",
+			"type password rahasia1", "type confirmPassword rahasia1", "tap Register_Controller ToggleChecklist", "tap Register_Controller OnRegisterClicked");
+		return email;
+	}
+
+	static void WithSetting(string name, string value, Action run)
+	{
+		Environment.SetEnvironmentVariable(name, value);
+		try { run(); } finally { Environment.SetEnvironmentVariable(name, null); }
+	}
+
+	[Fact]
+	public void EmptyPasswordIsRefusedWithItsToast()
+	{
+		App.Start();
+		App.Do("load Login", "type username pembeli@sylelin.test", "tap Login_Controller OnLoginClicked");
+		App.Shows("Username & Password tidak boleh kosong");
+		Assert.Equal(0, PlayerPrefs.GetInt("IsLoggedIn"));
+	}
+
+	[Fact]
+	public void RegisterStoresTheUserOpensHomeAndTheUserCanLogIn()
+	{
+		App.Start();
+		string email = "akun-" + Guid.NewGuid().ToString("N") + "@sylelin.test";
+		App.Do("load Login", "tap Login_Controller GoToRegisterFromLogin", "type username " + email, "type fullname Akun Baru",
+			"type password rahasia1", "type confirmPassword rahasia2", "tap Register_Controller OnRegisterClicked");
+		App.Shows("Maaf password sama confirm password belum sama");
+		App.Do("type confirmPassword rahasia1", "tap Register_Controller OnRegisterClicked");
+		App.Shows("Pastikan kamu menyetujui syarat dan ketentuan");
+		App.Do("tap Register_Controller ToggleChecklist", "tap Register_Controller OnRegisterClicked");
+		Assert.Equal("Home", Application.loadedLevelName);
+		Assert.Equal(UserOf(email).Id, PlayerPrefs.GetString("User Regular ID"));
+		Assert.Equal("Akun Baru", PlayerPrefs.GetString("Fullname"));
+
+		App.Start();
+		Register(email);
+		App.Shows("Email sudah terdaftar");
+		App.Do("load Login", "type username " + email, "type password rahasia1", "tap Login_Controller OnLoginClicked");
+		Assert.Equal("Home", Application.loadedLevelName);
+		Assert.Equal(email, PlayerPrefs.GetString("Email"));
+	}
+
+	[Fact]
+	public void EmailLoginSavesTheUserAndAWrongPasswordShowsTheServerMessage()
+	{
+		App.Start();
+		App.Do("load Login", "type username toko@sylelin.test", "type password salah", "tap Login_Controller OnLoginClicked");
+		App.Shows("Email atau password salah");
+		Assert.Equal("Login", Application.loadedLevelName);
+		App.Do("type password rahasia123", "tap Login_Controller OnLoginClicked");
+		Assert.Equal("Home", Application.loadedLevelName);
+		Assert.Equal(1, PlayerPrefs.GetInt("IsLoggedIn"));
+		Assert.Equal("Toko Sinta", PlayerPrefs.GetString("Shop Name"));
+		Assert.Equal("54087faabaede1be0b000001", PlayerPrefs.GetString("Shipping ID 1"));
+	}
+
+	[Fact]
+	public void FacebookLoginOpensHomeAsThatIdentityAndAFailureLogsOutOfFacebook()
+	{
+		string id = DateTime.UtcNow.Ticks.ToString(), email = "fb-" + id + "@sylelin.test";
+		WithSetting("FACEBOOK_EMAIL", email, () => WithSetting("FACEBOOK_USER_ID", id, () =>
+		{
+			App.Start();
+			App.Do("load Login", "tap Login_Controller OnLoginWithFacebookClicked");
+			Assert.Equal("Home", Application.loadedLevelName);
+			Assert.Equal((UserOf(email).Id, id), (PlayerPrefs.GetString("User Regular ID"), UserOf(email).FbId));
+
+			App.Start();
+			WithSetting("FACEBOOK_TOKEN", " ", () => App.Do("load Login", "tap Login_Controller OnLoginWithFacebookClicked"));
+			App.Shows("Ada masalah dengan login. Mohon coba lagi ya :)");
+			Assert.False(GameObject.Find("All_Controller").GetComponent<FacebookLogin>().signedIn);
+			Assert.Equal(0, PlayerPrefs.GetInt("IsLoggedIn"));
+		}));
+	}
+
+	[Fact]
+	public void LoginSendsTheGcmRegistrationId()
+	{
+		string device = "device-" + Guid.NewGuid().ToString("N");
+		WithSetting("GCM_REGISTRATION_ID", device, () =>
+		{
+			App.Start();
+			App.Do("load Login", "type username pembeli@sylelin.test", "type password rahasia123", "tap Login_Controller OnLoginClicked");
+		});
+		// the request outlives the Login scene that started it: wait for it in real time
+		Assert.True(SpinWait.SpinUntil(() => { lock (SylelinServer.Store.Lock) return UserOf("pembeli@sylelin.test").Devices.Contains(device); }, 5000));
+	}
+
+	[Fact]
+	public void CreateShopFromTheAddButton()
+	{
+		App.Start();
+		string email = Register();
+		App.Do("tap Add_Button ShowToggledMenu", "tap Shop_Info_Controller OnProvinsiClicked",
+			"tap Shop_Info_Controller OnProvinsiDropdownContentClicked \"Jawa Timur_7_533f812d6d07364195779447\"",
+			"tap Shop_Info_Controller OnRegionClicked", "tap Shop_Info_Controller OnRegionDropdownContentClicked \"Malang_2_53a6b9630ceb958f78000052\"",
+			"tap Shop_Info_Controller OnShippingOptionsClicked 54087faabaede1be0b000001_0",
+			"type namaShopInputField Toko " + email, "type nomorHapeInputField 081355556666", "tap Shop_Info_Controller OnKirimVerifikasiClicked",
+			"type kodeVerifikasiInputField 000000", "tap Shop_Info_Controller OnApplyClicked");
+		App.Shows("Kode verifikasi salah");
+		App.Do("type kodeVerifikasiInputField " + UserOf(email).PhoneCode, "tap Shop_Info_Controller OnApplyClicked");
+		App.Shows("Toko berhasil dibuat!");
+		Assert.Equal("53a6b9630ceb958f78000052", PlayerPrefs.GetString("Region ID"));
+		Assert.Equal("Toko " + email, UserOf(email).ShopName);
+		App.Do("wait 2.5");
+		Assert.Null(Engine.Find("Shop Info"));
+		App.Do("tap Add_Button ShowToggledMenu");
+		Assert.NotNull(Engine.Find("Add_Button/toggled"));
+	}
+
+	[Fact]
+	public void AkunSayaSavesTheProfileWithANewPictureAndTogglesSellerStatus()
+	{
+		App.Start();
+		string email = Register();
+		App.Do("load \"Akun Saya\"", "tap Akun_Saya_Controller onClickToggleActivation", "tap Akun_Saya_Controller onClickToggleActivateKonfirmasi");
+		App.Shows("Aktivasi Akun Gagal");
+		App.Do("type namaShopInputField Toko Akun", "type noHpInputField 081377778888", "tap Akun_Saya_Controller OnProvinsiClicked",
+			"tap Akun_Saya_Controller OnProvinsiDropdownContentClicked \"Bali_1_533f812d6d07364195779441\"", "tap Akun_Saya_Controller OnRegionClicked",
+			"tap Akun_Saya_Controller OnRegionDropdownContentClicked \"Badung_2_53a6b9630ceb958f78000062\"", "tap Akun_Saya_Controller onClickShipping 1",
+			"tap Akun_Saya_Controller onClickUploadFoto", "tap Akun_Saya_Controller onClickCamera", "tap Akun_Saya_Controller onClickSimpanData");
+		App.Shows("Penyimpanan Data Sukses");
+		var user = UserOf(email);
+		Assert.Equal(("Toko Akun", "53a6b9630ceb958f78000062", "5405c038ace83c4304ec0caf"), (user.ShopName, user.RegionId, user.ShippingIds[0]));
+		Assert.Equal(user.Pict, PlayerPrefs.GetString("Profile Picture Url"));
+		Assert.Equal("53a6b9630ceb958f78000062", PlayerPrefs.GetString("Region ID"));
+		using (var http = new HttpClient())
+			Assert.True(http.GetAsync(SylelinPath.image + "/users/" + user.Id + "/" + user.Pict).Result.IsSuccessStatusCode);
+
+		App.Do("tap Akun_Saya_Controller onClickToggleActivation", "tap Akun_Saya_Controller onClickToggleActivateKonfirmasi");
+		App.Shows("Aktivasi Akun Sukses");
+		Assert.Equal("true", PlayerPrefs.GetString("Seller Active"));
+		Assert.True(UserOf(email).IsActiveSeller);
+	}
+
+	[Fact]
+	public void AkunSayaLinksTwitterInstagramFacebookAndUnlinksOne()
+	{
+		WithSetting("FACEBOOK_USER_ID", DateTime.UtcNow.Ticks.ToString(), () =>
+		{
+			App.Start();
+			string email = Register();
+			App.Do("load \"Akun Saya\"", "tap Akun_Saya_Controller onClickSocmed Twitter", "tap Akun_Saya_Controller onClickSocmed Instagram",
+				"tap Akun_Saya_Controller onClickSocmed Facebook");
+			var user = UserOf(email);
+			Assert.Equal(user.TwitterToken, PlayerPrefs.GetString("Twitter Access Token"));
+			Assert.Equal(user.InstagramToken, PlayerPrefs.GetString("Instagram Access Token"));
+			Assert.Equal(user.FbToken, PlayerPrefs.GetString("FB Access Token"));
+			Assert.All(new[] { user.TwitterToken, user.InstagramToken, user.FbToken }, token => Assert.NotEqual("", token));
+			Assert.Equal(user.InstagramUsername, Engine.TextOf("Instagram_Text"));
+
+			App.Do("tap Akun_Saya_Controller onClickSocmed Instagram", "tap Akun_Saya_Controller onClickLogoutConfirm");
+			App.Shows("Logout Sukses");
+			Assert.Equal("LOGIN INSTAGRAM", Engine.TextOf("Instagram_Text"));
+			Assert.Equal(("", ""), (UserOf(email).InstagramToken, PlayerPrefs.GetString("Instagram Access Token")));
+			Assert.NotEqual("", UserOf(email).TwitterToken);
+		});
+	}
+
+	[Fact]
+	public void GuestOnProductDetailComesBackToThatProductAfterLogin()
+	{
+		foreach (string tap in new[] { "OnLoveBoxClicked", "OnTambahKomentarClicked", "OnTambahReviewClicked" })
+		{
+			App.Start();
+			App.Do("load \"Product Detail\" {ID:54d0a1b2c3d4e5f602000004}", "tap Product_Detail_Controller " + tap);
+			Assert.Equal("Login", Engine.Find("Login")?.name);
+			App.Do("type username pembeli@sylelin.test", "type password rahasia123", "tap Login_Controller OnLoginClicked");
+			Assert.Equal("Product Detail", Application.loadedLevelName);
+			Assert.Equal("54d0a1b2c3d4e5f602000004", GameObject.Find("All_Controller").GetComponent<All_Controller>().GetParams()["ID"].Value);
+			App.Shows("Kopi Arabika Gayo");
+		}
+	}
+}
