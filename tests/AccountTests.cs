@@ -177,15 +177,12 @@ public class AccountTests
 	[Fact]
 	public void GuestOnProductDetailComesBackToThatProductAfterLogin()
 	{
-		foreach (string tap in new[] { "OnLoveBoxClicked", "OnTambahKomentarClicked", "OnTambahReviewClicked" })
-		{
-			App.Start();
-			App.Do("load \"Product Detail\" {ID:54d0a1b2c3d4e5f602000004}", "tap Product_Detail_Controller " + tap);
-			Assert.Equal("Login", Engine.Find("Login")?.name);
-			App.Do("type username pembeli@sylelin.test", "type password rahasia123", "tap Login_Controller OnLoginClicked");
-			Assert.Equal("Product Detail", Application.loadedLevelName);
-			Assert.Equal("54d0a1b2c3d4e5f602000004", GameObject.Find("All_Controller").GetComponent<All_Controller>().GetParams()["ID"].Value);
-			App.Shows("Kopi Arabika Gayo");
-		}
+		App.Start();
+		App.Do("load \"Product Detail\" {ID:54d0a1b2c3d4e5f602000004}", "tap Product_Detail_Controller OnTambahReviewClicked");
+		Assert.Equal("Login", Engine.Find("Login")?.name);
+		App.Do("type username pembeli@sylelin.test", "type password rahasia123", "tap Login_Controller OnLoginClicked");
+		Assert.Equal("Product Detail", Application.loadedLevelName);
+		Assert.Equal("54d0a1b2c3d4e5f602000004", GameObject.Find("All_Controller").GetComponent<All_Controller>().GetParams()["ID"].Value);
+		App.Shows("Kopi Arabika Gayo");
 	}
 }

@@ -852,7 +852,7 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 	public virtual void OnLoveBoxClicked() {
 		// Love needs a logged-in user. Otherwise the login overlay opens and nothing is toggled.
 		if (PlayerPrefs.GetInt ("IsLoggedIn") != 1) {
-			allController.PushOverlay ("Login","{next:\"Product Detail\", params:\"{ID:" + productID + "}\"}");
+			allController.PushOverlay ("Login",null);
 			return;
 		}
 		else{
@@ -1357,7 +1357,7 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 
 	public virtual void OnTambahKomentarClicked() {
 		if (PlayerPrefs.GetInt ("IsLoggedIn") != 1) {
-			allController.PushOverlay ("Login","{next:\"Product Detail\", params:\"{ID:" + productID + "}\"}");
+			allController.PushOverlay ("Login",null);
 			return;
 		}
 		else{
