@@ -25,6 +25,7 @@ public static class Host
 	{
 		Engine.Boot(FindTable());
 		All_Controller.isAlreadyLoaded = false;
+		DeepLink_Controller.redirectedURL = null;
 		Engine.CreateObject("All_Controller", typeof(All_Controller), typeof(FacebookLogin), typeof(InstagramShare), typeof(PushRegistration));
 		Engine.LoadLevel("Home");
 		Engine.Settle();

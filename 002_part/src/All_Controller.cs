@@ -313,7 +313,7 @@ public class All_Controller : MonoBehaviour
 	
 	public virtual bool IsFacebookAlbumAlreadyThere(string albumName, JSONNode json)
 	{
-		for (int x = 0; x <= json["data"].Count; x++)
+		for (int x = 0; x < json["data"].Count; x++)
 		{
 			if(json["data"][x]["name"].Value == albumName){
 				existingAlbumIDToShareFacebook = json["data"][x]["id"].Value;

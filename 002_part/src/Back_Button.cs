@@ -18,7 +18,7 @@ public class Back_Button : MonoBehaviour {
 	/// </summary>
 	public void BackFromInboxDetail () {
 		if (allController.prevSceneName == "Inbox") {
-			Application.LoadLevel ("Inbox");
+			allController.BackOverlay();
 		}
 		else {
 			allController.prevSceneName = "Inbox Detail";
@@ -53,12 +53,7 @@ public class Back_Button : MonoBehaviour {
 			Application.LoadLevel ("Home");
 		}
 		else {
-			Destroy (GameObject.Find("Detail Transaksi"));
-			GameObject transaksiScreen = allController.gameObject.transform.Find("Transaksi").gameObject;
-			transaksiScreen.SetActive (true);
-			// Setting the parent to null returns a parked screen from under the controller to the
-			// scene root.
-			transaksiScreen.transform.parent = null;
+			allController.BackOverlay();
 		}
 	}
 

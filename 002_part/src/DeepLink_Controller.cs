@@ -3,6 +3,8 @@ using UnityEngine;
 [System.Serializable]
 public class DeepLink_Controller : MonoBehaviour{
     private string url;
+    // The last link redirected to: Home (and so Start) comes back often, and a resume keeps the link.
+    public static string redirectedURL;
     private string page;
     private string userId;
     private All_Controller allController;
@@ -11,13 +13,15 @@ public class DeepLink_Controller : MonoBehaviour{
         allController = (All_Controller)GameObject.Find("All_Controller").GetComponent(typeof(All_Controller));
         url = AndroidDeepLink.GetURL();
         print ("DeepLink test: " + url);
+        Redirect();
     }
     
     public virtual void Update () {
     }
     
     public virtual void OnApplicationPause (bool pause) {
-        if (pause) {
+        if (!pause) {
+            Redirect();
         }
     }
     
@@ -26,7 +30,8 @@ public class DeepLink_Controller : MonoBehaviour{
         string orderID;
         // The URL is read again here so a link received while the app was paused is picked up.
         url = AndroidDeepLink.GetURL();
-        if (url != null) {
+        if (url != null && url != redirectedURL) {
+            redirectedURL = url;
             print ("Resume + redirected by URL: " + url);
             var urls = url.Split(new char[] {'/', '?'});
             if (urls.Length < 4)
@@ -63,10 +68,12 @@ public class DeepLink_Controller : MonoBehaviour{
             }
             else if (urls[3] == "order") {
                 orderID = AndroidDeepLink.GetValueInString("transaction_id");
+                allController.transactionId = orderID;
                 allController.PushScene("Status Order", null);
             }
             else if (urls[3] == "konfirmasi_pembayaran") {
                 transID = AndroidDeepLink.GetValueInString("transaction_id");
+                allController.transactionId = transID;
                 allController.PushOverlay("Konfirmasi Pembayaran", "{ID:" + QuoteValue(transID) + "}");
             }
             else if (urls[3] == "konfirmasi_penerimaan") {

@@ -142,6 +142,7 @@ public class Inbox_Controller : MonoBehaviour {
 
 		string messageID = messageItem.name;
 
+		allController.prevSceneName = "Inbox";
 		allController.PushOverlay("Inbox Detail", "{message:"+messageID+", category:"+messageCategory+", recipient: "+messageRecipient+"}");
 	}
 
