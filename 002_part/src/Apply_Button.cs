@@ -69,7 +69,8 @@ public class Apply_Button : MonoBehaviour {
 		// This runs after both outcomes, so Product always opens with Home recorded as the
 		// previous scene.
 		allController.prevSceneName = "Home";
-		Application.LoadLevel("Product");
+		allController.ReinitSceneManager();
+		allController.PushScene("Product", "{category:533d863b2fda8bd83680cc95, index:7}");
 	}
 
 	/// <summary>

@@ -19,10 +19,8 @@ public class Filter_Button : MonoBehaviour
 	}
 	public void GoToFilterFromHome()
 	{
-		Application.LoadLevelAdditive("Filter");
-		GameObject homePage = GameObject.Find("Home");
-		homePage.SetActive(false);
-        homePage.transform.parent = GameObject.Find("All_Controller").transform;
+		// As a search from Home: Filter lists the top-level categories and Apply shows slot 7.
+		allController.PushOverlay("Filter", "{category:533d863b2fda8bd83680cc95, index:7}");
 	}
 	public void Main()
 	{

@@ -90,6 +90,7 @@ public class Product_Controller : MonoBehaviour
 		
 		categoryID = allController.GetParams () ["category"].Value;
 		categoryIdx = allController.GetParams () ["index"].AsInt;
+		allController.categoryIndex = categoryIdx;
 		promoTitle = allController.GetParams () ["promo"].Value;
 		
 		// Display active category title

@@ -110,7 +110,8 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 	public virtual void Start () {
 		allController = GameObject.Find("All_Controller").GetComponent<All_Controller>();
 		allController.productDetailScreen = GameObject.Find ("Product Detail");
-		productID = allController.GetParams()["ID"];
+		// Back_Button and DeepLink_Controller open this scene without pushing it; they set productID.
+		productID = allController.GetSceneName() == "Product Detail" ? allController.GetParams()["ID"].Value : allController.productID;
 		print("ID: "+productID);
 		StartCoroutine (GetProductDetailInfo ());
 		pointerID = 1;
@@ -160,9 +161,9 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 		}
 
 		// Optimistic count right after a love tap. The number shown is the last fetched n_loves
-		// plus one, set once, before the server answers.
+		// plus one for a love or minus one for an unlove, set once, before the server answers.
 		if(loveToggled){
-			int countUp = json["data"]["n_loves"].AsInt + 1;
+			int countUp = json["data"]["n_loves"].AsInt + (love.active ? 1 : -1);
 			GameObject.Find("Love_Counter_Number").GetComponent<Text>().text = countUp.ToString();
 			loveToggled = false;
 		}
@@ -307,8 +308,8 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 			// shop names already filled in.
 			if (allController.GetParams()["tab"].Value == "review")
 			{
-				shopNameAddReviewText.text = ""+json["data"]["name"].Value;
-				productNameAddReviewText.text = ""+json["data"]["shop_name"].Value;
+				shopNameAddReviewText.text = ""+json["data"]["shop_name"].Value;
+				productNameAddReviewText.text = ""+json["data"]["name"].Value;
 				addReviewWindow.SetActive(true);
 			}
 			string temp = json["data"]["shop_name"].ToString ();
@@ -822,12 +823,11 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 			}
 		commentunavail.SetActive(false);
 		commentButton.SetActive(true);
-		// The Comments element gets totalHeight (which already includes the new row) plus the new
-		// row's height again.
-		GameObject.Find("Comments").GetComponent<LayoutElement>().preferredHeight = totalHeight + height;
+		// totalHeight already includes the new row.
+		GameObject.Find("Comments").GetComponent<LayoutElement>().preferredHeight = totalHeight;
 		
-		// idx is zero-based here, so the counter shows one less than n_discussion.
-		GameObject.Find("Comment_Counter_Number").GetComponent<Text>().text = idx.ToString();
+		// idx is zero-based here, so the count is idx + 1.
+		GameObject.Find("Comment_Counter_Number").GetComponent<Text>().text = (idx + 1).ToString();
 		
 		//change position desc & comments
 		GameObject.Find("Desc_Text").GetComponent<RectTransform>().anchoredPosition = new Vector2(GameObject.Find("Desc_Text").GetComponent<RectTransform>().anchoredPosition.x,GameObject.Find("Desc_Text").GetComponent<RectTransform>().anchoredPosition.y-20);
@@ -956,9 +956,13 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 	}
 
 	public virtual void OnReviewTabClicked() {
+		descriptionTabContent.SetActive(false);
+		tambahReviewButton.SetActive(true);
 	}
 
 	public virtual void OnQuestionTabClicked() {
+		descriptionTabContent.SetActive(false);
+		tambahQuestionButton.SetActive(true);
 	}
 
 	public virtual void OnReturnPolicyClicked() {
@@ -1211,7 +1215,7 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 
 	/// <summary>
 	/// Posts the review with the transaction id from current_user_review and the chosen star count.
-	/// On success it closes the window, goes back, and refetches the product into json.
+	/// On success it closes the window and refetches the product into json.
 	/// </summary>
 	public virtual IEnumerator SendReview () {
 		WWWForm form = new WWWForm();
@@ -1242,7 +1246,6 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 			print(add_review_post.text);
 
 			addReviewWindow.SetActive(false);
-			Back ();
 
 			WWWForm form2 = new WWWForm();
 			var headers2 = form.headers;
@@ -1276,8 +1279,8 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 			return;
 		}
 		else if(json["data"]["current_user_review"]["user_can_review"].AsBool == idConst){
-			shopNameAddReviewText.text = ""+json["data"]["name"].Value;
-			productNameAddReviewText.text = ""+json["data"]["shop_name"].Value;
+			shopNameAddReviewText.text = ""+json["data"]["shop_name"].Value;
+			productNameAddReviewText.text = ""+json["data"]["name"].Value;
 			addReviewWindow.SetActive(true);
 		}
 	}
@@ -1361,8 +1364,8 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 			return;
 		}
 		else{
-			shopNameAddDiscussionText.text = ""+json["data"]["name"].Value;
-			productNameAddDiscussionText.text = ""+json["data"]["shop_name"].Value;
+			shopNameAddDiscussionText.text = ""+json["data"]["shop_name"].Value;
+			productNameAddDiscussionText.text = ""+json["data"]["name"].Value;
 			addQuestionWindow.SetActive(true);
 		}
 	}
@@ -1572,8 +1575,8 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 
 	public virtual void ActivateReportWindow() {
 		addReportWindow.SetActive(true);
-		shopNameAddReportText.text = ""+json["data"]["name"].Value;
-		productNameAddReportText.text = ""+json["data"]["shop_name"].Value;
+		shopNameAddReportText.text = ""+json["data"]["shop_name"].Value;
+		productNameAddReportText.text = ""+json["data"]["name"].Value;
 		print ("Masuk report window");
 		if(PlayerPrefs.GetInt ("IsLoggedIn") == 1){
 			reportFormLoggedIn.SetActive(true);

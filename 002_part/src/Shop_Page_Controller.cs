@@ -311,7 +311,7 @@ public class Shop_Page_Controller : MonoBehaviour {
 		Sprite thumbnail;
 		byte[] bytes;
 		
-		if(!File.Exists (Application.persistentDataPath + "/" + imgName)) {
+		if(!File.Exists (Application.persistentDataPath + "/" + imgName.Replace('/', '_'))) {
 			string thumb_path = SylelinPath.image + "/" + imgName;
 			WWW thumb = new WWW(thumb_path);
 			
@@ -328,7 +328,7 @@ public class Shop_Page_Controller : MonoBehaviour {
 			reviewItem.transform.FindChild ("Reviewer_Image").GetComponent <Image> ().sprite = thumbnail;
 			
 			bytes = thumbnailTexture.EncodeToJPG ();
-			File.WriteAllBytes (Application.persistentDataPath + "/" + sellerID + ".jpg", bytes);
+			File.WriteAllBytes (Application.persistentDataPath + "/" + imgName.Replace('/', '_'), bytes);
 			
 			thumb = null;
 			thumbnailTexture = null;
@@ -336,7 +336,7 @@ public class Shop_Page_Controller : MonoBehaviour {
 			bytes = null;
 		}
 		else {
-			bytes = File.ReadAllBytes (Application.persistentDataPath  + "/" + sellerID + ".jpg");
+			bytes = File.ReadAllBytes (Application.persistentDataPath + "/" + imgName.Replace('/', '_'));
 			
 			thumbnailTexture = new Texture2D(163, 163, TextureFormat.RGBA32, false);
 			thumbnailTexture.LoadImage (bytes);
