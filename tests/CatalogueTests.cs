@@ -1,0 +1,181 @@
+using System;
+using System.IO;
+using System.Linq;
+using SylelinBackend;
+using UnityEngine;
+using UnityStandIn;
+using Xunit;
+
+public class CatalogueTests
+{
+	const string Kemeja = "54d0a1b2c3d4e5f602000001", Sneakers = "54d0a1b2c3d4e5f602000005";
+
+	static Store S => SylelinServer.Store;
+
+	// The tile (ProductN_Button) that shows a product name.
+	static string Tile(string name)
+	{
+		string line = App.Screen.Split('\n').First(l => l.EndsWith("/Product0_Name_Text = " + name));
+		return line.Substring(0, line.IndexOf("/Product0_Base_Image/"));
+	}
+
+	static User LogInNewBuyer()
+	{
+		var u = new User { Id = Store.NewId(), Email = Guid.NewGuid().ToString("N") + "@uji.test", Fullname = "Uji Katalog", PassHash = Store.HashPassword("rahasia123"), Secret = Store.Hex(16), EmailVerified = true };
+		lock (S.Lock) S.Users.Add(u);
+		App.Do("load Login", "type username " + u.Email, "type password rahasia123", "tap Login_Controller OnLoginClicked");
+		return u;
+	}
+
+	[Fact]
+	public void LoadsHomeAndOpensACategoryThroughTheSameTable()
+	{
+		App.Start();
+		App.Do("tap Category_Button_2 GoToProduct", "wait 2");
+		Assert.Equal("Tas & Aksesoris", Engine.TextOf("Product_Name_Text"));
+		string tile = Tile("Tas Ransel Kanvas");
+		Assert.Equal("Rp 275.000", Engine.TextOf(tile + "/Product0_Base_Image/Product0_Price_Text"));
+		Assert.NotNull(Engine.Find(tile + "/POPreloved_Container/PO"));
+		Assert.True(File.Exists(Path.Combine(Application.temporaryCachePath, "ransel-1.png")));
+
+		App.Do("tap Toggle_View_Button ToggleView");
+		Assert.NotNull(Engine.Find("Products_Button_Column"));
+		Assert.Equal(new[] { 0, 0, 1 }, GameObject.Find("All_Controller").GetComponent<All_Controller>().productScrollID.Take(3));
+
+		App.Do("tap Toggle_View_Button ToggleView", "tap " + tile + "/Product0_Button_Image GoToProductDetail");
+		Assert.Equal("Tas Ransel Kanvas", Engine.TextOf("Product Detail/Product_Name_Text"));
+	}
+
+	[Fact]
+	public void FilterFromProductAndFromHomeShowsTheResults()
+	{
+		App.Start();
+		App.Do("tap Category_Button_0 GoToProduct", "wait 2", "tap Filter_Button GoToFilter",
+			"tap Filter_Controller/Harga_Termurah_Button AssignSortBy",
+			"tap Filter_Controller/Provinsi_Dropdown_Button ShowDropDown", "tap Provinsi_6_Text_Button AssignToDropDownText",
+			"tap Filter_Controller/Region/Region_Dropdown_Button ShowDropDown", "tap Region_2_Text_Button AssignToDropDownText",
+			"tap Filter_Controller/Kategori_Dropdown_Button ShowDropDown", "tap SubCategory_3_Text_Button AssignToDropDownText",
+			"tap Filter_Controller/SubKategori_Dropdown_Button ShowDropDown", "tap SubSubCategory_2_Text_Button AssignToDropDownText",
+			"tap Filter_Controller OnInputFieldClicked", "type priceMinInputField 100000", "tap Filter_Controller onMinPriceValueChange",
+			"type priceMaxInputField 200000", "tap Filter_Controller onMaxPriceValueChange", "tap Filter_Controller OnInputFieldEndEdit",
+			"tap Filter_Apply_Button GoToProductFromFilter", "wait 2");
+		Assert.Equal("Pakaian", Engine.TextOf("Product_Name_Text"));
+		App.Shows("Kemeja Batik Pria");
+		Assert.DoesNotContain("Dress Bunga", App.Screen);
+
+		App.Do("key escape", "tap Filter_Button GoToFilterFromHome", "tap Filter_Controller/Kategori_Dropdown_Button ShowDropDown",
+			"tap SubCategory_3_Text_Button AssignToDropDownText", "tap Filter_Apply_Button GoToProductFromFilter", "wait 2");
+		Assert.Equal("Hasil Pencarian", Engine.TextOf("Product_Name_Text"));
+		App.Shows("Sneakers Kanvas Putih");
+		Assert.DoesNotContain("Kemeja Batik", App.Screen);
+		App.Do("tap " + Tile("Sneakers Kanvas Putih") + "/Product0_Button_Image GoToProductDetail");
+		Assert.Equal("Sneakers Kanvas Putih", Engine.TextOf("Product Detail/Product_Name_Text"));
+		App.Do("key escape");
+		Assert.Equal("Hasil Pencarian", Engine.TextOf("Product_Name_Text"));
+		App.Do("key escape");
+		Assert.Equal("Home", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void SearchSuggestsOpensAndListsResultsOrNone()
+	{
+		App.Start();
+		App.Do("tap Search ToggleSearchHeader", "tap Search SelectSearchType false", "type Search/searchText kemeja", "tap Search ToGetSearchSuggestion");
+		App.Shows("Kemeja Batik Pria");
+		App.Do("tap Search OnClickSuggestionButton " + Kemeja);
+		Assert.Equal("Kemeja Batik Pria", Engine.TextOf("Product Detail/Product_Name_Text"));
+
+		App.Do("key escape", "type Search/searchText zzqx", "tap Search OnClickSearchButton");
+		Assert.Equal("zzqx", Engine.TextOf("noResult/Text_3"));
+		App.Do("type Search/searchText kanvas", "tap Search OnClickSearchButton", "wait 2");
+		Assert.Equal("Hasil Pencarian", Engine.TextOf("Product_Name_Text"));
+		App.Shows("Tas Ransel Kanvas");
+
+		App.Do("tap Search_Controller ToggleSearchHeader true", "type Search_Controller/searchText sinta", "tap Search_Controller ToGetSearchSuggestion",
+			"tap Search_Controller OnClickSuggestionButton 54c0a1b2c3d4e5f601000001");
+		Assert.Equal("Toko Sinta", Engine.TextOf("shopNameText"));
+	}
+
+	[Fact]
+	public void LoveDiscussionAndReportOfAUser()
+	{
+		App.Start();
+		var u = LogInNewBuyer();
+		lock (S.Lock) S.ProductById(Kemeja).Loves.Add(u.Id);
+		App.Do("load \"Product Detail\" {ID:" + Kemeja + ",tab:description}");
+		int loves = int.Parse(Engine.TextOf("Love_Counter_Number")), comments = int.Parse(Engine.TextOf("Comment_Counter_Number"));
+
+		Engine.Tap("Product_Detail_Controller", "OnLoveBoxClicked");
+		Assert.Equal((loves - 1).ToString(), Engine.TextOf("Love_Counter_Number"));
+		Engine.Settle();
+		Assert.Equal((loves - 1).ToString(), Engine.TextOf("Love_Counter_Number"));
+		Assert.NotNull(Engine.Find("Product_Detail_Controller/loveInactive"));
+
+		string question = "Ada ukuran S? " + u.Id;
+		App.Do("tap Product_Detail_Controller OnTambahKomentarClicked");
+		Assert.Equal("Toko Sinta", Engine.TextOf("shopNameAddDiscussionText"));
+		Assert.Equal("Kemeja Batik Pria", Engine.TextOf("productNameAddDiscussionText"));
+		App.Do("type addQuestionInputField " + question, "tap Product_Detail_Controller OnKirimQuestionClicked");
+		App.Shows(question);
+		Assert.Equal((comments + 1).ToString(), Engine.TextOf("Comment_Counter_Number"));
+
+		App.Do("tap Product_Detail_Controller OnActionDotsClicked", "tap Product_Detail_Controller OnReportButtonClicked",
+			"type Report_Content_1_Input_Field Barang palsu", "tap Product_Detail_Controller OnKirimReportClicked");
+		App.Shows("Terima kasih, laporan Kamu telah terkirim. :)");
+		lock (S.Lock) Assert.Contains(S.Reports, r => r.UserId == u.Id && r.Content == "Barang palsu");
+	}
+
+	[Fact]
+	public void ReviewAfterAPaidPurchaseShowsOnTheShopPage()
+	{
+		App.Start();
+		var u = LogInNewBuyer();
+		var tx = new Tx { Id = Store.NewId(), UserId = u.Id, State = "paid" };
+		lock (S.Lock)
+		{
+			S.Txs.Add(tx);
+			S.Lines.Add(new Line { Id = Store.NewId(), TxId = tx.Id, ProductId = Sneakers, SellerId = "54c0a1b2c3d4e5f601000001", Qty = 1 });
+		}
+		string review = "Nyaman dipakai " + u.Id;
+		App.Do("load \"Product Detail\" {ID:" + Sneakers + ",tab:description}", "tap Product_Detail_Controller OnTambahReviewClicked");
+		Assert.Equal("Sneakers Kanvas Putih", Engine.TextOf("productNameAddReviewText"));
+		App.Do("tap Product_Detail_Controller OnStarClicked 4", "type addReviewInputField " + review, "tap Product_Detail_Controller OnKirimClicked");
+		Assert.Equal("Sneakers Kanvas Putih", Engine.TextOf("Product_Name_Text"));
+		lock (S.Lock) Assert.Contains(S.Reviews, v => v.UserId == u.Id && v.Rating == 4);
+
+		App.Do("tap Product_Detail_Controller OnUserNameClicked", "wait 2");
+		Assert.Equal("Toko Sinta", Engine.TextOf("shopNameText"));
+		App.Shows(review);
+		Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "users_" + u.Id + "_default.png")));
+		App.Do("tap " + Kemeja + " OnProductButtonClick");
+		Assert.Equal("Kemeja Batik Pria", Engine.TextOf("Product_Name_Text"));
+	}
+
+	[Fact]
+	public void GuestOpensALinkedProductReportsAndIsSentToLogin()
+	{
+		App.Start();
+		Engine.Find("DeepLink_Controller").GetComponent<DeepLink_Controller>().GoToProductDetail(Sneakers, "review");
+		Engine.Settle();
+		Assert.Equal("Sneakers Kanvas Putih", Engine.TextOf("Product_Name_Text"));
+		Assert.NotNull(Engine.Find("Product_Detail_Controller/tambahReviewButton"));
+
+		var page = Engine.Find("Product_Detail_Controller").GetComponent<Product_Detail_Controller>();
+		page.fullImages.SetActive(true);
+		page.isFullImages = true;
+		App.Do("key escape");
+		Assert.False(page.fullImages.activeSelf);
+		Assert.NotNull(Engine.Find("Product_Detail_Controller"));
+
+		string content = "Foto tidak sesuai " + Guid.NewGuid();
+		App.Do("tap Product_Detail_Controller OnActionDotsClicked", "tap Product_Detail_Controller OnReportButtonClicked",
+			"type Report_Name_Input_Field Tamu", "type Report_Content_2_Input_Field " + content, "tap Product_Detail_Controller OnKirimReportClicked");
+		App.Shows("Email tidak boleh kosong");
+		App.Do("type Report_Email_Input_Field tamu@contoh.test", "tap Product_Detail_Controller OnKirimReportClicked");
+		App.Shows("Terima kasih, laporan Kamu telah terkirim. :)");
+		lock (S.Lock) Assert.Contains(S.Reports, r => r.Email == "tamu@contoh.test" && r.Content == content);
+
+		App.Do("tap Product_Detail_Controller OnLoveBoxClicked");
+		Assert.NotNull(Engine.Find("Login_Controller"));
+	}
+}
