@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -61,7 +62,25 @@ namespace UnityEngine
 			table = JsonDocument.Parse(File.ReadAllText(tablePath)).RootElement;
 			dataFolder = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(tablePath)), "data");
 			appClasses = null;
+			UnityMoneyFormat();
 			Reset();
+		}
+
+		// Unity's runtime formats id-ID money without decimals ("Rp85.000"); .NET's ICU data adds ",00". The shared
+		// culture data of id-ID gets Unity's number figures and an empty name, so that .NET reads these stored figures
+		// (as for the invariant culture) instead of asking ICU. The scripts use id-ID only for ToString("C").
+		static void UnityMoneyFormat()
+		{
+			var culture = CultureInfo.CreateSpecificCulture("id-ID");
+			var n = culture.NumberFormat;
+			const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+			object data = typeof(CultureInfo).GetField("_cultureData", flags)?.GetValue(culture);
+			void Set(string field, object value) => data?.GetType().GetField(field, flags)?.SetValue(data, value);
+			Set("_sPositiveSign", n.PositiveSign); Set("_sNegativeSign", n.NegativeSign); Set("_sThousandSeparator", n.NumberGroupSeparator);
+			Set("_sDecimalSeparator", n.NumberDecimalSeparator); Set("_iDigits", n.NumberDecimalDigits); Set("_iNegativeNumber", n.NumberNegativePattern);
+			Set("_sCurrency", n.CurrencySymbol); Set("_sMonetaryThousand", n.CurrencyGroupSeparator); Set("_sMonetaryDecimal", n.CurrencyDecimalSeparator);
+			Set("_iNegativeCurrency", n.CurrencyNegativePattern); Set("_iCurrency", n.CurrencyPositivePattern); Set("_iCurrencyDigits", 0);
+			Set("_sName", "");
 		}
 
 		internal static void Reset()
