@@ -109,7 +109,7 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 			print("Back zero");
 			StartCoroutine(SaveCart());
 		} 
-		if (jumlahBarangInputField.Length != 0 && !emptyCart.active){
+		else if (jumlahBarangInputField.Length != 0 && !emptyCart.active){
 			print("Remaining product count: " + remainingProductCount);
 			print("Jumlah barang: " + jumlahBarangInputField.Length);
 			warning.SetActive(true);
@@ -130,7 +130,7 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 		
 		// Index 0 is skipped because every entry SaveCart writes starts with '&', so splitting
 		// "&A&B" gives an empty first part. Each entry reads Cart;product
-		// id;name;0;size;color;type, so fields 1, 4, 5 and 6 are the id, size, colour and type.
+		// id;name;n_sizes;size;color;type, so fields 1, 4, 5 and 6 are the id, size, colour and type.
 		for (int i = 1; i < cartArray.Length; i++){
 			String[] tempArray = cartArray[i].Split(';');
 			
@@ -701,6 +701,36 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 		}
 	}
 	
+	public virtual void  OnProvinsiClicked (){
+		OpenOrCloseDropdown(provinsiDropdown);
+	}
+	
+	public virtual void  OnRegionClicked (){
+		OpenOrCloseDropdown(regionDropdown);
+	}
+	
+	/// <summary>
+	/// Kurir_Button_N opens seller N's courier list, which sits in dropdownList slot N + 1.
+	/// </summary>
+	public virtual void  OnKurirClicked (GameObject @object){
+		OpenOrCloseDropdown(dropdownList[int.Parse(@object.name.Split('_')[2]) + 1]);
+	}
+	
+	/// <summary>
+	/// As in Akun Saya: a closed list is opened above the content (MoveAllDropdown records the
+	/// parents that the choice handlers move the lists back to); an open one is closed.
+	/// </summary>
+	public virtual void  OpenOrCloseDropdown (GameObject dropdown){
+		if (dropdown.active == false){
+			CloseAllDropdown();
+			MoveAllDropdown(scrollView.transform.Find("Content").transform.Find("Dropdown_List").gameObject);
+			dropdown.SetActive(true);
+		} else {
+			CloseAllDropdown();
+			MoveAllDropdownBack();
+		}
+	}
+	
 	public virtual void  OnProvinsiDropdownContentClicked (GameObject @object){
 		String[] itemProvinsi = @object.name.Split('_');
 		provinsiChosenText.text = itemProvinsi[0];
@@ -785,7 +815,7 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 							"\"" + "flavour" + "\"" + ":" + "\"" + json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["flavour"].Value + "\"" + "," +
 							"\"" + "type" + "\"" + ":" + "\"" + json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["type"].Value + "\"" +
 						"}" + "," +
-						"\"" + "time" + "\"" + ":" + "\"" + DateTime.UtcNow.ToString("yyyy-MM-dd") + "T" + DateTime.UtcNow.ToString("hh:mm:ss") + ".000Z" + "\"" + "," +
+						"\"" + "time" + "\"" + ":" + "\"" + DateTime.UtcNow.ToString("yyyy-MM-dd") + "T" + DateTime.UtcNow.ToString("HH:mm:ss") + ".000Z" + "\"" + "," +
 						"\"" + "message" + "\"" + ":" + "\"" + catatanString[itemIndex] + "\"" +
 					"}";
 				}
@@ -952,20 +982,22 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 							"\"" + "flavour" + "\"" + ":" + "\"" + json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["flavour"].Value + "\"" + "," +
 							"\"" + "type" + "\"" + ":" + "\"" + json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["type"].Value + "\"" +
 						"}" + "," +
-						"\"" + "time" + "\"" + ":" + "\"" + DateTime.UtcNow.ToString("yyyy-MM-dd") + "T" + DateTime.UtcNow.ToString("hh:mm:ss") + ".000Z" + "\"" + "," +
+						"\"" + "time" + "\"" + ":" + "\"" + DateTime.UtcNow.ToString("yyyy-MM-dd") + "T" + DateTime.UtcNow.ToString("HH:mm:ss") + ".000Z" + "\"" + "," +
 						"\"" + "message" + "\"" + ":" + "\"" + catatanString[itemIndex] + "\"" +
 					"}";
 					
-					// This writes the same "&Cart;id;name;0;size;color;type" layout that
-					// GetDefaultInfo parses when the screen opens.
+					// This writes the same "&Cart;id;name;n_sizes;size;color;type" keys that
+					// Product_Detail_Controller.AddToCart writes and GetDefaultInfo parses when the
+					// screen opens, each with the row's quantity stored under it.
 					saveCartString += 
 					"&Cart" + ";" + 
 					json["cart_details"]["detail_by_seller"][i]["products"][j]["_id"].Value + ";" +
 					json["cart_details"]["detail_by_seller"][i]["products"][j]["name"].Value + ";" + 
-					"0" + ";" + 
+					json["cart_details"]["detail_by_seller"][i]["products"][j]["n_sizes"].Value + ";" + 
 					json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["size"].Value + ";" + 
 					json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["color"].Value + ";" + 
 					json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["type"].Value;
+					PlayerPrefs.SetInt(saveCartString.Substring(saveCartString.LastIndexOf('&') + 1), int.Parse(jumlahBarangString[itemIndex]));
 				}
 			}
 		}

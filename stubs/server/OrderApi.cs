@@ -108,7 +108,7 @@ public partial class Api
                         {
                             ["_id"] = p.Id, ["name"] = p.Name, ["quantities"] = l.Qty.ToString(), ["price"] = l.Price, ["discount"] = l.Discount,
                             ["max_qty"] = S.Available(p, l.Feature).ToString(), ["display_pict"] = p.Picts.FirstOrDefault() ?? "",
-                            ["weight_estimation"] = l.Weight, ["is_free_shipping"] = l.FreeShip,
+                            ["weight_estimation"] = l.Weight, ["n_sizes"] = p.Variants.Count, ["is_free_shipping"] = l.FreeShip,
                             ["feature"] = new JsonObject { ["size"] = l.Feature.Size, ["color"] = l.Feature.Color, ["fragrance"] = l.Feature.Fragrance, ["flavour"] = l.Feature.Flavour, ["type"] = l.Feature.Type },
                         };
                     })),
