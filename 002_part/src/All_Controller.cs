@@ -199,8 +199,11 @@ public class All_Controller : MonoBehaviour
 		}
 		catch (System.Exception)
 		{
+			// Nothing hidden below (the screen was opened as a scene): Home is loaded, with the
+			// params of a Home entry left below (Konfirmasi Pembayaran's toast).
+			JSONNode homeParams = SceneList.Count > 0 && GetSceneName() == "Home" ? GetParams() : null;
 			Clear();
-			PushScene("Home", null);
+			PushScene("Home", homeParams == null ? null : homeParams.ToString());
 		}
         
     }

@@ -130,7 +130,9 @@ public class Konfirmasi_Controller : MonoBehaviour
 		PlayerPrefs.SetString("ListOfCart", string.Empty);
 		PlayerPrefs.DeleteKey("ListOfCart");
 		allController.ReinitSceneManager();
-		allController.PushOverlay("Konfirmasi Pembayaran", null);
+		// With the history cleared there is no screen left to lay an overlay on (the level's own
+		// screen was hidden when the cart opened), so it opens as a scene, as after the other resets.
+		allController.PushScene("Konfirmasi Pembayaran", null);
     }
 
 	public IEnumerator ShowToast(string message)

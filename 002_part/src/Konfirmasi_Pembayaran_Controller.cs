@@ -380,6 +380,26 @@ public partial class Konfirmasi_Pembayaran_Controller : MonoBehaviour
 			dropdownList[i].SetActive(false);
 	}
 	
+	//==========> Order ID And Ke Rekening Button Clicked Functions <==========\\
+	
+	public virtual void OnOrderIDClicked()
+	{
+		ToggleDropdown(orderIDDropdown);
+	}
+	
+	public virtual void OnKeRekeningClicked()
+	{
+		ToggleDropdown(keRekeningDropdown);
+	}
+	
+	//-> Opens a closed dropdown (closing the other) or closes an open one <-\\
+	public virtual void ToggleDropdown(GameObject dropdown)
+	{
+		bool open = !dropdown.active;
+		CloseAllDropdown();
+		dropdown.SetActive(open);
+	}
+	
 	//==========> Show Toast Function <==========\\
 	
 	public virtual IEnumerator ShowToast(string message)

@@ -347,6 +347,7 @@ public partial class Shipping_Payment_Controller : MonoBehaviour
 
 	public virtual  void GoToKonfirmasi()
 	{
+		Application.LoadLevelAdditive("Konfirmasi");
 		this.gameObject.transform.parent.gameObject.SetActive(false);
 		this.gameObject.transform.parent.gameObject.transform.parent = allController.gameObject.transform;
 	}

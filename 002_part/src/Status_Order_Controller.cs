@@ -271,6 +271,10 @@ public partial class Status_Order_Controller : MonoBehaviour{
 		StartCoroutine (SendCekStatusRequest());
 	}
 
+	public virtual void OnOrderIDClicked (){
+		orderIDDropdown.SetActive (!orderIDDropdown.active);
+	}
+
 	public virtual void onTogleOrderId(){
 		if (orderIDDropdownMenu.active == false && orderIDInputFieldMenu.active == true) {
 			orderIDDropdownMenu.SetActive (true);
