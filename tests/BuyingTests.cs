@@ -1,0 +1,161 @@
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Net.Http;
+using System.Threading.Tasks;
+using SylelinBackend;
+using UnityEngine;
+using UnityStandIn;
+using Xunit;
+
+public class BuyingTests
+{
+	const string Kemeja = "54d0a1b2c3d4e5f602000001", Kopi = "54d0a1b2c3d4e5f602000004", Bogor = "53a6b9630ceb958f78000033";
+	const string Cart = "tap Keranjang_Belanja_Controller ", Pay = "tap Shipping_Payment_Controller ";
+	static Store S => SylelinServer.Store;
+	static User Pembeli => S.UserByEmail("pembeli@sylelin.test");
+
+	static string Rp(long v) => "Rp" + v.ToString("#,0", CultureInfo.InvariantCulture).Replace(',', '.');
+
+	static void Login() => App.Do("load Login", "type username pembeli@sylelin.test", "type password rahasia123", "tap Login_Controller OnLoginClicked");
+
+	// The path (quoted) of the active object under `under` that shows `text`.
+	static string PathOf(string under, string text) => "\"" + Engine.Show(under).Split('\n').First(l => l.EndsWith(" = " + text)).Split(" = ")[0] + "\"";
+
+	// Logged in, two Kopi in the cart, checked out with the given payment button; returns the order number.
+	static string Order(string button, string method)
+	{
+		Login();
+		App.Do($"load \"Product Detail\" {{ID:{Kopi}}}", "tap Product_Detail_Controller OnBeliClicked", "tap Product_Detail_Controller OnBeliClicked",
+			"tap Product_Detail_Controller OnCheckoutClicked", Cart + "OnCheckoutClicked",
+			Pay + method + " Shipping_Payment_Controller/scrollView/ScrollContent/Cara_Pembayaran/" + button, Pay + "OnBeliBayarClicked");
+		return PlayerPrefs.GetString("Transaction ID");
+	}
+
+	[Fact]
+	public void CartKeepsVariationQuantityNoteAndCourierAfterKeluar()
+	{
+		App.Start();
+		Login();
+		App.Do($"load \"Product Detail\" {{ID:{Kemeja}}}");
+		for (int i = 0; i < 2; i++)
+			App.Do("tap Product_Detail_Controller OnBeliClicked", "tap Product_Detail_Controller OnVariationButtonClicked chooseVariationScrollContent/Variation_Button_2", "tap Product_Detail_Controller OnPilihClicked");
+		App.Do("tap Product_Detail_Controller OnCheckoutClicked");
+		Assert.Equal("2", Engine.TextOf("Seller_1/Product_1/Jumlah_IF/Jumlah_Input_Field"));
+		App.Do(Cart + "OnProvinsiClicked");
+		App.Do(Cart + "OnProvinsiDropdownContentClicked " + PathOf("Provinsi_ScrollContent", "Jawa Barat"), Cart + "OnRegionClicked");
+		App.Do(Cart + "OnRegionDropdownContentClicked " + PathOf("Region_ScrollContent", "Bogor"), Cart + "OnKurirClicked Seller_1/Kurir/Kurir_DD/Kurir_Button_1");
+		App.Do(Cart + "OnKurirDropdownContentClicked " + PathOf("Kurir_ScrollContent", "TIKI"), "type Seller_1/Product_1/Jumlah_IF/Jumlah_Input_Field 3", Cart + "OnCatatanClicked Seller_1/Product_1/Catatan_Button",
+			"type catatanStringInputField Bungkus kado", Cart + "OnTambahkanNoteClicked");
+		long rate;
+		lock (S.Lock) rate = S.Rate("5405c038ace83c4304ec0caf", S.UserById(S.ProductById(Kemeja).SellerId).RegionId, Bogor);
+		Assert.Equal(Rp(rate), Engine.TextOf("Seller_1/Kurir/Ongkos_Kurir_Text"));
+		Assert.Equal(Rp(3 * 120000 + rate), Engine.TextOf("totalHargaBawahText"));
+
+		App.Do(Cart + "OnKeluarClicked");
+		Assert.NotNull(Engine.Find("Product_Detail_Controller"));
+		lock (S.Lock)
+		{
+			var line = Assert.Single(S.Lines, l => l.TxId == PlayerPrefs.GetString("Transaction ID"));
+			Assert.Equal((3, "Bungkus kado", "L"), (line.Qty, line.Note, line.Feature.Size));
+		}
+		App.Do("tap Product_Detail_Controller OnBeliClicked", "tap Product_Detail_Controller OnPilihClicked", "tap Product_Detail_Controller OnCheckoutClicked");
+		Assert.Equal("4", Engine.TextOf("Seller_1/Product_1/Jumlah_IF/Jumlah_Input_Field"));
+		Assert.Null(Engine.Find("Seller_1/Product_2"));
+	}
+
+	[Fact]
+	public void BankTransferCheckoutWithVoucherPlacesTheOrder()
+	{
+		App.Start();
+		Login();
+		int stock;
+		lock (S.Lock) stock = S.ProductById(Kopi).Stock;
+		App.Do($"load \"Product Detail\" {{ID:{Kopi}}}", "tap Product_Detail_Controller OnBeliClicked", "tap Product_Detail_Controller OnBeliClicked",
+			"tap Product_Detail_Controller OnCheckoutClicked", Cart + "OnCheckoutClicked");
+		Assert.Equal(Pembeli.ShipAddress, Engine.TextOf("Shipping_Payment_Controller/alamatInputField"));
+		App.Do("type voucherInputField SYLELIN50", Pay + "OnApplyClicked");
+		string total = Engine.TextOf("Footer_Tabel/Section_3/Total_Harga_Text");
+		App.Do(Pay + "OnBankTransferClicked Shipping_Payment_Controller/scrollView/ScrollContent/Cara_Pembayaran/Transfer_Base_Button", Pay + "OnBeliBayarClicked");
+
+		string id = PlayerPrefs.GetString("Transaction ID");
+		Assert.Equal(new[] { id, total, "Bank Transfer" }, new[] { "nomorOrderText", "totalPembayaranText", "metodePembayaranText" }.Select(t => Engine.TextOf("Konfirmasi_Controller/" + t)));
+		lock (S.Lock)
+		{
+			var tx = S.TxById(id);
+			Assert.Equal(("ordered", 50000L, Rp(tx.Total)), (tx.State, tx.VoucherDiscount, total));
+			Assert.Equal(stock - 2, S.ProductById(Kopi).Stock);
+		}
+	}
+
+	[Fact]
+	public void KleoCoinCheckoutPaysFromTheBalance()
+	{
+		App.Start();
+		long balance = Pembeli.Kleocoin;
+		string id = Order("KleoCoin_Base_Button", "OnKleoCoinClicked");
+		Assert.Equal("KleoCoin", Engine.TextOf("Konfirmasi_Controller/metodePembayaranText"));
+		lock (S.Lock) Assert.Equal(("paid", balance - S.TxById(id).Total), (S.TxById(id).State, Pembeli.Kleocoin));
+	}
+
+	[Fact]
+	public void CardCheckoutGoesThroughThePaymentPageToKonfirmasi()
+	{
+		App.Start();
+		string id = Order("CC_Base_Button", "OnCreditCardClicked");
+		Assert.Equal(id, Engine.TextOf("Konfirmasi_Controller/nomorOrderText"));
+		Assert.Equal("Kartu Kredit", Engine.TextOf("Konfirmasi_Controller/metodePembayaranText"));
+		lock (S.Lock) Assert.Equal("paid", S.TxById(id).State);
+	}
+
+	[Fact]
+	public void PaymentConfirmationAfterCheckoutGoesHomeWithTheServersMessage()
+	{
+		App.Start();
+		string id = Order("Transfer_Base_Button", "OnBankTransferClicked");
+		int logged = Engine.Log.Count;
+		App.Do("tap Konfirmasi_Controller GoToKonfirmasiPembayaran");
+		Assert.Equal(id, Engine.TextOf("orderIDChosenText"));
+		App.Do("tap Konfirmasi_Pembayaran_Controller OnKeRekeningClicked", "tap Konfirmasi_Pembayaran_Controller OnKeRekeningDropdownContentClicked keRekeningDropdown/BCA",
+			"type rekeningBankAndaInputField Mandiri", "type rekeningAtasNamaInputField Budi Pembeli", "type nominalTransferInputField 100000",
+			"tap Konfirmasi_Pembayaran_Controller OnKirimKonfirmasiClicked");
+		App.Shows("Home/Toast(Clone)/Toast_Text = Konfirmasi pembayaran untuk pesanan " + id);
+		Assert.DoesNotContain(Engine.Log.Skip(logged), l => l.StartsWith("[error]"));
+		lock (S.Lock) Assert.Equal(("confirming", "bca", "mandiri"), (S.TxById(id).State, S.TxById(id).TargetBank, S.TxById(id).SourceBank));
+	}
+
+	[Fact]
+	public async Task OrderStatusShowsPendingThenPaidAndTheServersMessageForAnUnknownId()
+	{
+		App.Start();
+		string id = Order("Transfer_Base_Button", "OnBankTransferClicked");
+		var http = new HttpClient();
+		await http.PostAsync(App.Server + "/transaction/konfirmasi_pembayaran", new FormUrlEncodedContent(new Dictionary<string, string>
+			{ ["transaction_id"] = id, ["target_bank"] = "bca", ["source_bank"] = "bni", ["name"] = "Budi", ["nominal"] = "100000" }));
+		App.Start();
+		Login();
+		App.Do("load \"Status Order\"", "tap Status_Order_Controller OnOrderIDClicked");
+		string line;
+		lock (S.Lock) line = S.Lines.First(l => l.TxId == id).Id;
+		App.Do("tap Status_Order_Controller OnOrderIDDropdownContentClicked Order_ID_ScrollContent/" + line);
+		App.Shows("dibayarStatus(Clone)/Value/Status = pending");
+		await http.GetStringAsync(App.Server + "/admin/verify_payment?transaction_id=" + id);
+		App.Do("tap Status_Order_Controller OnCekStatusClicked");
+		App.Shows("dibayarStatusWaktu(Clone)/Value/Status = verified");
+		Assert.DoesNotContain("= pending", App.Screen);
+		App.Do("tap Status_Order_Controller onTogleOrderId", "type Order_ID_Input_Field 000000000000000000000000", "tap Status_Order_Controller OnCekStatusClicked");
+		App.Shows("Toast_Text = Pesanan tidak ditemukan");
+	}
+
+	[Fact]
+	public void CheckoutRefusesAMissingNameAndShowsAWrongVouchersMessage()
+	{
+		App.Start();
+		App.Do($"load \"Product Detail\" {{ID:{Kopi}}}", "tap Product_Detail_Controller OnBeliClicked", "tap Product_Detail_Controller OnCheckoutClicked", Cart + "OnCheckoutClicked",
+			"type voucherInputField NGAWUR", Pay + "OnApplyClicked");
+		App.Shows("toast/Toast_Text = Kode voucher tidak ditemukan");
+		App.Do(Pay + "OnBeliBayarClicked");
+		App.Shows("namaInputField/Placeholder = Nama tidak boleh kosong");
+		Assert.Null(Engine.Find("Konfirmasi_Controller"));
+	}
+}
