@@ -34,6 +34,23 @@ public partial class BasicFunctions : MonoBehaviour
 	{
 	}
 
+	/// <summary>
+	/// A copy of the scene's "Toast" object, in the template's place (returned in position), showing
+	/// the message at the given scale.
+	/// </summary>
+	private static GameObject CopyToast(string message, float scale, out Vector2 position)
+	{
+		GameObject toastTemplate = GameObject.Find("Toast");
+		position = toastTemplate.GetComponent<RectTransform>().anchoredPosition;
+		GameObject toastObj = (GameObject) UnityEngine.Object.Instantiate(toastTemplate, toastTemplate.transform.position, Quaternion.identity);
+		toastObj.transform.parent = toastTemplate.transform.parent;
+		toastObj.transform.localScale = new Vector3(scale, scale, scale);
+		toastObj.GetComponent<RectTransform>().anchoredPosition = position;
+		toastObj.transform.Find("Toast_Text").gameObject.GetComponent<Text>().text = message;
+		toastObj.GetComponent<RectTransform>().sizeDelta = new Vector2(toastObj.GetComponent<RectTransform>().sizeDelta.x, 44f + toastObj.transform.Find("Toast_Text").gameObject.GetComponent<Text>().preferredHeight / 3f);
+		return toastObj;
+	}
+
 	[System.Serializable]
 	internal sealed partial class Generator : GenericGenerator<WaitForSeconds>
 	{
@@ -84,14 +101,7 @@ public partial class BasicFunctions : MonoBehaviour
 					this.YieldDefault(1);
 					return false;
 				default:
-					GameObject toastTemplate = GameObject.Find("Toast");
-					this.position = toastTemplate.GetComponent<RectTransform>().anchoredPosition;
-					this.toastObj = (GameObject) UnityEngine.Object.Instantiate(toastTemplate, toastTemplate.transform.position, Quaternion.identity);
-					this.toastObj.transform.parent = toastTemplate.transform.parent;
-					this.toastObj.transform.localScale = new Vector3(1f, 1f, 1f);
-					this.toastObj.GetComponent<RectTransform>().anchoredPosition = this.position;
-					this.toastObj.transform.Find("Toast_Text").gameObject.GetComponent<Text>().text = this.message;
-					this.toastObj.GetComponent<RectTransform>().sizeDelta = new Vector2(this.toastObj.GetComponent<RectTransform>().sizeDelta.x, 44f + this.toastObj.transform.Find("Toast_Text").gameObject.GetComponent<Text>().preferredHeight / 3f);
+					this.toastObj = CopyToast(this.message, 1f, out this.position);
 					Holoville.HOTween.HOTween.To(this.toastObj.GetComponent<Image>(), 0.5f, "color", new Color(0.4745f, 0.7725f, 0.6588f, 1f), false, Holoville.HOTween.EaseType.EaseOutBack, 0f);
 					this.timer = 2f;
 					return this.Yield(2, new WaitForSeconds(this.timer));
@@ -152,14 +162,7 @@ public partial class BasicFunctions : MonoBehaviour
 					this.YieldDefault(1);
 					return false;
 				default:
-					GameObject toastTemplate = GameObject.Find("Toast");
-					this.position = toastTemplate.GetComponent<RectTransform>().anchoredPosition;
-					this.toastObj = (GameObject) UnityEngine.Object.Instantiate(toastTemplate, toastTemplate.transform.position, Quaternion.identity);
-					this.toastObj.transform.parent = toastTemplate.transform.parent;
-					this.toastObj.transform.localScale = new Vector3(this.scale, this.scale, this.scale);
-					this.toastObj.GetComponent<RectTransform>().anchoredPosition = this.position;
-					this.toastObj.transform.Find("Toast_Text").gameObject.GetComponent<Text>().text = this.message;
-					this.toastObj.GetComponent<RectTransform>().sizeDelta = new Vector2(this.toastObj.GetComponent<RectTransform>().sizeDelta.x, 44f + this.toastObj.transform.Find("Toast_Text").gameObject.GetComponent<Text>().preferredHeight / 3f);
+					this.toastObj = CopyToast(this.message, this.scale, out this.position);
 					this.toastObj.GetComponent<Image>().color = new Color(0.4745f, 0.7725f, 0.6588f, 1f);
 					Holoville.HOTween.HOTween.To(this.toastObj.transform, 0.5f, "localScale", new Vector3(1f, 1f, 1f), false, Holoville.HOTween.EaseType.EaseOutBack, 0f);
 					this.timer = 2f;
@@ -229,14 +232,7 @@ public partial class BasicFunctions : MonoBehaviour
 					if (this.index > -1)
 						this.values = this.values.Substring(0, this.index);
 					MonoBehaviour.print("error: " + this.values);
-					GameObject toastTemplate = GameObject.Find("Toast");
-					this.position = toastTemplate.GetComponent<RectTransform>().anchoredPosition;
-					this.toastObj = (GameObject) UnityEngine.Object.Instantiate(toastTemplate, toastTemplate.transform.position, Quaternion.identity);
-					this.toastObj.transform.parent = toastTemplate.transform.parent;
-					this.toastObj.transform.localScale = new Vector3(1f, 1f, 1f);
-					this.toastObj.GetComponent<RectTransform>().anchoredPosition = this.position;
-					this.toastObj.transform.Find("Toast_Text").gameObject.GetComponent<Text>().text = "Ada masalah dengan koneksi Kamu. :)";
-					this.toastObj.GetComponent<RectTransform>().sizeDelta = new Vector2(this.toastObj.GetComponent<RectTransform>().sizeDelta.x, 44f + this.toastObj.transform.Find("Toast_Text").gameObject.GetComponent<Text>().preferredHeight / 3f);
+					this.toastObj = CopyToast("Ada masalah dengan koneksi Kamu. :)", 1f, out this.position);
 					Holoville.HOTween.HOTween.To(this.toastObj.GetComponent<Image>(), 0.5f, "color", new Color(0.4745f, 0.7725f, 0.6588f, 1f), false, Holoville.HOTween.EaseType.EaseOutBack, 0f);
 					this.timer = 2f;
 					return this.Yield(2, new WaitForSeconds(this.timer));
