@@ -49,15 +49,6 @@ public partial class Api
             });
         });
 
-        Map(app, "/social/graph.facebook.com/v2.2/me", r =>
-        {
-            var token = r["access_token"];
-            var acc = S.Social.FirstOrDefault(a => a.Network == "facebook" && a.Token == token);
-            var user = acc == null ? S.Users.FirstOrDefault(u => u.FbToken == token && token != "") : null;
-            if (acc == null && user == null) return OAuthError("Invalid OAuth access token.");
-            return Json(new JsonObject { ["id"] = acc?.Id ?? user.FbId, ["name"] = acc?.Username ?? user.FbUsername, ["email"] = acc?.Email ?? user.Email });
-        });
-
         Map(app, "/social/graph.facebook.com/v2.2/me/albums", r =>
         {
             var token = r["access_token"];
@@ -85,15 +76,6 @@ public partial class Api
             album.Photos.Add(file);
             S.Say($"[social] facebook photo {photoId} posted to album '{album.Name}': {r["message"]}");
             return Json(new JsonObject { ["id"] = photoId, ["post_id"] = $"{album.FbId ?? album.Id}_{photoId}" });
-        });
-
-        Map(app, "/social/api.twitter.com/oauth/request_token", r =>
-            Results.Text($"oauth_token=tw-request-{Store.Hex(8)}&oauth_token_secret={Store.Hex(8)}&oauth_callback_confirmed=true"));
-
-        Map(app, "/social/api.twitter.com/oauth/access_token", r =>
-        {
-            var acc = S.Social.First(a => a.Network == "twitter");
-            return Results.Text($"oauth_token={acc.Token}&oauth_token_secret={acc.Secret}&user_id={acc.Id}&screen_name={acc.Username}");
         });
 
         Map(app, "/social/upload.twitter.com/1.1/media/upload.json", r =>

@@ -134,7 +134,7 @@ public partial class Api
             lock (S.Lock) b = Image(path ?? "");
             return b == null ? Results.NotFound() : Results.Bytes(b, Png.ContentType(b));
         });
-        app.MapGet("/", () => Results.Text("Sylelin backend replacement is running.\n"));
+        app.MapGet("/", () => Results.Text("Backend replacement is running.\n"));
     }
 
     byte[] Image(string path)

@@ -13,13 +13,10 @@ namespace UnityStandIn
 {
 	public static class Engine
 	{
-		public static float FrameTime => Runtime.FrameTime;
 		public static IList<string> Log => Runtime.log;
 		public static Action<string> Output { get => Runtime.output; set => Runtime.output = value; }
 
 		public static void Boot(string scenesJsonPath) => Runtime.Boot(scenesJsonPath);
-
-		public static void Reset() => Runtime.Reset();
 
 		// An object of the player's own (as Unity's first scene or a plugin would hold), with Unity's serialized defaults.
 		public static GameObject CreateObject(string name, params Type[] components)
@@ -35,7 +32,7 @@ namespace UnityStandIn
 			Frame();
 		}
 
-		public static void Frame() => Runtime.Frame();
+		static void Frame() => Runtime.Frame();
 
 		public static void Run(float seconds)
 		{
@@ -50,16 +47,6 @@ namespace UnityStandIn
 				Frame();
 				idle = Runtime.Busy ? 0 : idle + 1;
 			}
-		}
-
-		public static bool RunUntil(Func<bool> condition, float maxSeconds = 30)
-		{
-			for (float t = 0; t <= maxSeconds; t += Runtime.FrameTime)
-			{
-				if (condition()) return true;
-				Frame();
-			}
-			return condition();
 		}
 
 		// An active object by name or path ("Login_Controller", "Login/Login_Controller"); nothing is created.
