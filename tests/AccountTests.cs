@@ -1,5 +1,6 @@
 // Accounts: register, log in (e-mail, Facebook), push registration, create a shop, Akun Saya, login redirect.
 using System;
+using System.Threading.Tasks;
 using System.Net.Http;
 using System.Threading;
 using SylelinBackend;
@@ -126,7 +127,7 @@ public class AccountTests
 	}
 
 	[Fact]
-	public void AkunSayaSavesTheProfileWithANewPictureAndTogglesSellerStatus()
+	public async Task AkunSayaSavesTheProfileWithANewPictureAndTogglesSellerStatus()
 	{
 		App.Start();
 		string email = Register();
@@ -142,7 +143,7 @@ public class AccountTests
 		Assert.Equal(user.Pict, PlayerPrefs.GetString("Profile Picture Url"));
 		Assert.Equal("53a6b9630ceb958f78000062", PlayerPrefs.GetString("Region ID"));
 		using (var http = new HttpClient())
-			Assert.True(http.GetAsync(SylelinPath.image + "/users/" + user.Id + "/" + user.Pict).Result.IsSuccessStatusCode);
+			Assert.True((await http.GetAsync(SylelinPath.image + "/users/" + user.Id + "/" + user.Pict)).IsSuccessStatusCode);
 
 		App.Do("tap Akun_Saya_Controller onClickToggleActivation", "tap Akun_Saya_Controller onClickToggleActivateKonfirmasi");
 		App.Shows("Aktivasi Akun Sukses");
