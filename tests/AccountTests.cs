@@ -3,18 +3,18 @@ using System;
 using System.Threading.Tasks;
 using System.Net.Http;
 using System.Threading;
-using SylelinBackend;
+using BackendReplacement;
 using UnityEngine;
 using UnityStandIn;
 using Xunit;
 
 public class AccountTests
 {
-	static User UserOf(string email) { lock (SylelinServer.Store.Lock) return SylelinServer.Store.UserByEmail(email); }
+	static User UserOf(string email) { lock (BackendServer.Store.Lock) return BackendServer.Store.UserByEmail(email); }
 
 	static string Register(string email = null)
 	{
-		email ??= "akun-" + Guid.NewGuid().ToString("N") + "@sylelin.test";
+		email ??= "akun-" + Guid.NewGuid().ToString("N") + "@example.test";
 		App.Do("load Login", "tap Login_Controller GoToRegisterFromLogin", "type username " + email, "type fullname Akun Baru",
 			"type password rahasia1", "type confirmPassword rahasia1", "tap Register_Controller ToggleChecklist", "tap Register_Controller OnRegisterClicked");
 		return email;
@@ -30,7 +30,7 @@ public class AccountTests
 	public void EmptyPasswordIsRefusedWithItsToast()
 	{
 		App.Start();
-		App.Do("load Login", "type username pembeli@sylelin.test", "tap Login_Controller OnLoginClicked");
+		App.Do("load Login", "type username pembeli@example.test", "tap Login_Controller OnLoginClicked");
 		App.Shows("Username & Password tidak boleh kosong");
 		Assert.Equal(0, PlayerPrefs.GetInt("IsLoggedIn"));
 	}
@@ -39,7 +39,7 @@ public class AccountTests
 	public void RegisterStoresTheUserOpensHomeAndTheUserCanLogIn()
 	{
 		App.Start();
-		string email = "akun-" + Guid.NewGuid().ToString("N") + "@sylelin.test";
+		string email = "akun-" + Guid.NewGuid().ToString("N") + "@example.test";
 		App.Do("load Login", "tap Login_Controller GoToRegisterFromLogin", "type username " + email, "type fullname Akun Baru",
 			"type password rahasia1", "type confirmPassword rahasia2", "tap Register_Controller OnRegisterClicked");
 		App.Shows("Maaf password sama confirm password belum sama");
@@ -62,7 +62,7 @@ public class AccountTests
 	public void EmailLoginSavesTheUserAndAWrongPasswordShowsTheServerMessage()
 	{
 		App.Start();
-		App.Do("load Login", "type username toko@sylelin.test", "type password salah", "tap Login_Controller OnLoginClicked");
+		App.Do("load Login", "type username toko@example.test", "type password salah", "tap Login_Controller OnLoginClicked");
 		App.Shows("Email atau password salah");
 		Assert.Equal("Login", Application.loadedLevelName);
 		App.Do("type password rahasia123", "tap Login_Controller OnLoginClicked");
@@ -75,7 +75,7 @@ public class AccountTests
 	[Fact]
 	public void FacebookLoginOpensHomeAsThatIdentityAndAFailureLogsOutOfFacebook()
 	{
-		string id = DateTime.UtcNow.Ticks.ToString(), email = "fb-" + id + "@sylelin.test";
+		string id = DateTime.UtcNow.Ticks.ToString(), email = "fb-" + id + "@example.test";
 		WithSetting("FACEBOOK_EMAIL", email, () => WithSetting("FACEBOOK_USER_ID", id, () =>
 		{
 			App.Start();
@@ -98,10 +98,10 @@ public class AccountTests
 		WithSetting("GCM_REGISTRATION_ID", device, () =>
 		{
 			App.Start();
-			App.Do("load Login", "type username pembeli@sylelin.test", "type password rahasia123", "tap Login_Controller OnLoginClicked");
+			App.Do("load Login", "type username pembeli@example.test", "type password rahasia123", "tap Login_Controller OnLoginClicked");
 		});
 		// the request outlives the Login scene that started it: wait for it in real time
-		Assert.True(SpinWait.SpinUntil(() => { lock (SylelinServer.Store.Lock) return UserOf("pembeli@sylelin.test").Devices.Contains(device); }, 5000));
+		Assert.True(SpinWait.SpinUntil(() => { lock (BackendServer.Store.Lock) return UserOf("pembeli@example.test").Devices.Contains(device); }, 5000));
 	}
 
 	[Fact]
@@ -181,7 +181,7 @@ public class AccountTests
 		App.Start();
 		App.Do("load \"Product Detail\" {ID:54d0a1b2c3d4e5f602000004}", "tap Product_Detail_Controller OnTambahReviewClicked");
 		Assert.Equal("Login", Engine.Find("Login")?.name);
-		App.Do("type username pembeli@sylelin.test", "type password rahasia123", "tap Login_Controller OnLoginClicked");
+		App.Do("type username pembeli@example.test", "type password rahasia123", "tap Login_Controller OnLoginClicked");
 		Assert.Equal("Product Detail", Application.loadedLevelName);
 		Assert.Equal("54d0a1b2c3d4e5f602000004", GameObject.Find("All_Controller").GetComponent<All_Controller>().GetParams()["ID"].Value);
 		App.Shows("Kopi Arabika Gayo");

@@ -28,13 +28,13 @@ public static class App
 				int port = ((IPEndPoint)listener.LocalEndpoint).Port;
 				listener.Stop();
 				server = "http://127.0.0.1:" + port;
-				string home = Path.Combine(Path.GetTempPath(), "sylelin-tests-" + port);
-				Environment.SetEnvironmentVariable("SYLELIN_SERVER", server);
-				Environment.SetEnvironmentVariable("SYLELIN_IMAGE", server + "/images");
+				string home = Path.Combine(Path.GetTempPath(), "app-tests-" + port);
+				Environment.SetEnvironmentVariable("BACKEND_SERVER", server);
+				Environment.SetEnvironmentVariable("BACKEND_IMAGE", server + "/images");
 				Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.Combine(home, "data"));
 				Environment.SetEnvironmentVariable("UNITY_TEMPORARY_CACHE_PATH", Path.Combine(home, "cache"));
 				Engine.Output = null;
-				SylelinBackend.SylelinServer.Start(server);
+				BackendReplacement.BackendServer.Start(server);
 			}
 			foreach (var dir in new[] { UnityEngine.Application.persistentDataPath, UnityEngine.Application.temporaryCachePath })
 				foreach (var file in Directory.GetFiles(dir)) File.Delete(file);

@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
-using SylelinBackend;
+using BackendReplacement;
 using UnityEngine;
 using UnityStandIn;
 using Xunit;
@@ -12,12 +12,12 @@ public class BuyingTests
 {
 	const string Kemeja = "54d0a1b2c3d4e5f602000001", Kopi = "54d0a1b2c3d4e5f602000004", Bogor = "53a6b9630ceb958f78000033";
 	const string Cart = "tap Keranjang_Belanja_Controller ", Pay = "tap Shipping_Payment_Controller ";
-	static Store S => SylelinServer.Store;
-	static User Pembeli => S.UserByEmail("pembeli@sylelin.test");
+	static Store S => BackendServer.Store;
+	static User Pembeli => S.UserByEmail("pembeli@example.test");
 
 	static string Rp(long v) => "Rp" + v.ToString("#,0", CultureInfo.InvariantCulture).Replace(',', '.');
 
-	static void Login() => App.Do("load Login", "type username pembeli@sylelin.test", "type password rahasia123", "tap Login_Controller OnLoginClicked");
+	static void Login() => App.Do("load Login", "type username pembeli@example.test", "type password rahasia123", "tap Login_Controller OnLoginClicked");
 
 	// The path (quoted) of the active object under `under` that shows `text`.
 	static string PathOf(string under, string text) => "\"" + Engine.Show(under).Split('\n').First(l => l.EndsWith(" = " + text)).Split(" = ")[0] + "\"";
@@ -74,7 +74,7 @@ public class BuyingTests
 		App.Do($"load \"Product Detail\" {{ID:{Kopi}}}", "tap Product_Detail_Controller OnBeliClicked", "tap Product_Detail_Controller OnBeliClicked",
 			"tap Product_Detail_Controller OnCheckoutClicked", Cart + "OnCheckoutClicked");
 		Assert.Equal(Pembeli.ShipAddress, Engine.TextOf("Shipping_Payment_Controller/alamatInputField"));
-		App.Do("type voucherInputField SYLELIN50", Pay + "OnApplyClicked");
+		App.Do("type voucherInputField DISKON50", Pay + "OnApplyClicked");
 		string total = Engine.TextOf("Footer_Tabel/Section_3/Total_Harga_Text");
 		App.Do(Pay + "OnBankTransferClicked Shipping_Payment_Controller/scrollView/ScrollContent/Cara_Pembayaran/Transfer_Base_Button", Pay + "OnBeliBayarClicked");
 

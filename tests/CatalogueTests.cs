@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
-using SylelinBackend;
+using BackendReplacement;
 using UnityEngine;
 using UnityStandIn;
 using Xunit;
@@ -10,7 +10,7 @@ public class CatalogueTests
 {
 	const string Kemeja = "54d0a1b2c3d4e5f602000001", Sneakers = "54d0a1b2c3d4e5f602000005";
 
-	static Store S => SylelinServer.Store;
+	static Store S => BackendServer.Store;
 
 	// The tile (ProductN_Button) that shows a product name.
 	static string Tile(string name)

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Net.Http;
-using SylelinBackend;
+using BackendReplacement;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityStandIn;
@@ -10,7 +10,7 @@ using Xunit;
 public class DashboardTests
 {
 	const string Kopi = "54d0a1b2c3d4e5f602000004", SeedTx = "54e0a1b2c3d4e5f603000001", SeedLine = "54f0a1b2c3d4e5f604000001";
-	static Store S => SylelinServer.Store;
+	static Store S => BackendServer.Store;
 	static All_Controller All => GameObject.Find("All_Controller").GetComponent<All_Controller>();
 
 	static void LogIn(string email) => App.Do("load Login", "type username " + email, "type password rahasia123", "tap Login_Controller OnLoginClicked");
@@ -22,7 +22,7 @@ public class DashboardTests
 	// A fresh user (and an unlisted product of theirs), so that the shared seed data stays as it is.
 	static User NewUser(string name)
 	{
-		var u = new User { Id = Store.NewId(), Email = Guid.NewGuid().ToString("N") + "@sylelin.test", Fullname = name, PassHash = Store.HashPassword("rahasia123"), Secret = Store.Hex(16) };
+		var u = new User { Id = Store.NewId(), Email = Guid.NewGuid().ToString("N") + "@example.test", Fullname = name, PassHash = Store.HashPassword("rahasia123"), Secret = Store.Hex(16) };
 		lock (S.Lock) S.Users.Add(u);
 		return u;
 	}
@@ -82,7 +82,7 @@ public class DashboardTests
 		var web = new HttpClient { BaseAddress = new Uri(App.Server) };
 		void Post(string path, params (string, string)[] form) =>
 			web.PostAsync(path, new FormUrlEncodedContent(form.Select(f => new System.Collections.Generic.KeyValuePair<string, string>(f.Item1, f.Item2)))).Result.EnsureSuccessStatusCode();
-		Post("/user/login", ("email", "pembeli@sylelin.test"), ("password", "rahasia123"));
+		Post("/user/login", ("email", "pembeli@example.test"), ("password", "rahasia123"));
 		Post("/product/add_discussion", ("product_id", product.Id), ("comment", "Masih ada?"));
 		Post("/product/report", ("product_id", product.Id), ("content", "Foto tidak sesuai"));
 		string discussion, report;
@@ -115,7 +115,7 @@ public class DashboardTests
 		Assert.Equal("Home", Application.loadedLevelName);
 	}
 
-	static long Balance => S.UserByEmail("toko@sylelin.test").Balance;
+	static long Balance => S.UserByEmail("toko@example.test").Balance;
 
 	static void Withdraw(string password, string amount) => App.Do("type bankKamuInputField BCA", "type nomorRekeningInputField 1234567890",
 		"type rekeningAtasNamaInputField Sinta", "type passwordAkunSylelinInputField " + password, "type jumlahPenarikanInputField " + amount,
@@ -127,7 +127,7 @@ public class DashboardTests
 	public void WithdrawalWithinTheBalanceLowersTheBalanceShown()
 	{
 		App.Start();
-		LogIn("toko@sylelin.test");
+		LogIn("toko@example.test");
 		App.Do("load \"Tarik Uang\"");
 		long before = Balance;
 		Assert.Equal("Rp " + Fmt.Money(before), Engine.TextOf(Saldo));
@@ -141,7 +141,7 @@ public class DashboardTests
 	public void WithdrawalWithAWrongPasswordAboveTheBalanceOrNotANumberIsRefused()
 	{
 		App.Start();
-		LogIn("toko@sylelin.test");
+		LogIn("toko@example.test");
 		App.Do("load \"Tarik Uang\"");
 		long before = Balance;
 		Withdraw("salah123", "50000");
@@ -154,7 +154,7 @@ public class DashboardTests
 		Assert.Equal("Rp " + Fmt.Money(before), Engine.TextOf(Saldo));
 	}
 
-	const string Site = "https://sylelin.test";
+	const string Site = "https://shop.example.test";
 
 	[Fact]
 	public void DeepLinkAtStartOpensTheProductOrLoginForAGuestOnce()
@@ -179,7 +179,7 @@ public class DashboardTests
 	public void DeepLinkOnResumeOpensEachLinkedScreen()
 	{
 		App.Start();
-		LogIn("toko@sylelin.test");
+		LogIn("toko@example.test");
 		void Resume(string link)
 		{
 			App.Do("load Home");

@@ -4,7 +4,7 @@ using System;
 using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
-using SylelinBackend;
+using BackendReplacement;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityStandIn;
@@ -13,11 +13,11 @@ using Xunit;
 public class SellerTests
 {
 	const string Camera = "Add_Product_Camera_Controller", Socmed = "Add_Product_Socmed_Controller";
-	static Store Store => SylelinServer.Store;
+	static Store Store => BackendServer.Store;
 
 	static string NewName(string kind) => kind + " " + Guid.NewGuid().ToString("N").Substring(0, 8);
 
-	static void LoginAsSeller() => App.Do("load Login", "type username toko@sylelin.test", "type password rahasia123", "tap Login_Controller OnLoginClicked");
+	static void LoginAsSeller() => App.Do("load Login", "type username toko@example.test", "type password rahasia123", "tap Login_Controller OnLoginClicked");
 
 	// Home's add menu → camera → the form with name, price and a category row.
 	static void StartCameraProduct(string name, string price) => App.Do("tap Add_Button ShowToggledMenu", "tap Home_Controller OnCameraClicked",
@@ -26,7 +26,7 @@ public class SellerTests
 
 	static Product ProductNamed(string name) { lock (Store.Lock) return Store.Products.Single(p => p.Name == name); }
 
-	static int PhotosIn(string album) { lock (Store.Lock) return Store.FbAlbums.Where(a => a.Name == album).Sum(a => a.Photos.Count); }
+	static int PhotosIn(string album) { lock (Store.Lock) return Store.FbAlbums.Where(a => a.Name.EndsWith(" " + album)).Sum(a => a.Photos.Count); }
 
 	static string Row(Product p, string part) => $"{p.Id}/Produk_Item_Base/{part}";
 
@@ -36,7 +36,7 @@ public class SellerTests
 		string name = NewName("Kemeja");
 		App.Start();
 		LoginAsSeller();
-		int photos = PhotosIn("SYLELIN Kemeja");
+		int photos = PhotosIn("Kemeja");
 		StartCameraProduct(name, "150000");
 		App.Do($"tap {Camera}/Kondisi_Preloved AssignToDropDownText", $"tap {Camera}/Berat_1000 AssignToDropDownText",
 			$"tap {Camera}/PreOrder_Ya AssignToDropDownText", $"tap {Camera}/Lama_Barang_3 AssignToDropDownText",
@@ -54,7 +54,7 @@ public class SellerTests
 		Assert.Equal("Produk Saya", Application.loadedLevelName);
 		Assert.Equal("Rp 150.000", Engine.TextOf(Row(p, "Produk_Item_Info/Produk_Item_Text_Price")));
 		Assert.Equal(640, Engine.Find(Row(p, "Produk_Item_Image")).GetComponent<Image>().sprite.texture.width);
-		Assert.Equal(photos + 2, PhotosIn("SYLELIN Kemeja"));
+		Assert.Equal(photos + 2, PhotosIn("Kemeja"));
 		lock (Store.Lock) Assert.Contains(Store.Tweets, t => t.Text.StartsWith(name + " Toko Sinta Rp150.000") && t.MediaIds != "");
 		Assert.StartsWith(name, Engine.Find("All_Controller").GetComponent<InstagramShare>().sharedText);
 	}
@@ -110,7 +110,7 @@ public class SellerTests
 	[Fact]
 	public async Task UnverifiedEmailGatesMyProductsUntilTheLinkIsOpened()
 	{
-		string email = "penjual-" + Guid.NewGuid().ToString("N").Substring(0, 8) + "@sylelin.test";
+		string email = "penjual-" + Guid.NewGuid().ToString("N").Substring(0, 8) + "@example.test";
 		App.Start();
 		App.Do("load Register", "type Register_Controller/username " + email, "type Register_Controller/password rahasia123",
 			"type Register_Controller/confirmPassword rahasia123", "type Register_Controller/fullname Penjual Baru",

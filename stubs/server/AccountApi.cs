@@ -2,7 +2,7 @@
 using System.Security.Cryptography;
 using System.Text.Json.Nodes;
 
-namespace SylelinBackend;
+namespace BackendReplacement;
 
 public partial class Api
 {

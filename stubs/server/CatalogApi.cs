@@ -2,7 +2,7 @@
 using System.Globalization;
 using System.Text.Json.Nodes;
 
-namespace SylelinBackend;
+namespace BackendReplacement;
 
 public partial class Api
 {

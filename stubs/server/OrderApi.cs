@@ -2,7 +2,7 @@
 using System.Text.Json;
 using System.Text.Json.Nodes;
 
-namespace SylelinBackend;
+namespace BackendReplacement;
 
 public partial class Api
 {

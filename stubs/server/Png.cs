@@ -2,7 +2,7 @@
 using System.IO.Compression;
 using System.Text;
 
-namespace SylelinBackend;
+namespace BackendReplacement;
 
 public static class Png
 {

@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Security.Cryptography;
 using System.Text.Json.Nodes;
 
-namespace SylelinBackend;
+namespace BackendReplacement;
 
 public class User
 {

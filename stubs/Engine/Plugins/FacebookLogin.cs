@@ -15,8 +15,8 @@ public class FacebookLogin : MonoBehaviour
 		yield return null;
 		string id = PluginSettings.Get("FACEBOOK_USER_ID", "100000000000001");
 		string[] info = {
-			PluginSettings.Get("FACEBOOK_EMAIL", "fb@sylelin.test"),
-			PluginSettings.Get("FACEBOOK_NAME", "Sylelin Facebook"),
+			PluginSettings.Get("FACEBOOK_EMAIL", "fb@example.test"),
+			PluginSettings.Get("FACEBOOK_NAME", "Toko Facebook"),
 			PluginSettings.Get("FACEBOOK_TOKEN", "fb-token-" + id),
 			id };
 		signedIn = true;

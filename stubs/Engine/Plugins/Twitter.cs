@@ -29,7 +29,7 @@ namespace Twitter
 	{
 		static string Setting(string name, string fallback) => string.IsNullOrEmpty(Environment.GetEnvironmentVariable(name)) ? fallback : Environment.GetEnvironmentVariable(name);
 		static string UserId => Setting("TWITTER_USER_ID", "200000000000001");
-		static string ScreenName => Setting("TWITTER_SCREEN_NAME", "sylelin_tw");
+		static string ScreenName => Setting("TWITTER_SCREEN_NAME", "toko_tw");
 
 		public static IEnumerator GetRequestToken(string consumerKey, string consumerSecret, RequestTokenCallback callback)
 		{

@@ -15,7 +15,7 @@ public class SocmedWebView : MonoBehaviour
 		if (owner == null) { Debug.Log("[webview] no sign-in page owner for " + network); return; }
 		Debug.Log("[webview] " + network + " sign-in page allowed");
 		if (network == "instagram")
-			owner.gameObject.SendMessage("GetTokenAndID", PluginSettings.Get("INSTAGRAM_CODE", "ig-300000000000001-sylelin_ig"));
+			owner.gameObject.SendMessage("GetTokenAndID", PluginSettings.Get("INSTAGRAM_CODE", "ig-300000000000001-toko_ig"));
 		else if (network == "twitter")
 		{
 			PlayerPrefs.SetString("Twitter Verifier", PluginSettings.Get("TWITTER_VERIFIER", "local-verifier"));

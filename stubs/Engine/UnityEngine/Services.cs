@@ -30,7 +30,7 @@ namespace UnityEngine
 
 		static string Folder(string setting, string leaf)
 		{
-			string path = Settings.Get(setting, Path.Combine(Settings.Home, ".sylelin", leaf));
+			string path = Settings.Get(setting, Path.Combine(Settings.Home, ".shop-app", leaf));
 			Directory.CreateDirectory(path);
 			return path;
 		}

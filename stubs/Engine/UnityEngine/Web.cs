@@ -48,7 +48,7 @@ namespace UnityEngine
 		{
 			var hosts = Settings.Get("SOCIAL_HOSTS", "graph.facebook.com,api.instagram.com,api.twitter.com,upload.twitter.com").Split(',');
 			if (!Uri.TryCreate(url, UriKind.Absolute, out var uri) || !hosts.Contains(uri.Host)) return url;
-			string target = Settings.Get("SOCIAL_BASE", Settings.Get("SYLELIN_SERVER", "http://127.0.0.1:5080"));
+			string target = Settings.Get("SOCIAL_BASE", Settings.Get("BACKEND_SERVER", "http://127.0.0.1:5080"));
 			return target.TrimEnd('/') + "/social/" + uri.Host + uri.PathAndQuery;
 		}
 

@@ -5,20 +5,20 @@ using System.Text.Json;
 using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Http.Features;
 
-namespace SylelinBackend;
+namespace BackendReplacement;
 
-public static class SylelinServer
+public static class BackendServer
 {
     public static Store Store { get; private set; }
     public static WebApplication App { get; private set; }
-    public static string DefaultUrl => Environment.GetEnvironmentVariable("SYLELIN_SERVER") is { Length: > 0 } s ? s.TrimEnd('/') : "http://127.0.0.1:5080";
+    public static string DefaultUrl => Environment.GetEnvironmentVariable("BACKEND_SERVER") is { Length: > 0 } s ? s.TrimEnd('/') : "http://127.0.0.1:5080";
 
     public static WebApplication Start(string url = null)
     {
         url ??= DefaultUrl;
         var store = new Store();
         var seed = Path.Combine(AppContext.BaseDirectory, "seed.json");
-        if (!File.Exists(seed)) seed = Path.Combine(Path.GetDirectoryName(typeof(SylelinServer).Assembly.Location) ?? ".", "seed.json");
+        if (!File.Exists(seed)) seed = Path.Combine(Path.GetDirectoryName(typeof(BackendServer).Assembly.Location) ?? ".", "seed.json");
         store.Seed(seed);
         var builder = WebApplication.CreateSlimBuilder(new WebApplicationOptions { ContentRootPath = AppContext.BaseDirectory });
         builder.Logging.ClearProviders();
@@ -42,7 +42,7 @@ public class Req
     public User User;
     public string Base;
     public string this[string k] => F.TryGetValue(k, out var v) ? v ?? "" : "";
-    public string ImageBase => Environment.GetEnvironmentVariable("SYLELIN_IMAGE") is { Length: > 0 } s ? s.TrimEnd('/') : Base + "/images";
+    public string ImageBase => Environment.GetEnvironmentVariable("BACKEND_IMAGE") is { Length: > 0 } s ? s.TrimEnd('/') : Base + "/images";
 }
 
 public partial class Api
@@ -51,7 +51,7 @@ public partial class Api
     public Api(Store s) { S = s; }
 
     static readonly JsonSerializerOptions Opts = new() { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
-    static bool Verbose => Environment.GetEnvironmentVariable("SYLELIN_SERVER_VERBOSE") == "1";
+    static bool Verbose => Environment.GetEnvironmentVariable("BACKEND_SERVER_VERBOSE") == "1";
 
     public static IResult Json(JsonNode n, int code = 200) => Results.Content(n.ToJsonString(Opts), "application/json; charset=utf-8", Encoding.UTF8, code);
     public static IResult Ok(string message = "OK", JsonNode data = null) => Json(new JsonObject { ["status"] = "success", ["message"] = message, ["data"] = data ?? new JsonObject() });
