@@ -172,6 +172,13 @@ public class AccountTests
 			Assert.Equal("LOGIN INSTAGRAM", Engine.TextOf("Instagram_Text"));
 			Assert.Equal(("", ""), (UserOf(email).InstagramToken, PlayerPrefs.GetString("Instagram Access Token")));
 			Assert.NotEqual("", UserOf(email).TwitterToken);
+
+			string facebookName = user.FbUsername;
+			App.Do("load \"Akun Saya\"");
+			Assert.Equal(facebookName, Engine.TextOf("Facebook_Text"));
+			App.Do("tap Akun_Saya_Controller onClickSocmed Facebook", "tap Akun_Saya_Controller onClickLogoutConfirm");
+			Assert.Equal("LOGIN FACEBOOK", Engine.TextOf("Facebook_Text"));
+			Assert.DoesNotContain(facebookName, App.Screen);
 		});
 	}
 

@@ -45,6 +45,10 @@ public class BuyingTests
 		App.Do(Cart + "OnProvinsiClicked");
 		App.Do(Cart + "OnProvinsiDropdownContentClicked " + PathOf("Provinsi_ScrollContent", "Jawa Barat"), Cart + "OnRegionClicked");
 		App.Do(Cart + "OnRegionDropdownContentClicked " + PathOf("Region_ScrollContent", "Bogor"), Cart + "OnKurirClicked Seller_1/Kurir/Kurir_DD/Kurir_Button_1");
+		string max = Engine.TextOf("Seller_1/Product_1/Max_Quantity_Text");
+		App.Do("type Seller_1/Product_1/Jumlah_IF/Jumlah_Input_Field 99", Cart + "OnEndEditJumlahInputField Seller_1/Product_1/Jumlah_IF/Text");
+		App.Shows("Toast_Text = Maksimal kuantitas Kemeja Batik Pria adalah " + max);
+		Assert.Equal(max, Engine.TextOf("Seller_1/Product_1/Jumlah_IF/Jumlah_Input_Field"));
 		App.Do(Cart + "OnKurirDropdownContentClicked " + PathOf("Kurir_ScrollContent", "TIKI"), "type Seller_1/Product_1/Jumlah_IF/Jumlah_Input_Field 3", Cart + "OnCatatanClicked Seller_1/Product_1/Catatan_Button",
 			"type catatanStringInputField Bungkus kado", Cart + "OnTambahkanNoteClicked");
 		long rate;
@@ -89,13 +93,18 @@ public class BuyingTests
 	}
 
 	[Fact]
-	public void KleoCoinCheckoutPaysFromTheBalance()
+	public void KleoCoinCheckoutAfterATransferOneShowsItsOwnOrderAndPaysFromTheBalance()
 	{
 		App.Start();
+		Order("Transfer_Base_Button", "OnBankTransferClicked");
+		App.Do("key escape", $"load \"Product Detail\" {{ID:{Kemeja}}}", "tap Product_Detail_Controller OnBeliClicked", "tap Product_Detail_Controller OnPilihClicked",
+			"tap Product_Detail_Controller OnCheckoutClicked", Cart + "OnCheckoutClicked", "key escape");
+		Assert.Equal("Kemeja Batik Pria", Engine.TextOf("Seller_1/Product_1/Product_Name_Text"));
 		long balance = Pembeli.Kleocoin;
-		string id = Order("KleoCoin_Base_Button", "OnKleoCoinClicked");
-		Assert.Equal("KleoCoin", Engine.TextOf("Konfirmasi_Controller/metodePembayaranText"));
+		App.Do(Cart + "OnCheckoutClicked", Pay + "OnKleoCoinClicked Shipping_Payment_Controller/scrollView/ScrollContent/Cara_Pembayaran/KleoCoin_Base_Button", Pay + "OnBeliBayarClicked");
+		string id = PlayerPrefs.GetString("Transaction ID");
 		lock (S.Lock) Assert.Equal(("paid", balance - S.TxById(id).Total), (S.TxById(id).State, Pembeli.Kleocoin));
+		Assert.Equal(new[] { id, "KleoCoin", Rp(S.TxById(id).Total) }, new[] { "nomorOrderText", "metodePembayaranText", "totalPembayaranText" }.Select(t => Engine.TextOf("Konfirmasi_Controller/" + t)));
 	}
 
 	[Fact]
@@ -143,6 +152,10 @@ public class BuyingTests
 		App.Do("tap Status_Order_Controller OnCekStatusClicked");
 		App.Shows("dibayarStatusWaktu(Clone)/Value/Status = verified");
 		Assert.DoesNotContain("= pending", App.Screen);
+		await http.GetStringAsync(App.Server + "/admin/line?progress=1&resi=JNE123&transaction_product_id=" + line);
+		App.Do("tap Status_Order_Controller OnCekStatusClicked");
+		App.Shows("dikirimDikirim(Clone)/Value/Transaksi = " + line);
+		App.Shows("dikirimDikirim(Clone)/Value/Resi_Pengiriman = JNE123");
 		App.Do("tap Status_Order_Controller onTogleOrderId", "type Order_ID_Input_Field 000000000000000000000000", "tap Status_Order_Controller OnCekStatusClicked");
 		App.Shows("Toast_Text = Pesanan tidak ditemukan");
 	}

@@ -104,6 +104,7 @@ public class CatalogueTests
 		lock (S.Lock) S.ProductById(Kemeja).Loves.Add(u.Id);
 		App.Do("load \"Product Detail\" {ID:" + Kemeja + ",tab:description}");
 		int loves = int.Parse(Engine.TextOf("Love_Counter_Number")), comments = int.Parse(Engine.TextOf("Comment_Counter_Number"));
+		Assert.Equal(new[] { "M", "L", "XL" }, Engine.Show("variationColumn/Ukuran").Split('\n').Where(l => l.Contains("/Base_Text = ")).Select(l => l.Split(" = ")[1]));
 
 		Engine.Tap("Product_Detail_Controller", "OnLoveBoxClicked");
 		Assert.Equal((loves - 1).ToString(), Engine.TextOf("Love_Counter_Number"));

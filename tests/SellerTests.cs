@@ -24,6 +24,9 @@ public class SellerTests
 		"type Nama_Barang_Input_Field " + name, "type Harga_Input_Field " + price, "type Deskripsi_Input_Field Batik tulis",
 		$"tap {Camera} OnCategoryDropdownClicked", $"tap {Camera} OnCategoryDropdownContentClicked Kemeja_54a100000000000000000121");
 
+	// Opens a dropdown of the camera form with its button and taps one of its rows.
+	static string[] Pick(string dropdown, string row) => new[] { $"tap {Camera}/{dropdown}_Dropdown_Button ShowDropDown", $"tap {Camera}/{dropdown}_Dropdown/{row} AssignToDropDownText" };
+
 	static Product ProductNamed(string name) { lock (Store.Lock) return Store.Products.Single(p => p.Name == name); }
 
 	static int PhotosIn(string album) { lock (Store.Lock) return Store.FbAlbums.Where(a => a.Name.EndsWith(" " + album)).Sum(a => a.Photos.Count); }
@@ -38,9 +41,9 @@ public class SellerTests
 		LoginAsSeller();
 		int photos = PhotosIn("Kemeja");
 		StartCameraProduct(name, "150000");
-		App.Do($"tap {Camera}/Kondisi_Preloved AssignToDropDownText", $"tap {Camera}/Berat_1000 AssignToDropDownText",
-			$"tap {Camera}/PreOrder_Ya AssignToDropDownText", $"tap {Camera}/Lama_Barang_3 AssignToDropDownText",
-			$"tap {Camera} AssignID 1", $"tap {Camera} ShowDialogConfirmation", $"tap {Camera} CameraButtonPressed",
+		App.Do(new[] { Pick("Kondisi", "Kondisi_Preloved"), Pick("Berat", "Berat_1000"), Pick("PreOrder", "PreOrder_Ya"), Pick("Lama_Barang", "Lama_Barang_3") }.SelectMany(p => p).ToArray());
+		Assert.Null(Engine.Find(Camera + "/Lama_Barang_Dropdown"));
+		App.Do($"tap {Camera} AssignID 1", $"tap {Camera} ShowDialogConfirmation", $"tap {Camera} CameraButtonPressed",
 			$"tap {Camera} FromSingleToMultipleVariety 0", "type Ukuran_1_Input_Field M", "type Stok_1_Input_Field 5",
 			$"tap {Camera} AddVariation", "type Ukuran_2_Input_Field L", "type Stok_2_Input_Field 3");
 		var form = Engine.Find(Camera).GetComponent<Add_Product_Camera_Controller>();
@@ -81,7 +84,10 @@ public class SellerTests
 		App.Start();
 		LoginAsSeller();
 		StartCameraProduct(name, "150000");
-		App.Do($"tap {Camera} FromSingleToMultipleVariety 0", "type Ukuran_1_Input_Field M", "type Stok_1_Input_Field 2", $"tap {Camera} OnUploadBarangClicked");
+		Assert.Equal((true, false), (Engine.Find(Camera + "/tutorial") != null, Engine.Find(Camera + "/tutorialShare") != null));
+		App.Do($"tap {Camera} OnTutorialClicked");
+		Assert.Equal((false, true), (Engine.Find(Camera + "/tutorial") != null, Engine.Find(Camera + "/tutorialShare") != null));
+		App.Do($"tap {Camera} OnTutorialClicked2", $"tap {Camera} FromSingleToMultipleVariety 0", "type Ukuran_1_Input_Field M", "type Stok_1_Input_Field 2", $"tap {Camera} OnUploadBarangClicked");
 		var p = ProductNamed(name);
 
 		App.Do($"tap Produk_Saya_Controller onDeactivateProduct {p.Id}", $"tap Produk_Saya_Controller onProductClick {p.Id}");
@@ -93,6 +99,7 @@ public class SellerTests
 		App.Shows("Product Detail/Product_Name_Text = " + name);
 
 		App.Do("key escape", $"tap Produk_Saya_Controller onEditProduct {p.Id}");
+		Assert.Null(Engine.Find(Camera + "/tutorial"));
 		Assert.Equal((name, "150000", "M", "Kemeja"), (Engine.TextOf("Nama_Barang_Input_Field"), Engine.TextOf("Harga_Input_Field"), Engine.TextOf("Ukuran_1_Input_Field"), Engine.TextOf(Camera + "/categoryChosenText")));
 		App.Do("type Nama_Barang_Input_Field " + other, "type Harga_Input_Field 99000", $"tap {Camera} OnUploadBarangClicked");
 		p = ProductNamed(other);
@@ -134,7 +141,9 @@ public class SellerTests
 		const string Strip = "Canvas/Thumbnails/Thumbnail_Mask_", Group = "Canvas/ScrollView/Content/Produk_";
 		App.Start();
 		LoginAsSeller();
-		App.Do("tap Add_Button ShowToggledMenu", "tap Home_Controller OnPullInstagramClicked", "wait 1", "tap Pull_Instagram_Controller OnImportFotoClicked");
+		App.Do("tap Add_Button ShowToggledMenu", "tap Home_Controller OnPullInstagramClicked", "wait 1");
+		Assert.Equal((true, false), (Engine.Find("Pull_Instagram_Controller/tutorialPull1") != null, Engine.Find("Pull_Instagram_Controller/tutorialPull2") != null));
+		App.Do("tap Pull_Instagram_Controller OnImportFotoClicked");
 		App.Shows("Foto produk kamu masih kosong");
 		foreach (var (photo, slot) in new[] { (1, "1_-1/Produk_Thumbnails/Thumbnails_Mask_1"), (2, "1_-1_0/Produk_Thumbnails/Thumbnails_Mask_2"), (3, "2_-1/Produk_Thumbnails/Thumbnails_Mask_1") })
 			App.Do($"tap Pull_Instagram_Controller onThumbnailDown {Strip}{photo}/Thumbnail_Image", $"tap Pull_Instagram_Controller OnThumbnailBelowDrop {Group}{slot}/Thumbnails",
@@ -144,8 +153,11 @@ public class SellerTests
 		App.Shows("headerText = Produk 1");
 
 		App.Do("type Nama_Barang_Input_Field " + first, "type Harga_Input_Field 85000", $"tap {Socmed} OnCategoryDropdownClicked",
-			$"tap {Socmed} OnCategoryDropdownContentClicked Kaos_54a100000000000000000122", $"tap {Socmed} FromSingleToMultipleVariety 0",
-			$"type {Socmed}/size1/Ukuran_1_Input_Field L", $"type {Socmed}/stock1/Stok_1_Input_Field 4", $"tap {Socmed} OnUploadBarangClicked");
+			$"tap {Socmed} OnCategoryDropdownContentClicked Kaos_54a100000000000000000122", $"tap {Socmed} FromSingleToMultipleVariety 0");
+		foreach (var (dropdown, content, row) in new[] { ("Condition", "condition", "Bekas_Condition"), ("Weight", "weight", "Weight_1000"), ("PreOrder", "preOrder", "PreOrder_Ya"),
+			("ProvisioningTime", "provisioningTime", "Provisioning_Time_7"), ("ReturnPolicy", "returnPolicy", "Return_Policy_Tidak") })
+			App.Do($"tap {Socmed} On{dropdown}DropdownClicked", $"tap {Socmed} On{dropdown}DropdownContentClicked {Socmed}/{content}DropdownContent/{row}");
+		App.Do($"type {Socmed}/size1/Ukuran_1_Input_Field L", $"type {Socmed}/stock1/Stok_1_Input_Field 4", $"tap {Socmed} OnUploadBarangClicked");
 		App.Shows("headerText = Produk 2");
 		Assert.Equal(("Pilih Kategori", ""), (Engine.TextOf(Socmed + "/categoryChosenText"), Engine.TextOf(Socmed + "/stock1/Stok_1_Input_Field")));
 		App.Do("type Nama_Barang_Input_Field " + second, "type Harga_Input_Field 120000", $"tap {Socmed} OnCategoryDropdownClicked",
@@ -153,6 +165,7 @@ public class SellerTests
 
 		var (a, b) = (ProductNamed(first), ProductNamed(second));
 		Assert.Equal((true, 2, "L:4"), (a.FromSocmed, a.Picts.Count, a.Variants.Single().Size + ":" + a.Variants.Single().Qty));
+		Assert.Equal(("Bekas", 1000, true, 7), (a.Condition, a.Weight, a.IsPo, a.PoDays));
 		Assert.Equal((true, 1, 1, "54a100000000000000000312"), (b.FromSocmed, b.Picts.Count, b.Stock, b.CategoryId));
 		Assert.Equal("Produk Saya", Application.loadedLevelName);
 		App.Shows(second);

@@ -22,7 +22,7 @@ namespace UnityStandIn
 		public static GameObject CreateObject(string name, params Type[] components)
 		{
 			var go = new GameObject(name);
-			foreach (var type in components) Runtime.Defaults(go.AddComponent(type));
+			foreach (var type in components) Runtime.Defaults(go.AddComponent(type), false);
 			return go;
 		}
 

@@ -140,7 +140,7 @@ namespace UnityEngine
 				var scene = CurrentSceneRoot();
 				if (scene != null) first.transform.SetParent(scene.transform, false);
 			}
-			return parts.Length == 1 ? first : FindChild(first.transform, string.Join("/", parts.Skip(1)), true).gameObject;
+			return parts.Length == 1 ? first : FindChild(first.transform, string.Join("/", parts.Skip(1)), true)?.gameObject;
 		}
 
 		internal static Transform FindChild(Transform from, string path, bool create, bool always = false)
@@ -149,16 +149,23 @@ namespace UnityEngine
 			foreach (string part in path.Split('/'))
 			{
 				if (part.Length == 0) continue;
-				Transform next = current.children.FirstOrDefault(c => c.name == part);
+				Transform next = current.children.FirstOrDefault(c => c.name == part && !pendingDestroy.Contains(c.gameObject));
 				if (next == null)
 				{
-					if (!create || !always && !CanCreate(part)) return null;
+					if (!create || !always && (!CanCreate(part) || IsCopy(current, part))) return null;
 					next = new GameObject(part).transform;
 					next.SetParent(current, false);
 				}
 				current = next;
 			}
 			return current;
+		}
+
+		// "X_2" beside a template "X_0" is a copy that the code makes with Instantiate; no scene holds it.
+		static bool IsCopy(Transform parent, string name)
+		{
+			int cut = name.LastIndexOf('_');
+			return cut > 0 && int.TryParse(name.Substring(cut + 1), out int n) && n > 0 && parent.children.Any(c => c.name == name.Substring(0, cut + 1) + "0");
 		}
 
 		internal static MethodInfo FindMethod(Type type, string name, int argCount)
@@ -372,19 +379,21 @@ namespace UnityEngine
 		}
 
 		// ---- serialized defaults: what Unity's serializer gives a component that a scene did not fill ----
+		// (objects only for scene content: an unassigned field of the player's own objects stays null, adding no child)
 
-		internal static void Defaults(Component c)
+		internal static void Defaults(Component c, bool blankObjects = true)
 		{
 			foreach (var f in SerializedFields(c.GetType()))
 			{
 				if (f.GetValue(c) is object set && !(set is Object o && !Object.Alive(o))) continue;
 				Type t = f.FieldType;
 				if (t == typeof(string)) f.SetValue(c, "");
+				else if (t.IsArray) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
+				else if (!blankObjects) continue;
 				else if (t == typeof(GameObject)) f.SetValue(c, Child(c, f.Name));
 				else if (typeof(Component).IsAssignableFrom(t) && !IsAppType(t) && !t.IsAbstract) f.SetValue(c, Child(c, f.Name).GetComponent(t) ?? Child(c, f.Name).AddComponent(t));
 				else if (t == typeof(Sprite)) f.SetValue(c, Sprite.Blank(f.Name));
 				else if (t == typeof(Texture2D)) f.SetValue(c, new Texture2D(1, 1, TextureFormat.RGBA32, false));
-				else if (t.IsArray) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
 			}
 		}
 

@@ -54,7 +54,14 @@ namespace UnityEngine.UI
 	{
 		string value = "";
 
-		public string text { get => value; set => this.value = value ?? ""; }
+		public string text
+		{
+			get => value;
+			set { this.value = value ?? ""; if (textComponent) textComponent.text = this.value; }
+		}
+
+		// The Text that shows the field's text, as Unity's InputField writes it.
+		public Text textComponent { get; set; }
 
 		public Graphic placeholder => transform.Find("Placeholder").GetComponent<Text>();
 	}
