@@ -77,6 +77,29 @@ public class CatalogueTests
 	}
 
 	[Fact]
+	public void FilterInACategoryKeepsToItAndHomeOpensTheCategoryWholeAgain()
+	{
+		App.Start();
+		App.Do("tap Category_Button_0 GoToProduct", "wait 2", "tap Filter_Button GoToFilter", "tap Filter_Controller OnInputFieldClicked",
+			"type priceMinInputField 100000", "tap Filter_Controller onMinPriceValueChange", "tap Filter_Controller OnInputFieldEndEdit",
+			"tap Filter_Apply_Button GoToProductFromFilter", "wait 2");
+		App.Shows("Kemeja Batik Pria");
+		Assert.DoesNotContain("Sneakers", App.Screen);
+		App.Do("key escape", "tap Category_Button_0 GoToProduct", "wait 2");
+		App.Shows("Dress Bunga Preloved");
+	}
+
+	[Fact]
+	public void PromoBannerListsThePromotionUnderItsName()
+	{
+		App.Start();
+		App.Do("tap Home_Controller OnBannerClicked \"Pilihan Minggu Ini\"", "wait 2");
+		Assert.Equal("Pilihan Minggu Ini", Engine.TextOf("Product_Name_Text"));
+		App.Shows("Kopi Arabika Gayo 250g");
+		Assert.DoesNotContain("Sneakers", App.Screen);
+	}
+
+	[Fact]
 	public void SearchSuggestsOpensAndListsResultsOrNone()
 	{
 		App.Start();

@@ -32,8 +32,8 @@ public class Filter_Controller : MonoBehaviour
 		SetSubCategoryList(allController.GetParams()["category"].Value);
 		
 		sortByText = "popular";
-		// Maps the category id handed over by the previous screen to its display label; any
-		// unmatched id falls back to "Semua Kategori".
+		// Maps the category id handed over by the previous screen to its display label (any
+		// unmatched id falls back to "Semua Kategori") and filters by that category.
 		string tempCategory = allController.GetParams()["category"].Value;	
 		if (tempCategory.CompareTo("533edd565509ad71204e584a") == 0) 
 			categoryText = "Pakaian";
@@ -51,7 +51,7 @@ public class Filter_Controller : MonoBehaviour
 			categoryText = "Kuliner";	
 		else 
 			categoryText = "Semua Kategori";
-		tempCategory = allController.categoryID;
+		categoryID = tempCategory;
 
 		// Runs on every Start, so each opening of the screen logs one view.
 		googleAnalytics.LogScreen("Filter");

@@ -28,9 +28,9 @@ public class Home_Controller : MonoBehaviour
 
 		allController.homeJSON = JSON.Parse(homeJSONString);
 
-		// Slots 0-6 are the categories, 7 search/filter results, 8 a promo.
-		if (allController.productJSON == null || allController.productJSON.Length < 9)
-			allController.productJSON = new JSONNode[9];
+		// Slots 0-6 are the categories, 7 search/filter results, 8 a promo. They start empty on each
+		// visit, so that a list filtered inside a category is fetched again when the category is opened.
+		allController.productJSON = new JSONNode[9];
 		if (allController.productScrollID == null || allController.productScrollID.Length < 9)
 			allController.productScrollID = new int[9];
 
@@ -68,6 +68,12 @@ public class Home_Controller : MonoBehaviour
 				}
 			}
 		}
+	}
+
+	// A promo banner: Product loads the promotion by its name into slot 8.
+	public virtual void OnBannerClicked (string promo)
+	{
+		allController.PushScene("Product", "{category:533d863b2fda8bd83680cc95, index:8, promo:\"" + promo + "\"}");
 	}
 
 	// Add menu: a new product from a photo. Take_Photo (id 0) loads "Add Product - Camera" with it.
