@@ -149,6 +149,9 @@ public class AccountTests
 		App.Shows("Aktivasi Akun Sukses");
 		Assert.Equal("true", PlayerPrefs.GetString("Seller Active"));
 		Assert.True(UserOf(email).IsActiveSeller);
+		App.Do("tap Akun_Saya_Controller onClickToggleActivation", "tap Akun_Saya_Controller onClickToggleActivateKonfirmasi");
+		App.Shows("Deaktivasi Akun Sukses");
+		Assert.False(UserOf(email).IsActiveSeller);
 	}
 
 	[Fact]

@@ -157,7 +157,7 @@ public class DashboardTests
 	const string Site = "https://shop.example.test";
 
 	[Fact]
-	public void DeepLinkAtStartOpensTheProductOrLoginForAGuestOnce()
+	public void DeepLinkAtStartOpensTheProductTheOrderOrLoginForAGuestOnce()
 	{
 		try
 		{
@@ -165,6 +165,9 @@ public class DashboardTests
 			App.Start();
 			Assert.Equal(Kopi, All.GetParams()["ID"].Value);
 			App.Shows("Kopi Arabika Gayo 250g");
+			Environment.SetEnvironmentVariable("DEEPLINK_URL", Site + "/order?transaction_id=" + SeedTx);
+			App.Start();
+			App.Shows("diterimaDireview(Clone)/Value/Review = Kopinya wangi, pengiriman cepat.");
 			Environment.SetEnvironmentVariable("DEEPLINK_URL", Site + "/dashboard/withdraw");
 			App.Start();
 			Assert.NotNull(Engine.Find("Login"));

@@ -142,6 +142,8 @@ public class SellerTests
 		App.Shows("PRODUK #3");
 		App.Do("tap Pull_Instagram_Controller OnImportFotoClicked");
 		App.Shows("headerText = Produk 1");
+		if (!Engine.Find(Socmed).GetComponent<Add_Product_Socmed_Controller>().isShareTwitter)
+			App.Do($"tap {Socmed} OnTwitterShareClicked {Socmed}/Share/Twitter_Base_Button", "wait 1");
 
 		App.Do("type Nama_Barang_Input_Field " + first, "type Harga_Input_Field 85000", $"tap {Socmed} OnCategoryDropdownClicked",
 			$"tap {Socmed} OnCategoryDropdownContentClicked Kaos_54a100000000000000000122", $"tap {Socmed} FromSingleToMultipleVariety 0",
@@ -156,6 +158,8 @@ public class SellerTests
 		Assert.Equal((true, 1, 1, "54a100000000000000000312"), (b.FromSocmed, b.Picts.Count, b.Stock, b.CategoryId));
 		Assert.Equal("Produk Saya", Application.loadedLevelName);
 		App.Shows(second);
+		lock (Store.Lock) Assert.Contains(Store.Tweets, t => t.Text.StartsWith(first + " "));
+		Assert.Equal("", Engine.Find("All_Controller").GetComponent<InstagramShare>().sharedText);
 	}
 
 	[Fact]

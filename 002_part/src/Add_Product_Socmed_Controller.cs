@@ -200,15 +200,18 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour {
 
 		if (peekHidden.name == "Pull Instagram"){
 			socmedID = 0;
-			// The share button for the source network is hidden, since the products already came
-			// from there.
+			// The share button for the source network is hidden and its share is off, since the
+			// products already came from there.
 			shareButtonInstagram.SetActive(false);
+			isShareInstagram = false;
 		} else if (peekHidden.name == "Pull Facebook"){
 			socmedID = 1;
 			shareButtonFacebook.SetActive(false);
+			isShareFacebook = false;
 		} else if (peekHidden.name == "Pull Twitter"){
 			socmedID = 2;
 			shareButtonTwitter.SetActive(false);
+			isShareTwitter = false;
 		}
 
 		GenerateAndAssignTopThumbnail();

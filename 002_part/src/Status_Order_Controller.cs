@@ -145,6 +145,7 @@ public partial class Status_Order_Controller : MonoBehaviour{
 			orderIDDropdownMenu.SetActive (false);
 			orderIDInputFieldMenu.SetActive (true);
 			orderIDInputField.text = allController.transactionId;
+			orderIDString = allController.transactionId;
 			allController.transactionId = string.Empty;
 
 			StartCoroutine (SendCekStatusRequest());

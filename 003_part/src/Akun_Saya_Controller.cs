@@ -524,6 +524,7 @@ public class Akun_Saya_Controller : MonoBehaviour {
 			sellerStatusText.GetComponent<Text>().text = "Tidak Aktif";
 			sellerActionText.GetComponent<Text>().text = "Saya ingin mengaktifkan akun saya";
 			PlayerPrefs.SetString("Seller Active","false");
+			isSellerActive = false;
 		}
 	}
 
@@ -551,6 +552,7 @@ public class Akun_Saya_Controller : MonoBehaviour {
 			sellerStatusText.GetComponent<Text>().text = "Aktif";
 			sellerActionText.GetComponent<Text>().text = "Saya ingin berhenti berjualan di Sylelin";
 			PlayerPrefs.SetString("Seller Active","true");
+			isSellerActive = true;
 		}
 	}
 
