@@ -43,7 +43,7 @@ public partial class Api
         {
             var u = S.UserByEmail(r["email"]);
             if (r["email"].Trim() == "" || r["password"] == "") { NewSession(r.Ctx, null); return Err("Email dan password harus diisi"); }
-            if (u == null || !Store.CheckPassword(r["password"], u.PassHash)) { NewSession(r.Ctx, null); return Err("Email atau password salah"); }
+            if (u == null || Store.HashPassword(r["password"]) != u.PassHash) { NewSession(r.Ctx, null); return Err("Email atau password salah"); }
             return LoggedIn(r, u, "Login berhasil");
         });
 
@@ -209,12 +209,11 @@ public partial class Api
             long amount = long.TryParse(r["amount"].Trim(), out var a) ? a : 0;
             string problem = r["bank"].Trim() == "" || r["account_number"].Trim() == "" || r["name"].Trim() == "" ? "Data rekening harus lengkap"
                 : !r["account_number"].Trim().All(char.IsDigit) ? "Nomor rekening tidak valid"
-                : !Store.CheckPassword(r["password"], u.PassHash) ? "Password salah"
+                : Store.HashPassword(r["password"]) != u.PassHash ? "Password salah"
                 : amount < 10000 ? "Jumlah penarikan minimal Rp 10.000"
                 : amount > u.Balance ? "Saldo tidak cukup" : null;
             if (problem != null) return Err(problem);
             u.Balance -= amount;
-            S.Withdrawals.Add(new Withdrawal { Id = Store.NewId(), UserId = u.Id, Bank = r["bank"].Trim(), AccountNumber = r["account_number"].Trim(), Name = r["name"].Trim(), Amount = amount });
             S.Say($"[withdraw] {u.Email} Rp {Fmt.Money(amount)} to {r["bank"]} {r["account_number"]}");
             return Ok($"Penarikan Rp {Fmt.Money(amount)} sedang diproses", new JsonObject { ["balance"] = "Rp " + Fmt.Money(u.Balance), ["balance_raw"] = u.Balance });
         }));

@@ -40,7 +40,6 @@ public class Discussion { public string Id, ProductId, UserId, Message; public D
 public class Review { public string Id, ProductId, SellerId, UserId, LineId, Message; public int Rating; public DateTime Time = DateTime.UtcNow; }
 public class Report { public string Id, ProductId, UserId, Name, Email, Content; public DateTime Time = DateTime.UtcNow; }
 public class Message { public string Id, RecipientId, Category, SenderId, ProductId = "", Content; public DateTime Time = DateTime.UtcNow; public bool IsRead; }
-public class Withdrawal { public string Id, UserId, Bank, AccountNumber, Name; public long Amount; public DateTime Time = DateTime.UtcNow; }
 
 public class Tx
 {
@@ -85,7 +84,6 @@ public class Store
     public List<Review> Reviews = new();
     public List<Report> Reports = new();
     public List<Message> Inbox = new();
-    public List<Withdrawal> Withdrawals = new();
     public List<Tx> Txs = new();
     public List<Line> Lines = new();
     public List<Courier> Couriers = new();
@@ -104,20 +102,7 @@ public class Store
     public static string NewId() => ((int)DateTimeOffset.UtcNow.ToUnixTimeSeconds()).ToString("x8") + Convert.ToHexString(RandomNumberGenerator.GetBytes(8)).ToLowerInvariant();
     public static string Hex(int bytes) => Convert.ToHexString(RandomNumberGenerator.GetBytes(bytes)).ToLowerInvariant();
 
-    public static string HashPassword(string pw)
-    {
-        var salt = RandomNumberGenerator.GetBytes(16);
-        var h = Rfc2898DeriveBytes.Pbkdf2(pw ?? "", salt, 20000, HashAlgorithmName.SHA256, 32);
-        return Convert.ToBase64String(salt) + ":" + Convert.ToBase64String(h);
-    }
-
-    public static bool CheckPassword(string pw, string stored)
-    {
-        if (string.IsNullOrEmpty(stored) || !stored.Contains(':')) return false;
-        var parts = stored.Split(':');
-        var h = Rfc2898DeriveBytes.Pbkdf2(pw ?? "", Convert.FromBase64String(parts[0]), 20000, HashAlgorithmName.SHA256, 32);
-        return CryptographicOperations.FixedTimeEquals(h, Convert.FromBase64String(parts[1]));
-    }
+    public static string HashPassword(string pw) => Convert.ToHexString(SHA256.HashData(System.Text.Encoding.UTF8.GetBytes(pw ?? "")));
 
     public void Say(string line) { Console.WriteLine(line); lock (Log) Log.Add(line); }
 
@@ -208,17 +193,6 @@ public class Store
             if (seller != null) seller.Balance += Subtotal(g) + SellerShipping(g);
         }
         if (!quiet) Say($"[payment] transaction {t.Id} paid ({t.PayMethod}), total {t.Total}");
-    }
-
-    public bool VerifyPayment(string txId)
-    {
-        lock (Lock)
-        {
-            var t = TxById(txId);
-            if (t == null || t.State is "cart" or "expired") return false;
-            MarkPaid(t);
-            return true;
-        }
     }
 
     public void Expire(Tx t)
