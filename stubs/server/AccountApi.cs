@@ -67,8 +67,6 @@ public partial class Api
         {
             string email = r["email"].Trim(), pw = r["password"], name = r["fullname"].Trim();
             string problem = email == "" || pw == "" || name == "" ? "Semua data harus diisi"
-                : !ValidEmail(email) ? "Format email tidak valid"
-                : pw.Length < 6 ? "Password minimal 6 karakter"
                 : pw != r["confirm-password"] ? "Password dan konfirmasi password tidak sama"
                 : S.UserByEmail(email) != null ? "Email sudah terdaftar" : null;
             if (problem != null) { NewSession(r.Ctx, null); return Err(problem); }
@@ -141,7 +139,6 @@ public partial class Api
         Map(app, "/user/send_verify_phone", Need(r =>
         {
             var phone = r["phone"].Trim();
-            if (phone.Length < 8 || !phone.TrimStart('+').All(char.IsDigit)) return Err("Nomor HP tidak valid");
             r.User.PhoneCode = RandomNumberGenerator.GetInt32(100000, 1000000).ToString();
             r.User.PhoneCodeFor = phone;
             S.Say($"[sms] to {phone} code {r.User.PhoneCode}");
@@ -154,14 +151,13 @@ public partial class Api
             string shop = r["shop_name"].Trim(), phone = r["phone"].Trim(), region = r["region"].Trim();
             var ships = r["shipping"].Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries).Where(id => S.CourierById(id) != null).Distinct().ToList();
             string problem = shop == "" ? "Nama toko harus diisi"
-                : S.Users.Any(x => x != u && string.Equals(x.ShopName, shop, StringComparison.OrdinalIgnoreCase)) ? "Nama toko sudah dipakai"
                 : !S.Regions.ContainsKey(region) ? "Pilih lokasi toko"
                 : ships.Count == 0 ? "Pilih minimal satu kurir"
                 : phone == "" ? "Nomor HP harus diisi"
                 : u.PhoneCode == "" || u.PhoneCodeFor != phone || u.PhoneCode != r["verification_code"].Trim() ? "Kode verifikasi salah" : null;
             if (problem != null) return Err(problem);
             u.ShopName = shop; u.Phone = phone; u.RegionId = region; u.ShippingIds = ships;
-            u.PhoneVerified = true; u.PhoneCode = ""; u.IsActiveSeller = true;
+            u.PhoneCode = ""; u.IsActiveSeller = true;
             S.Say($"[shop] {u.Email} opened shop '{shop}'");
             return Ok("Toko berhasil dibuat", UserJson(u));
         }));
@@ -171,7 +167,6 @@ public partial class Api
             var u = r.User;
             if (r.F.ContainsKey("region") && r["region"] != "" && !S.Regions.ContainsKey(r["region"])) return Err("Lokasi tidak dikenal");
             var shop = r["shop_name"].Trim();
-            if (shop != "" && S.Users.Any(x => x != u && string.Equals(x.ShopName, shop, StringComparison.OrdinalIgnoreCase))) return Err("Nama toko sudah dipakai");
             if (r.F.ContainsKey("fullname") && r["fullname"].Trim() != "") u.Fullname = r["fullname"].Trim();
             if (r.F.ContainsKey("phone")) u.Phone = r["phone"].Trim();
             if (r["region"] != "") u.RegionId = r["region"];
@@ -208,9 +203,7 @@ public partial class Api
             var u = r.User;
             long amount = long.TryParse(r["amount"].Trim(), out var a) ? a : 0;
             string problem = r["bank"].Trim() == "" || r["account_number"].Trim() == "" || r["name"].Trim() == "" ? "Data rekening harus lengkap"
-                : !r["account_number"].Trim().All(char.IsDigit) ? "Nomor rekening tidak valid"
                 : Store.HashPassword(r["password"]) != u.PassHash ? "Password salah"
-                : amount < 10000 ? "Jumlah penarikan minimal Rp 10.000"
                 : amount > u.Balance ? "Saldo tidak cukup" : null;
             if (problem != null) return Err(problem);
             u.Balance -= amount;

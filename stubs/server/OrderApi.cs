@@ -53,16 +53,7 @@ public partial class Api
     bool MayUse(Tx t, Req r) => t != null && (t.UserId == null || t.UserId == r.User?.Id);
 
     long VoucherDiscount(Voucher v, long amount) =>
-        amount < v.MinTotal ? 0 : v.Type == "percent" ? Math.Min(amount * v.Value / 100, v.Max > 0 ? v.Max : long.MaxValue) : Math.Min(v.Value, amount);
-
-    string VoucherProblem(Voucher v, Tx t, long amount)
-    {
-        if (v == null) return "Kode voucher tidak ditemukan";
-        if (amount < v.MinTotal) return $"Minimal belanja Rp {Fmt.Money(v.MinTotal)} untuk voucher ini";
-        if (t.UserId != null && S.Txs.Any(x => x != t && x.UserId == t.UserId && x.State != "cart" && x.State != "expired" && string.Equals(x.VoucherSerial, v.Serial, StringComparison.OrdinalIgnoreCase)))
-            return "Voucher sudah pernah kamu pakai";
-        return null;
-    }
+        v.Type == "percent" ? Math.Min(amount * v.Value / 100, v.Max > 0 ? v.Max : long.MaxValue) : Math.Min(v.Value, amount);
 
     Voucher FindVoucher(string serial) => S.Vouchers.FirstOrDefault(v => string.Equals(v.Serial, (serial ?? "").Trim(), StringComparison.OrdinalIgnoreCase));
 
@@ -87,7 +78,7 @@ public partial class Api
             var t = r.User == null ? null : S.Txs.LastOrDefault(x => x.UserId == r.User.Id && x.State == "cart");
             if (t == null) { t = new Tx { Id = Store.NewId(), UserId = r.User?.Id, ShoppingId = Store.Hex(12) }; S.Txs.Add(t); }
             if (!S.Regions.ContainsKey(t.RegionId)) t.RegionId = S.Regions.ContainsKey(r.User?.RegionId ?? "") ? r.User.RegionId : DefaultRegion;
-            t.VoucherSerial = ""; t.VoucherDiscount = 0;
+            t.VoucherDiscount = 0;
             var lines = BuildLines(t, ParseArray(r["cart_items"]));
             var groups = lines.GroupBy(l => l.SellerId).Select(g =>
             {
@@ -123,10 +114,7 @@ public partial class Api
 
         Map(app, "/transaction/getShippingPriceBySeller", r =>
         {
-            var raw = r["array_shipping_info"];
-            if (raw == "" && r.Ctx.Request.QueryString.Value is string qs && qs.Contains("array_shipping_info="))
-                raw = qs[(qs.IndexOf("array_shipping_info=") + 20)..];
-            var data = ParseArray(raw).Select(item =>
+            var data = ParseArray(r["array_shipping_info"]).Select(item =>
             {
                 var seller = S.UserById(Str(item, "seller_id"));
                 string ship = Str(item, "shipping_id"), target = Str(item, "target_region_id");
@@ -152,7 +140,6 @@ public partial class Api
             if (!MayUse(t, r) || t.State != "cart") return Json(fields.Merge("status", "error").Merge("message", "Transaksi tidak ditemukan"));
             if (r.User != null) t.UserId = r.User.Id;
             if (S.Regions.ContainsKey(r["region_id"].Trim())) t.RegionId = r["region_id"].Trim();
-            t.UserEmail = r["user_email"].Trim();
             var lines = BuildLines(t, ParseArray(r["cart_items"]));
             long sub = S.Subtotal(lines), ship = S.SellerShipping(lines);
             return Json(fields.Merge("status", "success").Merge("message", "Keranjang disimpan").Merge("transaction_id", t.Id)
@@ -166,10 +153,8 @@ public partial class Api
             if (!MayUse(t, r) || t.State != "cart") return Fail("Transaksi tidak ditemukan");
             if (!S.LinesOf(t).Any()) return Fail("Keranjang belanja kosong");
             var v = FindVoucher(r["voucher_serial"]);
+            if (v == null) return Fail("Kode voucher tidak ditemukan");
             long gross = Gross(t);
-            var problem = VoucherProblem(v, t, gross);
-            if (problem != null) return Fail(problem);
-            t.VoucherSerial = v.Serial;
             t.VoucherDiscount = VoucherDiscount(v, gross);
             return Json(new JsonObject { ["status"] = "success", ["success"] = true, ["message"] = $"Voucher {v.Serial} dipakai: potongan Rp {Fmt.Money(t.VoucherDiscount)}", ["discount"] = t.VoucherDiscount, ["total"] = gross - t.VoucherDiscount });
         });
@@ -200,15 +185,13 @@ public partial class Api
             if (serial != "")
             {
                 var v = FindVoucher(serial);
-                var problem = VoucherProblem(v, t, gross);
-                if (problem != null) return Fail(problem);
+                if (v == null) return Fail("Kode voucher tidak ditemukan");
                 discount = VoucherDiscount(v, gross);
-                serial = v.Serial;
             }
             long total = Math.Max(0, gross - discount);
             if (method == "rb-kleocoin" && r.User.Kleocoin < total) return Fail($"Saldo KleoCoin tidak cukup (Rp {Fmt.Money(r.User.Kleocoin)})");
             if (r.User != null) t.UserId = r.User.Id;
-            t.VoucherSerial = serial; t.VoucherDiscount = discount; t.Total = total; t.PayMethod = method;
+            t.VoucherDiscount = discount; t.Total = total; t.PayMethod = method;
             t.PayName = r["payment_name"].Trim(); t.PayAddress = r["payment_address"].Trim(); t.PayPostal = r["payment_postal_code"].Trim();
             t.PayEmail = r["payment_email"].Trim(); t.PayPhone = r["payment_phone"].Trim();
             t.State = "ordered"; t.OrderTime = DateTime.UtcNow;

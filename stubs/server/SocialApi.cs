@@ -81,8 +81,6 @@ public partial class Api
         Map(app, "/social/upload.twitter.com/1.1/media/upload.json", r =>
         {
             byte[] data = r.Files.TryGetValue("media", out var f) ? f.Data : null;
-            if ((data == null || data.Length == 0) && r["media_data"] != "")
-                try { data = Convert.FromBase64String(r["media_data"]); } catch (FormatException) { }
             if (data == null || data.Length == 0) return Json(new JsonObject { ["errors"] = new JsonArray(new JsonObject { ["code"] = 38, ["message"] = "media parameter is missing." }) }, 400);
             var id = NumericId();
             S.Images[$"social/tw-{id}.{(Png.ContentType(data) == "image/png" ? "png" : "jpg")}"] = data;

@@ -10,7 +10,7 @@ public class User
     public string Id, Email, PassHash, Secret, Fullname, Phone = "", RegionId = "", Description = "", Pict = "default.png";
     public string ShopName = "", EmailToken = "", PhoneCode = "", PhoneCodeFor = "";
     public List<string> ShippingIds = new();
-    public bool IsActiveSeller, EmailVerified, PhoneVerified;
+    public bool IsActiveSeller, EmailVerified;
     public string TwitterId = "", TwitterToken = "", TwitterSecret = "", InstagramId = "", InstagramUsername = "", InstagramToken = "";
     public string FbId = "", FbUsername = "", FbToken = "";
     public DateTime Registered = DateTime.UtcNow, LastLogin = DateTime.UtcNow;
@@ -43,7 +43,7 @@ public class Message { public string Id, RecipientId, Category, SenderId, Produc
 
 public class Tx
 {
-    public string Id, UserId, ShoppingId, State = "cart", RegionId = "", UserEmail = "", VoucherSerial = "";
+    public string Id, UserId, ShoppingId, State = "cart", RegionId = "";
     public long VoucherDiscount, Total;
     public string PayMethod = "", PayName = "", PayAddress = "", PayPostal = "", PayEmail = "", PayPhone = "";
     public string TargetBank = "", SourceBank = "", ConfName = "", Nominal = "";
@@ -64,7 +64,7 @@ public class Line
 public class Courier { public string Id, Name; public int Base, PerZone, DaysMin, DaysMax; }
 public class Region { public string Id, Name; public int ProvinceIndex; public string ProvinceId; }
 public class Category { public string Id, Name, ParentId; public List<Category> Children = new(); }
-public class Voucher { public string Serial, Type; public long Value, Max, MinTotal; }
+public class Voucher { public string Serial, Type; public long Value, Max; }
 public class Promo { public string Name; public int DiscountType = -1; public List<string> ProductIds = new(); }
 public class SocialAccount
 {
@@ -231,7 +231,7 @@ public class Store
         }
         RootCategory = Cat(root["categories"], null).Id;
         foreach (var v in root["vouchers"].AsArray())
-            Vouchers.Add(new Voucher { Serial = S(v, "serial"), Type = S(v, "type", "nominal"), Value = L(v, "value"), Max = L(v, "max"), MinTotal = L(v, "min_total") });
+            Vouchers.Add(new Voucher { Serial = S(v, "serial"), Type = S(v, "type", "nominal"), Value = L(v, "value"), Max = L(v, "max") });
         foreach (var p in root["promos"].AsArray())
             Promos.Add(new Promo { Name = S(p, "name"), DiscountType = (int)L(p, "discount_type", -1), ProductIds = A(p, "products") });
         foreach (var u in root["users"].AsArray())
@@ -242,7 +242,7 @@ public class Store
                 Secret = Convert.ToHexString(SHA256.HashData(System.Text.Encoding.UTF8.GetBytes("seed:" + S(u, "_id") + ":" + S(u, "password"))))[..32].ToLowerInvariant(),
                 Fullname = S(u, "fullname"), Phone = S(u, "phone"), RegionId = S(u, "region_id"), Description = S(u, "description"),
                 ShopName = S(u, "shop_name"), ShippingIds = A(u, "shipping_id"), IsActiveSeller = B(u, "is_active_seller"),
-                EmailVerified = B(u, "email_verified"), PhoneVerified = S(u, "phone") != "", Balance = L(u, "balance"), Kleocoin = L(u, "kleocoin"),
+                EmailVerified = B(u, "email_verified"), Balance = L(u, "balance"), Kleocoin = L(u, "kleocoin"),
                 ShipAddress = S(u, "address"), ShipPostal = S(u, "postal_code"), ShipPhone = S(u, "phone"),
                 Registered = DateTime.UtcNow.AddDays(-120), LastLogin = DateTime.UtcNow.AddDays(-1),
             };
@@ -272,7 +272,7 @@ public class Store
             var buyer = UserById(S(o, "user"));
             var t = new Tx { Id = S(o, "_id"), UserId = buyer.Id, ShoppingId = Hex(12), RegionId = S(o, "region_id"), PayMethod = S(o, "method", "rb-transfer"),
                 State = "ordered", OrderTime = DateTime.UtcNow.AddDays(-10), PayName = buyer.Fullname, PayEmail = buyer.Email, PayPhone = buyer.Phone,
-                PayAddress = buyer.ShipAddress, PayPostal = buyer.ShipPostal, UserEmail = buyer.Email };
+                PayAddress = buyer.ShipAddress, PayPostal = buyer.ShipPostal };
             Txs.Add(t);
             foreach (var ln in o["lines"].AsArray())
             {
