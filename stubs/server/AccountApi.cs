@@ -81,21 +81,21 @@ public partial class Api
             if (r["twitter_id"].Trim() == "") return Err("twitter_id kosong");
             var u = r.User;
             u.TwitterId = r["twitter_id"].Trim(); u.TwitterToken = r["twitter_access_token"]; u.TwitterSecret = r["twitter_token_secret"];
-            return Ok("Akun Twitter terhubung", UserJson(u));
+            return Ok("Akun Twitter terhubung");
         }));
         Map(app, "/user/set_instagram_auth", Need(r =>
         {
             if (r["instagram_id"].Trim() == "") return Err("instagram_id kosong");
             var u = r.User;
             u.InstagramId = r["instagram_id"].Trim(); u.InstagramToken = r["instagram_access_token"]; u.InstagramUsername = r["instagram_username"];
-            return Ok("Akun Instagram terhubung", UserJson(u));
+            return Ok("Akun Instagram terhubung");
         }));
         Map(app, "/user/set_facebook_auth", Need(r =>
         {
             if (r["facebook_id"].Trim() == "") return Err("facebook_id kosong");
             var u = r.User;
             u.FbId = r["facebook_id"].Trim(); u.FbToken = r["facebook_access_token"]; u.FbUsername = r["facebook_username"];
-            return Ok("Akun Facebook terhubung", UserJson(u));
+            return Ok("Akun Facebook terhubung");
         }));
         Map(app, "/seller/{net}/logout", r =>
         {
@@ -107,12 +107,12 @@ public partial class Api
                 if (net == "facebook") u.FbId = u.FbToken = u.FbUsername = "";
                 else if (net == "instagram") u.InstagramId = u.InstagramToken = u.InstagramUsername = "";
                 else u.TwitterId = u.TwitterToken = u.TwitterSecret = "";
-                return Ok("Logout " + net + " berhasil", UserJson(u));
+                return Ok("Logout " + net + " berhasil");
             })(r);
         });
 
         Map(app, "/user/check_user_email_verification", Need(r =>
-            Ok(r.User.EmailVerified ? "Email sudah terverifikasi" : "Email belum terverifikasi", new JsonObject { ["is_verified"] = r.User.EmailVerified, ["email"] = r.User.Email })));
+            Ok(r.User.EmailVerified ? "Email sudah terverifikasi" : "Email belum terverifikasi", new JsonObject { ["is_verified"] = r.User.EmailVerified })));
 
         Map(app, "/user/send_verify_email", Need(r =>
         {
@@ -159,7 +159,7 @@ public partial class Api
             u.ShopName = shop; u.Phone = phone; u.RegionId = region; u.ShippingIds = ships;
             u.PhoneCode = ""; u.IsActiveSeller = true;
             S.Say($"[shop] {u.Email} opened shop '{shop}'");
-            return Ok("Toko berhasil dibuat", UserJson(u));
+            return Ok("Toko berhasil dibuat");
         }));
 
         Map(app, "/seller/edit_profile", Need(r =>
@@ -176,15 +176,15 @@ public partial class Api
                 u.ShippingIds = r["shipping"].Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries).Where(id => S.CourierById(id) != null).Distinct().ToList();
             if (r.Files.TryGetValue("image_profpict", out var img) && img.Data.Length > 0)
                 u.Pict = SaveImage("users/" + u.Id, img.Data);
-            return Ok("Penyimpanan data sukses", UserJson(u).Merge("pict", u.Pict));
+            return Ok("Penyimpanan data sukses", new JsonObject { ["pict"] = u.Pict });
         }));
 
-        Map(app, "/seller/deactivate_account", Need(r => { r.User.IsActiveSeller = false; return Ok("Deaktivasi akun sukses", UserJson(r.User)); }));
+        Map(app, "/seller/deactivate_account", Need(r => { r.User.IsActiveSeller = false; return Ok("Deaktivasi akun sukses"); }));
         Map(app, "/seller/activate_account", Need(r =>
         {
             if (r.User.ShopName == "") return Json(new JsonObject { ["status"] = 400, ["message"] = "Buka toko terlebih dahulu" }, 400); // the app reads only the HTTP error here
             r.User.IsActiveSeller = true;
-            return Ok("Aktivasi akun sukses", UserJson(r.User));
+            return Ok("Aktivasi akun sukses");
         }));
 
         Map(app, "/device_id/new", Need(r =>
@@ -196,7 +196,7 @@ public partial class Api
         }));
 
         Map(app, "/seller/alleno/balance", Need(r =>
-            Ok("OK", new JsonObject { ["balance"] = "Rp " + Fmt.Money(r.User.Balance), ["balance_raw"] = r.User.Balance })));
+            Ok("OK", new JsonObject { ["balance"] = "Rp " + Fmt.Money(r.User.Balance) })));
 
         Map(app, "/seller/alleno/withdraw", Need(r =>
         {
@@ -208,7 +208,7 @@ public partial class Api
             if (problem != null) return Err(problem);
             u.Balance -= amount;
             S.Say($"[withdraw] {u.Email} Rp {Fmt.Money(amount)} to {r["bank"]} {r["account_number"]}");
-            return Ok($"Penarikan Rp {Fmt.Money(amount)} sedang diproses", new JsonObject { ["balance"] = "Rp " + Fmt.Money(u.Balance), ["balance_raw"] = u.Balance });
+            return Ok($"Penarikan Rp {Fmt.Money(amount)} sedang diproses");
         }));
     }
 }

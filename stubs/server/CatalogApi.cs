@@ -20,7 +20,7 @@ public partial class Api
         return new JsonObject
         {
             ["_id"] = p.Id, ["name"] = p.Name, ["shop_name"] = seller?.ShopName ?? "", ["seller_id"] = p.SellerId,
-            ["price"] = Fmt.Money(p.Price), ["price_raw"] = Fmt.Money(p.Price), ["sell_price"] = Fmt.Money(EffectivePrice(p)),
+            ["price"] = Fmt.Money(p.Price), ["price_raw"] = Fmt.Money(p.Price),
             ["discussions"] = S.Discussions.Count(d => d.ProductId == p.Id), ["love"] = p.Loves.Count,
             ["is_po"] = p.IsPo, ["is_preloved"] = p.Condition == "Bekas", ["discount"] = DiscountJson(p),
             ["thumbnail"] = Strs(p.Picts.Select(f => $"{r.ImageBase}/products/{p.Id}/thumbnails/{f}")),
@@ -66,30 +66,21 @@ public partial class Api
             };
         }).ToArray();
         var (can, lineId) = CanReview(r.User, p.Id);
-        var mine = r.User == null ? null : S.Reviews.LastOrDefault(v => v.ProductId == p.Id && v.UserId == r.User.Id);
         var sizes = p.Variants.Count > 0
             ? p.Variants.Select(v => (JsonNode)new JsonObject { ["size"] = v.Size, ["color"] = v.Color, ["fragrance"] = v.Fragrance, ["flavour"] = v.Flavour, ["type"] = v.Type, ["quantity"] = v.Qty.ToString() })
             : Array.Empty<JsonNode>();
-        var productReviews = S.Reviews.Where(v => v.ProductId == p.Id).ToList();
         return ListItem(p, r)
             .Merge("description", p.Description).Merge("condition", p.Condition)
             .Merge("category_breadcrumbs", Arr(S.Breadcrumbs(p.CategoryId).Select(c => (JsonNode)new JsonObject { ["_id"] = c.Id, ["name"] = c.Name })))
             .Merge("average_star", AverageStar(p.SellerId))
-            .Merge("product_average_star", productReviews.Count == 0 ? "0" : Math.Round(productReviews.Average(v => v.Rating), 1).ToString(CultureInfo.InvariantCulture))
             .Merge("user_love", r.User != null && p.Loves.Contains(r.User.Id)).Merge("n_loves", p.Loves.Count)
             .Merge("shop_profpict", seller?.Pict ?? "default.png")
             .Merge("discussions", new JsonArray(new JsonObject { ["n_discussion"] = disc.Length, ["discussions"] = new JsonArray(disc) }))
             .Merge("time", Fmt.Date(p.Created)).Merge("is_returnable", p.IsReturnable).Merge("return_policy", p.ReturnPolicy)
             .Merge("po_days_max", p.PoDays.ToString()).Merge("weight_estimation", p.Weight)
             .Merge("n_sizes", p.Variants.Count).Merge("stock_quantity", p.TotalStock.ToString()).Merge("sizes", new JsonArray(sizes.ToArray()))
-            .Merge("seller_region", new JsonObject { ["_id"] = region?.Id ?? "", ["name"] = region?.Name ?? "" })
-            .Merge("is_active", p.IsActive).Merge("is_from_socmed", p.FromSocmed)
-            .Merge("current_user_review", new JsonObject
-            {
-                ["user_can_review"] = can, ["transaction_product_id"] = lineId,
-                ["rating"] = mine?.Rating ?? 0, ["review"] = mine?.Message ?? "",
-            })
-            .Merge("reviews", Arr(productReviews.Select(v => (JsonNode)ReviewJson(v))))
+            .Merge("seller_region", new JsonObject { ["name"] = region?.Name ?? "" })
+            .Merge("current_user_review", new JsonObject { ["user_can_review"] = can, ["transaction_product_id"] = lineId })
             .Merge("direct_messages", new JsonArray());
     }
 
@@ -98,9 +89,8 @@ public partial class Api
         var u = S.UserById(v.UserId);
         return new JsonObject
         {
-            ["_id"] = v.Id, ["product_id"] = v.ProductId, ["user_id"] = v.UserId, ["user_name"] = u?.Fullname ?? "",
-            ["user_pict"] = $"users/{v.UserId}/{u?.Pict ?? "default.png"}", ["message"] = v.Message, ["time"] = Fmt.Date(v.Time),
-            ["star"] = v.Rating.ToString(), ["product_name"] = S.Products.FirstOrDefault(p => p.Id == v.ProductId)?.Name ?? "",
+            ["user_name"] = u?.Fullname ?? "", ["user_pict"] = $"users/{v.UserId}/{u?.Pict ?? "default.png"}", ["message"] = v.Message,
+            ["time"] = Fmt.Date(v.Time), ["star"] = v.Rating.ToString(),
         };
     }
 
@@ -147,7 +137,7 @@ public partial class Api
             if (problem != null) return Err(problem);
             S.Products.Add(p);
             S.Say($"[product] {r.User.Email} added '{p.Name}' ({p.Id}) with {p.Picts.Count} picture(s)");
-            return Ok("Produk berhasil ditambahkan", new JsonObject { ["_id"] = p.Id, ["product_id"] = p.Id });
+            return Ok("Produk berhasil ditambahkan");
         }));
 
         Map(app, "/seller/edit_product", Need(r =>
@@ -160,7 +150,7 @@ public partial class Api
             copy.Loves = p.Loves; copy.Created = p.Created; copy.IsActive = p.IsActive; copy.DiscountType = p.DiscountType; copy.DiscountNominal = p.DiscountNominal;
             S.Products[S.Products.IndexOf(p)] = copy;
             S.Say($"[product] {r.User.Email} edited '{copy.Name}' ({copy.Id})");
-            return Ok("Produk berhasil diubah", new JsonObject { ["_id"] = p.Id, ["product_id"] = p.Id });
+            return Ok("Produk berhasil diubah");
         }));
 
         Map(app, "/seller/product/list", Need(r => Ok("OK", Arr(S.Products.Where(p => p.SellerId == r.User.Id && !p.Deleted).OrderByDescending(p => p.Created)
@@ -191,7 +181,7 @@ public partial class Api
             var p = S.ProductById(r["product_id"]);
             if (p == null) return Err("Produk tidak ditemukan");
             bool loved = p.Loves.Add(r.User.Id) || !p.Loves.Remove(r.User.Id);
-            return Ok(loved ? "Produk disukai" : "Batal menyukai produk", new JsonObject { ["user_love"] = loved, ["n_loves"] = p.Loves.Count });
+            return Ok(loved ? "Produk disukai" : "Batal menyukai produk");
         }));
 
         Map(app, "/product/add_review", Need(r =>
@@ -210,7 +200,7 @@ public partial class Api
             S.Reviews.Add(review);
             line.Progress = 3; line.Updated = DateTime.UtcNow; line.UnreadSeller = true;
             S.Notify(p.SellerId, "review", r.User.Id, p.Id, $"{rating}/5: {review.Message}");
-            return Ok("Review berhasil dikirim", ReviewJson(review));
+            return Ok("Review berhasil dikirim");
         }));
 
         Map(app, "/product/add_discussion", Need(r =>
@@ -225,7 +215,7 @@ public partial class Api
                 : new List<string> { p.SellerId };
             S.Discussions.Add(d);
             foreach (var to in others) S.Notify(to, "discussion", r.User.Id, p.Id, text);
-            return Ok("Komentar terkirim", new JsonObject { ["_id"] = d.Id });
+            return Ok("Komentar terkirim");
         }));
 
         Map(app, "/product/report", r =>
@@ -295,7 +285,7 @@ public partial class Api
                 ["query"] = query,
                 ["sellers"] = Arr(Shops(query).Take(8).Select(u => (JsonNode)new JsonObject
                 {
-                    ["_id"] = u.Id, ["shop_name"] = u.ShopName, ["fullname"] = u.Fullname, ["others"] = new JsonObject { ["shop_name"] = u.ShopName },
+                    ["_id"] = u.Id, ["others"] = new JsonObject { ["shop_name"] = u.ShopName },
                 })),
             });
         });
@@ -316,10 +306,9 @@ public partial class Api
             var sold = S.Lines.Where(l => l.SellerId == u.Id && S.TxById(l.TxId)?.State == "paid" && l.Progress >= 0).Sum(l => l.Qty);
             return Ok("OK", new JsonObject
             {
-                ["_id"] = u.Id, ["shop_name"] = u.ShopName, ["fullname"] = u.Fullname, ["register_time"] = Fmt.Date(u.Registered),
+                ["shop_name"] = u.ShopName, ["register_time"] = Fmt.Date(u.Registered),
                 ["last_login"] = Fmt.Time(u.LastLogin), ["sold_product"] = sold.ToString(), ["description"] = u.Description, ["pict"] = u.Pict,
                 ["final_review"] = reviews.Count == 0 ? "0" : ((int)Math.Round(reviews.Average(v => v.Rating))).ToString(),
-                ["region"] = S.Regions.GetValueOrDefault(u.RegionId)?.Name ?? "", ["is_active_seller"] = u.IsActiveSeller,
                 ["products"] = Arr(products.Select(p => (JsonNode)ListItem(p, r))),
                 ["reviews"] = Arr(reviews.Select(v => (JsonNode)ReviewJson(v))),
             });

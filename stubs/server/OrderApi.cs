@@ -99,7 +99,7 @@ public partial class Api
                         {
                             ["_id"] = p.Id, ["name"] = p.Name, ["quantities"] = l.Qty.ToString(), ["price"] = l.Price, ["discount"] = l.Discount,
                             ["max_qty"] = S.Available(p, l.Feature).ToString(), ["display_pict"] = p.Picts.FirstOrDefault() ?? "",
-                            ["weight_estimation"] = l.Weight, ["n_sizes"] = p.Variants.Count, ["is_free_shipping"] = l.FreeShip,
+                            ["weight_estimation"] = l.Weight, ["n_sizes"] = p.Variants.Count,
                             ["feature"] = new JsonObject { ["size"] = l.Feature.Size, ["color"] = l.Feature.Color, ["fragrance"] = l.Feature.Fragrance, ["flavour"] = l.Feature.Flavour, ["type"] = l.Feature.Type },
                         };
                     })),
@@ -108,7 +108,7 @@ public partial class Api
             return Json(new JsonObject
             {
                 ["status"] = "success",
-                ["cart_details"] = new JsonObject { ["transaction_id"] = t.Id, ["shopping_id"] = t.ShoppingId, ["region_id"] = t.RegionId, ["detail_by_seller"] = Arr(groups) },
+                ["cart_details"] = new JsonObject { ["transaction_id"] = t.Id, ["shopping_id"] = t.ShoppingId, ["detail_by_seller"] = Arr(groups) },
             });
         });
 
@@ -140,10 +140,8 @@ public partial class Api
             if (!MayUse(t, r) || t.State != "cart") return Json(fields.Merge("status", "error").Merge("message", "Transaksi tidak ditemukan"));
             if (r.User != null) t.UserId = r.User.Id;
             if (S.Regions.ContainsKey(r["region_id"].Trim())) t.RegionId = r["region_id"].Trim();
-            var lines = BuildLines(t, ParseArray(r["cart_items"]));
-            long sub = S.Subtotal(lines), ship = S.SellerShipping(lines);
-            return Json(fields.Merge("status", "success").Merge("message", "Keranjang disimpan").Merge("transaction_id", t.Id)
-                .Merge("subtotal", sub).Merge("shipping_price", ship).Merge("total", sub + ship));
+            BuildLines(t, ParseArray(r["cart_items"]));
+            return Json(fields.Merge("status", "success").Merge("message", "Keranjang disimpan"));
         });
 
         Map(app, "/transaction/applyVoucher", r =>
@@ -154,9 +152,8 @@ public partial class Api
             if (!S.LinesOf(t).Any()) return Fail("Keranjang belanja kosong");
             var v = FindVoucher(r["voucher_serial"]);
             if (v == null) return Fail("Kode voucher tidak ditemukan");
-            long gross = Gross(t);
-            t.VoucherDiscount = VoucherDiscount(v, gross);
-            return Json(new JsonObject { ["status"] = "success", ["success"] = true, ["message"] = $"Voucher {v.Serial} dipakai: potongan Rp {Fmt.Money(t.VoucherDiscount)}", ["discount"] = t.VoucherDiscount, ["total"] = gross - t.VoucherDiscount });
+            long discount = VoucherDiscount(v, Gross(t));
+            return Json(new JsonObject { ["status"] = "success", ["success"] = true, ["message"] = $"Voucher {v.Serial} dipakai: potongan Rp {Fmt.Money(discount)}", ["discount"] = discount });
         });
 
         Map(app, "/transaction/checkout", r =>
@@ -192,22 +189,18 @@ public partial class Api
             if (method == "rb-kleocoin" && r.User.Kleocoin < total) return Fail($"Saldo KleoCoin tidak cukup (Rp {Fmt.Money(r.User.Kleocoin)})");
             if (r.User != null) t.UserId = r.User.Id;
             t.VoucherDiscount = discount; t.Total = total; t.PayMethod = method;
-            t.PayName = r["payment_name"].Trim(); t.PayAddress = r["payment_address"].Trim(); t.PayPostal = r["payment_postal_code"].Trim();
+            t.PayAddress = r["payment_address"].Trim(); t.PayPostal = r["payment_postal_code"].Trim();
             t.PayEmail = r["payment_email"].Trim(); t.PayPhone = r["payment_phone"].Trim();
             t.State = "ordered"; t.OrderTime = DateTime.UtcNow;
             foreach (var l in lines) { S.TakeStock(l, 1); l.UnreadSeller = true; l.Updated = DateTime.UtcNow; }
             if (r.User != null) { r.User.ShipAddress = t.PayAddress; r.User.ShipPhone = t.PayPhone; r.User.ShipPostal = t.PayPostal; }
-            foreach (var g in lines.GroupBy(l => l.SellerId))
-                S.Notify(g.Key, "order", r.User?.Id ?? "", g.First().ProductId,
-                    $"Pesanan baru {t.Id} dari {t.PayName}: " + string.Join(", ", g.Select(l => $"{ProductName(l.ProductId)} x{l.Qty}")));
             string redirect = "", message = "Pesanan berhasil dibuat. Silakan transfer Rp " + Fmt.Money(total);
             if (method == "rb-kleocoin") { r.User.Kleocoin -= total; S.MarkPaid(t); message = "Pembayaran dengan KleoCoin berhasil"; }
             if (method == "rb-cc") { redirect = $"{r.Base}/payment/cc/{t.Id}"; message = "Lanjutkan pembayaran kartu kredit"; }
             S.Say($"[order] {t.Id} by {t.PayEmail}: {lines.Count} line(s), total Rp {Fmt.Money(total)}, {method}");
             return Json(new JsonObject
             {
-                ["status"] = "success", ["success"] = true, ["message"] = message, ["transaction_id"] = t.Id, ["total"] = total,
-                ["discount"] = discount, ["redirect_url"] = redirect,
+                ["status"] = "success", ["success"] = true, ["message"] = message, ["redirect_url"] = redirect,
             });
         });
 
@@ -246,7 +239,7 @@ public partial class Api
 
         Map(app, "/transaction/tp_ids_product_name_by_user", Need(r => Ok("OK", Arr(
             S.Lines.Where(l => S.TxById(l.TxId) is Tx t && t.UserId == r.User.Id && t.State != "cart").OrderByDescending(l => S.TxById(l.TxId).OrderTime)
-                .Select(l => (JsonNode)new JsonObject { ["transaction_product_id"] = l.Id, ["product_name"] = ProductName(l.ProductId), ["transaction_id"] = l.TxId })))));
+                .Select(l => (JsonNode)new JsonObject { ["transaction_product_id"] = l.Id, ["product_name"] = ProductName(l.ProductId) })))));
 
         Map(app, "/transaction/status_order", r =>
         {
@@ -273,7 +266,7 @@ public partial class Api
                     var review = S.Reviews.FirstOrDefault(v => v.LineId == l.Id);
                     return (JsonNode)new JsonObject
                     {
-                        ["_id"] = l.Id, ["product_id"] = l.ProductId, ["product_name"] = ProductName(l.ProductId), ["quantity"] = l.Qty,
+                        ["_id"] = l.Id, ["product_name"] = ProductName(l.ProductId),
                         ["progress"] = t.State == "paid" ? l.Progress : 0, ["shipping"] = c?.Name ?? "", ["shipping_package"] = "REG",
                         ["resi_number"] = l.Resi, ["update_time"] = Fmt.Time(l.Updated),
                         ["shipping_time_min"] = (c?.DaysMin ?? 2).ToString(), ["shipping_time_max"] = (c?.DaysMax ?? 4).ToString(),
@@ -291,7 +284,7 @@ public partial class Api
                 var p = S.Products.FirstOrDefault(x => x.Id == l.ProductId);
                 return new JsonObject
                 {
-                    ["transaction_product_id"] = l.Id, ["transaction_id"] = t.Id, ["product_id"] = l.ProductId, ["product_name"] = p?.Name ?? "",
+                    ["transaction_product_id"] = l.Id, ["product_id"] = l.ProductId, ["product_name"] = p?.Name ?? "",
                     ["transaction_product_price_formatted"] = Fmt.Money((l.Price - l.Discount) * l.Qty), ["quantity"] = l.Qty,
                     ["progress"] = BuyerProgress(t, l), ["isUnread"] = buyer ? l.UnreadBuyer : l.UnreadSeller,
                     ["time_from_now"] = Fmt.Ago(l.Updated > (t.OrderTime ?? t.Created) ? l.Updated : t.OrderTime ?? t.Created),
@@ -319,12 +312,12 @@ public partial class Api
                     ["details"] = new JsonObject
                     {
                         ["sender_id"] = m.SenderId, ["sender_name"] = sender?.Fullname ?? "Tamu", ["sender_pict"] = sender?.Pict ?? "default.png",
-                        ["time"] = Fmt.Time(m.Time), ["product_id"] = m.ProductId, ["product_name"] = ProductName(m.ProductId),
+                        ["time"] = Fmt.Time(m.Time), ["product_name"] = ProductName(m.ProductId),
                         ["user_name"] = sender?.Fullname ?? "Tamu", ["content"] = m.Content,
                     },
                 };
             }));
-            var counts = new JsonObject { ["all"] = mine.Count, ["unread"] = mine.Count(m => !m.IsRead) };
+            var counts = new JsonObject { ["all"] = mine.Count };
             foreach (var m in mine) m.IsRead = true;
             return Ok("OK", new JsonObject { ["counts"] = counts, ["messages"] = list });
         }));

@@ -45,7 +45,7 @@ public partial class Api
             return Json(new JsonObject
             {
                 ["access_token"] = "ig-token-" + id,
-                ["user"] = new JsonObject { ["id"] = id, ["username"] = name, ["full_name"] = name, ["profile_picture"] = "" },
+                ["user"] = new JsonObject { ["id"] = id, ["username"] = name },
             });
         });
 
@@ -55,7 +55,7 @@ public partial class Api
             if (token == "") return OAuthError("An active access token must be used to query information about the current user.");
             var fbId = FbIdOfToken(token);
             if (r.Ctx.Request.Method == "GET")
-                return Json(new JsonObject { ["data"] = Arr(AlbumsOf(fbId, token).Select(a => (JsonNode)new JsonObject { ["id"] = a.Id, ["name"] = a.Name, ["count"] = a.Photos.Count })) });
+                return Json(new JsonObject { ["data"] = Arr(AlbumsOf(fbId, token).Select(a => (JsonNode)new JsonObject { ["id"] = a.Id, ["name"] = a.Name })) });
             if (r["name"].Trim() == "") return OAuthError("(#100) Album name is required");
             var album = new FbAlbum { Id = NumericId(), Name = r["name"].Trim(), Message = r["message"], FbId = fbId, Token = token };
             S.FbAlbums.Add(album);
@@ -75,7 +75,7 @@ public partial class Api
             S.Images["social/" + file] = src.Data;
             album.Photos.Add(file);
             S.Say($"[social] facebook photo {photoId} posted to album '{album.Name}': {r["message"]}");
-            return Json(new JsonObject { ["id"] = photoId, ["post_id"] = $"{album.FbId ?? album.Id}_{photoId}" });
+            return Json(new JsonObject { ["id"] = photoId });
         });
 
         Map(app, "/social/upload.twitter.com/1.1/media/upload.json", r =>
@@ -85,7 +85,7 @@ public partial class Api
             var id = NumericId();
             S.Images[$"social/tw-{id}.{(Png.ContentType(data) == "image/png" ? "png" : "jpg")}"] = data;
             S.Say($"[social] twitter media {id} uploaded ({data.Length} bytes)");
-            return Json(new JsonObject { ["media_id"] = long.Parse(id), ["media_id_string"] = id, ["size"] = data.Length });
+            return Json(new JsonObject { ["media_id_string"] = id });
         });
 
         Map(app, "/social/api.twitter.com/1.1/statuses/update.json", r =>
@@ -95,7 +95,7 @@ public partial class Api
             var tweet = new Tweet { IdStr = NumericId(), Text = text, MediaIds = r["media_ids"] };
             S.Tweets.Add(tweet);
             S.Say($"[social] tweet {tweet.IdStr}: {text} (media {tweet.MediaIds})");
-            return Json(new JsonObject { ["id"] = long.Parse(tweet.IdStr), ["id_str"] = tweet.IdStr, ["text"] = text, ["created_at"] = tweet.Time.ToString("R") });
+            return Json(new JsonObject { ["id"] = long.Parse(tweet.IdStr) });
         });
 
         Map(app, "/pull/instagram", Need(r =>
@@ -114,7 +114,7 @@ public partial class Api
             {
                 ["albums"] = Arr(AlbumsOf(u.FbId, u.FbToken).Where(a => a.Photos.Count > 0).Select(a => (JsonNode)new JsonObject
                 {
-                    ["id"] = a.Id, ["name"] = a.Name, ["count"] = a.Photos.Count, ["photo"] = $"{r.Base}/social/media/{a.Photos[0]}",
+                    ["id"] = a.Id, ["photo"] = $"{r.Base}/social/media/{a.Photos[0]}",
                 })),
             });
         }));
@@ -125,7 +125,7 @@ public partial class Api
             if (u.FbId == "" && u.FbToken == "") return Err("Hubungkan akun Facebook kamu terlebih dahulu", new JsonObject { ["parameters"] = "", ["medias"] = new JsonArray() });
             var album = AlbumsOf(u.FbId, u.FbToken).FirstOrDefault(a => a.Id == r["album_id"].Trim());
             if (album == null) return Err("Album tidak ditemukan", new JsonObject { ["parameters"] = "", ["medias"] = new JsonArray() });
-            return Ok("OK", new JsonObject { ["parameters"] = "", ["album_id"] = album.Id, ["medias"] = Arr(album.Photos.Select(f => (JsonNode)Media(r, f))) });
+            return Ok("OK", new JsonObject { ["parameters"] = "", ["medias"] = Arr(album.Photos.Select(f => (JsonNode)Media(r, f))) });
         }));
 
         Map(app, "/pull/twitter", Need(r =>

@@ -45,7 +45,7 @@ public class Tx
 {
     public string Id, UserId, ShoppingId, State = "cart", RegionId = "";
     public long VoucherDiscount, Total;
-    public string PayMethod = "", PayName = "", PayAddress = "", PayPostal = "", PayEmail = "", PayPhone = "";
+    public string PayMethod = "", PayAddress = "", PayPostal = "", PayEmail = "", PayPhone = "";
     public string TargetBank = "", SourceBank = "", ConfName = "", Nominal = "";
     public DateTime Created = DateTime.UtcNow;
     public DateTime? OrderTime, PaidTime, ConfirmTime;
@@ -72,7 +72,7 @@ public class SocialAccount
     public List<string> Media = new();
 }
 public class FbAlbum { public string Id, Name, Message = "", FbId, Token; public List<string> Photos = new(); }
-public class Tweet { public string IdStr, Text, MediaIds; public DateTime Time = DateTime.UtcNow; }
+public class Tweet { public string IdStr, Text, MediaIds; }
 
 public class Store
 {
@@ -271,7 +271,7 @@ public class Store
         {
             var buyer = UserById(S(o, "user"));
             var t = new Tx { Id = S(o, "_id"), UserId = buyer.Id, ShoppingId = Hex(12), RegionId = S(o, "region_id"), PayMethod = S(o, "method", "rb-transfer"),
-                State = "ordered", OrderTime = DateTime.UtcNow.AddDays(-10), PayName = buyer.Fullname, PayEmail = buyer.Email, PayPhone = buyer.Phone,
+                State = "ordered", OrderTime = DateTime.UtcNow.AddDays(-10), PayEmail = buyer.Email, PayPhone = buyer.Phone,
                 PayAddress = buyer.ShipAddress, PayPostal = buyer.ShipPostal };
             Txs.Add(t);
             foreach (var ln in o["lines"].AsArray())
