@@ -1,15 +1,11 @@
 // Plain stand-in for the Android deep-link plugin: the link the app was opened with comes from the DEEPLINK_URL setting.
-using System;
 using System.Linq;
 using System.Net;
+using UnityEngine;
 
 public static class AndroidDeepLink
 {
-	public static string GetURL()
-	{
-		string url = Environment.GetEnvironmentVariable("DEEPLINK_URL");
-		return string.IsNullOrEmpty(url) ? null : url;
-	}
+	public static string GetURL() => Settings.Get("DEEPLINK_URL", null);
 
 	public static string GetValueInString(string key)
 	{

@@ -13,17 +13,17 @@ public class FacebookLogin : MonoBehaviour
 	IEnumerator SignIn()
 	{
 		yield return null;
-		string id = PluginSettings.Get("FACEBOOK_USER_ID", "100000000000001");
+		string id = Settings.Get("FACEBOOK_USER_ID", "100000000000001");
 		string[] info = {
-			PluginSettings.Get("FACEBOOK_EMAIL", "fb@example.test"),
-			PluginSettings.Get("FACEBOOK_NAME", "Toko Facebook"),
-			PluginSettings.Get("FACEBOOK_TOKEN", "fb-token-" + id),
+			Settings.Get("FACEBOOK_EMAIL", "fb@example.test"),
+			Settings.Get("FACEBOOK_NAME", "Toko Facebook"),
+			Settings.Get("FACEBOOK_TOKEN", "fb-token-" + id),
 			id };
 		signedIn = true;
 		Debug.Log("[facebook] signed in as " + info[0]);
-		var login = PluginSettings.ActiveComponent("Login_Controller");
+		var login = PluginTarget.ActiveComponent("Login_Controller");
 		if (login != null) login.gameObject.SendMessage("SetLoginWithFacebookInfo", info);
-		else PluginSettings.ActiveComponent("Socmed_Authentication_Controller")?.gameObject.SendMessage("OnFacebookAccessTokenSucceed", info);
+		else PluginTarget.ActiveComponent("Socmed_Authentication_Controller")?.gameObject.SendMessage("OnFacebookAccessTokenSucceed", info);
 	}
 
 	public void LogOutFromFacebook()

@@ -13,7 +13,7 @@ public class ImagePicker : MonoBehaviour
 	IEnumerator Deliver(string source)
 	{
 		yield return null;
-		string file = PluginSettings.Get("PICKER_IMAGE", "");
+		string file = Settings.Get("PICKER_IMAGE", "");
 		var texture = new Texture2D(640, 480, TextureFormat.RGBA32, false);
 		texture.LoadImage(file.Length > 0 ? File.ReadAllBytes(file) : Texture2D.BlankPng(640, 480));
 		Debug.Log("[picker] " + source + " picture " + texture.width + "x" + texture.height);

@@ -4,5 +4,5 @@ using UnityEngine;
 
 public class PushRegistration : MonoBehaviour
 {
-	public void Start() => PlayerPrefs.SetString("GCM Registration ID", PluginSettings.Get("GCM_REGISTRATION_ID", "local-device"));
+	public void Start() => PlayerPrefs.SetString("GCM Registration ID", Settings.Get("GCM_REGISTRATION_ID", "local-device"));
 }

@@ -1,6 +1,5 @@
 // Plain stand-in for the Twitter plugin: sign-in answers with the identity given by settings
 // (TWITTER_SCREEN_NAME, TWITTER_USER_ID); posting goes through WWW to the Twitter stand-in on this machine.
-using System;
 using System.Collections;
 using UnityEngine;
 
@@ -27,9 +26,8 @@ namespace Twitter
 
 	public static class API
 	{
-		static string Setting(string name, string fallback) => string.IsNullOrEmpty(Environment.GetEnvironmentVariable(name)) ? fallback : Environment.GetEnvironmentVariable(name);
-		static string UserId => Setting("TWITTER_USER_ID", "200000000000001");
-		static string ScreenName => Setting("TWITTER_SCREEN_NAME", "toko_tw");
+		static string UserId => Settings.Get("TWITTER_USER_ID", "200000000000001");
+		static string ScreenName => Settings.Get("TWITTER_SCREEN_NAME", "toko_tw");
 
 		public static IEnumerator GetRequestToken(string consumerKey, string consumerSecret, RequestTokenCallback callback)
 		{

@@ -10,15 +10,15 @@ public class SocmedWebView : MonoBehaviour
 {
 	public void SetCurrentSocmed(string network)
 	{
-		var owner = PluginSettings.ActiveComponent("Socmed_Authentication_Controller",
+		var owner = PluginTarget.ActiveComponent("Socmed_Authentication_Controller",
 			c => (c.GetType().GetField("webViewForSocmed")?.GetValue(c) as GameObject) == gameObject);
 		if (owner == null) { Debug.Log("[webview] no sign-in page owner for " + network); return; }
 		Debug.Log("[webview] " + network + " sign-in page allowed");
 		if (network == "instagram")
-			owner.gameObject.SendMessage("GetTokenAndID", PluginSettings.Get("INSTAGRAM_CODE", "ig-300000000000001-toko_ig"));
+			owner.gameObject.SendMessage("GetTokenAndID", Settings.Get("INSTAGRAM_CODE", "ig-300000000000001-toko_ig"));
 		else if (network == "twitter")
 		{
-			PlayerPrefs.SetString("Twitter Verifier", PluginSettings.Get("TWITTER_VERIFIER", "local-verifier"));
+			PlayerPrefs.SetString("Twitter Verifier", Settings.Get("TWITTER_VERIFIER", "local-verifier"));
 			owner.gameObject.SendMessage("GetTwitterAccessToken");
 		}
 	}

@@ -58,5 +58,5 @@ namespace UnityEngine
 
 	public enum TextureFormat { ARGB32 = 5, RGBA32 = 4 }
 
-	public enum FilterMode { Point, Bilinear, Trilinear }
+	public enum FilterMode { Bilinear = 1 }
 }

@@ -71,8 +71,6 @@ namespace UnityEngine
 
 		void Wait() => task.GetAwaiter().GetResult();
 
-		internal bool isDone => task.IsCompleted;
-
 		public string error { get { Wait(); return failure; } }
 		public string text { get { Wait(); return Encoding.UTF8.GetString(body); } }
 		public Dictionary<string, string> responseHeaders { get { Wait(); return headers; } }
