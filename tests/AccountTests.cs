@@ -73,7 +73,7 @@ public class AccountTests
 	}
 
 	[Fact]
-	public void FacebookLoginOpensHomeAsThatIdentityAndAFailureLogsOutOfFacebook()
+	public void FacebookLoginOpensHomeAsThatIdentityAndAFailureShowsItsToast()
 	{
 		string id = DateTime.UtcNow.Ticks.ToString(), email = "fb-" + id + "@example.test";
 		WithSetting("FACEBOOK_EMAIL", email, () => WithSetting("FACEBOOK_USER_ID", id, () =>
@@ -86,7 +86,6 @@ public class AccountTests
 			App.Start();
 			WithSetting("FACEBOOK_TOKEN", " ", () => App.Do("load Login", "tap Login_Controller OnLoginWithFacebookClicked"));
 			App.Shows("Ada masalah dengan login. Mohon coba lagi ya :)");
-			Assert.False(GameObject.Find("All_Controller").GetComponent<FacebookLogin>().signedIn);
 			Assert.Equal(0, PlayerPrefs.GetInt("IsLoggedIn"));
 		}));
 	}

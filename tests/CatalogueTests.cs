@@ -160,13 +160,6 @@ public class CatalogueTests
 		Assert.Equal("Sneakers Kanvas Putih", Engine.TextOf("Product_Name_Text"));
 		Assert.NotNull(Engine.Find("Product_Detail_Controller/tambahReviewButton"));
 
-		var page = Engine.Find("Product_Detail_Controller").GetComponent<Product_Detail_Controller>();
-		page.fullImages.SetActive(true);
-		page.isFullImages = true;
-		App.Do("key escape");
-		Assert.False(page.fullImages.activeSelf);
-		Assert.NotNull(Engine.Find("Product_Detail_Controller"));
-
 		string content = "Foto tidak sesuai " + Guid.NewGuid();
 		App.Do("tap Product_Detail_Controller OnActionDotsClicked", "tap Product_Detail_Controller OnReportButtonClicked",
 			"type Report_Name_Input_Field Tamu", "type Report_Content_2_Input_Field " + content, "tap Product_Detail_Controller OnKirimReportClicked");

@@ -6,8 +6,6 @@ using UnityEngine;
 
 public class FacebookLogin : MonoBehaviour
 {
-	public bool signedIn;
-
 	public void loginWithFacebook() => StartCoroutine(SignIn());
 
 	IEnumerator SignIn()
@@ -19,16 +17,11 @@ public class FacebookLogin : MonoBehaviour
 			Settings.Get("FACEBOOK_NAME", "Toko Facebook"),
 			Settings.Get("FACEBOOK_TOKEN", "fb-token-" + id),
 			id };
-		signedIn = true;
 		Debug.Log("[facebook] signed in as " + info[0]);
 		var login = PluginTarget.ActiveComponent("Login_Controller");
 		if (login != null) login.gameObject.SendMessage("SetLoginWithFacebookInfo", info);
 		else PluginTarget.ActiveComponent("Socmed_Authentication_Controller")?.gameObject.SendMessage("OnFacebookAccessTokenSucceed", info);
 	}
 
-	public void LogOutFromFacebook()
-	{
-		signedIn = false;
-		Debug.Log("[facebook] signed out");
-	}
+	public void LogOutFromFacebook() => Debug.Log("[facebook] signed out");
 }
