@@ -105,6 +105,13 @@ public class CatalogueTests
 		App.Do("load \"Product Detail\" {ID:" + Kemeja + ",tab:description}");
 		int loves = int.Parse(Engine.TextOf("Love_Counter_Number")), comments = int.Parse(Engine.TextOf("Comment_Counter_Number"));
 
+		string secret = u.Secret;
+		lock (S.Lock) { u.Secret = ""; S.Sessions.Clear(); }
+		App.Do("tap Product_Detail_Controller OnLoveBoxClicked");
+		Assert.Equal(loves.ToString(), Engine.TextOf("Love_Counter_Number"));
+		Assert.NotNull(Engine.Find("Product_Detail_Controller/love"));
+		lock (S.Lock) u.Secret = secret;
+
 		Engine.Tap("Product_Detail_Controller", "OnLoveBoxClicked");
 		Assert.Equal((loves - 1).ToString(), Engine.TextOf("Love_Counter_Number"));
 		Engine.Settle();

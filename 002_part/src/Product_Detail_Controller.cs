@@ -895,14 +895,14 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 			loadingIcon.SetActive(false);
 			shadow.SetActive(false);
 			StartCoroutine(BasicFunctions.ShowErrorToast(toggle_love.error));
-			// On failure the heart is reset to inactive and the shown count goes down by one,
-			// which undoes the optimistic +1 from Update. int.Parse throws if the counter text is
-			// not a plain integer.
-			love.SetActive(false);
-			loveInactive.SetActive(true);
+			// On failure the heart flips back and the shown count takes back the optimistic +1 or -1
+			// from Update, which undoes the tap. int.Parse throws if the counter text is not a plain
+			// integer.
+			love.SetActive(!love.active);
+			loveInactive.SetActive(!love.active);
 			string lovecountString = GameObject.Find("Love_Counter_Number").GetComponent<Text>().text;
 			int lovecount = int.Parse(lovecountString);
-			GameObject.Find("Love_Counter_Number").GetComponent<Text>().text = (lovecount - 1).ToString();				
+			GameObject.Find("Love_Counter_Number").GetComponent<Text>().text = (lovecount + (love.active ? 1 : -1)).ToString();				
 		
 		}else {
 			if(toggle_love.responseHeaders.Count>0)
