@@ -13,8 +13,8 @@ public class Back_Button : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Going back from Inbox_Detail reloads Inbox, or reopens Product Detail for the most recently
-	/// stored product ID.
+	/// Going back from Inbox Detail closes that overlay over Inbox, or reopens Product Detail for
+	/// the most recently stored product ID.
 	/// </summary>
 	public void BackFromInboxDetail () {
 		if (allController.prevSceneName == "Inbox") {
