@@ -142,9 +142,6 @@ namespace Holoville.HOTween
                 case Vector2 u: { var v = (Vector2)b; return new Vector2(L(u.x, v.x, k), L(u.y, v.y, k)); }
                 case Vector3 u: { var v = (Vector3)b; return new Vector3(L(u.x, v.x, k), L(u.y, v.y, k), L(u.z, v.z, k)); }
                 case Color u: { var v = (Color)b; return new Color(L(u.r, v.r, k), L(u.g, v.g, k), L(u.b, v.b, k), L(u.a, v.a, k)); }
-                case float u: return L(u, (float)b, k);
-                case double u: return u + ((double)b - u) * k;
-                case int u: return (int)Math.Round(L(u, (int)b, k));
                 default: return k >= 1f ? b : a;
             }
         }
@@ -156,9 +153,6 @@ namespace Holoville.HOTween
                 case Vector2 u: { var v = (Vector2)b; return new Vector2(u.x + v.x, u.y + v.y); }
                 case Vector3 u: { var v = (Vector3)b; return new Vector3(u.x + v.x, u.y + v.y, u.z + v.z); }
                 case Color u: { var v = (Color)b; return new Color(u.r + v.r, u.g + v.g, u.b + v.b, u.a + v.a); }
-                case float u: return u + (float)b;
-                case double u: return u + (double)b;
-                case int u: return u + (int)b;
                 default: return b;
             }
         }
