@@ -174,8 +174,8 @@ public partial class Api
             if (r.F.ContainsKey("description")) u.Description = r["description"];
             if (r.F.ContainsKey("shipping"))
                 u.ShippingIds = r["shipping"].Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries).Where(id => S.CourierById(id) != null).Distinct().ToList();
-            if (r.Files.TryGetValue("image_profpict", out var img) && img.Data.Length > 0)
-                u.Pict = SaveImage("users/" + u.Id, img.Data);
+            if (r.Files.TryGetValue("image_profpict", out var img) && img.Length > 0)
+                u.Pict = SaveImage("users/" + u.Id, img);
             return Ok("Penyimpanan data sukses", new JsonObject { ["pict"] = u.Pict });
         }));
 

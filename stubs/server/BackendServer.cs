@@ -38,7 +38,7 @@ public class Req
 {
     public HttpContext Ctx;
     public Dictionary<string, string> F = new();
-    public Dictionary<string, (byte[] Data, string Name)> Files = new();
+    public Dictionary<string, byte[]> Files = new();
     public User User;
     public string Base;
     public string this[string k] => F.TryGetValue(k, out var v) ? v ?? "" : "";
@@ -75,7 +75,7 @@ public partial class Api
                 {
                     using var ms = new MemoryStream();
                     await file.CopyToAsync(ms);
-                    r.Files[file.Name] = (ms.ToArray(), file.FileName);
+                    r.Files[file.Name] = ms.ToArray();
                 }
             }
             catch (Exception e) when (e is InvalidDataException or IOException) { }
@@ -134,7 +134,6 @@ public partial class Api
             lock (S.Lock) b = Image(path ?? "");
             return b == null ? Results.NotFound() : Results.Bytes(b, Png.ContentType(b));
         });
-        app.MapGet("/", () => Results.Text("Backend replacement is running.\n"));
     }
 
     byte[] Image(string path)

@@ -117,8 +117,8 @@ public partial class Api
         p.Variants = variants;
         p.Stock = n == 0 ? (int)Math.Min(Fmt.Digits(r["quantity-1"]), 100000) : 0;
         p.FromSocmed = r["is_from_socmed"] == "true";
-        var picts = Enumerable.Range(1, 5).Select(i => r.Files.GetValueOrDefault($"image{i}")).Where(f => f.Data is { Length: > 0 })
-            .Select(f => SaveImage($"products/{p.Id}", f.Data)).ToList();
+        var picts = Enumerable.Range(1, 5).Select(i => r.Files.GetValueOrDefault($"image{i}")).Where(f => f is { Length: > 0 })
+            .Select(f => SaveImage($"products/{p.Id}", f)).ToList();
         if (picts.Count > 0) p.Picts = picts;
         return null;
     }

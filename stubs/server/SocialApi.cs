@@ -69,10 +69,10 @@ public partial class Api
             var id = r.Ctx.Request.RouteValues["album"]?.ToString();
             var album = AlbumsOf(FbIdOfToken(token), token).FirstOrDefault(a => a.Id == id);
             if (album == null) return OAuthError("(#120) Invalid album id");
-            if (!r.Files.TryGetValue("source", out var src) || src.Data.Length == 0) return OAuthError("(#324) Requires upload file");
+            if (!r.Files.TryGetValue("source", out var src) || src.Length == 0) return OAuthError("(#324) Requires upload file");
             var photoId = NumericId();
-            var file = $"fb-{photoId}.{(Png.ContentType(src.Data) == "image/png" ? "png" : "jpg")}";
-            S.Images["social/" + file] = src.Data;
+            var file = $"fb-{photoId}.{(Png.ContentType(src) == "image/png" ? "png" : "jpg")}";
+            S.Images["social/" + file] = src;
             album.Photos.Add(file);
             S.Say($"[social] facebook photo {photoId} posted to album '{album.Name}': {r["message"]}");
             return Json(new JsonObject { ["id"] = photoId });
@@ -80,7 +80,7 @@ public partial class Api
 
         Map(app, "/social/upload.twitter.com/1.1/media/upload.json", r =>
         {
-            byte[] data = r.Files.TryGetValue("media", out var f) ? f.Data : null;
+            var data = r.Files.GetValueOrDefault("media");
             if (data == null || data.Length == 0) return Json(new JsonObject { ["errors"] = new JsonArray(new JsonObject { ["code"] = 38, ["message"] = "media parameter is missing." }) }, 400);
             var id = NumericId();
             S.Images[$"social/tw-{id}.{(Png.ContentType(data) == "image/png" ? "png" : "jpg")}"] = data;
