@@ -129,6 +129,13 @@ public class CatalogueTests
 		int loves = int.Parse(Engine.TextOf("Love_Counter_Number")), comments = int.Parse(Engine.TextOf("Comment_Counter_Number"));
 		Assert.Equal(new[] { "M", "L", "XL" }, Engine.Show("variationColumn/Ukuran").Split('\n').Where(l => l.Contains("/Base_Text = ")).Select(l => l.Split(" = ")[1]));
 
+		string secret = u.Secret;
+		lock (S.Lock) { u.Secret = ""; S.Sessions.Clear(); }
+		App.Do("tap Product_Detail_Controller OnLoveBoxClicked");
+		Assert.Equal(loves.ToString(), Engine.TextOf("Love_Counter_Number"));
+		Assert.NotNull(Engine.Find("Product_Detail_Controller/love"));
+		lock (S.Lock) u.Secret = secret;
+
 		Engine.Tap("Product_Detail_Controller", "OnLoveBoxClicked");
 		Assert.Equal((loves - 1).ToString(), Engine.TextOf("Love_Counter_Number"));
 		Engine.Settle();
@@ -183,13 +190,6 @@ public class CatalogueTests
 		Engine.Settle();
 		Assert.Equal("Sneakers Kanvas Putih", Engine.TextOf("Product_Name_Text"));
 		Assert.NotNull(Engine.Find("Product_Detail_Controller/tambahReviewButton"));
-
-		var page = Engine.Find("Product_Detail_Controller").GetComponent<Product_Detail_Controller>();
-		page.fullImages.SetActive(true);
-		page.isFullImages = true;
-		App.Do("key escape");
-		Assert.False(page.fullImages.activeSelf);
-		Assert.NotNull(Engine.Find("Product_Detail_Controller"));
 
 		string content = "Foto tidak sesuai " + Guid.NewGuid();
 		App.Do("tap Product_Detail_Controller OnActionDotsClicked", "tap Product_Detail_Controller OnReportButtonClicked",

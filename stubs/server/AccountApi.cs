@@ -43,7 +43,7 @@ public partial class Api
         {
             var u = S.UserByEmail(r["email"]);
             if (r["email"].Trim() == "" || r["password"] == "") { NewSession(r.Ctx, null); return Err("Email dan password harus diisi"); }
-            if (u == null || !Store.CheckPassword(r["password"], u.PassHash)) { NewSession(r.Ctx, null); return Err("Email atau password salah"); }
+            if (u == null || Store.HashPassword(r["password"]) != u.PassHash) { NewSession(r.Ctx, null); return Err("Email atau password salah"); }
             return LoggedIn(r, u, "Login berhasil");
         });
 
@@ -67,8 +67,6 @@ public partial class Api
         {
             string email = r["email"].Trim(), pw = r["password"], name = r["fullname"].Trim();
             string problem = email == "" || pw == "" || name == "" ? "Semua data harus diisi"
-                : !ValidEmail(email) ? "Format email tidak valid"
-                : pw.Length < 6 ? "Password minimal 6 karakter"
                 : pw != r["confirm-password"] ? "Password dan konfirmasi password tidak sama"
                 : S.UserByEmail(email) != null ? "Email sudah terdaftar" : null;
             if (problem != null) { NewSession(r.Ctx, null); return Err(problem); }
@@ -83,21 +81,21 @@ public partial class Api
             if (r["twitter_id"].Trim() == "") return Err("twitter_id kosong");
             var u = r.User;
             u.TwitterId = r["twitter_id"].Trim(); u.TwitterToken = r["twitter_access_token"]; u.TwitterSecret = r["twitter_token_secret"];
-            return Ok("Akun Twitter terhubung", UserJson(u));
+            return Ok("Akun Twitter terhubung");
         }));
         Map(app, "/user/set_instagram_auth", Need(r =>
         {
             if (r["instagram_id"].Trim() == "") return Err("instagram_id kosong");
             var u = r.User;
             u.InstagramId = r["instagram_id"].Trim(); u.InstagramToken = r["instagram_access_token"]; u.InstagramUsername = r["instagram_username"];
-            return Ok("Akun Instagram terhubung", UserJson(u));
+            return Ok("Akun Instagram terhubung");
         }));
         Map(app, "/user/set_facebook_auth", Need(r =>
         {
             if (r["facebook_id"].Trim() == "") return Err("facebook_id kosong");
             var u = r.User;
             u.FbId = r["facebook_id"].Trim(); u.FbToken = r["facebook_access_token"]; u.FbUsername = r["facebook_username"];
-            return Ok("Akun Facebook terhubung", UserJson(u));
+            return Ok("Akun Facebook terhubung");
         }));
         Map(app, "/seller/{net}/logout", r =>
         {
@@ -109,12 +107,12 @@ public partial class Api
                 if (net == "facebook") u.FbId = u.FbToken = u.FbUsername = "";
                 else if (net == "instagram") u.InstagramId = u.InstagramToken = u.InstagramUsername = "";
                 else u.TwitterId = u.TwitterToken = u.TwitterSecret = "";
-                return Ok("Logout " + net + " berhasil", UserJson(u));
+                return Ok("Logout " + net + " berhasil");
             })(r);
         });
 
         Map(app, "/user/check_user_email_verification", Need(r =>
-            Ok(r.User.EmailVerified ? "Email sudah terverifikasi" : "Email belum terverifikasi", new JsonObject { ["is_verified"] = r.User.EmailVerified, ["email"] = r.User.Email })));
+            Ok(r.User.EmailVerified ? "Email sudah terverifikasi" : "Email belum terverifikasi", new JsonObject { ["is_verified"] = r.User.EmailVerified })));
 
         Map(app, "/user/send_verify_email", Need(r =>
         {
@@ -141,7 +139,6 @@ public partial class Api
         Map(app, "/user/send_verify_phone", Need(r =>
         {
             var phone = r["phone"].Trim();
-            if (phone.Length < 8 || !phone.TrimStart('+').All(char.IsDigit)) return Err("Nomor HP tidak valid");
             r.User.PhoneCode = RandomNumberGenerator.GetInt32(100000, 1000000).ToString();
             r.User.PhoneCodeFor = phone;
             S.Say($"[sms] to {phone} code {r.User.PhoneCode}");
@@ -154,16 +151,15 @@ public partial class Api
             string shop = r["shop_name"].Trim(), phone = r["phone"].Trim(), region = r["region"].Trim();
             var ships = r["shipping"].Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries).Where(id => S.CourierById(id) != null).Distinct().ToList();
             string problem = shop == "" ? "Nama toko harus diisi"
-                : S.Users.Any(x => x != u && string.Equals(x.ShopName, shop, StringComparison.OrdinalIgnoreCase)) ? "Nama toko sudah dipakai"
                 : !S.Regions.ContainsKey(region) ? "Pilih lokasi toko"
                 : ships.Count == 0 ? "Pilih minimal satu kurir"
                 : phone == "" ? "Nomor HP harus diisi"
                 : u.PhoneCode == "" || u.PhoneCodeFor != phone || u.PhoneCode != r["verification_code"].Trim() ? "Kode verifikasi salah" : null;
             if (problem != null) return Err(problem);
             u.ShopName = shop; u.Phone = phone; u.RegionId = region; u.ShippingIds = ships;
-            u.PhoneVerified = true; u.PhoneCode = ""; u.IsActiveSeller = true;
+            u.PhoneCode = ""; u.IsActiveSeller = true;
             S.Say($"[shop] {u.Email} opened shop '{shop}'");
-            return Ok("Toko berhasil dibuat", UserJson(u));
+            return Ok("Toko berhasil dibuat");
         }));
 
         Map(app, "/seller/edit_profile", Need(r =>
@@ -171,7 +167,6 @@ public partial class Api
             var u = r.User;
             if (r.F.ContainsKey("region") && r["region"] != "" && !S.Regions.ContainsKey(r["region"])) return Err("Lokasi tidak dikenal");
             var shop = r["shop_name"].Trim();
-            if (shop != "" && S.Users.Any(x => x != u && string.Equals(x.ShopName, shop, StringComparison.OrdinalIgnoreCase))) return Err("Nama toko sudah dipakai");
             if (r.F.ContainsKey("fullname") && r["fullname"].Trim() != "") u.Fullname = r["fullname"].Trim();
             if (r.F.ContainsKey("phone")) u.Phone = r["phone"].Trim();
             if (r["region"] != "") u.RegionId = r["region"];
@@ -179,17 +174,17 @@ public partial class Api
             if (r.F.ContainsKey("description")) u.Description = r["description"];
             if (r.F.ContainsKey("shipping"))
                 u.ShippingIds = r["shipping"].Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries).Where(id => S.CourierById(id) != null).Distinct().ToList();
-            if (r.Files.TryGetValue("image_profpict", out var img) && img.Data.Length > 0)
-                u.Pict = SaveImage("users/" + u.Id, img.Data);
-            return Ok("Penyimpanan data sukses", UserJson(u).Merge("pict", u.Pict));
+            if (r.Files.TryGetValue("image_profpict", out var img) && img.Length > 0)
+                u.Pict = SaveImage("users/" + u.Id, img);
+            return Ok("Penyimpanan data sukses", new JsonObject { ["pict"] = u.Pict });
         }));
 
-        Map(app, "/seller/deactivate_account", Need(r => { r.User.IsActiveSeller = false; return Ok("Deaktivasi akun sukses", UserJson(r.User)); }));
+        Map(app, "/seller/deactivate_account", Need(r => { r.User.IsActiveSeller = false; return Ok("Deaktivasi akun sukses"); }));
         Map(app, "/seller/activate_account", Need(r =>
         {
             if (r.User.ShopName == "") return Json(new JsonObject { ["status"] = 400, ["message"] = "Buka toko terlebih dahulu" }, 400); // the app reads only the HTTP error here
             r.User.IsActiveSeller = true;
-            return Ok("Aktivasi akun sukses", UserJson(r.User));
+            return Ok("Aktivasi akun sukses");
         }));
 
         Map(app, "/device_id/new", Need(r =>
@@ -201,22 +196,19 @@ public partial class Api
         }));
 
         Map(app, "/seller/alleno/balance", Need(r =>
-            Ok("OK", new JsonObject { ["balance"] = "Rp " + Fmt.Money(r.User.Balance), ["balance_raw"] = r.User.Balance })));
+            Ok("OK", new JsonObject { ["balance"] = "Rp " + Fmt.Money(r.User.Balance) })));
 
         Map(app, "/seller/alleno/withdraw", Need(r =>
         {
             var u = r.User;
             long amount = long.TryParse(r["amount"].Trim(), out var a) ? a : 0;
             string problem = r["bank"].Trim() == "" || r["account_number"].Trim() == "" || r["name"].Trim() == "" ? "Data rekening harus lengkap"
-                : !r["account_number"].Trim().All(char.IsDigit) ? "Nomor rekening tidak valid"
-                : !Store.CheckPassword(r["password"], u.PassHash) ? "Password salah"
-                : amount < 10000 ? "Jumlah penarikan minimal Rp 10.000"
+                : Store.HashPassword(r["password"]) != u.PassHash ? "Password salah"
                 : amount > u.Balance ? "Saldo tidak cukup" : null;
             if (problem != null) return Err(problem);
             u.Balance -= amount;
-            S.Withdrawals.Add(new Withdrawal { Id = Store.NewId(), UserId = u.Id, Bank = r["bank"].Trim(), AccountNumber = r["account_number"].Trim(), Name = r["name"].Trim(), Amount = amount });
             S.Say($"[withdraw] {u.Email} Rp {Fmt.Money(amount)} to {r["bank"]} {r["account_number"]}");
-            return Ok($"Penarikan Rp {Fmt.Money(amount)} sedang diproses", new JsonObject { ["balance"] = "Rp " + Fmt.Money(u.Balance), ["balance_raw"] = u.Balance });
+            return Ok($"Penarikan Rp {Fmt.Money(amount)} sedang diproses");
         }));
     }
 }

@@ -10,7 +10,7 @@ public class User
     public string Id, Email, PassHash, Secret, Fullname, Phone = "", RegionId = "", Description = "", Pict = "default.png";
     public string ShopName = "", EmailToken = "", PhoneCode = "", PhoneCodeFor = "";
     public List<string> ShippingIds = new();
-    public bool IsActiveSeller, EmailVerified, PhoneVerified;
+    public bool IsActiveSeller, EmailVerified;
     public string TwitterId = "", TwitterToken = "", TwitterSecret = "", InstagramId = "", InstagramUsername = "", InstagramToken = "";
     public string FbId = "", FbUsername = "", FbToken = "";
     public DateTime Registered = DateTime.UtcNow, LastLogin = DateTime.UtcNow;
@@ -40,13 +40,12 @@ public class Discussion { public string Id, ProductId, UserId, Message; public D
 public class Review { public string Id, ProductId, SellerId, UserId, LineId, Message; public int Rating; public DateTime Time = DateTime.UtcNow; }
 public class Report { public string Id, ProductId, UserId, Name, Email, Content; public DateTime Time = DateTime.UtcNow; }
 public class Message { public string Id, RecipientId, Category, SenderId, ProductId = "", Content; public DateTime Time = DateTime.UtcNow; public bool IsRead; }
-public class Withdrawal { public string Id, UserId, Bank, AccountNumber, Name; public long Amount; public DateTime Time = DateTime.UtcNow; }
 
 public class Tx
 {
-    public string Id, UserId, ShoppingId, State = "cart", RegionId = "", UserEmail = "", VoucherSerial = "";
+    public string Id, UserId, ShoppingId, State = "cart", RegionId = "";
     public long VoucherDiscount, Total;
-    public string PayMethod = "", PayName = "", PayAddress = "", PayPostal = "", PayEmail = "", PayPhone = "";
+    public string PayMethod = "", PayAddress = "", PayPostal = "", PayEmail = "", PayPhone = "";
     public string TargetBank = "", SourceBank = "", ConfName = "", Nominal = "";
     public DateTime Created = DateTime.UtcNow;
     public DateTime? OrderTime, PaidTime, ConfirmTime;
@@ -65,7 +64,7 @@ public class Line
 public class Courier { public string Id, Name; public int Base, PerZone, DaysMin, DaysMax; }
 public class Region { public string Id, Name; public int ProvinceIndex; public string ProvinceId; }
 public class Category { public string Id, Name, ParentId; public List<Category> Children = new(); }
-public class Voucher { public string Serial, Type; public long Value, Max, MinTotal; }
+public class Voucher { public string Serial, Type; public long Value, Max; }
 public class Promo { public string Name; public int DiscountType = -1; public List<string> ProductIds = new(); }
 public class SocialAccount
 {
@@ -73,7 +72,7 @@ public class SocialAccount
     public List<string> Media = new();
 }
 public class FbAlbum { public string Id, Name, Message = "", FbId, Token; public List<string> Photos = new(); }
-public class Tweet { public string IdStr, Text, MediaIds; public DateTime Time = DateTime.UtcNow; }
+public class Tweet { public string IdStr, Text, MediaIds; }
 
 public class Store
 {
@@ -85,7 +84,6 @@ public class Store
     public List<Review> Reviews = new();
     public List<Report> Reports = new();
     public List<Message> Inbox = new();
-    public List<Withdrawal> Withdrawals = new();
     public List<Tx> Txs = new();
     public List<Line> Lines = new();
     public List<Courier> Couriers = new();
@@ -104,20 +102,7 @@ public class Store
     public static string NewId() => ((int)DateTimeOffset.UtcNow.ToUnixTimeSeconds()).ToString("x8") + Convert.ToHexString(RandomNumberGenerator.GetBytes(8)).ToLowerInvariant();
     public static string Hex(int bytes) => Convert.ToHexString(RandomNumberGenerator.GetBytes(bytes)).ToLowerInvariant();
 
-    public static string HashPassword(string pw)
-    {
-        var salt = RandomNumberGenerator.GetBytes(16);
-        var h = Rfc2898DeriveBytes.Pbkdf2(pw ?? "", salt, 20000, HashAlgorithmName.SHA256, 32);
-        return Convert.ToBase64String(salt) + ":" + Convert.ToBase64String(h);
-    }
-
-    public static bool CheckPassword(string pw, string stored)
-    {
-        if (string.IsNullOrEmpty(stored) || !stored.Contains(':')) return false;
-        var parts = stored.Split(':');
-        var h = Rfc2898DeriveBytes.Pbkdf2(pw ?? "", Convert.FromBase64String(parts[0]), 20000, HashAlgorithmName.SHA256, 32);
-        return CryptographicOperations.FixedTimeEquals(h, Convert.FromBase64String(parts[1]));
-    }
+    public static string HashPassword(string pw) => Convert.ToHexString(SHA256.HashData(System.Text.Encoding.UTF8.GetBytes(pw ?? "")));
 
     public void Say(string line) { Console.WriteLine(line); lock (Log) Log.Add(line); }
 
@@ -210,17 +195,6 @@ public class Store
         if (!quiet) Say($"[payment] transaction {t.Id} paid ({t.PayMethod}), total {t.Total}");
     }
 
-    public bool VerifyPayment(string txId)
-    {
-        lock (Lock)
-        {
-            var t = TxById(txId);
-            if (t == null || t.State is "cart" or "expired") return false;
-            MarkPaid(t);
-            return true;
-        }
-    }
-
     public void Expire(Tx t)
     {
         if (t.State is "ordered" or "confirming" && t.PayMethod != "rb-kleocoin" && t.OrderTime < DateTime.UtcNow.AddDays(-2))
@@ -257,7 +231,7 @@ public class Store
         }
         RootCategory = Cat(root["categories"], null).Id;
         foreach (var v in root["vouchers"].AsArray())
-            Vouchers.Add(new Voucher { Serial = S(v, "serial"), Type = S(v, "type", "nominal"), Value = L(v, "value"), Max = L(v, "max"), MinTotal = L(v, "min_total") });
+            Vouchers.Add(new Voucher { Serial = S(v, "serial"), Type = S(v, "type", "nominal"), Value = L(v, "value"), Max = L(v, "max") });
         foreach (var p in root["promos"].AsArray())
             Promos.Add(new Promo { Name = S(p, "name"), DiscountType = (int)L(p, "discount_type", -1), ProductIds = A(p, "products") });
         foreach (var u in root["users"].AsArray())
@@ -268,7 +242,7 @@ public class Store
                 Secret = Convert.ToHexString(SHA256.HashData(System.Text.Encoding.UTF8.GetBytes("seed:" + S(u, "_id") + ":" + S(u, "password"))))[..32].ToLowerInvariant(),
                 Fullname = S(u, "fullname"), Phone = S(u, "phone"), RegionId = S(u, "region_id"), Description = S(u, "description"),
                 ShopName = S(u, "shop_name"), ShippingIds = A(u, "shipping_id"), IsActiveSeller = B(u, "is_active_seller"),
-                EmailVerified = B(u, "email_verified"), PhoneVerified = S(u, "phone") != "", Balance = L(u, "balance"), Kleocoin = L(u, "kleocoin"),
+                EmailVerified = B(u, "email_verified"), Balance = L(u, "balance"), Kleocoin = L(u, "kleocoin"),
                 ShipAddress = S(u, "address"), ShipPostal = S(u, "postal_code"), ShipPhone = S(u, "phone"),
                 Registered = DateTime.UtcNow.AddDays(-120), LastLogin = DateTime.UtcNow.AddDays(-1),
             };
@@ -297,8 +271,8 @@ public class Store
         {
             var buyer = UserById(S(o, "user"));
             var t = new Tx { Id = S(o, "_id"), UserId = buyer.Id, ShoppingId = Hex(12), RegionId = S(o, "region_id"), PayMethod = S(o, "method", "rb-transfer"),
-                State = "ordered", OrderTime = DateTime.UtcNow.AddDays(-10), PayName = buyer.Fullname, PayEmail = buyer.Email, PayPhone = buyer.Phone,
-                PayAddress = buyer.ShipAddress, PayPostal = buyer.ShipPostal, UserEmail = buyer.Email };
+                State = "ordered", OrderTime = DateTime.UtcNow.AddDays(-10), PayEmail = buyer.Email, PayPhone = buyer.Phone,
+                PayAddress = buyer.ShipAddress, PayPostal = buyer.ShipPostal };
             Txs.Add(t);
             foreach (var ln in o["lines"].AsArray())
             {

@@ -6,29 +6,22 @@ using UnityEngine;
 
 public class FacebookLogin : MonoBehaviour
 {
-	public bool signedIn;
-
 	public void loginWithFacebook() => StartCoroutine(SignIn());
 
 	IEnumerator SignIn()
 	{
 		yield return null;
-		string id = PluginSettings.Get("FACEBOOK_USER_ID", "100000000000001");
+		string id = Settings.Get("FACEBOOK_USER_ID", "100000000000001");
 		string[] info = {
-			PluginSettings.Get("FACEBOOK_EMAIL", "fb@example.test"),
-			PluginSettings.Get("FACEBOOK_NAME", "Toko Facebook"),
-			PluginSettings.Get("FACEBOOK_TOKEN", "fb-token-" + id),
+			Settings.Get("FACEBOOK_EMAIL", "fb@example.test"),
+			Settings.Get("FACEBOOK_NAME", "Toko Facebook"),
+			Settings.Get("FACEBOOK_TOKEN", "fb-token-" + id),
 			id };
-		signedIn = true;
 		Debug.Log("[facebook] signed in as " + info[0]);
-		var login = PluginSettings.ActiveComponent("Login_Controller");
+		var login = PluginTarget.ActiveComponent("Login_Controller");
 		if (login != null) login.gameObject.SendMessage("SetLoginWithFacebookInfo", info);
-		else PluginSettings.ActiveComponent("Socmed_Authentication_Controller")?.gameObject.SendMessage("OnFacebookAccessTokenSucceed", info);
+		else PluginTarget.ActiveComponent("Socmed_Authentication_Controller")?.gameObject.SendMessage("OnFacebookAccessTokenSucceed", info);
 	}
 
-	public void LogOutFromFacebook()
-	{
-		signedIn = false;
-		Debug.Log("[facebook] signed out");
-	}
+	public void LogOutFromFacebook() => Debug.Log("[facebook] signed out");
 }
