@@ -149,7 +149,7 @@ namespace UnityEngine
 			foreach (string part in path.Split('/'))
 			{
 				if (part.Length == 0) continue;
-				Transform next = current.children.FirstOrDefault(c => c.name == part && !pendingDestroy.Contains(c.gameObject));
+				Transform next = current.children.FirstOrDefault(c => c.name == part);
 				if (next == null)
 				{
 					if (!create || !always && (!CanCreate(part) || IsCopy(current, part))) return null;
