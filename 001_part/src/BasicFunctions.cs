@@ -35,6 +35,30 @@ public partial class BasicFunctions : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Marks a wrong input field for a form's VerifyField: the message in its placeholder, the
+	/// placeholder and the outline in red.
+	/// </summary>
+	public static void MarkField(InputField field, string message)
+	{
+		Text placeholder = field.placeholder.gameObject.GetComponent<Text>();
+		placeholder.text = message;
+		placeholder.color = Color.red;
+		field.gameObject.GetComponent<Outline>().effectColor = Color.red;
+	}
+
+	/// <summary>
+	/// Takes back the marks of an earlier try: grey outlines and placeholders.
+	/// </summary>
+	public static void ClearMarks(InputField[] fields)
+	{
+		for (int i = 0; i < fields.Length; i++)
+		{
+			fields[i].gameObject.GetComponent<Outline>().effectColor = new Color32(191, 191, 191, 255);
+			fields[i].placeholder.gameObject.GetComponent<Text>().color = new Color32(138, 138, 138, 255);
+		}
+	}
+
+	/// <summary>
 	/// A copy of the scene's "Toast" object, in the template's place (returned in position), showing
 	/// the message at the given scale.
 	/// </summary>

@@ -477,11 +477,7 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 	{
 		int number;
 
-		for (int i = 0; i < inputFieldList.Length; i++)
-		{
-			inputFieldList[i].gameObject.GetComponent<Outline>().effectColor = new Color32(191, 191, 191, 255);
-			inputFieldList[i].placeholder.gameObject.GetComponent<Text>().color = new Color32(138, 138, 138, 255);
-		}
+		BasicFunctions.ClearMarks(inputFieldList);
 
 		if (String.IsNullOrEmpty(categoryID))
 		{
@@ -491,17 +487,13 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 
 		if (productNameText.Trim() == string.Empty)
 		{
-			namaBarangText.placeholder.gameObject.GetComponent<Text>().text = "Nama barang tidak boleh kosong";
-			namaBarangText.placeholder.gameObject.GetComponent<Text>().color = Color.red;
-			namaBarangText.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			BasicFunctions.MarkField(namaBarangText, "Nama barang tidak boleh kosong");
 			return false;
 		}
 
 		if (!int.TryParse(priceText, System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out number))
 		{
-			hargaText.placeholder.gameObject.GetComponent<Text>().text = String.IsNullOrEmpty(priceText) ? "Harga tidak boleh kosong" : "Harga harus berupa angka";
-			hargaText.placeholder.gameObject.GetComponent<Text>().color = Color.red;
-			hargaText.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			BasicFunctions.MarkField(hargaText, String.IsNullOrEmpty(priceText) ? "Harga tidak boleh kosong" : "Harga harus berupa angka");
 			return false;
 		}
 
@@ -515,9 +507,7 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 		{
 			if (!int.TryParse(stockTextSingle, System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out number))
 			{
-				stokTextSingle.placeholder.gameObject.GetComponent<Text>().text = String.IsNullOrEmpty(stockTextSingle) ? "Stok tidak boleh kosong" : "Stok harus berupa angka";
-				stokTextSingle.placeholder.gameObject.GetComponent<Text>().color = Color.red;
-				stokTextSingle.gameObject.GetComponent<Outline>().effectColor = Color.red;
+				BasicFunctions.MarkField(stokTextSingle, String.IsNullOrEmpty(stockTextSingle) ? "Stok tidak boleh kosong" : "Stok harus berupa angka");
 				return false;
 			}
 		}
@@ -530,9 +520,7 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 				{
 					if (!int.TryParse(stockTextMultiple[i], System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out number))
 					{
-						stokTextMultiple[i].placeholder.gameObject.GetComponent<Text>().text = String.IsNullOrEmpty(stockTextMultiple[i]) ? "Stok tidak boleh kosong" : "Stok harus berupa angka";
-						stokTextMultiple[i].placeholder.gameObject.GetComponent<Text>().color = Color.red;
-						stokTextMultiple[i].gameObject.GetComponent<Outline>().effectColor = Color.red;
+						BasicFunctions.MarkField(stokTextMultiple[i], String.IsNullOrEmpty(stockTextMultiple[i]) ? "Stok tidak boleh kosong" : "Stok harus berupa angka");
 						return false;
 					}
 					stockRows++;

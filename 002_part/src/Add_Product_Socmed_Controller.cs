@@ -510,10 +510,7 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour {
 	public virtual bool  VerifyField (){
 		int number;
 
-		for (int i = 0; i < inputFieldList.Length; i++){
-			inputFieldList[i].gameObject.GetComponent<Outline>().effectColor = new Color32(191, 191, 191, 255);
-			inputFieldList[i].placeholder.gameObject.GetComponent<Text>().color = new Color32(138, 138, 138, 255);
-		}
+		BasicFunctions.ClearMarks(inputFieldList);
 
 		if (string.IsNullOrEmpty(categoryID)){
 			StartCoroutine(BasicFunctions.ShowToastScale1("Kategori tidak boleh kosong"));
@@ -521,16 +518,12 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour {
 		}
 
 		if (productNameText.Trim() == string.Empty){
-			namaBarangText.placeholder.gameObject.GetComponent<Text>().text = "Nama barang tidak boleh kosong";
-			namaBarangText.placeholder.gameObject.GetComponent<Text>().color = Color.red;
-			namaBarangText.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			BasicFunctions.MarkField(namaBarangText, "Nama barang tidak boleh kosong");
 			return false;
 		}
 
 		if (!int.TryParse(priceText, System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out number)){
-			hargaText.placeholder.gameObject.GetComponent<Text>().text = string.IsNullOrEmpty(priceText) ? "Harga tidak boleh kosong" : "Harga harus berupa angka";
-			hargaText.placeholder.gameObject.GetComponent<Text>().color = Color.red;
-			hargaText.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			BasicFunctions.MarkField(hargaText, string.IsNullOrEmpty(priceText) ? "Harga tidak boleh kosong" : "Harga harus berupa angka");
 			return false;
 		}
 
@@ -541,9 +534,7 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour {
 
 		if (GameObject.Find("Single")){
 			if (!int.TryParse(stockTextSingle, System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out number)){
-				stokTextSingle.placeholder.gameObject.GetComponent<Text>().text = string.IsNullOrEmpty(stockTextSingle) ? "Stok tidak boleh kosong" : "Stok harus berupa angka";
-				stokTextSingle.placeholder.gameObject.GetComponent<Text>().color = Color.red;
-				stokTextSingle.gameObject.GetComponent<Outline>().effectColor = Color.red;
+				BasicFunctions.MarkField(stokTextSingle, string.IsNullOrEmpty(stockTextSingle) ? "Stok tidak boleh kosong" : "Stok harus berupa angka");
 				return false;
 			}
 		} else {
@@ -551,9 +542,7 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour {
 			for (int i = 0; i < amountMultipleVariety && i < 10; i++){
 				if (stokTextMultiple[i].enabled){
 					if (!int.TryParse(stockTextMultiple[i], System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out number)){
-						stokTextMultiple[i].placeholder.gameObject.GetComponent<Text>().text = string.IsNullOrEmpty(stockTextMultiple[i]) ? "Stok tidak boleh kosong" : "Stok harus berupa angka";
-						stokTextMultiple[i].placeholder.gameObject.GetComponent<Text>().color = Color.red;
-						stokTextMultiple[i].gameObject.GetComponent<Outline>().effectColor = Color.red;
+						BasicFunctions.MarkField(stokTextMultiple[i], string.IsNullOrEmpty(stockTextMultiple[i]) ? "Stok tidak boleh kosong" : "Stok harus berupa angka");
 						return false;
 					}
 					stockRows++;

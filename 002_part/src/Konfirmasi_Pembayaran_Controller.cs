@@ -432,20 +432,14 @@ public partial class Konfirmasi_Pembayaran_Controller : MonoBehaviour
 	public virtual bool VerifyField()
 	{
 		//-> Reset Marked Fields <-\\
-		for (int i = 0; i < inputFieldList.Length; i++)
-		{
-			((Outline)((Component)inputFieldList[i]).gameObject.GetComponent(typeof(Outline))).effectColor = new Color32(191, 191, 191, 255);
-			((Text)inputFieldList[i].placeholder.gameObject.GetComponent(typeof(Text))).color = new Color32(138, 138, 138, 255);
-		}
+		BasicFunctions.ClearMarks(inputFieldList);
 		
 		//-> Order ID From Input Field Or Dropdown <-\\
 		if (orderIDString.Trim() == string.Empty)
 		{
 			if (((Component)orderIDInputField).gameObject.active == true)
 			{
-				((Text)orderIDInputField.placeholder.gameObject.GetComponent(typeof(Text))).text = "Order ID tidak boleh kosong";
-				((Text)orderIDInputField.placeholder.gameObject.GetComponent(typeof(Text))).color = Color.red;
-				((Outline)((Component)orderIDInputField).gameObject.GetComponent(typeof(Outline))).effectColor = Color.red;
+				BasicFunctions.MarkField(orderIDInputField, "Order ID tidak boleh kosong");
 			}
 			else
 				StartCoroutine_Auto(ShowToast("Order ID tidak boleh kosong"));
@@ -455,27 +449,21 @@ public partial class Konfirmasi_Pembayaran_Controller : MonoBehaviour
 		//-> Rekening Bank Anda <-\\
 		if (rekeningBankAndaString.Trim() == string.Empty)
 		{
-			((Text)rekeningBankAndaInputField.placeholder.gameObject.GetComponent(typeof(Text))).text = "Bank Anda tidak boleh kosong";
-			((Text)rekeningBankAndaInputField.placeholder.gameObject.GetComponent(typeof(Text))).color = Color.red;
-			((Outline)((Component)rekeningBankAndaInputField).gameObject.GetComponent(typeof(Outline))).effectColor = Color.red;
+			BasicFunctions.MarkField(rekeningBankAndaInputField, "Bank Anda tidak boleh kosong");
 			return false;
 		}
 		
 		//-> Rekening Atas Nama <-\\
 		if (rekeningAtasNamaString.Trim() == string.Empty)
 		{
-			((Text)rekeningAtasNamaInputField.placeholder.gameObject.GetComponent(typeof(Text))).text = "Nama pemilik rekening tidak boleh kosong";
-			((Text)rekeningAtasNamaInputField.placeholder.gameObject.GetComponent(typeof(Text))).color = Color.red;
-			((Outline)((Component)rekeningAtasNamaInputField).gameObject.GetComponent(typeof(Outline))).effectColor = Color.red;
+			BasicFunctions.MarkField(rekeningAtasNamaInputField, "Nama pemilik rekening tidak boleh kosong");
 			return false;
 		}
 		
 		//-> Nominal Transfer <-\\
 		if (nominalTransferString.Trim() == string.Empty)
 		{
-			((Text)nominalTransferInputField.placeholder.gameObject.GetComponent(typeof(Text))).text = "Nominal transfer tidak boleh kosong";
-			((Text)nominalTransferInputField.placeholder.gameObject.GetComponent(typeof(Text))).color = Color.red;
-			((Outline)((Component)nominalTransferInputField).gameObject.GetComponent(typeof(Outline))).effectColor = Color.red;
+			BasicFunctions.MarkField(nominalTransferInputField, "Nominal transfer tidak boleh kosong");
 			return false;
 		}
 		return true;

@@ -1734,9 +1734,7 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 	/// </summary>
 	public virtual bool VerifyFieldQuestion() {
 		if(addQuestionString.Trim() == string.Empty) {
-			addQuestionInputField.placeholder.gameObject.GetComponent<Text>().text = "Pertanyaan tidak boleh kosong";
-			addQuestionInputField.placeholder.gameObject.GetComponent<Text>().color = Color.red;
-			addQuestionInputField.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			BasicFunctions.MarkField(addQuestionInputField, "Pertanyaan tidak boleh kosong");
 			return false;
 		}
 		return true;
@@ -1748,9 +1746,7 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 	/// </summary>
 	public virtual bool VerifyFieldReport1() {
 		if(addReportContentString1.Trim() == string.Empty) {
-			addReportContentInputField1.placeholder.gameObject.GetComponent<Text>().text = "Laporan tidak boleh kosong";
-			addReportContentInputField1.placeholder.gameObject.GetComponent<Text>().color = Color.red;
-			addReportContentInputField1.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			BasicFunctions.MarkField(addReportContentInputField1, "Laporan tidak boleh kosong");
 			return false;
 		}
 		return true;
@@ -1761,26 +1757,17 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 	/// empty. Marks left by an earlier try are cleared first.
 	/// </summary>
 	public virtual bool VerifyFieldReport2() {
-		for(int i = 0; i < notLoggedInReportInputFieldList.Length; i++) {
-			notLoggedInReportInputFieldList[i].gameObject.GetComponent<Outline>().effectColor = new Color32(191,191,191,255);
-			notLoggedInReportInputFieldList[i].placeholder.gameObject.GetComponent<Text>().color = new Color32(138,138,138,255);
-		}
+		BasicFunctions.ClearMarks(notLoggedInReportInputFieldList);
 		if(addReportNameString.Trim() == string.Empty) {
-			addReportNameInputField.placeholder.gameObject.GetComponent<Text>().text = "Nama tidak boleh kosong";
-			addReportNameInputField.placeholder.gameObject.GetComponent<Text>().color = Color.red;
-			addReportNameInputField.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			BasicFunctions.MarkField(addReportNameInputField, "Nama tidak boleh kosong");
 			return false;
 		}
 		if(addReportEmailString.Trim() == string.Empty) {
-			addReportEmailInputField.placeholder.gameObject.GetComponent<Text>().text = "Email tidak boleh kosong";
-			addReportEmailInputField.placeholder.gameObject.GetComponent<Text>().color = Color.red;
-			addReportEmailInputField.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			BasicFunctions.MarkField(addReportEmailInputField, "Email tidak boleh kosong");
 			return false;
 		}
 		if(addReportContentString2.Trim() == string.Empty) {
-			addReportContentInputField2.placeholder.gameObject.GetComponent<Text>().text = "Laporan tidak boleh kosong";
-			addReportContentInputField2.placeholder.gameObject.GetComponent<Text>().color = Color.red;
-			addReportContentInputField2.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			BasicFunctions.MarkField(addReportContentInputField2, "Laporan tidak boleh kosong");
 			return false;
 		}
 		return true;

@@ -359,44 +359,30 @@ public partial class Shipping_Payment_Controller : MonoBehaviour
 	/// </summary>
 	public virtual  bool VerifyField()
 	{
-		for (int i = 0; i < inputFieldList.Length; i++)
-		{
-			((Outline)inputFieldList[i].gameObject.GetComponent(typeof(Outline))).effectColor = new Color32(191, 191, 191, 255);
-			((Text)inputFieldList[i].placeholder.gameObject.GetComponent(typeof(Text))).color = new Color32(138, 138, 138, 255);
-		}
+		BasicFunctions.ClearMarks(inputFieldList);
 		if (namaString.Trim() == string.Empty)
 		{
-			((Text)namaInputField.placeholder.gameObject.GetComponent(typeof(Text))).text = "Nama tidak boleh kosong";
-			((Text)namaInputField.placeholder.gameObject.GetComponent(typeof(Text))).color = Color.red;
-			((Outline)namaInputField.gameObject.GetComponent(typeof(Outline))).effectColor = Color.red;
+			BasicFunctions.MarkField(namaInputField, "Nama tidak boleh kosong");
 			return false;
 		}
 		if (emailString.Trim() == string.Empty)
 		{
-			((Text)emailInputField.placeholder.gameObject.GetComponent(typeof(Text))).text = "Email tidak boleh kosong";
-			((Text)emailInputField.placeholder.gameObject.GetComponent(typeof(Text))).color = Color.red;
-			((Outline)emailInputField.gameObject.GetComponent(typeof(Outline))).effectColor = Color.red;
+			BasicFunctions.MarkField(emailInputField, "Email tidak boleh kosong");
 			return false;
 		}
 		if (nomorHPString.Trim() == string.Empty)
 		{
-			((Text)nomorHPInputField.placeholder.gameObject.GetComponent(typeof(Text))).text = "Nomor HP tidak boleh kosong";
-			((Text)nomorHPInputField.placeholder.gameObject.GetComponent(typeof(Text))).color = Color.red;
-			((Outline)nomorHPInputField.gameObject.GetComponent(typeof(Outline))).effectColor = Color.red;
+			BasicFunctions.MarkField(nomorHPInputField, "Nomor HP tidak boleh kosong");
 			return false;
 		}
 		if (alamatString.Trim() == string.Empty)
 		{
-			((Text)alamatInputField.placeholder.gameObject.GetComponent(typeof(Text))).text = "Alamat tidak boleh kosong";
-			((Text)alamatInputField.placeholder.gameObject.GetComponent(typeof(Text))).color = Color.red;
-			((Outline)alamatInputField.gameObject.GetComponent(typeof(Outline))).effectColor = Color.red;
+			BasicFunctions.MarkField(alamatInputField, "Alamat tidak boleh kosong");
 			return false;
 		}
 		if (kodePosString.Trim() == string.Empty)
 		{
-			((Text)kodePosInputField.placeholder.gameObject.GetComponent(typeof(Text))).text = "Kode pos tidak boleh kosong";
-			((Text)kodePosInputField.placeholder.gameObject.GetComponent(typeof(Text))).color = Color.red;
-			((Outline)kodePosInputField.gameObject.GetComponent(typeof(Outline))).effectColor = Color.red;
+			BasicFunctions.MarkField(kodePosInputField, "Kode pos tidak boleh kosong");
 			return false;
 		}
 		return true;

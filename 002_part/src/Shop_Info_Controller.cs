@@ -528,33 +528,23 @@ public partial class Shop_Info_Controller : MonoBehaviour
 	public virtual bool VerifyField()
 	{
 		//balikin warna input field yang sebelumnya ditandai merah
-		for(int i = 0; i < inputFieldList.Length; i++)
-		{
-			inputFieldList[i].gameObject.GetComponent<Outline>().effectColor = new Color32(191,191,191,255);
-			inputFieldList[i].placeholder.gameObject.GetComponent<Text>().color = new Color32(138,138,138,255);
-		}
+		BasicFunctions.ClearMarks(inputFieldList);
 
 		if(namaShopString.Trim() == string.Empty)
 		{
-			namaShopInputField.placeholder.gameObject.GetComponent<Text>().text = "Nama toko tidak boleh kosong";
-			namaShopInputField.placeholder.gameObject.GetComponent<Text>().color = Color.red;
-			namaShopInputField.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			BasicFunctions.MarkField(namaShopInputField, "Nama toko tidak boleh kosong");
 			return false;
 		}
 
 		if(nomorHapeString.Trim() == string.Empty)
 		{
-			nomorHapeInputField.placeholder.gameObject.GetComponent<Text>().text = "Nomor HP tidak boleh kosong";
-			nomorHapeInputField.placeholder.gameObject.GetComponent<Text>().color = Color.red;
-			nomorHapeInputField.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			BasicFunctions.MarkField(nomorHapeInputField, "Nomor HP tidak boleh kosong");
 			return false;
 		}
 
 		if(kodeVerifikasiString.Trim() == string.Empty)
 		{
-			kodeVerifikasiInputField.placeholder.gameObject.GetComponent<Text>().text = "Kode verifikasi tidak boleh kosong";
-			kodeVerifikasiInputField.placeholder.gameObject.GetComponent<Text>().color = Color.red;
-			kodeVerifikasiInputField.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			BasicFunctions.MarkField(kodeVerifikasiInputField, "Kode verifikasi tidak boleh kosong");
 			return false;
 		}
 

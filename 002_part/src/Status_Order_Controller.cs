@@ -747,9 +747,7 @@ public partial class Status_Order_Controller : MonoBehaviour{
 	public virtual bool VerifyField () {
 		if (orderIDString.Trim () == string.Empty) {
 			if (orderIDInputField.gameObject.active == true) {
-				orderIDInputField.placeholder.gameObject.GetComponent<Text> ().text = "Resi / Transaction ID tidak boleh kosong";
-				orderIDInputField.placeholder.gameObject.GetComponent<Text> ().color = Color.red;
-				orderIDInputField.gameObject.GetComponent<Outline> ().effectColor = Color.red;
+				BasicFunctions.MarkField(orderIDInputField, "Resi / Transaction ID tidak boleh kosong");
 			} else {
 				StartCoroutine (BasicFunctions.ShowToastScale1 ("Pilih dulu Resi / Transaction ID kamu :)"));
 			}

@@ -152,46 +152,33 @@ public partial class Tarik_Uang_Controller : MonoBehaviour {
 	/// amount within int). The first wrong field gets a red placeholder message and outline.
 	/// </summary>
 	public virtual bool VerifyField () {
-		for(int i = 0; i < inputFieldList.Length; i++) {
-			inputFieldList[i].gameObject.GetComponent<Outline>().effectColor = new Color32(191,191,191,255);
-			inputFieldList[i].placeholder.gameObject.GetComponent<Text>().color = new Color32(138,138,138,255);
-		}
+		BasicFunctions.ClearMarks(inputFieldList);
 		
 		long nomorRekening;
 		int jumlahPenarikan;
 		
 		if(bankKamuInputField.text.Trim() == string.Empty) {
-			bankKamuInputField.placeholder.gameObject.GetComponent<Text>().text = "Bank tidak boleh kosong";
-			bankKamuInputField.placeholder.gameObject.GetComponent<Text>().color = Color.red;
-			bankKamuInputField.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			BasicFunctions.MarkField(bankKamuInputField, "Bank tidak boleh kosong");
 			return false;
 		}
 		
 		if(!long.TryParse(nomorRekeningInputField.text, System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out nomorRekening)) {
-			nomorRekeningInputField.placeholder.gameObject.GetComponent<Text>().text = nomorRekeningInputField.text == string.Empty ? "Nomor rekening tidak boleh kosong" : "Nomor rekening harus berupa angka";
-			nomorRekeningInputField.placeholder.gameObject.GetComponent<Text>().color = Color.red;
-			nomorRekeningInputField.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			BasicFunctions.MarkField(nomorRekeningInputField, nomorRekeningInputField.text == string.Empty ? "Nomor rekening tidak boleh kosong" : "Nomor rekening harus berupa angka");
 			return false;
 		}
 		
 		if(rekeningAtasNamaInputField.text.Trim() == string.Empty) {
-			rekeningAtasNamaInputField.placeholder.gameObject.GetComponent<Text>().text = "Nama pemilik rekening tidak boleh kosong";
-			rekeningAtasNamaInputField.placeholder.gameObject.GetComponent<Text>().color = Color.red;
-			rekeningAtasNamaInputField.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			BasicFunctions.MarkField(rekeningAtasNamaInputField, "Nama pemilik rekening tidak boleh kosong");
 			return false;
 		}
 		
 		if(passwordAkunSylelinInputField.text == string.Empty) {
-			passwordAkunSylelinInputField.placeholder.gameObject.GetComponent<Text>().text = "Password tidak boleh kosong";
-			passwordAkunSylelinInputField.placeholder.gameObject.GetComponent<Text>().color = Color.red;
-			passwordAkunSylelinInputField.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			BasicFunctions.MarkField(passwordAkunSylelinInputField, "Password tidak boleh kosong");
 			return false;
 		}
 		
 		if(!int.TryParse(jumlahPenarikanInputField.text, System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out jumlahPenarikan)) {
-			jumlahPenarikanInputField.placeholder.gameObject.GetComponent<Text>().text = jumlahPenarikanInputField.text == string.Empty ? "Jumlah penarikan tidak boleh kosong" : "Jumlah penarikan harus berupa angka";
-			jumlahPenarikanInputField.placeholder.gameObject.GetComponent<Text>().color = Color.red;
-			jumlahPenarikanInputField.gameObject.GetComponent<Outline>().effectColor = Color.red;
+			BasicFunctions.MarkField(jumlahPenarikanInputField, jumlahPenarikanInputField.text == string.Empty ? "Jumlah penarikan tidak boleh kosong" : "Jumlah penarikan harus berupa angka");
 			return false;
 		}
 		return true;
