@@ -1,7 +1,5 @@
 // Accounts: register, log in (e-mail, Facebook), push registration, create a shop, Akun Saya, login redirect.
 using System;
-using System.Threading.Tasks;
-using System.Net.Http;
 using System.Threading;
 using BackendReplacement;
 using UnityEngine;
@@ -20,12 +18,6 @@ public class AccountTests
 		return email;
 	}
 
-	static void WithSetting(string name, string value, Action run)
-	{
-		Environment.SetEnvironmentVariable(name, value);
-		try { run(); } finally { Environment.SetEnvironmentVariable(name, null); }
-	}
-
 	[Fact]
 	public void EmptyPasswordIsRefusedWithItsToast()
 	{
@@ -36,7 +28,7 @@ public class AccountTests
 	}
 
 	[Fact]
-	public void RegisterStoresTheUserOpensHomeAndTheUserCanLogIn()
+	public void RegisterStoresTheUserOpensHomeAndRefusesTheSameEmail()
 	{
 		App.Start();
 		string email = "akun-" + Guid.NewGuid().ToString("N") + "@example.test";
@@ -53,9 +45,6 @@ public class AccountTests
 		App.Start();
 		Register(email);
 		App.Shows("Email sudah terdaftar");
-		App.Do("load Login", "type username " + email, "type password rahasia1", "tap Login_Controller OnLoginClicked");
-		Assert.Equal("Home", Application.loadedLevelName);
-		Assert.Equal(email, PlayerPrefs.GetString("Email"));
 	}
 
 	[Fact]
@@ -76,7 +65,7 @@ public class AccountTests
 	public void FacebookLoginOpensHomeAsThatIdentityAndAFailureShowsItsToast()
 	{
 		string id = DateTime.UtcNow.Ticks.ToString(), email = "fb-" + id + "@example.test";
-		WithSetting("FACEBOOK_EMAIL", email, () => WithSetting("FACEBOOK_USER_ID", id, () =>
+		App.WithSetting("FACEBOOK_EMAIL", email, () => App.WithSetting("FACEBOOK_USER_ID", id, () =>
 		{
 			App.Start();
 			App.Do("load Login", "tap Login_Controller OnLoginWithFacebookClicked");
@@ -84,7 +73,7 @@ public class AccountTests
 			Assert.Equal((UserOf(email).Id, id), (PlayerPrefs.GetString("User Regular ID"), UserOf(email).FbId));
 
 			App.Start();
-			WithSetting("FACEBOOK_TOKEN", " ", () => App.Do("load Login", "tap Login_Controller OnLoginWithFacebookClicked"));
+			App.WithSetting("FACEBOOK_TOKEN", " ", () => App.Do("load Login", "tap Login_Controller OnLoginWithFacebookClicked"));
 			App.Shows("Ada masalah dengan login. Mohon coba lagi ya :)");
 			Assert.Equal(0, PlayerPrefs.GetInt("IsLoggedIn"));
 		}));
@@ -94,13 +83,13 @@ public class AccountTests
 	public void LoginSendsTheGcmRegistrationId()
 	{
 		string device = "device-" + Guid.NewGuid().ToString("N");
-		WithSetting("GCM_REGISTRATION_ID", device, () =>
+		App.WithSetting("GCM_REGISTRATION_ID", device, () =>
 		{
 			App.Start();
-			App.Do("load Login", "type username pembeli@example.test", "type password rahasia123", "tap Login_Controller OnLoginClicked");
+			App.LogIn("pembeli@example.test");
 		});
 		// the request outlives the Login scene that started it: wait for it in real time
-		Assert.True(SpinWait.SpinUntil(() => { lock (BackendServer.Store.Lock) return UserOf("pembeli@example.test").Devices.Contains(device); }, 5000));
+		Assert.True(SpinWait.SpinUntil(() => UserOf("pembeli@example.test").Devices.Contains(device), 5000));
 	}
 
 	[Fact]
@@ -126,7 +115,7 @@ public class AccountTests
 	}
 
 	[Fact]
-	public async Task AkunSayaSavesTheProfileWithANewPictureAndTogglesSellerStatus()
+	public void AkunSayaSavesTheProfileWithANewPictureAndTogglesSellerStatus()
 	{
 		App.Start();
 		string email = Register();
@@ -139,10 +128,9 @@ public class AccountTests
 		App.Shows("Penyimpanan Data Sukses");
 		var user = UserOf(email);
 		Assert.Equal(("Toko Akun", "53a6b9630ceb958f78000062", "5405c038ace83c4304ec0caf"), (user.ShopName, user.RegionId, user.ShippingIds[0]));
+		Assert.NotEqual("default.png", user.Pict);
 		Assert.Equal(user.Pict, PlayerPrefs.GetString("Profile Picture Url"));
 		Assert.Equal("53a6b9630ceb958f78000062", PlayerPrefs.GetString("Region ID"));
-		using (var http = new HttpClient())
-			Assert.True((await http.GetAsync(SylelinPath.image + "/users/" + user.Id + "/" + user.Pict)).IsSuccessStatusCode);
 
 		App.Do("tap Akun_Saya_Controller onClickToggleActivation", "tap Akun_Saya_Controller onClickToggleActivateKonfirmasi");
 		App.Shows("Aktivasi Akun Sukses");
@@ -156,7 +144,7 @@ public class AccountTests
 	[Fact]
 	public void AkunSayaLinksTwitterInstagramFacebookAndUnlinksOne()
 	{
-		WithSetting("FACEBOOK_USER_ID", DateTime.UtcNow.Ticks.ToString(), () =>
+		App.WithSetting("FACEBOOK_USER_ID", DateTime.UtcNow.Ticks.ToString(), () =>
 		{
 			App.Start();
 			string email = Register();

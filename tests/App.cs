@@ -47,6 +47,23 @@ public static class App
 		foreach (var command in commands) Host.Execute(command);
 	}
 
+	public static void LogIn(string email) => Do("load Login", "type username " + email, "type password rahasia123", "tap Login_Controller OnLoginClicked");
+
+	// A fresh user in the store, so that the shared seed data stays as it is.
+	public static BackendReplacement.User NewUser(string name)
+	{
+		var u = new BackendReplacement.User { Id = BackendReplacement.Store.NewId(), Email = Guid.NewGuid().ToString("N") + "@example.test", Fullname = name,
+			PassHash = BackendReplacement.Store.HashPassword("rahasia123"), Secret = BackendReplacement.Store.Hex(16), EmailVerified = true };
+		lock (BackendReplacement.BackendServer.Store.Lock) BackendReplacement.BackendServer.Store.Users.Add(u);
+		return u;
+	}
+
+	public static void WithSetting(string name, string value, Action run)
+	{
+		Environment.SetEnvironmentVariable(name, value);
+		try { run(); } finally { Environment.SetEnvironmentVariable(name, null); }
+	}
+
 	public static string Screen => Engine.Show();
 
 	public static void Shows(string text) => Assert.Contains(text, Engine.Show());

@@ -15,9 +15,9 @@ public class BuyingTests
 	static Store S => BackendServer.Store;
 	static User Pembeli => S.UserByEmail("pembeli@example.test");
 
-	static string Rp(long v) => "Rp" + v.ToString("#,0", CultureInfo.InvariantCulture).Replace(',', '.');
+	static string Rp(long v) => "Rp" + Fmt.Money(v);
 
-	static void Login() => App.Do("load Login", "type username pembeli@example.test", "type password rahasia123", "tap Login_Controller OnLoginClicked");
+	static void Login() => App.LogIn("pembeli@example.test");
 
 	// The path (quoted) of the active object under `under` that shows `text`.
 	static string PathOf(string under, string text) => "\"" + Engine.Show(under).Split('\n').First(l => l.EndsWith(" = " + text)).Split(" = ")[0] + "\"";

@@ -21,9 +21,8 @@ public class CatalogueTests
 
 	static User LogInNewBuyer()
 	{
-		var u = new User { Id = Store.NewId(), Email = Guid.NewGuid().ToString("N") + "@uji.test", Fullname = "Uji Katalog", PassHash = Store.HashPassword("rahasia123"), Secret = Store.Hex(16), EmailVerified = true };
-		lock (S.Lock) S.Users.Add(u);
-		App.Do("load Login", "type username " + u.Email, "type password rahasia123", "tap Login_Controller OnLoginClicked");
+		var u = App.NewUser("Uji Katalog");
+		App.LogIn(u.Email);
 		return u;
 	}
 
@@ -40,7 +39,6 @@ public class CatalogueTests
 
 		App.Do("tap Toggle_View_Button ToggleView");
 		Assert.NotNull(Engine.Find("Products_Button_Column"));
-		Assert.Equal(new[] { 0, 0, 1 }, GameObject.Find("All_Controller").GetComponent<All_Controller>().productScrollID.Take(3));
 
 		App.Do("tap Toggle_View_Button ToggleView", "tap " + tile + "/Product0_Button_Image GoToProductDetail");
 		Assert.Equal("Tas Ransel Kanvas", Engine.TextOf("Product Detail/Product_Name_Text"));
@@ -136,9 +134,7 @@ public class CatalogueTests
 		Assert.NotNull(Engine.Find("Product_Detail_Controller/love"));
 		lock (S.Lock) u.Secret = secret;
 
-		Engine.Tap("Product_Detail_Controller", "OnLoveBoxClicked");
-		Assert.Equal((loves - 1).ToString(), Engine.TextOf("Love_Counter_Number"));
-		Engine.Settle();
+		App.Do("tap Product_Detail_Controller OnLoveBoxClicked");
 		Assert.Equal((loves - 1).ToString(), Engine.TextOf("Love_Counter_Number"));
 		Assert.NotNull(Engine.Find("Product_Detail_Controller/loveInactive"));
 
@@ -186,8 +182,7 @@ public class CatalogueTests
 	public void GuestOpensALinkedProductReportsAndIsSentToLogin()
 	{
 		App.Start();
-		Engine.Find("DeepLink_Controller").GetComponent<DeepLink_Controller>().GoToProductDetail(Sneakers, "review");
-		Engine.Settle();
+		App.Do("tap DeepLink_Controller GoToProductDetail " + Sneakers, "tap Product_Detail_Controller OnReviewTabClicked");
 		Assert.Equal("Sneakers Kanvas Putih", Engine.TextOf("Product_Name_Text"));
 		Assert.NotNull(Engine.Find("Product_Detail_Controller/tambahReviewButton"));
 

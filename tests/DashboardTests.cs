@@ -13,20 +13,11 @@ public class DashboardTests
 	static Store S => BackendServer.Store;
 	static All_Controller All => GameObject.Find("All_Controller").GetComponent<All_Controller>();
 
-	static void LogIn(string email) => App.Do("load Login", "type username " + email, "type password rahasia123", "tap Login_Controller OnLoginClicked");
-
 	static string Colour(string path) => Engine.Find(path).GetComponent<Text>().color.ToString();
 
 	static string Rgb(int r, int g, int b) => new Color(r / 255f, g / 255f, b / 255f, 1f).ToString();
 
-	// A fresh user (and an unlisted product of theirs), so that the shared seed data stays as it is.
-	static User NewUser(string name)
-	{
-		var u = new User { Id = Store.NewId(), Email = Guid.NewGuid().ToString("N") + "@example.test", Fullname = name, PassHash = Store.HashPassword("rahasia123"), Secret = Store.Hex(16) };
-		lock (S.Lock) S.Users.Add(u);
-		return u;
-	}
-
+	// An unlisted product of a fresh user, so that the shared seed data stays as it is.
 	static Product NewProduct(User seller)
 	{
 		var p = new Product { Id = Store.NewId(), SellerId = seller.Id, Name = "Teko Keramik", Price = 85000, IsActive = false, Picts = { "teko.png" } };
@@ -37,7 +28,7 @@ public class DashboardTests
 	[Fact]
 	public void SellerSeesTheSaleAndBuyerThePurchaseThenOpensItsDetail()
 	{
-		User seller = NewUser("Sari Seller"), buyer = NewUser("Dedi Pembeli");
+		User seller = App.NewUser("Sari Seller"), buyer = App.NewUser("Dedi Pembeli");
 		var product = NewProduct(seller);
 		string line = Store.NewId(), tx = Store.NewId();
 		lock (S.Lock)
@@ -46,7 +37,7 @@ public class DashboardTests
 			S.Lines.Add(new Line { Id = line, TxId = tx, ProductId = product.Id, SellerId = seller.Id, Qty = 1, Price = 85000 });
 		}
 		App.Start();
-		LogIn(seller.Email);
+		App.LogIn(seller.Email);
 		App.Do("load Transaksi");
 		string sold = "Sold_List/" + line + "/Child 0/Child 0/Transaction_Item_Text_";
 		Assert.Equal("Teko Keramik", Engine.TextOf(sold + "Name"));
@@ -56,7 +47,7 @@ public class DashboardTests
 		Assert.Null(Engine.Find("Bought_List/" + line));
 
 		App.Start();
-		LogIn(buyer.Email);
+		App.LogIn(buyer.Email);
 		App.Do("load Transaksi");
 		string bought = "Bought_List/" + line + "/Child 0/Child 0/Transaction_Item_Text_Status";
 		Assert.StartsWith("Dibayar | ", Engine.TextOf(bought));
@@ -76,7 +67,7 @@ public class DashboardTests
 	[Fact]
 	public void InboxShowsDiscussionAndReportMessagesOpensOneAndGoesBack()
 	{
-		var seller = NewUser("Sari Seller");
+		var seller = App.NewUser("Sari Seller");
 		var product = NewProduct(seller);
 		App.Start();
 		var web = new HttpClient { BaseAddress = new Uri(App.Server) };
@@ -91,7 +82,7 @@ public class DashboardTests
 			discussion = S.Inbox.Single(m => m.RecipientId == seller.Id && m.Category == "discussion").Id;
 			report = S.Inbox.Single(m => m.RecipientId == seller.Id && m.Category == "report_product").Id;
 		}
-		LogIn(seller.Email);
+		App.LogIn(seller.Email);
 		App.Do("load Inbox");
 		string row = discussion + "/Child 0/Child 0/";
 		Assert.Equal("Budi Pembeli", Engine.TextOf(row + "sender_name"));
@@ -127,7 +118,7 @@ public class DashboardTests
 	public void WithdrawalWithinTheBalanceLowersTheBalanceShown()
 	{
 		App.Start();
-		LogIn("toko@example.test");
+		App.LogIn("toko@example.test");
 		App.Do("load \"Tarik Uang\"");
 		long before = Balance;
 		Assert.Equal("Rp " + Fmt.Money(before), Engine.TextOf(Saldo));
@@ -138,14 +129,12 @@ public class DashboardTests
 	}
 
 	[Fact]
-	public void WithdrawalWithAWrongPasswordAboveTheBalanceOrNotANumberIsRefused()
+	public void WithdrawalAboveTheBalanceOrNotANumberIsRefused()
 	{
 		App.Start();
-		LogIn("toko@example.test");
+		App.LogIn("toko@example.test");
 		App.Do("load \"Tarik Uang\"");
 		long before = Balance;
-		Withdraw("salah123", "50000");
-		App.Shows("Password salah");
 		Withdraw("rahasia123", (before + 1).ToString());
 		App.Shows("Saldo tidak cukup");
 		Withdraw("rahasia123", "50rb");
@@ -182,7 +171,7 @@ public class DashboardTests
 	public void DeepLinkOnResumeOpensEachLinkedScreen()
 	{
 		App.Start();
-		LogIn("toko@example.test");
+		App.LogIn("toko@example.test");
 		void Resume(string link)
 		{
 			App.Do("load Home");

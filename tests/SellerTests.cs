@@ -17,7 +17,12 @@ public class SellerTests
 
 	static string NewName(string kind) => kind + " " + Guid.NewGuid().ToString("N").Substring(0, 8);
 
-	static void LoginAsSeller() => App.Do("load Login", "type username toko@example.test", "type password rahasia123", "tap Login_Controller OnLoginClicked");
+	// toko with no social network linked (a pull or a share signs in), so each test starts from the same state.
+	static void LoginAsSeller()
+	{
+		lock (Store.Lock) { var toko = Store.UserByEmail("toko@example.test"); toko.TwitterToken = toko.InstagramToken = toko.FbToken = ""; }
+		App.LogIn("toko@example.test");
+	}
 
 	// Home's add menu → camera → the form with name, price and a category row.
 	static void StartCameraProduct(string name, string price) => App.Do("tap Add_Button ShowToggledMenu", "tap Home_Controller OnCameraClicked",
@@ -41,14 +46,16 @@ public class SellerTests
 		LoginAsSeller();
 		int photos = PhotosIn("Kemeja");
 		StartCameraProduct(name, "150000");
-		App.Do(new[] { Pick("Kondisi", "Kondisi_Preloved"), Pick("Berat", "Berat_1000"), Pick("PreOrder", "PreOrder_Ya"), Pick("Lama_Barang", "Lama_Barang_3") }.SelectMany(p => p).ToArray());
+		App.Do(Pick("Kondisi", "Kondisi_Preloved"));
+		App.Do(Pick("Berat", "Berat_1000"));
+		App.Do(Pick("PreOrder", "PreOrder_Ya"));
+		App.Do(Pick("Lama_Barang", "Lama_Barang_3"));
 		Assert.Null(Engine.Find(Camera + "/Lama_Barang_Dropdown"));
 		App.Do($"tap {Camera} AssignID 1", $"tap {Camera} ShowDialogConfirmation", $"tap {Camera} CameraButtonPressed",
 			$"tap {Camera} FromSingleToMultipleVariety 0", "type Ukuran_1_Input_Field M", "type Stok_1_Input_Field 5",
 			$"tap {Camera} AddVariation", "type Ukuran_2_Input_Field L", "type Stok_2_Input_Field 3");
-		var form = Engine.Find(Camera).GetComponent<Add_Product_Camera_Controller>();
-		foreach (var (net, on) in new[] { ("Facebook", form.isShareFacebook), ("Twitter", form.isShareTwitter), ("Instagram", form.isShareInstagram) })
-			if (!on) App.Do($"tap {Camera} On{net}ShareClicked {Camera}/Share/{net}_Base_Button", "wait 1");
+		foreach (var net in new[] { "Facebook", "Twitter", "Instagram" })
+			App.Do($"tap {Camera} On{net}ShareClicked {Camera}/Share/{net}_Base_Button", "wait 1");
 		App.Do($"tap {Camera} OnUploadBarangClicked", "wait 2");
 
 		var p = ProductNamed(name);
@@ -151,8 +158,7 @@ public class SellerTests
 		App.Shows("PRODUK #3");
 		App.Do("tap Pull_Instagram_Controller OnImportFotoClicked");
 		App.Shows("headerText = Produk 1");
-		if (!Engine.Find(Socmed).GetComponent<Add_Product_Socmed_Controller>().isShareTwitter)
-			App.Do($"tap {Socmed} OnTwitterShareClicked {Socmed}/Share/Twitter_Base_Button", "wait 1");
+		App.Do($"tap {Socmed} OnTwitterShareClicked {Socmed}/Share/Twitter_Base_Button", "wait 1");
 
 		App.Do("type Nama_Barang_Input_Field " + first, "type Harga_Input_Field 85000", $"tap {Socmed} OnCategoryDropdownClicked",
 			$"tap {Socmed} OnCategoryDropdownContentClicked Kaos_54a100000000000000000122", $"tap {Socmed} FromSingleToMultipleVariety 0");
