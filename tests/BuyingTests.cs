@@ -108,6 +108,22 @@ public class BuyingTests
 	}
 
 	[Fact]
+	public void ASellerWithAFreeShippingItemShipsFreeInTheCartAndInTheOrder()
+	{
+		App.Start();
+		Login();
+		var free = new Product { Id = Store.NewId(), SellerId = S.ProductById(Kemeja).SellerId, CategoryId = S.ProductById(Kemeja).CategoryId, Name = "Kaos Gratis Ongkir", Price = 50000, Stock = 5, Weight = 800, DiscountType = 1 };
+		lock (S.Lock) S.Products.Add(free);
+		App.Do($"load \"Product Detail\" {{ID:{Kemeja}}}", "tap Product_Detail_Controller OnBeliClicked", "tap Product_Detail_Controller OnPilihClicked",
+			$"load \"Product Detail\" {{ID:{free.Id}}}", "tap Product_Detail_Controller OnBeliClicked", "tap Product_Detail_Controller OnCheckoutClicked");
+		Assert.Equal("Free Shipping", Engine.TextOf("Seller_1/Kurir/Ongkos_Kurir_Text"));
+		Assert.Equal(Rp(120000 + 50000), Engine.TextOf("totalHargaBawahText"));
+		App.Do(Cart + "OnCheckoutClicked", Pay + "OnBankTransferClicked Shipping_Payment_Controller/scrollView/ScrollContent/Cara_Pembayaran/Transfer_Base_Button", Pay + "OnBeliBayarClicked");
+		Assert.Equal(Rp(120000 + 50000), Engine.TextOf("Konfirmasi_Controller/totalPembayaranText"));
+		lock (S.Lock) Assert.Equal(120000 + 50000, S.TxById(PlayerPrefs.GetString("Transaction ID")).Total);
+	}
+
+	[Fact]
 	public void CardCheckoutGoesThroughThePaymentPageToKonfirmasi()
 	{
 		App.Start();

@@ -37,6 +37,9 @@ public partial class Api
 
     static bool ValidEmail(string e) => e.Length > 3 && e.IndexOf('@') > 0 && e.LastIndexOf('.') > e.IndexOf('@') + 1 && !e.Contains(' ');
 
+    List<string> ShippingIds(Req r) =>
+        r["shipping"].Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries).Where(id => S.CourierById(id) != null).Distinct().ToList();
+
     void MapAccount(WebApplication app)
     {
         Map(app, "/user/login", r =>
@@ -97,19 +100,9 @@ public partial class Api
             u.FbId = r["facebook_id"].Trim(); u.FbToken = r["facebook_access_token"]; u.FbUsername = r["facebook_username"];
             return Ok("Akun Facebook terhubung");
         }));
-        Map(app, "/seller/{net}/logout", r =>
-        {
-            var net = r.Ctx.Request.RouteValues["net"]?.ToString();
-            if (net is not ("facebook" or "instagram" or "twitter")) return Json(new JsonObject { ["status"] = 404, ["message"] = "Tidak ditemukan" }, 404);
-            return Need(q =>
-            {
-                var u = q.User;
-                if (net == "facebook") u.FbId = u.FbToken = u.FbUsername = "";
-                else if (net == "instagram") u.InstagramId = u.InstagramToken = u.InstagramUsername = "";
-                else u.TwitterId = u.TwitterToken = u.TwitterSecret = "";
-                return Ok("Logout " + net + " berhasil");
-            })(r);
-        });
+        foreach (var (net, unlink) in new (string, Action<User>)[] { ("facebook", u => u.FbId = u.FbToken = u.FbUsername = ""),
+            ("instagram", u => u.InstagramId = u.InstagramToken = u.InstagramUsername = ""), ("twitter", u => u.TwitterId = u.TwitterToken = u.TwitterSecret = "") })
+            Map(app, $"/seller/{net}/logout", Need(r => { unlink(r.User); return Ok("Logout " + net + " berhasil"); }));
 
         Map(app, "/user/check_user_email_verification", Need(r =>
             Ok(r.User.EmailVerified ? "Email sudah terverifikasi" : "Email belum terverifikasi", new JsonObject { ["is_verified"] = r.User.EmailVerified })));
@@ -149,7 +142,7 @@ public partial class Api
         {
             var u = r.User;
             string shop = r["shop_name"].Trim(), phone = r["phone"].Trim(), region = r["region"].Trim();
-            var ships = r["shipping"].Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries).Where(id => S.CourierById(id) != null).Distinct().ToList();
+            var ships = ShippingIds(r);
             string problem = shop == "" ? "Nama toko harus diisi"
                 : !S.Regions.ContainsKey(region) ? "Pilih lokasi toko"
                 : ships.Count == 0 ? "Pilih minimal satu kurir"
@@ -173,7 +166,7 @@ public partial class Api
             if (r.F.ContainsKey("shop_name")) u.ShopName = shop;
             if (r.F.ContainsKey("description")) u.Description = r["description"];
             if (r.F.ContainsKey("shipping"))
-                u.ShippingIds = r["shipping"].Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries).Where(id => S.CourierById(id) != null).Distinct().ToList();
+                u.ShippingIds = ShippingIds(r);
             if (r.Files.TryGetValue("image_profpict", out var img) && img.Length > 0)
                 u.Pict = SaveImage("users/" + u.Id, img);
             return Ok("Penyimpanan data sukses", new JsonObject { ["pict"] = u.Pict });

@@ -3,14 +3,12 @@ using System.Text;
 using System.Text.Encodings.Web;
 using System.Text.Json;
 using System.Text.Json.Nodes;
-using Microsoft.AspNetCore.Http.Features;
 
 namespace BackendReplacement;
 
 public static class BackendServer
 {
     public static Store Store { get; private set; }
-    public static WebApplication App { get; private set; }
     public static string DefaultUrl => Environment.GetEnvironmentVariable("BACKEND_SERVER") is { Length: > 0 } s ? s.TrimEnd('/') : "http://127.0.0.1:5080";
 
     public static WebApplication Start(string url = null)
@@ -18,17 +16,14 @@ public static class BackendServer
         url ??= DefaultUrl;
         var store = new Store();
         var seed = Path.Combine(AppContext.BaseDirectory, "seed.json");
-        if (!File.Exists(seed)) seed = Path.Combine(Path.GetDirectoryName(typeof(BackendServer).Assembly.Location) ?? ".", "seed.json");
         store.Seed(seed);
         var builder = WebApplication.CreateSlimBuilder(new WebApplicationOptions { ContentRootPath = AppContext.BaseDirectory });
         builder.Logging.ClearProviders();
         builder.WebHost.UseUrls(url);
-        builder.Services.Configure<FormOptions>(o => o.MultipartBodyLengthLimit = 64 << 20);
         var app = builder.Build();
         new Api(store).Map(app);
         app.Start();
         Store = store;
-        App = app;
         store.Say($"[server] listening on {url}");
         return app;
     }
@@ -51,7 +46,6 @@ public partial class Api
     public Api(Store s) { S = s; }
 
     static readonly JsonSerializerOptions Opts = new() { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
-    static bool Verbose => Environment.GetEnvironmentVariable("BACKEND_SERVER_VERBOSE") == "1";
 
     public static IResult Json(JsonNode n, int code = 200) => Results.Content(n.ToJsonString(Opts), "application/json; charset=utf-8", Encoding.UTF8, code);
     public static IResult Ok(string message = "OK", JsonNode data = null) => Json(new JsonObject { ["status"] = "success", ["message"] = message, ["data"] = data ?? new JsonObject() });
@@ -87,7 +81,6 @@ public partial class Api
             try { res = fn(r); }
             catch (Exception e) { S.Say($"[error] {ctx.Request.Path}: {e}"); res = Json(new JsonObject { ["status"] = 500, ["message"] = "Terjadi kesalahan di server" }, 500); }
         }
-        if (Verbose) Console.WriteLine($"[req] {ctx.Request.Method} {ctx.Request.Path}{ctx.Request.QueryString} user={r.User?.Email ?? "-"}");
         await res.ExecuteAsync(ctx);
     };
 
@@ -143,15 +136,14 @@ public partial class Api
         if (seg.Count != 3) return null;
         var key = string.Join('/', seg);
         if (S.Images.TryGetValue(key, out var b)) return b;
-        if (seg[0] == "users" && (seg[2] == "default.png" || seg[2] == "default-seller.jpg") && S.UserById(seg[1]) != null)
+        if (seg[0] == "users" && seg[2] == "default.png" && S.UserById(seg[1]) != null)
             return S.Images[key] = Png.Make(110, 110, "avatar" + seg[1]);
         return null;
     }
 
     string SaveImage(string folder, byte[] data)
     {
-        var ext = Png.ContentType(data) == "image/png" ? "png" : "jpg";
-        var name = $"{Store.Hex(6)}.{ext}";
+        var name = $"{Store.Hex(6)}.{Png.Ext(data)}";
         S.Images[$"{folder}/{name}"] = data;
         return name;
     }

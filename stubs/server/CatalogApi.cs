@@ -38,11 +38,13 @@ public partial class Api
 
     int Sold(Product p) => S.Lines.Where(l => l.ProductId == p.Id && S.TxById(l.TxId)?.State == "paid" && l.Progress >= 0).Sum(l => l.Qty);
 
+    // A paid, not rejected or finished line of the user's, not reviewed yet.
+    bool Reviewable(Line l, User u) => l.Progress is >= 0 and < 3 && S.TxById(l.TxId) is Tx t && t.UserId == u.Id && t.State == "paid" && !S.Reviews.Any(v => v.LineId == l.Id);
+
     (bool can, string lineId) CanReview(User u, string productId)
     {
         if (u == null) return (false, "");
-        var line = S.Lines.FirstOrDefault(l => l.ProductId == productId && l.Progress is >= 0 and < 3
-            && S.TxById(l.TxId) is Tx t && t.UserId == u.Id && t.State == "paid" && !S.Reviews.Any(v => v.LineId == l.Id));
+        var line = S.Lines.FirstOrDefault(l => l.ProductId == productId && Reviewable(l, u));
         return (line != null, line?.Id ?? "");
     }
 
@@ -156,8 +158,8 @@ public partial class Api
         Map(app, "/seller/product/list", Need(r => Ok("OK", Arr(S.Products.Where(p => p.SellerId == r.User.Id && !p.Deleted).OrderByDescending(p => p.Created)
             .Select(p => (JsonNode)new JsonObject
             {
-                ["_id"] = p.Id, ["name"] = p.Name, ["sell_price"] = Fmt.Money(p.Price), ["price_raw"] = Fmt.Money(p.Price),
-                ["is_active"] = p.IsActive, ["display_picts"] = Strs(p.Picts), ["stock_quantity"] = p.TotalStock.ToString(),
+                ["_id"] = p.Id, ["name"] = p.Name, ["sell_price"] = Fmt.Money(p.Price),
+                ["is_active"] = p.IsActive, ["display_picts"] = Strs(p.Picts),
             })))));
 
         foreach (var (path, act) in new (string, Action<Product>)[] { ("delete", p => p.Deleted = true), ("activate", p => p.IsActive = true), ("deactivate", p => p.IsActive = false) })
@@ -193,9 +195,7 @@ public partial class Api
             var line = S.LineById(r["transaction_product_id"]);
             var (can, firstLine) = CanReview(r.User, p.Id);
             if (line == null && can) line = S.LineById(firstLine);
-            bool ok = line != null && line.ProductId == p.Id && line.Progress is >= 0 and < 3 && S.TxById(line.TxId) is Tx t && t.UserId == r.User.Id && t.State == "paid"
-                && !S.Reviews.Any(v => v.LineId == line.Id);
-            if (!ok) return Err("Kamu belum bisa mereview produk ini");
+            if (line == null || line.ProductId != p.Id || !Reviewable(line, r.User)) return Err("Kamu belum bisa mereview produk ini");
             var review = new Review { Id = Store.NewId(), ProductId = p.Id, SellerId = p.SellerId, UserId = r.User.Id, LineId = line.Id, Rating = rating, Message = r["review"].Trim() };
             S.Reviews.Add(review);
             line.Progress = 3; line.Updated = DateTime.UtcNow; line.UnreadSeller = true;
@@ -303,7 +303,7 @@ public partial class Api
             if (u == null) return NotFound("Toko tidak ditemukan");
             var products = S.Products.Where(p => p.SellerId == u.Id && S.Visible(p)).OrderByDescending(p => p.Created).ToList();
             var reviews = S.Reviews.Where(v => v.SellerId == u.Id).OrderByDescending(v => v.Time).ToList();
-            var sold = S.Lines.Where(l => l.SellerId == u.Id && S.TxById(l.TxId)?.State == "paid" && l.Progress >= 0).Sum(l => l.Qty);
+            var sold = S.Products.Where(p => p.SellerId == u.Id).Sum(Sold);
             return Ok("OK", new JsonObject
             {
                 ["shop_name"] = u.ShopName, ["register_time"] = Fmt.Date(u.Registered),

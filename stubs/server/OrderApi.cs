@@ -86,7 +86,7 @@ public partial class Api
                 var couriers = CouriersOf(seller);
                 long rate = S.Rate(couriers[0].Id, seller.RegionId, t.RegionId);
                 long all = rate * (long)Math.Ceiling(g.Sum(l => l.Qty * l.Weight) / 1000.0);
-                long paid = rate * (long)Math.Ceiling(g.Where(l => !l.FreeShip).Sum(l => l.Qty * l.Weight) / 1000.0);
+                long paid = g.Any(l => l.FreeShip) ? 0 : all;
                 return (JsonNode)new JsonObject
                 {
                     ["seller_id"] = seller.Id, ["seller_name"] = seller.ShopName, ["region_from"] = S.Regions.GetValueOrDefault(seller.RegionId)?.Name ?? "",
@@ -119,12 +119,7 @@ public partial class Api
                 var seller = S.UserById(Str(item, "seller_id"));
                 string ship = Str(item, "shipping_id"), target = Str(item, "target_region_id");
                 long price = seller == null || S.CourierById(ship) == null ? 0 : S.Rate(ship, seller.RegionId, target);
-                if (price > 0 && S.TxById(Str(item, "transaction_id")) is Tx t && t.State == "cart" && MayUse(t, r) && S.Regions.ContainsKey(target))
-                {
-                    t.RegionId = target;
-                    foreach (var l in S.LinesOf(t).Where(l => l.SellerId == seller.Id && l.ShippingId == ship)) l.Rate1kg = price;
-                }
-                return (JsonNode)new JsonObject { ["shipping_id"] = ship, ["seller_id"] = Str(item, "seller_id"), ["target_region_id"] = target, ["shipping_price_1_kg"] = price.ToString() };
+                return (JsonNode)new JsonObject { ["shipping_id"] = ship, ["seller_id"] = Str(item, "seller_id"), ["shipping_price_1_kg"] = price.ToString() };
             });
             return Ok("OK", Arr(data.ToList()));
         });
@@ -285,7 +280,7 @@ public partial class Api
                 return new JsonObject
                 {
                     ["transaction_product_id"] = l.Id, ["product_id"] = l.ProductId, ["product_name"] = p?.Name ?? "",
-                    ["transaction_product_price_formatted"] = Fmt.Money((l.Price - l.Discount) * l.Qty), ["quantity"] = l.Qty,
+                    ["transaction_product_price_formatted"] = Fmt.Money((l.Price - l.Discount) * l.Qty),
                     ["progress"] = BuyerProgress(t, l), ["isUnread"] = buyer ? l.UnreadBuyer : l.UnreadSeller,
                     ["time_from_now"] = Fmt.Ago(l.Updated > (t.OrderTime ?? t.Created) ? l.Updated : t.OrderTime ?? t.Created),
                     ["product_display_pict"] = p?.Picts.FirstOrDefault() ?? "",
@@ -322,8 +317,12 @@ public partial class Api
             return Ok("OK", new JsonObject { ["counts"] = counts, ["messages"] = list });
         }));
 
-        Map(app, "/admin/verify_payment", r => S.TxById(r["transaction_id"]) is Tx t && t.State is "ordered" or "confirming"
-            ? Ok("Pembayaran " + t.Id + " diverifikasi").Also(() => S.MarkPaid(t)) : Err("Transaksi tidak bisa diverifikasi"));
+        Map(app, "/admin/verify_payment", r =>
+        {
+            if (S.TxById(r["transaction_id"]) is not Tx t || t.State is not ("ordered" or "confirming")) return Err("Transaksi tidak bisa diverifikasi");
+            S.MarkPaid(t);
+            return Ok("Pembayaran " + t.Id + " diverifikasi");
+        });
 
         Map(app, "/admin/line", r =>
         {
@@ -337,7 +336,3 @@ public partial class Api
     }
 }
 
-public static class ResultExt
-{
-    public static IResult Also(this IResult r, Action a) { a(); return r; }
-}

@@ -55,6 +55,8 @@ public static class Png
         return o.ToArray();
     }
 
+    public static string Ext(byte[] b) => ContentType(b) == "image/png" ? "png" : "jpg";
+
     public static string ContentType(byte[] b) =>
         b.Length > 3 && b[0] == 137 && b[1] == 80 ? "image/png" : b.Length > 2 && b[0] == 0xFF && b[1] == 0xD8 ? "image/jpeg" : "application/octet-stream";
 }

@@ -37,8 +37,6 @@ public partial class Api
             var code = r["code"].Trim();
             var acc = S.Social.FirstOrDefault(a => a.Network == "instagram" && a.Code == code);
             string id = acc?.Id, name = acc?.Username;
-            if (acc == null && code.StartsWith("ig-") && code.Split('-', 3) is { Length: 3 } parts && parts[1].All(char.IsDigit) && parts[2] != "")
-                (id, name) = (parts[1], parts[2]);
             if (id == null)
                 return Json(new JsonObject { ["error_type"] = "OAuthException", ["code"] = 400, ["error_message"] = "Matching code was not found or was already used." }, 400);
             S.Say($"[social] instagram token for {name} ({id})");
@@ -71,7 +69,7 @@ public partial class Api
             if (album == null) return OAuthError("(#120) Invalid album id");
             if (!r.Files.TryGetValue("source", out var src) || src.Length == 0) return OAuthError("(#324) Requires upload file");
             var photoId = NumericId();
-            var file = $"fb-{photoId}.{(Png.ContentType(src) == "image/png" ? "png" : "jpg")}";
+            var file = $"fb-{photoId}.{Png.Ext(src)}";
             S.Images["social/" + file] = src;
             album.Photos.Add(file);
             S.Say($"[social] facebook photo {photoId} posted to album '{album.Name}': {r["message"]}");
@@ -83,7 +81,6 @@ public partial class Api
             var data = r.Files.GetValueOrDefault("media");
             if (data == null || data.Length == 0) return Json(new JsonObject { ["errors"] = new JsonArray(new JsonObject { ["code"] = 38, ["message"] = "media parameter is missing." }) }, 400);
             var id = NumericId();
-            S.Images[$"social/tw-{id}.{(Png.ContentType(data) == "image/png" ? "png" : "jpg")}"] = data;
             S.Say($"[social] twitter media {id} uploaded ({data.Length} bytes)");
             return Json(new JsonObject { ["media_id_string"] = id });
         });

@@ -168,16 +168,9 @@ public class Store
 
     public int Available(Product p, Variant f) => p.Variants.Count == 0 ? p.Stock : MatchVariant(p, f).Qty;
 
-    public long SellerShipping(IEnumerable<Line> lines)
-    {
-        long sum = 0;
-        foreach (var g in lines.GroupBy(l => l.SellerId))
-        {
-            int grams = g.Where(l => !l.FreeShip).Sum(l => l.Qty * l.Weight);
-            if (grams > 0) sum += g.First().Rate1kg * (long)Math.Ceiling(grams / 1000.0);
-        }
-        return sum;
-    }
+    // A seller with a free-shipping line ships free, as the cart shows it ("Free Shipping" for the seller).
+    public long SellerShipping(IEnumerable<Line> lines) => lines.GroupBy(l => l.SellerId).Where(g => !g.Any(l => l.FreeShip))
+        .Sum(g => g.First().Rate1kg * (long)Math.Ceiling(g.Sum(l => l.Qty * l.Weight) / 1000.0));
 
     public long Subtotal(IEnumerable<Line> lines) => lines.Sum(l => (l.Price - l.Discount) * l.Qty);
 
@@ -197,7 +190,7 @@ public class Store
 
     public void Expire(Tx t)
     {
-        if (t.State is "ordered" or "confirming" && t.PayMethod != "rb-kleocoin" && t.OrderTime < DateTime.UtcNow.AddDays(-2))
+        if (t.State is "ordered" or "confirming" && t.OrderTime < DateTime.UtcNow.AddDays(-2))
         {
             t.State = "expired";
             foreach (var l in LinesOf(t)) { TakeStock(l, -1); l.Progress = -2; }
