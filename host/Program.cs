@@ -51,9 +51,7 @@ public static class Host
 			case "": return "";
 			case "load":
 				string scene = Next(ref rest);
-				var all = GameObject.Find("All_Controller");
-				if (all) all.GetComponent<All_Controller>().PushScene(scene, rest);
-				else Application.LoadLevel(scene);
+				GameObject.Find("All_Controller").GetComponent<All_Controller>().PushScene(scene, rest);
 				break;
 			case "type":
 				string field = Next(ref rest);

@@ -2,8 +2,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Globalization;
-using System.Reflection;
 
 namespace Boo.Lang
 {
@@ -53,31 +51,11 @@ namespace Boo.Lang.Runtime
 
         public static string op_Addition(string lhs, object rhs) => string.Concat(lhs, rhs);
 
-        public static bool EqualityOperator(object lhs, object rhs)
-        {
-            if (ReferenceEquals(lhs, rhs)) return true;
-            if (lhs == null || rhs == null) return false;
-            if (IsNumber(lhs) && IsNumber(rhs))
-                return Convert.ToDouble(lhs, CultureInfo.InvariantCulture) == Convert.ToDouble(rhs, CultureInfo.InvariantCulture);
-            return lhs.Equals(rhs);
-        }
+        // The app compares strings only.
+        public static bool EqualityOperator(object lhs, object rhs) => Equals(lhs, rhs);
 
-        // Converts a value to the given type: as is, through a user-defined conversion, or through IConvertible.
-        public static object Coerce(object value, Type toType)
-        {
-            if (value == null || toType.IsInstanceOfType(value)) return value;
-            foreach (var t in new[] { value.GetType(), toType })
-                foreach (var m in t.GetMethods(BindingFlags.Public | BindingFlags.Static))
-                    if ((m.Name == "op_Implicit" || m.Name == "op_Explicit") && m.ReturnType == toType
-                        && m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType.IsInstanceOfType(value))
-                        return m.Invoke(null, new[] { value });
-            if (value is IConvertible && typeof(IConvertible).IsAssignableFrom(toType))
-                return Convert.ChangeType(value, toType, CultureInfo.InvariantCulture);
-            throw new InvalidCastException("Cannot coerce " + value.GetType() + " to " + toType);
-        }
-
-        private static bool IsNumber(object o) =>
-            o is sbyte || o is byte || o is short || o is ushort || o is int || o is uint
-            || o is long || o is ulong || o is float || o is double || o is decimal;
+        // A value passes as is when it already has the type (the app coerces Transforms to Transform).
+        public static object Coerce(object value, Type toType) =>
+            value == null || toType.IsInstanceOfType(value) ? value : throw new InvalidCastException("Cannot coerce " + value.GetType() + " to " + toType);
     }
 }

@@ -25,7 +25,6 @@ namespace Holoville.HOTween
             internal object end, start, to;
             internal bool relative;
             internal PropertyInfo property;
-            internal FieldInfo field;
         }
     }
 
@@ -107,31 +106,17 @@ namespace Holoville.HOTween
             }
         }
 
-        // Finds the public instance property or field and takes the start value; false if it cannot be tweened.
+        // Finds the public instance property of the end value's type and takes the start value; false if it cannot be tweened.
         private static bool Setup(object target, Tweener.Prop p)
         {
-            var type = target.GetType();
-            p.property = type.GetProperty(p.name, BindingFlags.Public | BindingFlags.Instance);
-            if (p.property == null || !p.property.CanRead || !p.property.CanWrite) p.property = null;
-            if (p.property == null) p.field = type.GetField(p.name, BindingFlags.Public | BindingFlags.Instance);
-            Type memberType = p.property?.PropertyType ?? p.field?.FieldType;
-            if (memberType == null || p.end == null) return false;
-            object end = p.end;
-            if (end.GetType() != memberType)
-            {
-                try { end = Convert.ChangeType(end, memberType); }
-                catch (Exception) { return false; }
-            }
-            p.start = p.property != null ? p.property.GetValue(target) : p.field.GetValue(target);
-            p.to = p.relative ? Add(p.start, end) : end;
+            p.property = target.GetType().GetProperty(p.name, BindingFlags.Public | BindingFlags.Instance);
+            if (p.property == null || !p.property.CanWrite || p.end == null || p.end.GetType() != p.property.PropertyType) return false;
+            p.start = p.property.GetValue(target);
+            p.to = p.relative ? Add(p.start, p.end) : p.end;
             return true;
         }
 
-        private static void Set(object target, Tweener.Prop p, object value)
-        {
-            if (p.property != null) p.property.SetValue(target, value);
-            else p.field.SetValue(target, value);
-        }
+        private static void Set(object target, Tweener.Prop p, object value) => p.property.SetValue(target, value);
 
         private static float L(float a, float b, float k) => a + (b - a) * k;
 
@@ -146,16 +131,8 @@ namespace Holoville.HOTween
             }
         }
 
-        private static object Add(object a, object b)
-        {
-            switch (a)
-            {
-                case Vector2 u: { var v = (Vector2)b; return new Vector2(u.x + v.x, u.y + v.y); }
-                case Vector3 u: { var v = (Vector3)b; return new Vector3(u.x + v.x, u.y + v.y, u.z + v.z); }
-                case Color u: { var v = (Color)b; return new Color(u.r + v.r, u.g + v.g, u.b + v.b, u.a + v.a); }
-                default: return b;
-            }
-        }
+        // Only a Vector2 is tweened relatively (Search's header).
+        private static object Add(object a, object b) => a is Vector2 u && b is Vector2 v ? new Vector2(u.x + v.x, u.y + v.y) : b;
 
         private static float Ease(EaseType ease, float t)
         {

@@ -15,7 +15,7 @@ public class ImagePicker : MonoBehaviour
 		yield return null;
 		string file = Settings.Get("PICKER_IMAGE", "");
 		var texture = new Texture2D(640, 480, TextureFormat.RGBA32, false);
-		texture.LoadImage(file.Length > 0 ? File.ReadAllBytes(file) : Texture2D.BlankPng(640, 480));
+		if (file.Length > 0) texture.LoadImage(File.ReadAllBytes(file));
 		Debug.Log("[picker] " + source + " picture " + texture.width + "x" + texture.height);
 		gameObject.SendMessage("AssignToTakenPhotoImage", texture);
 	}

@@ -68,7 +68,7 @@ namespace UnityEngine
 		}
 
 		// A white picture of the texture's size, for a texture that was never given an image.
-		internal static byte[] BlankPng(int width, int height)
+		static byte[] BlankPng(int width, int height)
 		{
 			width = Math.Max(1, width);
 			height = Math.Max(1, height);

@@ -52,13 +52,10 @@ namespace UnityStandIn
 		// An active object by name or path ("Login_Controller", "Login/Login_Controller"); nothing is created.
 		public static GameObject Find(string path) => Runtime.FindObject(path, false);
 
-		public static string TextOf(string path)
-		{
-			var go = Find(path);
-			if (go == null) return null;
-			var input = go.components.OfType<InputField>().FirstOrDefault();
-			return input != null ? input.text : go.components.OfType<Text>().FirstOrDefault()?.text;
-		}
+		public static string TextOf(string path) => Find(path) is GameObject go ? TextIn(go) : null;
+
+		// What an object shows: its input field's text, else its Text's.
+		static string TextIn(GameObject go) => go.components.OfType<InputField>().FirstOrDefault()?.text ?? go.components.OfType<Text>().FirstOrDefault()?.text;
 
 		// What a button's onClick does: call the named public method on the object's components.
 		public static object Tap(string path, string method, string argument = null)
@@ -111,7 +108,7 @@ namespace UnityStandIn
 			if (path == null) result.AppendLine("scene: " + Application.loadedLevelName + "; roots: " + string.Join(", ", Runtime.roots.Select(r => r.name + (r.activeSelf ? "" : " (hidden)"))));
 			foreach (var go in start.SelectMany(r => r.transform.Descendants(false)))
 			{
-				string text = go.components.OfType<InputField>().FirstOrDefault()?.text ?? go.components.OfType<Text>().FirstOrDefault()?.text;
+				string text = TextIn(go);
 				if (!string.IsNullOrEmpty(text)) result.AppendLine(PathOf(go) + " = " + text.Replace("\n", "\\n"));
 			}
 			return result.ToString();

@@ -110,14 +110,7 @@ namespace UnityEngine
 		{
 			bool received = false;
 			foreach (var c in components.OfType<MonoBehaviour>().ToList())
-			{
-				var method = Runtime.FindMethod(c.GetType(), methodName, value == null ? -1 : 1);
-				if (method == null) continue;
-				received = true;
-				object[] args = method.GetParameters().Length == 0 ? null : new[] { value };
-				object result = method.Invoke(c, args);
-				if (result is IEnumerator routine) c.StartCoroutine(routine);
-			}
+				received |= Runtime.Call(c, methodName, value == null ? -1 : 1, value);
 			if (!received) Debug.Log("SendMessage " + methodName + " has no receiver! (" + name + ")");
 		}
 	}

@@ -98,13 +98,17 @@ namespace UnityEngine
 
 		static bool IsScene(string name) => table.ValueKind == JsonValueKind.Object && table.TryGetProperty(name, out _);
 
+		static IEnumerable<Type> LoadedTypes() => AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic)
+			.SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null); } });
+
+		// The component of type t on go, added if there is none.
+		static Component Need(GameObject go, Type t) => go.components.FirstOrDefault(t.IsInstanceOfType) ?? go.AddComponent(t);
+
 		static bool IsAppType(Type t) => typeof(MonoBehaviour).IsAssignableFrom(t) && t.Assembly != engine;
 
 		static bool CanCreate(string name)
 		{
-			appClasses ??= new HashSet<string>(AppDomain.CurrentDomain.GetAssemblies().Where(a => a != engine && !a.IsDynamic)
-				.SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null); } })
-				.Where(IsAppType).Select(t => t.Name));
+			appClasses ??= new HashSet<string>(LoadedTypes().Where(IsAppType).Select(t => t.Name));
 			return name.Length > 0 && !appClasses.Contains(name) && !IsScene(name);
 		}
 
@@ -191,7 +195,8 @@ namespace UnityEngine
 		{
 			frame++;
 			var behaviours = Active().SelectMany(go => go.components.OfType<MonoBehaviour>()).Where(b => b.enabled && !b.destroyed).ToList();
-			foreach (var b in behaviours.Where(b => !b.started))
+			// Start waits while an earlier Start of this frame has hidden the object, as in Unity.
+			foreach (var b in behaviours.Where(b => !b.started && !b.destroyed && b.gameObject.activeInHierarchy))
 			{
 				b.started = true;
 				Call(b, "Start");
@@ -210,15 +215,17 @@ namespace UnityEngine
 			time += FrameTime;
 		}
 
-		static void Call(MonoBehaviour b, string name)
+		// Calls a message method (argCount as FindMethod takes it); an error is logged, and the caller goes on.
+		internal static bool Call(MonoBehaviour b, string name, int argCount = 0, object value = null)
 		{
-			var method = FindMethod(b.GetType(), name, 0);
-			if (method == null) return;
+			var method = FindMethod(b.GetType(), name, argCount);
+			if (method == null) return false;
 			try
 			{
-				if (method.Invoke(b, null) is IEnumerator routine) b.StartCoroutine(routine);
+				if (method.Invoke(b, method.GetParameters().Length == 0 ? null : new[] { value }) is IEnumerator routine) b.StartCoroutine(routine);
 			}
 			catch (Exception e) { Report(e); }
+			return true;
 		}
 
 		// ---- coroutines ----
@@ -238,7 +245,7 @@ namespace UnityEngine
 			return r.handle;
 		}
 
-		internal static bool Busy => pendingLevels.Count > 0 || routines.Any(r => !r.handle.done && r.wait is WWW);
+		internal static bool Busy => routines.Any(r => !r.handle.done && r.wait is WWW);
 
 		static bool Ready(Routine r)
 		{
@@ -391,7 +398,7 @@ namespace UnityEngine
 				else if (t.IsArray) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
 				else if (!blankObjects) continue;
 				else if (t == typeof(GameObject)) f.SetValue(c, Child(c, f.Name));
-				else if (typeof(Component).IsAssignableFrom(t) && !IsAppType(t) && !t.IsAbstract) f.SetValue(c, Child(c, f.Name).GetComponent(t) ?? Child(c, f.Name).AddComponent(t));
+				else if (typeof(Component).IsAssignableFrom(t) && !IsAppType(t) && !t.IsAbstract) f.SetValue(c, Need(Child(c, f.Name), t));
 				else if (t == typeof(Sprite)) f.SetValue(c, Sprite.Blank(f.Name));
 				else if (t == typeof(Texture2D)) f.SetValue(c, new Texture2D(1, 1, TextureFormat.RGBA32, false));
 			}
@@ -426,7 +433,7 @@ namespace UnityEngine
 				{
 					if (part.Name == "$active") go.activeSelfFlag = part.Value.GetBoolean();
 					else if (part.Name == "$prefab") go.isPrefab = part.Value.GetBoolean();
-					else if (ComponentType(part.Name) is Type type) filled.Add((go.components.FirstOrDefault(type.IsInstanceOfType) ?? go.AddComponent(type), part.Value));
+					else if (ComponentType(part.Name) is Type type) filled.Add((Need(go, type), part.Value));
 					else Write("[engine] unknown component " + part.Name + " in scene " + name);
 				}
 			}
@@ -445,9 +452,7 @@ namespace UnityEngine
 		internal static Type ComponentType(string name)
 		{
 			if (!types.TryGetValue(name, out var type))
-				types[name] = type = AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic)
-					.SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null); } })
-					.FirstOrDefault(t => (t.Name == name || t.FullName == name) && typeof(Component).IsAssignableFrom(t) && !t.IsAbstract);
+				types[name] = type = LoadedTypes().FirstOrDefault(t => (t.Name == name || t.FullName == name) && typeof(Component).IsAssignableFrom(t) && !t.IsAbstract);
 			return type;
 		}
 
@@ -470,18 +475,16 @@ namespace UnityEngine
 				for (int i = 0; i < count; i++)
 					array.SetValue(items != null ? Value(items[i], element, owner, root, field)
 						: element == typeof(GameObject) ? Child(owner, field + " " + i)
-						: typeof(Component).IsAssignableFrom(element) ? Child(owner, field + " " + i).GetComponent(element) ?? Child(owner, field + " " + i).AddComponent(element)
+						: typeof(Component).IsAssignableFrom(element) ? Need(Child(owner, field + " " + i), element)
 						: element == typeof(string) ? "" : element.IsValueType ? Activator.CreateInstance(element) : null, i);
 				return array;
 			}
 			if (t == typeof(string)) return v.ValueKind == JsonValueKind.String ? text : v.GetRawText();
-			if (t.IsEnum) return Enum.Parse(t, text);
 			if (t.IsPrimitive) return Convert.ChangeType(text, t, System.Globalization.CultureInfo.InvariantCulture);
 			if (text.StartsWith("#"))
 			{
-				var go = text.StartsWith("#/") ? FindObject(text.Substring(1), false) : FindChild(root.transform, text.Substring(1), true, true).gameObject;
-				if (go == null || t == typeof(GameObject)) return go;
-				return go.components.FirstOrDefault(t.IsInstanceOfType) ?? go.AddComponent(t);
+				var go = FindChild(root.transform, text.Substring(1), true, true).gameObject;
+				return t == typeof(GameObject) ? go : Need(go, t);
 			}
 			if (t == typeof(Sprite)) return Sprite.Blank(text);
 			Write("[engine] cannot set " + field + " from " + v.GetRawText());

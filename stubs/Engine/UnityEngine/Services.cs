@@ -39,7 +39,6 @@ namespace UnityEngine
 	public sealed class PlayerPrefs
 	{
 		static Dictionary<string, JsonElement> values;
-		static string loadedFrom;
 
 		static string FilePath => Settings.Get("UNITY_PLAYERPREFS", Path.Combine(Application.persistentDataPath, "playerprefs.json"));
 
@@ -47,14 +46,10 @@ namespace UnityEngine
 		{
 			get
 			{
-				if (values == null || loadedFrom != FilePath)
-				{
-					loadedFrom = FilePath;
-					values = File.Exists(loadedFrom)
-						? JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(loadedFrom))
-						: new Dictionary<string, JsonElement>();
-				}
-				return values;
+				// Read once a run (Reload, at the host's start, reads the file again).
+				return values ??= File.Exists(FilePath)
+					? JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(FilePath))
+					: new Dictionary<string, JsonElement>();
 			}
 		}
 
