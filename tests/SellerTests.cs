@@ -1,6 +1,7 @@
 // Seller jobs: add a product from the camera (with shares), manage "Produk Saya", the e-mail gate, and products
 // pulled from Instagram, Twitter and Facebook.
 using System;
+using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -179,6 +180,33 @@ public class SellerTests
 		App.Shows(second);
 		lock (Store.Lock) Assert.Contains(Store.Tweets, t => t.Text.StartsWith(first + " "));
 		Assert.Equal("", Engine.Find("All_Controller").GetComponent<InstagramShare>().sharedText);
+	}
+
+	const string Ig = "tap Pull_Instagram_Controller ", IgStrip = "Canvas/Thumbnails/Thumbnail_Mask_", IgGroup = "Canvas/ScrollView/Content/Produk_";
+
+	// A new seller whose linked Instagram account holds these photos, on Pull Instagram.
+	static void PullInstagram(params string[] media)
+	{
+		var u = App.NewUser("Penjual Instagram");
+		lock (Store.Lock)
+		{
+			u.InstagramId = BackendReplacement.Store.NewId(); u.InstagramUsername = "ig_" + u.InstagramId; u.InstagramToken = "ig-token-" + u.InstagramId;
+			Store.Social.Add(new SocialAccount { Network = "instagram", Id = u.InstagramId, Username = u.InstagramUsername, Media = media.ToList() });
+		}
+		App.LogIn(u.Email);
+		App.Do("load \"Pull Instagram\"", "wait 1");
+	}
+
+	static string[] IgPhotos(int count) => Enumerable.Range(1, count).Select(i => $"ig-{i}.png").ToArray();
+
+	[Fact]
+	public void InstagramPhotoThatFailsToDownloadIsNotCached()
+	{
+		string gone = "ig-gone-" + Guid.NewGuid().ToString("N");
+		App.Start();
+		PullInstagram("ig-1.png", gone + ".png");
+		bool Cached(string media) => File.Exists(Path.Combine(Application.persistentDataPath, "Original_Instagram_" + media + ".jpg"));
+		Assert.Equal((true, false), (Cached("ig-1"), Cached(gone)));
 	}
 
 	[Fact]

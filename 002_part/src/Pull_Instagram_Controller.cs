@@ -158,6 +158,18 @@ public class Pull_Instagram_Controller : MonoBehaviour
 
                         yield return www;
 
+                        // A page the user has left gets no more photos; they would land in the slots
+                        // of the page shown now.
+                        if (startIdx != startIdxTopThumbnail)
+                            yield break;
+
+                        // A failed download leaves the slot as it was and caches nothing.
+                        if (!string.IsNullOrEmpty (www.error))
+                        {
+                            www.Dispose ();
+                            continue;
+                        }
+
                         // LoadImageIntoTexture resizes the texture to the image, so the 100x100
                         // size is replaced.
                         Texture2D thumbTexture = new Texture2D (100, 100, TextureFormat.RGBA32, false);
@@ -173,8 +185,7 @@ public class Pull_Instagram_Controller : MonoBehaviour
                         thumbnailImage [i - startIdx].GetComponent<Image> ().enabled = true;
 
                         var bytes = thumbTexture.EncodeToJPG ();
-                        // The cache is written after the photo is shown. A failed download still
-                        // writes whatever the texture holds.
+                        // The cache is written after the photo is shown.
                         File.WriteAllBytes (Application.persistentDataPath + "/" + "Original_Instagram_" + instagram_json ["data"] ["medias"] [i] ["id"].Value + ".jpg", bytes);
 
                         thumbTexture = null;
