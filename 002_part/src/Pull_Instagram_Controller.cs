@@ -261,6 +261,12 @@ public class Pull_Instagram_Controller : MonoBehaviour
     {
         for (int i = 0; i < 5; i++) 
         {
+            // The photo of the page left is shown nowhere else, so its texture and sprite are freed.
+            if (thumbnailImage[i].transform.GetChild(0).GetComponent<Image>().sprite != defaultSpriteForThumbnail)
+            {
+                Destroy(thumbnailImage[i].transform.GetChild(0).GetComponent<Image>().sprite.texture);
+                Destroy(thumbnailImage[i].transform.GetChild(0).GetComponent<Image>().sprite);
+            }
             thumbnailImage[i].transform.GetChild(0).GetComponent<Image>().sprite = defaultSpriteForThumbnail;
             resizeThumbnailObject (thumbnailImage [i], defaultSpriteForThumbnail.rect);
         }
