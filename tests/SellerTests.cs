@@ -200,6 +200,19 @@ public class SellerTests
 	static string[] IgPhotos(int count) => Enumerable.Range(1, count).Select(i => $"ig-{i}.png").ToArray();
 
 	[Fact]
+	public void InstagramStripShowsNextOnlyWhileMorePhotosFollow()
+	{
+		const string Next = "Canvas/Thumbnails/Next_Thumbnails";
+		App.Start();
+		PullInstagram(IgPhotos(5));
+		Assert.Null(Engine.Find(Next));
+		App.Start();
+		PullInstagram(IgPhotos(6));
+		App.Do(Ig + "OnNextClicked", Ig + "OnPrevClicked");
+		Assert.NotNull(Engine.Find(Next));
+	}
+
+	[Fact]
 	public void InstagramPhotoThatFailsToDownloadIsNotCached()
 	{
 		string gone = "ig-gone-" + Guid.NewGuid().ToString("N");

@@ -113,9 +113,9 @@ public class Pull_Instagram_Controller : MonoBehaviour
             instagram_json = SimpleJSON.JSON.Parse(instagram_www.text); 
             nextParameter = instagram_json["data"]["parameters"].Value;
 
-            // When fewer than five photos remain from the current start, the Next button is hidden
+            // When no more than five photos remain from the current start, the Next button is hidden
             // and the strip shifted to make up for it.
-            if(startIdxTopThumbnail + 5 > instagram_json["data"]["medias"].Count)
+            if(startIdxTopThumbnail + 5 >= instagram_json["data"]["medias"].Count)
             {
                 thumbnailImage[0].transform.parent.transform.parent.gameObject.GetComponent<RectTransform>().anchoredPosition = new Vector2(20, thumbnailImage[0].transform.parent.transform.parent.gameObject.GetComponent<RectTransform>().anchoredPosition.y);
                 thumbnailImage[0].transform.parent.transform.parent.transform.Find("Next_Thumbnails").gameObject.SetActive(false);
@@ -275,10 +275,12 @@ public class Pull_Instagram_Controller : MonoBehaviour
     public void OnPrevClicked()
     {
         // Going back from the second page (start 5) reaches the first page, where Prev is hidden.
+        // The page left lies after it, so Next shows on either branch.
         if(startIdxTopThumbnail == 5)
         {
             thumbnailImage[0].transform.parent.transform.parent.gameObject.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, thumbnailImage[0].transform.parent.transform.parent.gameObject.GetComponent<RectTransform>().anchoredPosition.y);
             thumbnailImage[0].transform.parent.transform.parent.transform.Find("Prev_Thumbnails").gameObject.SetActive(false);
+            thumbnailImage[0].transform.parent.transform.parent.transform.Find("Next_Thumbnails").gameObject.SetActive(true);
         }
         else
         {
@@ -305,7 +307,7 @@ public class Pull_Instagram_Controller : MonoBehaviour
         StartCoroutine(SetTopThumbnails(instagram_json, startIdxTopThumbnail));
 
         // Checked after the index moves forward, so Next hides on the last page.
-        if(startIdxTopThumbnail + 5 > instagram_json["data"]["medias"].Count)
+        if(startIdxTopThumbnail + 5 >= instagram_json["data"]["medias"].Count)
         {
             thumbnailImage[0].transform.parent.transform.parent.gameObject.GetComponent<RectTransform>().anchoredPosition = new Vector2(40, thumbnailImage[0].transform.parent.transform.parent.gameObject.GetComponent<RectTransform>().anchoredPosition.y);
             thumbnailImage[0].transform.parent.transform.parent.transform.Find("Next_Thumbnails").gameObject.SetActive(false);
