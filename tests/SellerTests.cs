@@ -199,6 +199,12 @@ public class SellerTests
 
 	static string[] IgPhotos(int count) => Enumerable.Range(1, count).Select(i => $"ig-{i}.png").ToArray();
 
+	static string Slot(string group, int mask) => $"{IgGroup}{group}/Produk_Thumbnails/Thumbnails_Mask_{mask}/Thumbnails";
+
+	static string[] StripToGroup(int photo, string slot) => new[] { $"{Ig}onThumbnailDown {IgStrip}{photo}/Thumbnail_Image", $"{Ig}OnThumbnailBelowDrop {slot}", $"{Ig}onThumbnailEndDrag {IgStrip}{photo}/Thumbnail_Image" };
+
+	static string[] GroupTo(string slot, string method, string target) => new[] { $"{Ig}OnThumbnailBelowDown {slot}", $"{Ig}{method} {target}" };
+
 	[Fact]
 	public void InstagramStripShowsNextOnlyWhileMorePhotosFollow()
 	{
@@ -220,6 +226,25 @@ public class SellerTests
 		PullInstagram("ig-1.png", gone + ".png");
 		bool Cached(string media) => File.Exists(Path.Combine(Application.persistentDataPath, "Original_Instagram_" + media + ".jpg"));
 		Assert.Equal((true, false), (Cached("ig-1"), Cached(gone)));
+	}
+
+	[Fact]
+	public void InstagramGroupsHoldEachPhotoOnceWithOneEmptyGroupBelow()
+	{
+		App.Start();
+		PullInstagram(IgPhotos(6));
+		// Photo 1 into group 1, back to the strip and into group 1 again: group 2 still waits below.
+		App.Do(StripToGroup(1, Slot("1_-1", 1)));
+		App.Do(GroupTo(Slot("1_-1_0", 1), "OnThumbnailDrop", IgStrip + "1/Thumbnail_Image"));
+		App.Do(StripToGroup(1, Slot("1_-1", 1)));
+		Assert.DoesNotContain("PRODUK #3", App.Screen);
+
+		// Group 1 filled; its fifth photo moves to group 2 and leaves its slot.
+		foreach (var (photo, group) in new[] { (2, "1_-1_0"), (3, "1_-1_0_1"), (4, "1_-1_0_1_2"), (5, "1_-1_0_1_2_3") })
+			App.Do(StripToGroup(photo, Slot(group, photo)));
+		App.Do(GroupTo(Slot("1_-1_0_1_2_3_4", 5), "OnThumbnailBelowDrop", Slot("2_-1", 1)));
+		Assert.Equal(Engine.Find("Pull_Instagram_Controller").GetComponent<Pull_Instagram_Controller>().defaultSpriteForThumbnail,
+			Engine.Find(Slot("1_-1_0_1_2_3", 5) + "/Image").GetComponent<Image>().sprite);
 	}
 
 	[Fact]

@@ -563,9 +563,9 @@ public class Pull_Instagram_Controller : MonoBehaviour
                     // what OnThumbnailDrop later parses.
                     produkThumbnail [(5*(int.Parse(splitString[1])-1))+last_index].transform.GetChild (0).GetComponent<Image> ().sprite.name = string.Empty + (itemIdx + (startIdxTopThumbnail-1));
 
-                    // Runs only when last_index is 0, which is the first photo in a group, so each
-                    // group that gets used opens one fresh empty group below it.
-                    if (((last_index+1) % 5) == 1) 
+                    // Runs only when last_index is 0 in the last group, which is the first photo
+                    // there, so one fresh empty group always waits below the used ones.
+                    if (((last_index+1) % 5) == 1 && int.Parse(splitString[1]) == produkShowedIndex) 
                     {
                         //instantiate thumbnail produk
 
@@ -638,9 +638,9 @@ public class Pull_Instagram_Controller : MonoBehaviour
                     string[] arr_ = selectedThumbnail.transform.parent.gameObject.name.Split(new char[] {'_'});
                     int item_idx = int.Parse(arr_[2]);
                 
-                    // A photo moved between groups can also open a new group when it is the target
-                    // group's first photo.
-                    if (((last_index+1) % 5) == 1) 
+                    // A photo moved between groups can also open a new group when it is the first
+                    // photo of the last group.
+                    if (((last_index+1) % 5) == 1 && int.Parse(splitString[1]) == produkShowedIndex) 
                     {
                         //instantiate thumbnail produk
 
@@ -696,6 +696,15 @@ public class Pull_Instagram_Controller : MonoBehaviour
                             selectedThumbnail.transform.parent.transform.parent.gameObject.transform.Find ("Thumbnails_Mask_" + (i)).gameObject.transform.Find ("Thumbnails").GetComponent<Image> ().enabled = false;
                         }
                     }
+
+                    // The group's old last slot is empty after the shift. In a full group no later
+                    // slot brings the default sprite into it, so it is cleared here.
+                    thumbnailObjectToSet = selectedThumbnail.transform.parent.transform.parent.gameObject.transform.Find ("Thumbnails_Mask_" + (int.Parse(arr[arr.Length-1])+1)).gameObject.transform.Find ("Thumbnails").gameObject;
+                    thumbnailObjectToSet.transform.GetChild(0).GetComponent<Image> ().sprite = defaultSpriteForThumbnail;
+                    resizeThumbnailObject (thumbnailObjectToSet, defaultSpriteForThumbnail.rect);
+                    thumbnailObjectToSet.transform.GetChild(0).GetComponent<Image> ().enabled = false;
+                    thumbnailObjectToSet.GetComponent<Image> ().enabled = false;
+                    thumbnailObjectToSet = null;
                 }
             }
             else
