@@ -205,6 +205,8 @@ public class SellerTests
 
 	static string[] GroupTo(string slot, string method, string target) => new[] { $"{Ig}OnThumbnailBelowDown {slot}", $"{Ig}{method} {target}" };
 
+	static bool OnStrip(int photo) => Engine.Find($"{IgStrip}{photo}/Thumbnail_Image").GetComponent<Image>().enabled;
+
 	[Fact]
 	public void InstagramStripShowsNextOnlyWhileMorePhotosFollow()
 	{
@@ -245,6 +247,34 @@ public class SellerTests
 		App.Do(GroupTo(Slot("1_-1_0_1_2_3_4", 5), "OnThumbnailBelowDrop", Slot("2_-1", 1)));
 		Assert.Equal(Engine.Find("Pull_Instagram_Controller").GetComponent<Pull_Instagram_Controller>().defaultSpriteForThumbnail,
 			Engine.Find(Slot("1_-1_0_1_2_3", 5) + "/Image").GetComponent<Image>().sprite);
+	}
+
+	[Fact]
+	public void InstagramPhotoSwappedIntoAGroupLeavesTheStripAndGoesBack()
+	{
+		App.Start();
+		PullInstagram(IgPhotos(6));
+		App.Do(StripToGroup(1, Slot("1_-1", 1)));
+		// Photo 2 dropped on photo 1 in group 1: they swap, and the strip, shown again, lists photo 1 only.
+		App.Do(StripToGroup(2, Slot("1_-1_0", 1)));
+		App.Do(Ig + "OnNextClicked", Ig + "OnPrevClicked");
+		Assert.Equal((true, false), (OnStrip(1), OnStrip(2)));
+		App.Do(GroupTo(Slot("1_-1_0", 1), "OnThumbnailDrop", IgStrip + "2/Thumbnail_Image"));
+		Assert.True(OnStrip(2));
+		Assert.NotNull(Engine.Find(IgGroup + "1_-1"));
+	}
+
+	[Fact]
+	public void InstagramPhotoSwappedBackToTheStripKeepsItsIndex()
+	{
+		App.Start();
+		PullInstagram(IgPhotos(6));
+		App.Do(StripToGroup(1, Slot("1_-1", 1)));
+		// Photo 1, swapped out to the strip's second slot, goes on into group 2.
+		App.Do(StripToGroup(2, Slot("1_-1_0", 1)));
+		App.Do(StripToGroup(2, Slot("2_-1", 1)));
+		App.Do(Ig + "OnNextClicked", Ig + "OnPrevClicked");
+		Assert.Equal((false, false), (OnStrip(1), OnStrip(2)));
 	}
 
 	[Fact]

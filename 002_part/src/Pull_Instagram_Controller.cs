@@ -506,8 +506,8 @@ public class Pull_Instagram_Controller : MonoBehaviour
             return;
 
         // A last slot index of 4 means all five slots (0–4) are full, so the group takes no more
-        // photos.
-        if(int.Parse(splitString[splitString.Length-1]) == 4)
+        // photos; a drop onto a filled slot still swaps or reorders.
+        if(int.Parse(splitString[splitString.Length-1]) == 4 && objectThumbnail.transform.GetChild(0).GetComponent<Image>().sprite == defaultSpriteForThumbnail)
             return;
 
         print ("Dropped di produk ke-" + splitString[1] + " dengan nama "+ droppedProduk.name);
@@ -552,6 +552,9 @@ public class Pull_Instagram_Controller : MonoBehaviour
                     string[] arr = selectedThumbnail.transform.parent.gameObject.name.Split(new char[] {'_'});
 
                     int itemIdx = int.Parse(arr[2]);
+                    // A photo that came to the strip by a swap keeps the index its sprite name holds.
+                    if (produkThumbnail [(5*(int.Parse(splitString[1])-1))+last_index].transform.GetChild (0).GetComponent<Image> ().sprite.name != string.Empty)
+                        itemIdx = int.Parse(produkThumbnail [(5*(int.Parse(splitString[1])-1))+last_index].transform.GetChild (0).GetComponent<Image> ().sprite.name) - (startIdxTopThumbnail-1);
 
                     // The stored index is the position in "medias". Slot numbers are 1-based, so
                     // slot 3 on the page starting at 5 gives 3+5-1 = 7. CheckAlreadyDraggedOrNot
@@ -711,13 +714,23 @@ public class Pull_Instagram_Controller : MonoBehaviour
             {
                 print ("Swap Picture!");
 
-                // Swaps the sprites of the two slots, so no photo is lost or duplicated. Names and
-                // alreadyDroppedThumbnail stay the same.
+                // Swaps the sprites of the two slots, so no photo is lost or duplicated.
                 Sprite tempSprite = objectThumbnail.transform.GetChild(0).GetComponent<Image>().sprite;
 
                 spriteToSet = selectedThumbnail.transform.GetChild(0).GetComponent<Image>().sprite;
                 objectThumbnail.transform.GetChild(0).GetComponent<Image>().sprite = spriteToSet;
                 resizeThumbnailObject (objectThumbnail, spriteToSet.rect);
+
+                // A photo from the top strip joins the group and the group's photo goes back to the
+                // strip, so alreadyDroppedThumbnail and the sprite name change as in a drop and a
+                // return. A strip photo without a name still sits at its own slot.
+                if (selectedThumbnail.transform.parent.transform.parent.transform.parent.gameObject.name == "Canvas")
+                {
+                    if (spriteToSet.name == string.Empty)
+                        spriteToSet.name = string.Empty + (int.Parse(selectedThumbnail.transform.parent.gameObject.name.Split(new char[] {'_'})[2]) + (startIdxTopThumbnail-1));
+                    alreadyDroppedThumbnail.Add(spriteToSet.name);
+                    RemoveFromArray(int.Parse(tempSprite.name));
+                }
 
                 spriteToSet = null;
 
