@@ -102,22 +102,24 @@ public class Pull_Facebook_Album_Controller : MonoBehaviour
 			else
 			{
 				GameObject button = defaultThumbnail.transform.parent.gameObject.transform.Find(((("Thumbnail_" + (j + 1)) + "_") + facebook_json["data"]["albums"][j]["id"].Value)).gameObject.transform.Find("Button").gameObject;
-				((Image)button.GetComponent(typeof(Image))).sprite = Sprite.Create(getThumbnail.texture, new Rect(0, 0, getThumbnail.texture.width, getThumbnail.texture.height), new Vector2(0.5f, 0.5f));
+				Texture2D albumTexture = getThumbnail.texture;
+				((Image)button.GetComponent(typeof(Image))).sprite = Sprite.Create(albumTexture, new Rect(0, 0, albumTexture.width, albumTexture.height), new Vector2(0.5f, 0.5f));
 				RectTransform buttonRect = ((RectTransform)button.GetComponent(typeof(RectTransform)));
-				if (getThumbnail.texture.width >= getThumbnail.texture.height)
+				if (albumTexture.width >= albumTexture.height)
 				{
 					Vector2 size = buttonRect.sizeDelta;
-					size.x = ((getThumbnail.texture.width * 1f) / (getThumbnail.texture.height * 1f)) * 320;
+					size.x = ((albumTexture.width * 1f) / (albumTexture.height * 1f)) * 320;
 					buttonRect.sizeDelta = size;
 				}
 				else
 				{
 					Vector2 size = buttonRect.sizeDelta;
-					size.y = ((getThumbnail.texture.height * 1f) / (getThumbnail.texture.width * 1f)) * 320;
+					size.y = ((albumTexture.height * 1f) / (albumTexture.width * 1f)) * 320;
 					buttonRect.sizeDelta = size;
 				}
 				print("Sukses!");
 			}
+			getThumbnail.Dispose();
 			j++;
 		}
 	}
