@@ -1,6 +1,8 @@
 // Seller jobs: add a product from the camera (with shares), manage "Produk Saya", the e-mail gate, and products
 // pulled from Instagram, Twitter and Facebook.
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -201,5 +203,61 @@ public class SellerTests
 			"tap Pull_Facebook_Controller OnImportFotoClicked");
 		Assert.Equal(320, Engine.Find(Socmed).GetComponent<Add_Product_Socmed_Controller>().takenImage[0].texture.width);
 		Assert.Null(Engine.Find(Socmed + "/Share/Facebook_Base_Button"));
+	}
+
+	// Seven pictures on the social stand-in; the seventh (on the second page) has no image file yet, so its download fails.
+	static List<string> SevenMedia(string prefix)
+	{
+		var files = Enumerable.Range(1, 7).Select(k => $"{prefix}-{Guid.NewGuid().ToString("N").Substring(0, 8)}-{k}.png").ToList();
+		lock (Store.Lock) foreach (var f in files.Take(6)) Store.Images["social/" + f] = Png.Make(320, 320, f);
+		return files;
+	}
+
+	// Next to the last page and back (Next shows again); the failed picture is not cached and is fetched on the next
+	// visit. Then the first page's five photos fill group 1 and its first photo moves to group 2: group 1's fifth slot empties.
+	static void PageAndRegroup(string controller, string network, List<string> files, Sprite blank)
+	{
+		const string Next = "Canvas/Thumbnails/Next_Thumbnails", Content = "Canvas/ScrollView/Content/";
+		string failed = Path.Combine(Application.persistentDataPath, $"Original_{network}_{Path.GetFileNameWithoutExtension(files[6])}.jpg");
+		App.Do($"tap {controller} OnNextClicked");
+		Assert.Null(Engine.Find(Next));
+		Assert.False(File.Exists(failed));
+		App.Do($"tap {controller} OnPrevClicked");
+		Assert.NotNull(Engine.Find(Next));
+		lock (Store.Lock) Store.Images["social/" + files[6]] = Png.Make(320, 320, files[6]);
+		App.Do($"tap {controller} OnNextClicked", $"tap {controller} OnPrevClicked");
+		Assert.True(File.Exists(failed));
+		string full = "Produk_1_-1";
+		for (int k = 1; k <= 5; k++, full += "_" + (k - 2))
+			App.Do($"tap {controller} onThumbnailDown Canvas/Thumbnails/Thumbnail_Mask_{k}/Thumbnail_Image",
+				$"tap {controller} OnThumbnailBelowDrop {Content}{full}/Produk_Thumbnails/Thumbnails_Mask_{k}/Thumbnails");
+		App.Do($"tap {controller} OnThumbnailBelowDown {Content}{full}/Produk_Thumbnails/Thumbnails_Mask_1/Thumbnails",
+			$"tap {controller} OnThumbnailBelowDrop {Content}Produk_2_-1/Produk_Thumbnails/Thumbnails_Mask_1/Thumbnails");
+		Assert.Same(blank, Engine.Find($"{Content}Produk_1_-1_0_1_2_3/Produk_Thumbnails/Thumbnails_Mask_5/Thumbnails/Image").GetComponent<Image>().sprite);
+	}
+
+	[Fact]
+	public void TwitterMediaPageBackAndForthAndLeaveAFullGroup()
+	{
+		App.Start();
+		var files = SevenMedia("tw");
+		string name = "tw_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+		lock (Store.Lock) Store.Social.Add(new SocialAccount { Network = "twitter", Id = name, Username = name, Media = files });
+		LoginAsSeller();
+		App.WithSetting("TWITTER_SCREEN_NAME", name, () => App.Do("tap Add_Button ShowToggledMenu", "tap Home_Controller OnPullTwitterClicked", "wait 1"));
+		PageAndRegroup("Pull_Twitter_Controller", "Twitter", files, Engine.Find("Pull_Twitter_Controller").GetComponent<Pull_Twitter_Controller>().defaultSpriteForThumbnail);
+	}
+
+	[Fact]
+	public void FacebookMediaPageBackAndForthAndLeaveAFullGroup()
+	{
+		App.Start();
+		var album = new FbAlbum { Id = "12" + DateTime.UtcNow.Ticks, Name = "Album Uji", FbId = "100000000000001", Token = "fb-token-100000000000001", Photos = SevenMedia("fb") };
+		int number;
+		lock (Store.Lock) { Store.FbAlbums.Add(album); number = Store.FbAlbums.Count(a => (a.FbId == album.FbId || a.Token == album.Token) && a.Photos.Count > 0); }
+		LoginAsSeller();
+		App.Do("tap Add_Button ShowToggledMenu", "tap Home_Controller OnPullFacebookClicked", "wait 1",
+			$"tap Pull_Facebook_Album_Controller OnThumbnailClicked Thumbnail_{number}_{album.Id}/Button");
+		PageAndRegroup("Pull_Facebook_Controller", "Facebook", album.Photos, Engine.Find("Pull_Facebook_Controller").GetComponent<Pull_Facebook_Controller>().defaultSpriteForThumbnail);
 	}
 }

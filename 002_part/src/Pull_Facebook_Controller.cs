@@ -115,7 +115,7 @@ public class Pull_Facebook_Controller : UnityEngine.MonoBehaviour
 			UnityEngine.RectTransform thumbnailsRect = thumbnailsContainer.GetComponent<UnityEngine.RectTransform>();
 			// Next is hidden when this page reaches the end of medias. The row's x offset (0, 20
 			// or 40) follows which arrows are showing.
-			if (this.startIdxTopThumbnail + 5 > this.facebook_json["data"]["medias"].Count)
+			if (this.startIdxTopThumbnail + 5 >= this.facebook_json["data"]["medias"].Count)
 			{
 				UnityEngine.Vector2 position = thumbnailsRect.anchoredPosition;
 				position.x = 20;
@@ -164,6 +164,18 @@ public class Pull_Facebook_Controller : UnityEngine.MonoBehaviour
 				{
 					UnityEngine.WWW www = new UnityEngine.WWW((string)facebook_json["data"]["medias"][i]["url"]);
 					yield return www;
+					// After a page change the slots belong to the new page's coroutine.
+					if (startIdx != this.startIdxTopThumbnail)
+					{
+						www.Dispose();
+						yield break;
+					}
+					// A failed download leaves the slot as it is and caches nothing.
+					if (!string.IsNullOrEmpty(www.error))
+					{
+						www.Dispose();
+						continue;
+					}
 					// The 100x100 size is only a starting value; LoadImageIntoTexture resizes the
 					// texture to the image.
 					UnityEngine.Texture2D thumbTexture = new UnityEngine.Texture2D(100, 100, UnityEngine.TextureFormat.RGBA32, false);
@@ -279,6 +291,7 @@ public class Pull_Facebook_Controller : UnityEngine.MonoBehaviour
 			position.x = 0;
 			thumbnailsRect.anchoredPosition = position;
 			thumbnailsContainer.Find("Prev_Thumbnails").gameObject.SetActive(false);
+			thumbnailsContainer.Find("Next_Thumbnails").gameObject.SetActive(true);
 		}
 		else
 		{
@@ -303,9 +316,9 @@ public class Pull_Facebook_Controller : UnityEngine.MonoBehaviour
 		this.ResetAllTopThumbnails();
 		this.startIdxTopThumbnail += 5;
 		this.StartCoroutine_Auto(this.SetTopThumbnails(this.facebook_json, this.startIdxTopThumbnail));
-		// This is checked after the step: the new page is the last one when fewer than five medias
-		// lie beyond its start.
-		if (this.startIdxTopThumbnail + 5 > this.facebook_json["data"]["medias"].Count)
+		// This is checked after the step: the new page is the last one when at most five medias
+		// lie from its start on.
+		if (this.startIdxTopThumbnail + 5 >= this.facebook_json["data"]["medias"].Count)
 		{
 			UnityEngine.Vector2 lastPosition = thumbnailsRect.anchoredPosition;
 			lastPosition.x = 40;
@@ -659,6 +672,12 @@ public class Pull_Facebook_Controller : UnityEngine.MonoBehaviour
 							currentFrame.GetComponent<UnityEngine.UI.Image>().enabled = false;
 						}
 					}
+					// The fifth slot has no later slot to take from, so it is emptied.
+					UnityEngine.Transform fifthFrame = sourceThumbnails.Find("Thumbnails_Mask_5").Find("Thumbnails");
+					fifthFrame.GetChild(0).GetComponent<UnityEngine.UI.Image>().sprite = this.defaultSpriteForThumbnail;
+					fifthFrame.GetChild(0).GetComponent<UnityEngine.RectTransform>().sizeDelta = new UnityEngine.Vector2(120f, 120f);
+					fifthFrame.GetChild(0).GetComponent<UnityEngine.UI.Image>().enabled = false;
+					fifthFrame.GetComponent<UnityEngine.UI.Image>().enabled = false;
 				}
 			}
 			else

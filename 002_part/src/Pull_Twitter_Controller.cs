@@ -118,7 +118,7 @@ public class Pull_Twitter_Controller : MonoBehaviour
 				nextParameter = twitter_json["data"]["parameters"].Value;
 				// With five or fewer photos there is no next page, so the Next button is hidden
 				// and the strip moves right by 20.
-				if (startIdxTopThumbnail+5 > twitter_json["data"]["medias"].Count){
+				if (startIdxTopThumbnail+5 >= twitter_json["data"]["medias"].Count){
 					RectTransform thumbnailsRect = thumbnailImage[0].transform.parent.transform.parent.gameObject.GetComponent<RectTransform>();
 					Vector2 thumbnailsPos = thumbnailsRect.anchoredPosition;
 					thumbnailsPos.x = 20;
@@ -168,6 +168,16 @@ public class Pull_Twitter_Controller : MonoBehaviour
 					    // The coroutine waits for the download to finish before it reads the
 					    // image.
 					    yield return www;
+					    // After a page change the slots belong to the new page's coroutine.
+					    if(startIdx != startIdxTopThumbnail){
+					    	www.Dispose();
+					    	yield break;
+					    }
+					    // A failed download leaves the slot as it is and caches nothing.
+					    if(!string.IsNullOrEmpty(www.error)){
+					    	www.Dispose();
+					    	continue;
+					    }
 					    //Create empty texture buat di load disini
 				        thumbTexture = new Texture2D(100, 100, TextureFormat.RGBA32, false);
 				        //Load image yang di get ke Texture2D
@@ -273,6 +283,7 @@ public class Pull_Twitter_Controller : MonoBehaviour
 			thumbnailsPos.x = 0;
 			thumbnailsRect.anchoredPosition = thumbnailsPos;
 			thumbnailImage[0].transform.parent.transform.parent.transform.Find("Prev_Thumbnails").gameObject.SetActive(false);	
+			thumbnailImage[0].transform.parent.transform.parent.transform.Find("Next_Thumbnails").gameObject.SetActive(true);
 		}
 		else{
 			RectTransform thumbnailsRect = thumbnailImage[0].transform.parent.transform.parent.gameObject.GetComponent<RectTransform>();
@@ -300,7 +311,7 @@ public class Pull_Twitter_Controller : MonoBehaviour
 		StartCoroutine(SetTopThumbnails(twitter_json,startIdxTopThumbnail));
 		
 		// This check runs after the increment, so it tests whether the new page is the last one.
-		if (startIdxTopThumbnail+5 > twitter_json["data"]["medias"].Count){
+		if (startIdxTopThumbnail+5 >= twitter_json["data"]["medias"].Count){
 			RectTransform lastThumbnailsRect = thumbnailImage[0].transform.parent.transform.parent.gameObject.GetComponent<RectTransform>();
 			Vector2 lastThumbnailsPos = lastThumbnailsRect.anchoredPosition;
 			lastThumbnailsPos.x = 40;
@@ -633,6 +644,13 @@ public class Pull_Twitter_Controller : MonoBehaviour
 							selectedThumbnail.transform.parent.transform.parent.gameObject.transform.Find("Thumbnails_Mask_"+d).gameObject.transform.Find("Thumbnails").GetComponent<Image>().enabled = false;
 						}
 					}
+					// The fifth slot has no later slot to take from, so it is emptied.
+					thumbnailObjectToSet = selectedThumbnail.transform.parent.transform.parent.gameObject.transform.Find("Thumbnails_Mask_5").gameObject.transform.Find("Thumbnails").gameObject;
+					thumbnailObjectToSet.transform.GetChild(0).GetComponent<Image>().sprite = defaultSpriteForThumbnail;
+					resizeThumbnailObject(thumbnailObjectToSet,defaultSpriteForThumbnail.rect);
+					thumbnailObjectToSet.transform.GetChild(0).GetComponent<Image>().enabled = false;
+					thumbnailObjectToSet.GetComponent<Image>().enabled = false;
+					thumbnailObjectToSet = null;
 				}
 				
 			}else{//Jika bukan harus di tukar layernya
