@@ -45,6 +45,27 @@ public class CatalogueTests
 	}
 
 	[Fact]
+	public void ThreeColumnViewNamesItsTilesOnTheFirstLoadAndAfterAToggle()
+	{
+		const string Column = "Products_Button_Column/Pool1/Product1_Button/Product0_Base_Image/Product0_Name_Text";
+		App.Start();
+		App.Do("tap Category_Button_2 GoToProduct", "tap Toggle_View_Button ToggleView", "wait 2");
+		Assert.Equal("Tas Ransel Kanva", Engine.TextOf(Column));
+
+		App.Do("key escape", "tap Category_Button_0 GoToProduct", "wait 2", "tap Toggle_View_Button ToggleView", "wait 1");
+		Assert.Equal("Dress Bunga Prel", Engine.TextOf(Column));
+	}
+
+	[Fact]
+	public void BackspaceInTheSearchFieldOfAListKeepsTheList()
+	{
+		App.Start();
+		App.Do("tap Category_Button_2 GoToProduct", "wait 2", "tap Search ToggleSearchHeader", "type Search/searchText kemejax", "key backspace");
+		Assert.Equal("Tas & Aksesoris", Engine.TextOf("Product_Name_Text"));
+		Assert.Equal("kemejax", Engine.TextOf("Search/searchText"));
+	}
+
+	[Fact]
 	public void FilterFromProductAndFromHomeShowsTheResults()
 	{
 		App.Start();

@@ -181,7 +181,7 @@ public class Product_Controller : MonoBehaviour
 			ReadFromDisk ();
 		}
 		
-		if (Input.GetKeyDown ("backspace") || Input.GetKeyDown ("escape")) {
+		if (Input.GetKeyDown ("escape")) {
 			Back ();
 		}
 	}
@@ -227,10 +227,12 @@ public class Product_Controller : MonoBehaviour
 				loadedTexture.LoadImage (bytes);
 				thumbnailGameObject = scrollContent.gameObject.transform.Find (assureScrollID + "/" + "Product0_Button_Image").gameObject;
 				// The button may have been given to another page since this read was queued. The
-				// sprite is set only if its id still matches, and the entry is removed from the
-				// queue either way.
+				// sprite is set only if its id still matches, else the texture read for it is
+				// destroyed; the entry is removed from the queue either way.
 				if (((Product_Button) thumbnailGameObject.GetComponent (typeof(Product_Button))).id == throwID)
 					((Image) thumbnailGameObject.GetComponent (typeof(Image))).sprite = Sprite.Create (loadedTexture, new Rect (0.0f, 0.0f, loadedTexture.width, loadedTexture.height), new Vector2 (0.5f, 0.5f));
+				else
+					Destroy (loadedTexture);
 				loadedTexture = null;
 				bytes = null;
 				
@@ -411,6 +413,12 @@ public class Product_Controller : MonoBehaviour
 						((Text) productNameTexts[i-1].GetComponent(typeof(Text))).text = title;
 						var stocks = json["data"][10*(id-1)+i-1]["shop_name"].Value;
 						((Text) productNameTexts[i-1].transform.parent.FindChild("Product0_Stock_Text").gameObject.GetComponent(typeof(Text))).text = stocks;
+						
+						if(json["data"][10*(id-1)+i-1]["price"].Value != string.Empty)
+							((Text) productNameTexts[i-1].transform.parent.FindChild("Product0_Price_Text").gameObject.GetComponent(typeof(Text))).text = "Rp" + json["data"][10*(id-1)+i-1]["price"];
+						else 
+							((Text) productNameTexts[i-1].transform.parent.FindChild("Product0_Price_Text").gameObject.GetComponent(typeof(Text))).text = String.Empty;
+						
 						((Text) productNameTexts[i-1].transform.parent.FindChild("Product0_Comment/Product0_Comment_Text").gameObject.GetComponent(typeof(Text))).text = "" + json["data"][10*(id-1)+i-1]["discussions"];
 						((Text) productNameTexts[i-1].transform.parent.FindChild("Product0_Love/Product0_Love_Text").gameObject.GetComponent(typeof(Text))).text = "" + json["data"][10*(id-1)+i-1]["love"];
 					}
@@ -431,7 +439,7 @@ public class Product_Controller : MonoBehaviour
 						else
 							productNameTexts[i-1] = (scrollView.transform.FindChild("Content/Products_Button_Column/Pool" + 1 + "/Product" + i + "_Button/Product0_Base_Image/Product0_Name_Text").gameObject);
 					
-						((Product_Button)(productNameTexts[i-1].transform.parent.FindChild("Product0_Button_Image").gameObject.GetComponent(typeof(Product_Button)))).id = 24*(id-1) + i-1;
+						((Product_Button)(productNameTexts[i-1].transform.parent.parent.FindChild("Product0_Button_Image").gameObject.GetComponent(typeof(Product_Button)))).id = 24*(id-1) + i-1;
 						
 						// ToString keeps the JSON quotes, so the Substring below removes the first
 						// and last characters before cutting to 16. A title of one character or
@@ -521,6 +529,21 @@ public class Product_Controller : MonoBehaviour
 						productNameTexts[i-1] = (scrollView.transform.FindChild("Content/Products_Button_Column/Pool" + 1 + "/Product" + i + "_Button/Product0_Button_Image").gameObject);
 					
 					((Product_Button)(productNameTexts[i-1].transform.parent.FindChild("Product0_Button_Image").gameObject.GetComponent(typeof(Product_Button)))).id = 24*(id-1) + i-1;
+					
+					// The pool item may still show an earlier page, so its name and price are set
+					// again, cut as on the first load.
+					var title = json["data"][24*(id-1)+i-1]["name"].ToString();
+					if(title.Length > 1) {
+						title = title.Substring(1,title.Length-2);
+						if(title.Length > 16)
+							title = title.Substring(0,16);
+					}
+					((Text) productNameTexts[i-1].transform.parent.FindChild("Product0_Base_Image/Product0_Name_Text").gameObject.GetComponent(typeof(Text))).text = title;
+					
+					if(json["data"][24*(id-1)+i-1]["price"].Value != string.Empty)
+						((Text) productNameTexts[i-1].transform.parent.FindChild("Product0_Base_Image/Product0_Price_Text").gameObject.GetComponent(typeof(Text))).text = "Rp" + json["data"][24*(id-1)+i-1]["price"];
+					else 
+						((Text) productNameTexts[i-1].transform.parent.FindChild("Product0_Base_Image/Product0_Price_Text").gameObject.GetComponent(typeof(Text))).text = String.Empty;
 				}
 			}
 		}
