@@ -57,6 +57,21 @@ public class CatalogueTests
 	}
 
 	[Fact]
+	public void AThumbnailThatFailsToLoadIsNotCached()
+	{
+		App.Start();
+		lock (S.Lock) S.ProductById(Kemeja).Picts.Add("hilang.png");
+		try
+		{
+			App.Do("tap Category_Button_0 GoToProduct", "wait 2");
+			App.Shows("Kemeja Batik Pria");
+			Assert.True(File.Exists(Path.Combine(Application.temporaryCachePath, "kemeja-1.png")));
+			Assert.False(File.Exists(Path.Combine(Application.temporaryCachePath, "hilang.png")));
+		}
+		finally { lock (S.Lock) S.ProductById(Kemeja).Picts.Remove("hilang.png"); }
+	}
+
+	[Fact]
 	public void BackspaceInTheSearchFieldOfAListKeepsTheList()
 	{
 		App.Start();

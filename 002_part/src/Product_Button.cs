@@ -17,6 +17,10 @@ public class Product_Button : MonoBehaviour {
 	
 	private int index;
 	
+	// Sprites this tile made, by picture index; each is destroyed with its texture when the next
+	// crossing replaces it.
+	private Hashtable madeSprites = new Hashtable();
+	
 	public void Start () {
 		allController = (All_Controller)GameObject.Find("All_Controller").GetComponent(typeof(All_Controller));
 		productController = (Product_Controller)GameObject.Find("Product_Controller").GetComponent(typeof(Product_Controller));
@@ -100,6 +104,7 @@ public class Product_Button : MonoBehaviour {
 				WWW fileContent = new WWW("file:///" + Application.temporaryCachePath + "/" + imageName);
 				yield return fileContent;
 				img = fileContent.texture;
+				fileContent.Dispose();
 				spr = Sprite.Create(img, new Rect(0, 0, img.width, img.height), new Vector2(0.5f, 0.5f));
 			}
 			else {
@@ -108,15 +113,28 @@ public class Product_Button : MonoBehaviour {
 				WWW www = new WWW(url);
 				yield return www;
 				
+				// A failed download leaves the picture as it was, and uncached.
+				if (!String.IsNullOrEmpty(www.error)) {
+					www.Dispose();
+					continue;
+				}
+				
 				// Marked as cached before writing, so a later tile reads the file from disk.
 				productController.fileList[Application.temporaryCachePath + "/" + imageName] = 1;
 				
-				byte[] data = www.texture.EncodeToPNG();
+				img  = www.texture;
+				www.Dispose();
+				byte[] data = img.EncodeToPNG();
 				System.IO.File.WriteAllBytes(Application.temporaryCachePath + "/" + imageName, data);
 				
-				img  = www.texture;
 				spr = Sprite.Create(img, new Rect(0, 0, img.width, img.height), new Vector2(0.5f, 0.5f));
 			}
+			
+			if (madeSprites[i] != null) {
+				Destroy(((Sprite)madeSprites[i]).texture);
+				Destroy((Sprite)madeSprites[i]);
+			}
+			madeSprites[i] = spr;
 			
 			// First picture goes on this tile's own image; picture i goes on sibling Base_Image_i.
 			if (i == 0)
@@ -129,7 +147,7 @@ public class Product_Button : MonoBehaviour {
 	
 	public void ShowPOorPreloved() {
 		// Marks are only shown for entries that carry an _id.
-		if ((object)allController.productJSON[index]["data"][id]["_id"] != null) {
+		if (allController.productJSON[index]["data"][id]["_id"] != null) {
 			if (allController.productJSON[index]["data"][id]["is_po"].AsBool)
 				gameObject.transform.parent.transform.Find("POPreloved_Container").transform.Find("PO").gameObject.SetActive(true);
 			if (allController.productJSON[index]["data"][id]["is_preloved"].AsBool)
@@ -182,7 +200,7 @@ public class Product_Button : MonoBehaviour {
 	}
 	
 	public void ShowRibbon() {
-		if ((object)allController.productJSON[index]["data"][id]["_id"] != null && allController.productJSON[index]["data"][id]["discount"]["is_discounted"].AsBool) {
+		if (allController.productJSON[index]["data"][id]["_id"] != null && allController.productJSON[index]["data"][id]["discount"]["is_discounted"].AsBool) {
 			gameObject.transform.parent.transform.Find("Ribbon").gameObject.SetActive(true);
 			
 			// Type 1 shows the free-shipping text; type 0 shows the sale text with the percentage.
