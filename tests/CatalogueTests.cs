@@ -215,6 +215,17 @@ public class CatalogueTests
 	}
 
 	[Fact]
+	public void AShopPictureThatFailsToLoadIsNotCached()
+	{
+		App.Start();
+		var seller = App.NewUser("Penjual Uji");
+		lock (S.Lock) { seller.ShopName = "Toko Uji"; seller.Pict = "hilang.png"; }
+		App.Do("load \"Shop Page\" {ID:" + seller.Id + "}", "wait 2");
+		Assert.Equal("Toko Uji", Engine.TextOf("shopNameText"));
+		Assert.False(File.Exists(Path.Combine(Application.persistentDataPath, seller.Id + ".jpg")));
+	}
+
+	[Fact]
 	public void GuestOpensALinkedProductReportsAndIsSentToLogin()
 	{
 		App.Start();

@@ -266,6 +266,12 @@ public class Shop_Page_Controller : MonoBehaviour {
 			
 			yield return thumb;
 			
+			// A failed download leaves the picture as it was, and uncached.
+			if(!string.IsNullOrEmpty(thumb.error)) {
+				thumb.Dispose ();
+				yield break;
+			}
+			
 			thumbnailTexture = new Texture2D(240, 240, TextureFormat.RGBA32, false);
 			thumb.LoadImageIntoTexture (thumbnailTexture);
 			
@@ -316,6 +322,12 @@ public class Shop_Page_Controller : MonoBehaviour {
 			WWW thumb = new WWW(thumb_path);
 			
 			yield return thumb;
+			
+			// A failed download leaves the picture as it was, and uncached.
+			if(!string.IsNullOrEmpty(thumb.error)) {
+				thumb.Dispose ();
+				yield break;
+			}
 			
 			thumbnailTexture = new Texture2D(163, 163, TextureFormat.RGBA32, false);
 			thumb.LoadImageIntoTexture (thumbnailTexture);

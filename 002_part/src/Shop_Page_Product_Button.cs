@@ -90,6 +90,7 @@ public class Shop_Page_Product_Button : MonoBehaviour
 				if (!String.IsNullOrEmpty(thumb1.error))
 				{
 					print("gagal dengan error: " + thumb1.error);
+					thumb1.Dispose();
 				}
 				else
 				{
@@ -165,7 +166,7 @@ public class Shop_Page_Product_Button : MonoBehaviour
 	{
 		// Badges are only switched on, never off, so a reused tile keeps any badges that were
 		// shown before.
-		if ((object)shopPageController.json["data"]["products"][int.Parse(transform.parent.name)]["_id"] != null)
+		if (shopPageController.json["data"]["products"][int.Parse(transform.parent.name)]["_id"] != null)
 		{
 			if (shopPageController.json["data"]["products"][int.Parse(transform.parent.name)]["is_po"].AsBool)
 			{
@@ -180,7 +181,7 @@ public class Shop_Page_Product_Button : MonoBehaviour
 
 	public virtual void ShowRibbon()
 	{
-		if ((object)shopPageController.json["data"]["products"][int.Parse(transform.parent.name)]["_id"] != null && shopPageController.json["data"]["products"][int.Parse(transform.parent.name)]["discount"]["is_discounted"].AsBool)
+		if (shopPageController.json["data"]["products"][int.Parse(transform.parent.name)]["_id"] != null && shopPageController.json["data"]["products"][int.Parse(transform.parent.name)]["discount"]["is_discounted"].AsBool)
 		{
 			transform.parent.FindChild("Ribbon").gameObject.SetActive(true);
 			// Type 1 shows a free-shipping ribbon and type 0 shows a sale ribbon with a
