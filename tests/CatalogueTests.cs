@@ -189,6 +189,30 @@ public class CatalogueTests
 	}
 
 	[Fact]
+	public void VariationsWithAFragranceStillListEverySize()
+	{
+		App.Start();
+		lock (S.Lock) foreach (var v in S.ProductById(Kemeja).Variants) v.Fragrance = "Melati";
+		try
+		{
+			App.Do("load \"Product Detail\" {ID:" + Kemeja + ",tab:description}");
+			Assert.Equal(new[] { "M", "L", "XL" }, Engine.Show("variationColumn/Ukuran").Split('\n').Where(l => l.Contains("/Base_Text = ")).Select(l => l.Split(" = ")[1]));
+		}
+		finally { lock (S.Lock) foreach (var v in S.ProductById(Kemeja).Variants) v.Fragrance = ""; }
+	}
+
+	[Fact]
+	public void BackspaceInAQuestionKeepsTheProductAndTheText()
+	{
+		App.Start();
+		LogInNewBuyer();
+		App.Do("load \"Product Detail\" {ID:" + Kemeja + ",tab:description}", "tap Product_Detail_Controller OnTambahKomentarClicked",
+			"type addQuestionInputField Ada warna lain", "key backspace");
+		Assert.Equal("Kemeja Batik Pria", Engine.TextOf("Product Detail/Product_Name_Text"));
+		Assert.Equal("Ada warna lain", Engine.TextOf("addQuestionInputField"));
+	}
+
+	[Fact]
 	public void ReviewAfterAPaidPurchaseShowsOnTheShopPage()
 	{
 		App.Start();

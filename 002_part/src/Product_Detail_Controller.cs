@@ -136,7 +136,7 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 
 		// The back key closes the full-image view first, then an open report dropdown, and only
 		// after that leaves the screen.
-		if (Input.GetKeyDown ("backspace") || Input.GetKeyDown ("escape")) {
+		if (Input.GetKeyDown ("escape")) {
 			if(!isFullImages){
 				if(reportDropdown.active)
 					reportDropdown.SetActive(false);
@@ -289,13 +289,14 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 
 		yield return product_detail_get;
 
-		// On failure only the spinner and shadow are hidden and a toast is shown. The code after
-		// this if/else still runs with json unset.
+		// On failure only the spinner and shadow are hidden and a toast is shown, and the setup
+		// below, which reads json, is not run.
 		if(!string.IsNullOrEmpty(product_detail_get.error)) {
 			print("gagal dengan error: "+product_detail_get.error);
 			loadingIcon.SetActive(false);
 			shadow.SetActive(false);
 			StartCoroutine(BasicFunctions.ShowErrorToast(product_detail_get.error));
+			yield break;
 		} else {
 			productText.SetActive(true);
 			contentView.SetActive(true);
@@ -439,6 +440,12 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 
 			yield return thumb;
 
+			// A failed download leaves the picture as it was, and uncached.
+			if(!string.IsNullOrEmpty(thumb.error)) {
+				thumb.Dispose ();
+				yield break;
+			}
+
 			// The 110x110 size is only a starting size. LoadImageIntoTexture and LoadImage resize
 			// the texture to the downloaded image.
 			Texture2D thumbnailTexture = new Texture2D (110, 110, TextureFormat.RGBA32, false);
@@ -483,6 +490,12 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 			WWW thumb = new WWW (thumb_path);
 
 			yield return thumb;
+
+			// A failed download leaves the picture as it was, and uncached.
+			if(!string.IsNullOrEmpty(thumb.error)) {
+				thumb.Dispose ();
+				yield break;
+			}
 
 			Texture2D thumbnailTexture = new Texture2D (110, 110, TextureFormat.RGBA32, false);
 
@@ -988,8 +1001,15 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 
 			yield return thumb;
 
+			// A failed download leaves the slot as it was.
+			if(!string.IsNullOrEmpty(thumb.error)) {
+				thumb.Dispose ();
+				continue;
+			}
+
 			Texture2D tex = thumb.texture;
 			Texture2D thumbnailTexture = new Texture2D (tex.width, tex.height, TextureFormat.RGBA32, false);
+			Destroy (tex);
 
 			thumb.LoadImageIntoTexture (thumbnailTexture);
 			thumb.Dispose ();
@@ -1114,6 +1134,9 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 			// rows.
 			for(int i=0;i<json["data"]["n_sizes"].AsInt;i++){
 				for(int j=0;j<additionalCount;j++){
+					// Fragrance and flavour have no column here, so their slots hold no template.
+					if(!variationTemplateList[j])
+						continue;
 					GameObject tempVariation;
 					if(!variationTemplateList[j].transform.parent.transform.Find("Base_" + (i+1))){
 						tempVariation = (GameObject) GameObject.Instantiate(variationTemplateList[j], new Vector3(variationTemplateList[j].transform.position.x, variationTemplateList[j].transform.position.y-0.83f*i*((float)Screen.width/(float)Screen.height/0.5625f), variationTemplateList[j].transform.position.z), Quaternion.identity);
