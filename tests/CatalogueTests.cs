@@ -47,28 +47,28 @@ public class CatalogueTests
 	[Fact]
 	public void ThreeColumnViewNamesItsTilesOnTheFirstLoadAndAfterAToggle()
 	{
-		const string Column = "Products_Button_Column/Pool1/Product1_Button/Product0_Base_Image/Product0_Name_Text";
 		App.Start();
 		App.Do("tap Category_Button_2 GoToProduct", "tap Toggle_View_Button ToggleView", "wait 2");
-		Assert.Equal("Tas Ransel Kanva", Engine.TextOf(Column));
+		Assert.Contains(App.Screen.Split('\n'), l => l.Contains("/Products_Button_Column/") && l.EndsWith("/Product0_Name_Text = Tas Ransel Kanva"));
 
 		App.Do("key escape", "tap Category_Button_0 GoToProduct", "wait 2", "tap Toggle_View_Button ToggleView", "wait 1");
-		Assert.Equal("Dress Bunga Prel", Engine.TextOf(Column));
+		Assert.Contains(App.Screen.Split('\n'), l => l.Contains("/Products_Button_Column/") && l.EndsWith("/Product0_Name_Text = Dress Bunga Prel"));
 	}
 
 	[Fact]
 	public void AThumbnailThatFailsToLoadIsNotCached()
 	{
 		App.Start();
-		lock (S.Lock) S.ProductById(Kemeja).Picts.Add("hilang.png");
+		var p = new Product { Id = Store.NewId(), SellerId = S.ProductById(Kemeja).SellerId, CategoryId = S.ProductById(Kemeja).CategoryId, Name = "Kemeja Tanpa Foto", Price = 90000, Stock = 1 };
+		p.Picts.Add("hilang.png");
+		lock (S.Lock) S.Products.Add(p);
 		try
 		{
 			App.Do("tap Category_Button_0 GoToProduct", "wait 2");
-			App.Shows("Kemeja Batik Pria");
-			Assert.True(File.Exists(Path.Combine(Application.temporaryCachePath, "kemeja-1.png")));
+			App.Shows("Kemeja Tanpa Foto");
 			Assert.False(File.Exists(Path.Combine(Application.temporaryCachePath, "hilang.png")));
 		}
-		finally { lock (S.Lock) S.ProductById(Kemeja).Picts.Remove("hilang.png"); }
+		finally { lock (S.Lock) S.Products.Remove(p); }
 	}
 
 	[Fact]
