@@ -45,6 +45,42 @@ public class CatalogueTests
 	}
 
 	[Fact]
+	public void ThreeColumnViewNamesItsTilesOnTheFirstLoadAndAfterAToggle()
+	{
+		App.Start();
+		App.Do("tap Category_Button_2 GoToProduct", "tap Toggle_View_Button ToggleView", "wait 2");
+		Assert.Contains(App.Screen.Split('\n'), l => l.Contains("/Products_Button_Column/") && l.EndsWith("/Product0_Name_Text = Tas Ransel Kanva"));
+
+		App.Do("key escape", "tap Category_Button_0 GoToProduct", "wait 2", "tap Toggle_View_Button ToggleView", "wait 1");
+		Assert.Contains(App.Screen.Split('\n'), l => l.Contains("/Products_Button_Column/") && l.EndsWith("/Product0_Name_Text = Dress Bunga Prel"));
+	}
+
+	[Fact]
+	public void AThumbnailThatFailsToLoadIsNotCached()
+	{
+		App.Start();
+		var p = new Product { Id = Store.NewId(), SellerId = S.ProductById(Kemeja).SellerId, CategoryId = S.ProductById(Kemeja).CategoryId, Name = "Kemeja Tanpa Foto", Price = 90000, Stock = 1 };
+		p.Picts.Add("hilang.png");
+		lock (S.Lock) S.Products.Add(p);
+		try
+		{
+			App.Do("tap Category_Button_0 GoToProduct", "wait 2");
+			App.Shows("Kemeja Tanpa Foto");
+			Assert.False(File.Exists(Path.Combine(Application.temporaryCachePath, "hilang.png")));
+		}
+		finally { lock (S.Lock) S.Products.Remove(p); }
+	}
+
+	[Fact]
+	public void BackspaceInTheSearchFieldOfAListKeepsTheList()
+	{
+		App.Start();
+		App.Do("tap Category_Button_2 GoToProduct", "wait 2", "tap Search ToggleSearchHeader", "type Search/searchText kemejax", "key backspace");
+		Assert.Equal("Tas & Aksesoris", Engine.TextOf("Product_Name_Text"));
+		Assert.Equal("kemejax", Engine.TextOf("Search/searchText"));
+	}
+
+	[Fact]
 	public void FilterFromProductAndFromHomeShowsTheResults()
 	{
 		App.Start();
@@ -153,6 +189,30 @@ public class CatalogueTests
 	}
 
 	[Fact]
+	public void VariationsWithAFragranceStillListEverySize()
+	{
+		App.Start();
+		lock (S.Lock) foreach (var v in S.ProductById(Kemeja).Variants) v.Fragrance = "Melati";
+		try
+		{
+			App.Do("load \"Product Detail\" {ID:" + Kemeja + ",tab:description}");
+			Assert.Equal(new[] { "M", "L", "XL" }, Engine.Show("variationColumn/Ukuran").Split('\n').Where(l => l.Contains("/Base_Text = ")).Select(l => l.Split(" = ")[1]));
+		}
+		finally { lock (S.Lock) foreach (var v in S.ProductById(Kemeja).Variants) v.Fragrance = ""; }
+	}
+
+	[Fact]
+	public void BackspaceInAQuestionKeepsTheProductAndTheText()
+	{
+		App.Start();
+		LogInNewBuyer();
+		App.Do("load \"Product Detail\" {ID:" + Kemeja + ",tab:description}", "tap Product_Detail_Controller OnTambahKomentarClicked",
+			"type addQuestionInputField Ada warna lain", "key backspace");
+		Assert.Equal("Kemeja Batik Pria", Engine.TextOf("Product Detail/Product_Name_Text"));
+		Assert.Equal("Ada warna lain", Engine.TextOf("addQuestionInputField"));
+	}
+
+	[Fact]
 	public void ReviewAfterAPaidPurchaseShowsOnTheShopPage()
 	{
 		App.Start();
@@ -176,6 +236,17 @@ public class CatalogueTests
 		Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "users_" + u.Id + "_default.png")));
 		App.Do("tap " + Kemeja + " OnProductButtonClick");
 		Assert.Equal("Kemeja Batik Pria", Engine.TextOf("Product_Name_Text"));
+	}
+
+	[Fact]
+	public void AShopPictureThatFailsToLoadIsNotCached()
+	{
+		App.Start();
+		var seller = App.NewUser("Penjual Uji");
+		lock (S.Lock) { seller.ShopName = "Toko Uji"; seller.Pict = "hilang.png"; }
+		App.Do("load \"Shop Page\" {ID:" + seller.Id + "}", "wait 2");
+		Assert.Equal("Toko Uji", Engine.TextOf("shopNameText"));
+		Assert.False(File.Exists(Path.Combine(Application.persistentDataPath, seller.Id + ".jpg")));
 	}
 
 	[Fact]
