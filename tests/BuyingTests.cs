@@ -50,7 +50,8 @@ public class BuyingTests
 		App.Shows("Toast_Text = Maksimal kuantitas Kemeja Batik Pria adalah " + max);
 		Assert.Equal(max, Engine.TextOf("Seller_1/Product_1/Jumlah_IF/Jumlah_Input_Field"));
 		App.Do(Cart + "OnKurirDropdownContentClicked " + PathOf("Kurir_ScrollContent", "TIKI"), "type Seller_1/Product_1/Jumlah_IF/Jumlah_Input_Field 3", Cart + "OnCatatanClicked Seller_1/Product_1/Catatan_Button",
-			"type catatanStringInputField Bungkus kado", Cart + "OnTambahkanNoteClicked");
+			"type catatanStringInputField Bungkus kado", "key backspace", Cart + "OnTambahkanNoteClicked");
+		Assert.Null(Engine.Find("Keranjang_Belanja_Controller/warning"));
 		long rate;
 		lock (S.Lock) rate = S.Rate("5405c038ace83c4304ec0caf", S.UserById(S.ProductById(Kemeja).SellerId).RegionId, Bogor);
 		Assert.Equal(Rp(rate), Engine.TextOf("Seller_1/Kurir/Ongkos_Kurir_Text"));
@@ -78,7 +79,7 @@ public class BuyingTests
 		App.Do($"load \"Product Detail\" {{ID:{Kopi}}}", "tap Product_Detail_Controller OnBeliClicked", "tap Product_Detail_Controller OnBeliClicked",
 			"tap Product_Detail_Controller OnCheckoutClicked", Cart + "OnCheckoutClicked");
 		Assert.Equal(Pembeli.ShipAddress, Engine.TextOf("Shipping_Payment_Controller/alamatInputField"));
-		App.Do("type voucherInputField DISKON50", Pay + "OnApplyClicked");
+		App.Do("type voucherInputField DISKON50", "key backspace", Pay + "OnApplyClicked");
 		string total = Engine.TextOf("Footer_Tabel/Section_3/Total_Harga_Text");
 		App.Do(Pay + "OnBankTransferClicked Shipping_Payment_Controller/scrollView/ScrollContent/Cara_Pembayaran/Transfer_Base_Button", Pay + "OnBeliBayarClicked");
 
@@ -142,7 +143,7 @@ public class BuyingTests
 		App.Do("tap Konfirmasi_Controller GoToKonfirmasiPembayaran");
 		Assert.Equal(id, Engine.TextOf("orderIDChosenText"));
 		App.Do("tap Konfirmasi_Pembayaran_Controller OnKeRekeningClicked", "tap Konfirmasi_Pembayaran_Controller OnKeRekeningDropdownContentClicked keRekeningDropdown/BCA",
-			"type rekeningBankAndaInputField Mandiri", "type rekeningAtasNamaInputField Budi Pembeli", "type nominalTransferInputField 100000",
+			"type rekeningBankAndaInputField Mandiri", "key backspace", "type rekeningAtasNamaInputField Budi Pembeli", "type nominalTransferInputField 100000",
 			"tap Konfirmasi_Pembayaran_Controller OnKirimKonfirmasiClicked");
 		App.Shows("Home/Toast(Clone)/Toast_Text = Konfirmasi pembayaran untuk pesanan " + id);
 		Assert.DoesNotContain(Engine.Log.Skip(logged), l => l.StartsWith("[error]"));
@@ -172,7 +173,7 @@ public class BuyingTests
 		App.Do("tap Status_Order_Controller OnCekStatusClicked");
 		App.Shows("dikirimDikirim(Clone)/Value/Transaksi = " + line);
 		App.Shows("dikirimDikirim(Clone)/Value/Resi_Pengiriman = JNE123");
-		App.Do("tap Status_Order_Controller onTogleOrderId", "type Order_ID_Input_Field 000000000000000000000000", "tap Status_Order_Controller OnCekStatusClicked");
+		App.Do("tap Status_Order_Controller onTogleOrderId", "type Order_ID_Input_Field 000000000000000000000000", "key backspace", "tap Status_Order_Controller OnCekStatusClicked");
 		App.Shows("Toast_Text = Pesanan tidak ditemukan");
 	}
 

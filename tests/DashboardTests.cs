@@ -110,7 +110,7 @@ public class DashboardTests
 
 	static void Withdraw(string password, string amount) => App.Do("type bankKamuInputField BCA", "type nomorRekeningInputField 1234567890",
 		"type rekeningAtasNamaInputField Sinta", "type passwordAkunSylelinInputField " + password, "type jumlahPenarikanInputField " + amount,
-		"tap Tarik_Uang_Controller OnTarikTunaiClicked");
+		"key backspace", "tap Tarik_Uang_Controller OnTarikTunaiClicked");
 
 	const string Saldo = "Saldo_AlleNo_Text";
 

@@ -99,7 +99,7 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 	public virtual void  Update (){
 		AssignPriceDetail();
 		
-		if (Input.GetKeyDown("backspace") || Input.GetKeyDown("escape")){
+		if (Input.GetKeyDown("escape")){
 			Back();
 		}
 	}

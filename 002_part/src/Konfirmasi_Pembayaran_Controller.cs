@@ -106,8 +106,7 @@ public partial class Konfirmasi_Pembayaran_Controller : MonoBehaviour
 		rekeningBankAndaString = rekeningBankAndaInputField.text.ToLower();
 		rekeningAtasNamaString = rekeningAtasNamaInputField.text;
 		nominalTransferString = nominalTransferInputField.text;
-		if (Input.GetKeyDown("backspace")
-			|| Input.GetKeyDown("escape"))
+		if (Input.GetKeyDown("escape"))
 			Back();
 	}
 	

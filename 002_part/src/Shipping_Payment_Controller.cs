@@ -79,7 +79,7 @@ public partial class Shipping_Payment_Controller : MonoBehaviour
 		alamatString = alamatInputField.text;
 		kodePosString = kodePosInputField.text;
 		voucherString = voucherInputField.text;
-		if (Input.GetKeyDown("backspace") || Input.GetKeyDown("escape"))
+		if (Input.GetKeyDown("escape"))
 		{
 			Back();
 		}

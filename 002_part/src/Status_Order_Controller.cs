@@ -125,7 +125,7 @@ public partial class Status_Order_Controller : MonoBehaviour{
 			orderIDString = orderIDInputField.text;
 		}
 
-		if (Input.GetKeyDown ("backspace") || Input.GetKeyDown ("escape")) {
+		if (Input.GetKeyDown ("escape")) {
 			Back ();
 		}
 	}

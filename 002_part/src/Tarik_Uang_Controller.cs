@@ -49,7 +49,7 @@ public partial class Tarik_Uang_Controller : MonoBehaviour {
 	}
 	
 	public void Update () {
-		if(Input.GetKeyDown("backspace") || Input.GetKeyDown("escape")) {		// Perform Back function when pressing the 'Esc' on device keyboard 
+		if(Input.GetKeyDown("escape")) {		// Perform Back function when pressing the 'Esc' on device keyboard 
 			Back();
 		}
 	}
