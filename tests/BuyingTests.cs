@@ -50,7 +50,7 @@ public class BuyingTests
 		App.Shows("Toast_Text = Maksimal kuantitas Kemeja Batik Pria adalah " + max);
 		Assert.Equal(max, Engine.TextOf("Seller_1/Product_1/Jumlah_IF/Jumlah_Input_Field"));
 		App.Do(Cart + "OnKurirDropdownContentClicked " + PathOf("Kurir_ScrollContent", "TIKI"), "type Seller_1/Product_1/Jumlah_IF/Jumlah_Input_Field 3", Cart + "OnCatatanClicked Seller_1/Product_1/Catatan_Button",
-			"type catatanStringInputField Bungkus kado", "key backspace", Cart + "OnTambahkanNoteClicked");
+			"type catatanStringInputField Bungkus \"kado\"", "key backspace", Cart + "OnTambahkanNoteClicked");
 		Assert.Null(Engine.Find("Keranjang_Belanja_Controller/warning"));
 		long rate;
 		lock (S.Lock) rate = S.Rate("5405c038ace83c4304ec0caf", S.UserById(S.ProductById(Kemeja).SellerId).RegionId, Bogor);
@@ -62,7 +62,7 @@ public class BuyingTests
 		lock (S.Lock)
 		{
 			var line = Assert.Single(S.Lines, l => l.TxId == PlayerPrefs.GetString("Transaction ID"));
-			Assert.Equal((3, "Bungkus kado", "L"), (line.Qty, line.Note, line.Feature.Size));
+			Assert.Equal((3, "Bungkus \"kado\"", "L"), (line.Qty, line.Note, line.Feature.Size));
 		}
 		App.Do("tap Product_Detail_Controller OnBeliClicked", "tap Product_Detail_Controller OnPilihClicked", "tap Product_Detail_Controller OnCheckoutClicked");
 		Assert.Equal("4", Engine.TextOf("Seller_1/Product_1/Jumlah_IF/Jumlah_Input_Field"));

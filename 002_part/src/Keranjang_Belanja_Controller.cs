@@ -816,7 +816,7 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 							"\"" + "type" + "\"" + ":" + "\"" + json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["type"].Value + "\"" +
 						"}" + "," +
 						"\"" + "time" + "\"" + ":" + "\"" + DateTime.UtcNow.ToString("yyyy-MM-dd") + "T" + DateTime.UtcNow.ToString("HH:mm:ss") + ".000Z" + "\"" + "," +
-						"\"" + "message" + "\"" + ":" + "\"" + catatanString[itemIndex] + "\"" +
+						"\"" + "message" + "\"" + ":" + ((JSONNode) (catatanString[itemIndex] ?? string.Empty)).ToString() +
 					"}";
 				}
 			}
@@ -983,7 +983,7 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 							"\"" + "type" + "\"" + ":" + "\"" + json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["type"].Value + "\"" +
 						"}" + "," +
 						"\"" + "time" + "\"" + ":" + "\"" + DateTime.UtcNow.ToString("yyyy-MM-dd") + "T" + DateTime.UtcNow.ToString("HH:mm:ss") + ".000Z" + "\"" + "," +
-						"\"" + "message" + "\"" + ":" + "\"" + catatanString[itemIndex] + "\"" +
+						"\"" + "message" + "\"" + ":" + ((JSONNode) (catatanString[itemIndex] ?? string.Empty)).ToString() +
 					"}";
 					
 					// This writes the same "&Cart;id;name;n_sizes;size;color;type" keys that
