@@ -125,6 +125,18 @@ public class BuyingTests
 	}
 
 	[Fact]
+	public void ACartThumbnailThatFailsToDownloadIsNotCached()
+	{
+		App.Start();
+		Login();
+		var teh = new Product { Id = Store.NewId(), SellerId = S.ProductById(Kopi).SellerId, CategoryId = S.ProductById(Kopi).CategoryId, Name = "Teh Hijau", Price = 40000, Stock = 5, Weight = 100, Picts = { "teh.png" } };
+		lock (S.Lock) S.Products.Add(teh);
+		App.Do($"load \"Product Detail\" {{ID:{teh.Id}}}", "tap Product_Detail_Controller OnBeliClicked", "tap Product_Detail_Controller OnCheckoutClicked");
+		Assert.Equal("Teh Hijau", Engine.TextOf("Seller_1/Product_1/Product_Name_Text"));
+		Assert.False(System.IO.File.Exists(Application.persistentDataPath + "/Thumbnail_" + teh.Id + ".jpg"));
+	}
+
+	[Fact]
 	public void CardCheckoutGoesThroughThePaymentPageToKonfirmasi()
 	{
 		App.Start();

@@ -65,6 +65,25 @@ public class DashboardTests
 	}
 
 	[Fact]
+	public void APurchaseWhosePictureFailsToDownloadKeepsItsBlankImage()
+	{
+		User seller = App.NewUser("Sari Seller"), buyer = App.NewUser("Dedi Pembeli");
+		var product = NewProduct(seller);
+		string line = Store.NewId(), tx = Store.NewId();
+		lock (S.Lock)
+		{
+			S.Images.Remove($"products/{product.Id}/teko.png");
+			S.Txs.Add(new Tx { Id = tx, UserId = buyer.Id, State = "paid", OrderTime = DateTime.UtcNow });
+			S.Lines.Add(new Line { Id = line, TxId = tx, ProductId = product.Id, SellerId = seller.Id, Qty = 1, Price = 85000 });
+		}
+		App.Start();
+		App.LogIn(buyer.Email);
+		App.Do("load Transaksi");
+		Assert.Equal("Teko Keramik", Engine.TextOf("Bought_List/" + line + "/Child 0/Child 0/Transaction_Item_Text_Name"));
+		Assert.Null(Engine.Find(line + "/Child 0/Produk_Item_Image")?.GetComponent<Image>().sprite);
+	}
+
+	[Fact]
 	public void InboxShowsDiscussionAndReportMessagesOpensOneAndGoesBack()
 	{
 		var seller = App.NewUser("Sari Seller");

@@ -506,6 +506,7 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 		if (!System.IO.File.Exists(Application.persistentDataPath + "/" + "Thumbnail_" + id + ".jpg")){
 			WWW thumb1 = new WWW (SylelinPath.image + "/products/" + id + "/thumbnails/" + imageURL);
 			yield return thumb1;
+			if (!string.IsNullOrEmpty(thumb1.error)) yield break;
 
 			Texture2D thumbnailTexture = new Texture2D(240, 240, TextureFormat.RGBA32, false);
 			thumb1.LoadImageIntoTexture(thumbnailTexture);

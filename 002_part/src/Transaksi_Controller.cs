@@ -188,7 +188,7 @@ public class Transaksi_Controller : MonoBehaviour
 		WWW thumb = new WWW(SylelinPath.image + "/products/" + transactionJson["product_id"] + "/thumbnails/" + transactionJson["product_display_pict"]);
 
 		yield return thumb;
-		if(thumb != null){
+		if(thumb != null && string.IsNullOrEmpty(thumb.error)){
 			Texture2D tex = thumb.texture;
 			Texture2D thumbnailTexture = new Texture2D(tex.width, tex.height, TextureFormat.ARGB32, false);
 			thumb.LoadImageIntoTexture(thumbnailTexture);
