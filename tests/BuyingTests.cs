@@ -196,6 +196,7 @@ public class BuyingTests
 		App.Do($"load \"Product Detail\" {{ID:{Kopi}}}", "tap Product_Detail_Controller OnBeliClicked", "tap Product_Detail_Controller OnCheckoutClicked", Cart + "OnCheckoutClicked",
 			"type voucherInputField NGAWUR", Pay + "OnApplyClicked");
 		App.Shows("toast/Toast_Text = Kode voucher tidak ditemukan");
+		Assert.DoesNotContain("Voucher(NGAWUR)", App.Screen);
 		App.Do(Pay + "OnBeliBayarClicked");
 		App.Shows("namaInputField/Placeholder = Nama tidak boleh kosong");
 		Assert.Null(Engine.Find("Konfirmasi_Controller"));

@@ -170,14 +170,14 @@ public partial class Shipping_Payment_Controller : MonoBehaviour
 			if (jsonVoucher["success"].AsBool)
 			{
 				isVoucherApplied = true;
+				confirmationDummy.transform.parent.transform.Find("Footer_Tabel").transform.Find("Section_2").gameObject.SetActive(true);
+				confirmationDummy.transform.parent.transform.Find("Footer_Tabel").transform.Find("Section_3").gameObject.SetActive(true);
+				((Text)confirmationDummy.transform.parent.transform.Find("Footer_Tabel").transform.Find("Section_1").transform.Find("Total_Title_Text").gameObject.GetComponent(typeof(Text))).text = "Total Sebelum Diskon";
+				((Text)confirmationDummy.transform.parent.transform.Find("Footer_Tabel").transform.Find("Section_2").transform.Find("Voucher_Title_Text").gameObject.GetComponent(typeof(Text))).text = "Voucher(" + voucherString + ")";
+				((Text)confirmationDummy.transform.parent.transform.Find("Footer_Tabel").transform.Find("Section_2").transform.Find("Voucher_Cost_Text").gameObject.GetComponent(typeof(Text))).text = jsonVoucher["discount"].AsInt.ToString("C", CultureInfo.CreateSpecificCulture("id-ID"));
+				int total = keranjangBelanjaController.totalHarga - jsonVoucher["discount"].AsInt;
+				((Text)confirmationDummy.transform.parent.transform.Find("Footer_Tabel").transform.Find("Section_3").transform.Find("Total_Harga_Text").gameObject.GetComponent(typeof(Text))).text = total.ToString("C", CultureInfo.CreateSpecificCulture("id-ID"));
 			}
-			confirmationDummy.transform.parent.transform.Find("Footer_Tabel").transform.Find("Section_2").gameObject.SetActive(true);
-			confirmationDummy.transform.parent.transform.Find("Footer_Tabel").transform.Find("Section_3").gameObject.SetActive(true);
-			((Text)confirmationDummy.transform.parent.transform.Find("Footer_Tabel").transform.Find("Section_1").transform.Find("Total_Title_Text").gameObject.GetComponent(typeof(Text))).text = "Total Sebelum Diskon";
-			((Text)confirmationDummy.transform.parent.transform.Find("Footer_Tabel").transform.Find("Section_2").transform.Find("Voucher_Title_Text").gameObject.GetComponent(typeof(Text))).text = "Voucher(" + voucherString + ")";
-			((Text)confirmationDummy.transform.parent.transform.Find("Footer_Tabel").transform.Find("Section_2").transform.Find("Voucher_Cost_Text").gameObject.GetComponent(typeof(Text))).text = jsonVoucher["discount"].AsInt.ToString("C", CultureInfo.CreateSpecificCulture("id-ID"));
-			int total = keranjangBelanjaController.totalHarga - jsonVoucher["discount"].AsInt;
-			((Text)confirmationDummy.transform.parent.transform.Find("Footer_Tabel").transform.Find("Section_3").transform.Find("Total_Harga_Text").gameObject.GetComponent(typeof(Text))).text = total.ToString("C", CultureInfo.CreateSpecificCulture("id-ID"));
 		}
 	}
 
