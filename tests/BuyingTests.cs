@@ -185,6 +185,9 @@ public class BuyingTests
 		App.Do("tap Status_Order_Controller OnCekStatusClicked");
 		App.Shows("dikirimDikirim(Clone)/Value/Transaksi = " + line);
 		App.Shows("dikirimDikirim(Clone)/Value/Resi_Pengiriman = JNE123");
+		await http.GetStringAsync(App.Server + "/admin/line?progress=2&transaction_product_id=" + line);
+		App.Do("tap Status_Order_Controller OnCekStatusClicked");
+		App.Shows("diterimaDiterima(Clone)/Value/Transaksi = " + line);
 		App.Do("tap Status_Order_Controller onTogleOrderId", "type Order_ID_Input_Field 000000000000000000000000", "key backspace", "tap Status_Order_Controller OnCekStatusClicked");
 		App.Shows("Toast_Text = Pesanan tidak ditemukan");
 	}

@@ -586,6 +586,7 @@ public partial class Status_Order_Controller : MonoBehaviour{
 								newDiterimaResi.transform.parent = diterimaResi.transform.parent.gameObject.transform;
 								newDiterimaResi.transform.localScale = diterimaResi.transform.localScale;
 								total_height += (int)(newDiterimaResi.GetComponent (typeof(RectTransform)) as RectTransform).sizeDelta.y;
+								newDiterimaResi.transform.Find ("Value").transform.Find ("Resi").GetComponent<Text> ().text = statusOrderJson ["id"];
 								newDiterimaResi.SetActive(true);	
 							}
 
@@ -595,6 +596,7 @@ public partial class Status_Order_Controller : MonoBehaviour{
 							total_height += (int)(newDiterimaDiterima.GetComponent (typeof(RectTransform)) as RectTransform).sizeDelta.y;
 							newDiterimaDiterima.transform.Find ("Value").transform.Find ("Transaksi").GetComponent<Text> ().text = statusOrderJson ["transaction_products"] [i] ["_id"];
 							newDiterimaDiterima.transform.Find ("Value").transform.Find("Waktu_Penerimaan").GetComponent<Text> ().text = statusOrderJson ["transaction_products"] [i] ["update_time"];
+							newDiterimaDiterima.SetActive(true);
 
 							infoDetail.SetActive (true);
 						}else if (statusOrderJson ["transaction_products"] [i] ["progress"].AsInt == 3) {
@@ -617,6 +619,7 @@ public partial class Status_Order_Controller : MonoBehaviour{
 								newDiterimaResi.transform.parent = diterimaResi.transform.parent.gameObject.transform;
 								newDiterimaResi.transform.localScale = diterimaResi.transform.localScale;
 								total_height += (int)(newDiterimaResi.GetComponent (typeof(RectTransform)) as RectTransform).sizeDelta.y;
+								newDiterimaResi.transform.Find ("Value").transform.Find ("Resi").GetComponent<Text> ().text = statusOrderJson ["id"];
 								newDiterimaResi.SetActive(true);	
 							}
 
