@@ -50,7 +50,8 @@ public class BuyingTests
 		App.Shows("Toast_Text = Maksimal kuantitas Kemeja Batik Pria adalah " + max);
 		Assert.Equal(max, Engine.TextOf("Seller_1/Product_1/Jumlah_IF/Jumlah_Input_Field"));
 		App.Do(Cart + "OnKurirDropdownContentClicked " + PathOf("Kurir_ScrollContent", "TIKI"), "type Seller_1/Product_1/Jumlah_IF/Jumlah_Input_Field 3", Cart + "OnCatatanClicked Seller_1/Product_1/Catatan_Button",
-			"type catatanStringInputField Bungkus kado", Cart + "OnTambahkanNoteClicked");
+			"type catatanStringInputField Bungkus \"kado\"", "key backspace", Cart + "OnTambahkanNoteClicked");
+		Assert.Null(Engine.Find("Keranjang_Belanja_Controller/warning"));
 		long rate;
 		lock (S.Lock) rate = S.Rate("5405c038ace83c4304ec0caf", S.UserById(S.ProductById(Kemeja).SellerId).RegionId, Bogor);
 		Assert.Equal(Rp(rate), Engine.TextOf("Seller_1/Kurir/Ongkos_Kurir_Text"));
@@ -61,7 +62,7 @@ public class BuyingTests
 		lock (S.Lock)
 		{
 			var line = Assert.Single(S.Lines, l => l.TxId == PlayerPrefs.GetString("Transaction ID"));
-			Assert.Equal((3, "Bungkus kado", "L"), (line.Qty, line.Note, line.Feature.Size));
+			Assert.Equal((3, "Bungkus \"kado\"", "L"), (line.Qty, line.Note, line.Feature.Size));
 		}
 		App.Do("tap Product_Detail_Controller OnBeliClicked", "tap Product_Detail_Controller OnPilihClicked", "tap Product_Detail_Controller OnCheckoutClicked");
 		Assert.Equal("4", Engine.TextOf("Seller_1/Product_1/Jumlah_IF/Jumlah_Input_Field"));
@@ -78,7 +79,7 @@ public class BuyingTests
 		App.Do($"load \"Product Detail\" {{ID:{Kopi}}}", "tap Product_Detail_Controller OnBeliClicked", "tap Product_Detail_Controller OnBeliClicked",
 			"tap Product_Detail_Controller OnCheckoutClicked", Cart + "OnCheckoutClicked");
 		Assert.Equal(Pembeli.ShipAddress, Engine.TextOf("Shipping_Payment_Controller/alamatInputField"));
-		App.Do("type voucherInputField DISKON50", Pay + "OnApplyClicked");
+		App.Do("type voucherInputField DISKON50", "key backspace", Pay + "OnApplyClicked");
 		string total = Engine.TextOf("Footer_Tabel/Section_3/Total_Harga_Text");
 		App.Do(Pay + "OnBankTransferClicked Shipping_Payment_Controller/scrollView/ScrollContent/Cara_Pembayaran/Transfer_Base_Button", Pay + "OnBeliBayarClicked");
 
@@ -124,6 +125,18 @@ public class BuyingTests
 	}
 
 	[Fact]
+	public void ACartThumbnailThatFailsToDownloadIsNotCached()
+	{
+		App.Start();
+		Login();
+		var teh = new Product { Id = Store.NewId(), SellerId = S.ProductById(Kopi).SellerId, CategoryId = S.ProductById(Kopi).CategoryId, Name = "Teh Hijau", Price = 40000, Stock = 5, Weight = 100, Picts = { "teh.png" } };
+		lock (S.Lock) S.Products.Add(teh);
+		App.Do($"load \"Product Detail\" {{ID:{teh.Id}}}", "tap Product_Detail_Controller OnBeliClicked", "tap Product_Detail_Controller OnCheckoutClicked");
+		Assert.Equal("Teh Hijau", Engine.TextOf("Seller_1/Product_1/Product_Name_Text"));
+		Assert.False(System.IO.File.Exists(Application.persistentDataPath + "/Thumbnail_" + teh.Id + ".jpg"));
+	}
+
+	[Fact]
 	public void CardCheckoutGoesThroughThePaymentPageToKonfirmasi()
 	{
 		App.Start();
@@ -142,7 +155,7 @@ public class BuyingTests
 		App.Do("tap Konfirmasi_Controller GoToKonfirmasiPembayaran");
 		Assert.Equal(id, Engine.TextOf("orderIDChosenText"));
 		App.Do("tap Konfirmasi_Pembayaran_Controller OnKeRekeningClicked", "tap Konfirmasi_Pembayaran_Controller OnKeRekeningDropdownContentClicked keRekeningDropdown/BCA",
-			"type rekeningBankAndaInputField Mandiri", "type rekeningAtasNamaInputField Budi Pembeli", "type nominalTransferInputField 100000",
+			"type rekeningBankAndaInputField Mandiri", "key backspace", "type rekeningAtasNamaInputField Budi Pembeli", "type nominalTransferInputField 100000",
 			"tap Konfirmasi_Pembayaran_Controller OnKirimKonfirmasiClicked");
 		App.Shows("Home/Toast(Clone)/Toast_Text = Konfirmasi pembayaran untuk pesanan " + id);
 		Assert.DoesNotContain(Engine.Log.Skip(logged), l => l.StartsWith("[error]"));
@@ -172,7 +185,10 @@ public class BuyingTests
 		App.Do("tap Status_Order_Controller OnCekStatusClicked");
 		App.Shows("dikirimDikirim(Clone)/Value/Transaksi = " + line);
 		App.Shows("dikirimDikirim(Clone)/Value/Resi_Pengiriman = JNE123");
-		App.Do("tap Status_Order_Controller onTogleOrderId", "type Order_ID_Input_Field 000000000000000000000000", "tap Status_Order_Controller OnCekStatusClicked");
+		await http.GetStringAsync(App.Server + "/admin/line?progress=2&transaction_product_id=" + line);
+		App.Do("tap Status_Order_Controller OnCekStatusClicked");
+		App.Shows("diterimaDiterima(Clone)/Value/Transaksi = " + line);
+		App.Do("tap Status_Order_Controller onTogleOrderId", "type Order_ID_Input_Field 000000000000000000000000", "key backspace", "tap Status_Order_Controller OnCekStatusClicked");
 		App.Shows("Toast_Text = Pesanan tidak ditemukan");
 	}
 
@@ -183,6 +199,7 @@ public class BuyingTests
 		App.Do($"load \"Product Detail\" {{ID:{Kopi}}}", "tap Product_Detail_Controller OnBeliClicked", "tap Product_Detail_Controller OnCheckoutClicked", Cart + "OnCheckoutClicked",
 			"type voucherInputField NGAWUR", Pay + "OnApplyClicked");
 		App.Shows("toast/Toast_Text = Kode voucher tidak ditemukan");
+		Assert.DoesNotContain("Voucher(NGAWUR)", App.Screen);
 		App.Do(Pay + "OnBeliBayarClicked");
 		App.Shows("namaInputField/Placeholder = Nama tidak boleh kosong");
 		Assert.Null(Engine.Find("Konfirmasi_Controller"));

@@ -99,7 +99,7 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 	public virtual void  Update (){
 		AssignPriceDetail();
 		
-		if (Input.GetKeyDown("backspace") || Input.GetKeyDown("escape")){
+		if (Input.GetKeyDown("escape")){
 			Back();
 		}
 	}
@@ -506,6 +506,7 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 		if (!System.IO.File.Exists(Application.persistentDataPath + "/" + "Thumbnail_" + id + ".jpg")){
 			WWW thumb1 = new WWW (SylelinPath.image + "/products/" + id + "/thumbnails/" + imageURL);
 			yield return thumb1;
+			if (!string.IsNullOrEmpty(thumb1.error)) yield break;
 
 			Texture2D thumbnailTexture = new Texture2D(240, 240, TextureFormat.RGBA32, false);
 			thumb1.LoadImageIntoTexture(thumbnailTexture);
@@ -816,7 +817,7 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 							"\"" + "type" + "\"" + ":" + "\"" + json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["type"].Value + "\"" +
 						"}" + "," +
 						"\"" + "time" + "\"" + ":" + "\"" + DateTime.UtcNow.ToString("yyyy-MM-dd") + "T" + DateTime.UtcNow.ToString("HH:mm:ss") + ".000Z" + "\"" + "," +
-						"\"" + "message" + "\"" + ":" + "\"" + catatanString[itemIndex] + "\"" +
+						"\"" + "message" + "\"" + ":" + ((JSONNode) (catatanString[itemIndex] ?? string.Empty)).ToString() +
 					"}";
 				}
 			}
@@ -983,7 +984,7 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 							"\"" + "type" + "\"" + ":" + "\"" + json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["type"].Value + "\"" +
 						"}" + "," +
 						"\"" + "time" + "\"" + ":" + "\"" + DateTime.UtcNow.ToString("yyyy-MM-dd") + "T" + DateTime.UtcNow.ToString("HH:mm:ss") + ".000Z" + "\"" + "," +
-						"\"" + "message" + "\"" + ":" + "\"" + catatanString[itemIndex] + "\"" +
+						"\"" + "message" + "\"" + ":" + ((JSONNode) (catatanString[itemIndex] ?? string.Empty)).ToString() +
 					"}";
 					
 					// This writes the same "&Cart;id;name;n_sizes;size;color;type" keys that

@@ -188,7 +188,7 @@ public class Transaksi_Controller : MonoBehaviour
 		WWW thumb = new WWW(SylelinPath.image + "/products/" + transactionJson["product_id"] + "/thumbnails/" + transactionJson["product_display_pict"]);
 
 		yield return thumb;
-		if(thumb != null){
+		if(thumb != null && string.IsNullOrEmpty(thumb.error)){
 			Texture2D tex = thumb.texture;
 			Texture2D thumbnailTexture = new Texture2D(tex.width, tex.height, TextureFormat.ARGB32, false);
 			thumb.LoadImageIntoTexture(thumbnailTexture);
@@ -219,7 +219,7 @@ public class Transaksi_Controller : MonoBehaviour
 		float scrollViewHeight = ((RectTransform) transform.parent.FindChild("Canvas/ScrollView/Content").GetComponent(typeof(RectTransform))).anchoredPosition.y;
 		allController.PopScene();
 		allController.Push("Transaksi", "{height:" + scrollViewHeight + "}");
-		allController.PushOverlay("Detail Transaksi", "{" + "ID:" + transactionItem.name + ", " + "name:" + transactionItem.transform.GetChild(0).transform.GetChild(0).transform.Find("Transaction_Item_Text_Name").GetComponent<Text>().text + ", " + "price:" + transactionItem.transform.GetChild(0).transform.GetChild(0).transform.Find("Transaction_Item_Text_Price").GetComponent<Text>().text + ", " + "status:" + transactionItem.transform.GetChild(0).transform.GetChild(0).transform.Find("Transaction_Item_Text_Status").GetComponent<Text>().text + ", " + "color:" + "\"" + transactionItem.transform.GetChild(0).transform.GetChild(0).transform.Find("Transaction_Item_Text_Status").GetComponent<Text>().color + "\"" + "}");
+		allController.PushOverlay("Detail Transaksi", "{" + "ID:" + transactionItem.name + ", " + "name:" + ((JSONNode) transactionItem.transform.GetChild(0).transform.GetChild(0).transform.Find("Transaction_Item_Text_Name").GetComponent<Text>().text).ToString() + ", " + "price:" + ((JSONNode) transactionItem.transform.GetChild(0).transform.GetChild(0).transform.Find("Transaction_Item_Text_Price").GetComponent<Text>().text).ToString() + ", " + "status:" + ((JSONNode) transactionItem.transform.GetChild(0).transform.GetChild(0).transform.Find("Transaction_Item_Text_Status").GetComponent<Text>().text).ToString() + ", " + "color:" + "\"" + transactionItem.transform.GetChild(0).transform.GetChild(0).transform.Find("Transaction_Item_Text_Status").GetComponent<Text>().color + "\"" + "}");
 	}
 
 	public virtual IEnumerator ShowToast(string message){
