@@ -97,10 +97,10 @@ public class Login_Controller : MonoBehaviour {
 			StartCoroutine(BasicFunctions.ShowErrorToast(login_post.error));
 		}
 		else {
-			var cookie = Regex.Split(login_post.responseHeaders["SET-COOKIE"], ";");
 			print(login_post.text);
 			JSONNode json = JSON.Parse(login_post.text);
 			if ((json["status"].AsInt == 200) || (json["status"].Value == "success")) {
+				var cookie = Regex.Split(login_post.responseHeaders["SET-COOKIE"], ";");
 				SaveUserInfoToPlayerPrefs(json, cookie);
 				PlayerPrefs.SetInt("Upload Tutorial", 1);
 			}

@@ -142,10 +142,10 @@ public class Register_Controller : MonoBehaviour
 			loadingIcon.SetActive(false);
 			shadow.SetActive(false);
 			
-			var cookie = Regex.Split(register_post.responseHeaders["SET-COOKIE"], ";");
 			var json = JSON.Parse(register_post.text);
 			if (json["status"].AsInt == 200 || json["status"].Value == "success")
 			{
+				var cookie = Regex.Split(register_post.responseHeaders["SET-COOKIE"], ";");
 				SaveUserInfoToPlayerPrefs(json, cookie);
 			}
 			else
