@@ -48,6 +48,16 @@ public class AccountTests
 	}
 
 	[Fact]
+	public void BackspaceWhileTypingKeepsTheRegisterFormAndEscapeClosesIt()
+	{
+		App.Start();
+		App.Do("load Login", "tap Login_Controller GoToRegisterFromLogin", "type Register_Controller/username akun@example.test", "key backspace");
+		Assert.Equal("akun@example.test", Engine.TextOf("Register/Register_Controller/username"));
+		App.Do("key escape");
+		Assert.Null(Engine.Find("Register"));
+	}
+
+	[Fact]
 	public void EmailLoginSavesTheUserAndAWrongPasswordShowsTheServerMessage()
 	{
 		App.Start();

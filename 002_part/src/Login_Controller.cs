@@ -53,7 +53,7 @@ public class Login_Controller : MonoBehaviour {
 			shadow.SetActive(false);
 		}
 
-		if (Input.GetKeyDown("backspace") || Input.GetKeyDown("escape")) {
+		if (Input.GetKeyDown("escape")) {
 			Back();
 		}
 	}

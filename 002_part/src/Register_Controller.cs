@@ -42,7 +42,7 @@ public class Register_Controller : MonoBehaviour
 		passwordText = password.text;
 		confirmPasswordText = confirmPassword.text;
 		fullnameText = fullname.text;
-		if (Input.GetKeyDown("backspace") || Input.GetKeyDown(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			Back();
 		}

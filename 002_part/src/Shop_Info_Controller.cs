@@ -66,7 +66,7 @@ public partial class Shop_Info_Controller : MonoBehaviour
 		nomorHapeString = nomorHapeInputField.text;
 		kodeVerifikasiString = kodeVerifikasiInputField.text;
 
-		if(Input.GetKeyDown("backspace") || Input.GetKeyDown("escape"))
+		if(Input.GetKeyDown("escape"))
 		{
 			Destroy(this.gameObject.transform.parent.gameObject);
 			allController.gameObject.transform.Find(allController.prevSceneName).gameObject.SetActive(true);
