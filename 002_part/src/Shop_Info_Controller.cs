@@ -328,7 +328,7 @@ public partial class Shop_Info_Controller : MonoBehaviour
 		//NORMALISASI STATUS
 		JSONNode jsonStatus = JSON.Parse(create_shop.text);
 		string textStatus = jsonStatus["status"].ToString();									//STATUS = "success"
-		textStatus = textStatus.Substring(1, textStatus.Length-2);	//STATUS = success
+		textStatus = textStatus.Trim('"');	//STATUS = success
 
 		if(textStatus != "success")	//kalau masih error
 		{
