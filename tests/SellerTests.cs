@@ -122,6 +122,48 @@ public class SellerTests
 	}
 
 	[Fact]
+	public void MyProductsStayAsTheyWereWhenTheSessionHasExpired()
+	{
+		const string Tas = "54d0a1b2c3d4e5f602000002";
+		App.Start();
+		LoginAsSeller();
+		App.Do("load \"Produk Saya\"");
+		User toko; string secret;
+		lock (Store.Lock) { toko = Store.UserByEmail("toko@example.test"); secret = toko.Secret; toko.Secret = ""; Store.Sessions.Clear(); }
+		App.Do($"tap Produk_Saya_Controller onDeactivateProduct {Tas}", $"tap Produk_Saya_Controller onDeleteProduct {Tas}");
+		lock (Store.Lock) toko.Secret = secret;
+		Assert.Equal("Nonaktifkan", Engine.TextOf(Tas + "/Produk_Item_Base/Produk_Item_Info/Deactivate_Button"));
+		App.Shows("Ada masalah dengan koneksi Kamu. :)");
+		lock (Store.Lock) Assert.Equal((true, false), (Store.ProductById(Tas).IsActive, Store.ProductById(Tas).Deleted));
+	}
+
+	[Fact]
+	public void AThumbnailTheServerLacksLeavesTheRowPictureAsItWas()
+	{
+		const string Tas = "54d0a1b2c3d4e5f602000002", Picture = "products/" + Tas + "/ransel-1.png";
+		App.Start();
+		LoginAsSeller();
+		byte[] image;
+		lock (Store.Lock) Store.Images.Remove(Picture, out image);
+		App.Do("load \"Produk Saya\"", "wait 1");
+		lock (Store.Lock) Store.Images[Picture] = image;
+		Assert.Null(Engine.Find(Tas + "/Produk_Item_Base/Produk_Item_Image").GetComponent<Image>().sprite);
+	}
+
+	[Fact]
+	public void AFailedEmailCheckShowsTheErrorNotTheVerifyWindow()
+	{
+		App.Start();
+		var u = App.NewUser("Penjual Baru");
+		u.EmailVerified = false;
+		App.LogIn(u.Email);
+		lock (Store.Lock) { u.Secret = ""; Store.Sessions.Clear(); }
+		App.Do("load \"Produk Saya\"");
+		Assert.Null(Engine.Find("Produk_Saya_Controller/verifikasiAkunWindow"));
+		App.Shows("Ada masalah dengan koneksi Kamu. :)");
+	}
+
+	[Fact]
 	public async Task UnverifiedEmailGatesMyProductsUntilTheLinkIsOpened()
 	{
 		string email = "penjual-" + Guid.NewGuid().ToString("N").Substring(0, 8) + "@example.test";

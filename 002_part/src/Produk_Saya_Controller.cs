@@ -39,6 +39,13 @@ public class Produk_Saya_Controller : MonoBehaviour
 			email_verification_headers["Authorization"] = RuntimeServices.op_Addition("Basic ", Convert.ToBase64String(Encoding.ASCII.GetBytes(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PlayerPrefs.GetString("Email"), ":"), PlayerPrefs.GetString("Password")))));
 			WWW email_verification_get = new WWW(RuntimeServices.op_Addition(SylelinPath.server, "/user/check_user_email_verification"), (byte[])null, email_verification_headers);
 			yield return email_verification_get;
+			if (!string.IsNullOrEmpty(email_verification_get.error))
+			{
+				print(RuntimeServices.op_Addition("gagal dengan error: ", email_verification_get.error));
+				loadingImage.SetActive(false);
+				StartCoroutine_Auto(BasicFunctions.ShowErrorToast(email_verification_get.error));
+				yield break;
+			}
 			SimpleJSON.JSONNode email_verification_json = SimpleJSON.JSON.Parse(email_verification_get.text);
 			print(RuntimeServices.op_Addition("email_verification_get ", (string)email_verification_json["data"]));
 			if (email_verification_json["data"]["is_verified"].AsBool == true)
@@ -121,7 +128,7 @@ public class Produk_Saya_Controller : MonoBehaviour
 		WWW thumb = new WWW(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(SylelinPath.image, "/products/"), (string)productJson["data"][i]["_id"]), "/thumbnails/"), (string)productJson["data"][i]["display_picts"][0]));
 		yield return thumb;
 		print(thumb);
-		if ((object)thumb != null)
+		if (string.IsNullOrEmpty(thumb.error))
 		{
 			Texture2D tex = thumb.texture;
 			Texture2D thumbnailTexture = new Texture2D(tex.width, tex.height, TextureFormat.RGBA32, false);
@@ -154,6 +161,11 @@ public class Produk_Saya_Controller : MonoBehaviour
 		headers["Authorization"] = RuntimeServices.op_Addition("Basic ", Convert.ToBase64String(Encoding.ASCII.GetBytes(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PlayerPrefs.GetString("Email"), ":"), PlayerPrefs.GetString("Password")))));
 		WWW product_delete = new WWW(RuntimeServices.op_Addition(SylelinPath.server, "/seller/product/delete"), rawData, headers);
 		yield return product_delete;
+		if (!string.IsNullOrEmpty(product_delete.error))
+		{
+			StartCoroutine_Auto(BasicFunctions.ShowErrorToast(product_delete.error));
+			yield break;
+		}
 		int index = productItem.transform.GetSiblingIndex();
 		print(productJson["data"][index - 2]);
 		for (int i = index - 1; i < productJson["data"].Count; i++)
@@ -183,6 +195,12 @@ public class Produk_Saya_Controller : MonoBehaviour
 		loadingImage.SetActive(true);
 		yield return product;
 		loadingImage.SetActive(false);
+		if (!string.IsNullOrEmpty(product.error))
+		{
+			productItem.transform.GetChild(0).transform.GetChild(0).transform.Find("Activate_Button").gameObject.SetActive(true);
+			productItem.transform.GetChild(0).transform.GetChild(0).transform.Find("Deactivate_Button").gameObject.SetActive(false);
+			StartCoroutine_Auto(BasicFunctions.ShowErrorToast(product.error));
+		}
 	}
 	public virtual IEnumerator deactivateProduct(GameObject productItem)
 	{
@@ -198,6 +216,12 @@ public class Produk_Saya_Controller : MonoBehaviour
 		loadingImage.SetActive(true);
 		yield return product_delete;
 		loadingImage.SetActive(false);
+		if (!string.IsNullOrEmpty(product_delete.error))
+		{
+			productItem.transform.GetChild(0).transform.GetChild(0).transform.Find("Activate_Button").gameObject.SetActive(false);
+			productItem.transform.GetChild(0).transform.GetChild(0).transform.Find("Deactivate_Button").gameObject.SetActive(true);
+			StartCoroutine_Auto(BasicFunctions.ShowErrorToast(product_delete.error));
+		}
 	}
 	public virtual IEnumerator sendEmailVerification()
 	{
@@ -208,6 +232,11 @@ public class Produk_Saya_Controller : MonoBehaviour
 		headers["Authorization"] = RuntimeServices.op_Addition("Basic ", Convert.ToBase64String(Encoding.ASCII.GetBytes(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PlayerPrefs.GetString("Email"), ":"), PlayerPrefs.GetString("Password")))));
 		WWW verify_email_get = new WWW(RuntimeServices.op_Addition(SylelinPath.server, "/user/send_verify_email"), (byte[])null, headers);
 		yield return verify_email_get;
+		if (!string.IsNullOrEmpty(verify_email_get.error))
+		{
+			StartCoroutine_Auto(BasicFunctions.ShowErrorToast(verify_email_get.error));
+			yield break;
+		}
 		SimpleJSON.JSONNode resultJson = SimpleJSON.JSON.Parse(verify_email_get.text);
 		StartCoroutine_Auto(ShowToast((string)resultJson["message"]));
 		print(resultJson);
