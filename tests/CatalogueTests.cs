@@ -45,6 +45,22 @@ public class CatalogueTests
 	}
 
 	[Fact]
+	public void SidebarOpensAndClosesOnAScreenTallerThan16To9()
+	{
+		App.WithSetting("SCREEN_HEIGHT", "1600", () =>
+		{
+			App.Start();
+			var menu = Engine.Find("Sidebar_Button").GetComponent<Sidebar_Button>().content.transform;
+			App.Do("tap Sidebar_Button ShowAndHideSidebarMenu", "wait 1");
+			Assert.Equal(4.49f, menu.position.x, 2);
+			App.Do("tap Sidebar_Button ShowAndHideSidebarMenu", "wait 1");
+			Assert.Equal(0f, menu.position.x);
+			App.Do("tap Sidebar_Button ShowAndHideSidebarMenu", "wait 1", "tap Sidebar_Button HideSideBarMenu", "wait 1");
+			Assert.Equal(0f, menu.position.x);
+		});
+	}
+
+	[Fact]
 	public void FilterFromProductAndFromHomeShowsTheResults()
 	{
 		App.Start();

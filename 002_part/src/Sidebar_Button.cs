@@ -22,9 +22,9 @@ public class Sidebar_Button : MonoBehaviour
 		// 1280/(1280/720)=720, so the result is 5.93. Wider screens push the position further
 		// right.
 		float valueContentWidthInPixel = 5.93f + (0.01f * ((1280f / (Screen.height * 1f / (Screen.width * 1f))) - 720f));
-		// The 5.5 threshold sits just below 5.93 so that an open menu counts as open. A menu
-		// caught mid-tween under 5.5 counts as closed.
-		if (content.transform.position.x < 5.5f)
+		// The threshold sits 0.43 below the open position (5.5 at 720x1280) so that an open menu
+		// counts as open. A menu caught mid-tween under it counts as closed.
+		if (content.transform.position.x < valueContentWidthInPixel - 0.43f)
 		{
 			TweenParms parms = new TweenParms();
 			Vector3 endValue = new Vector3((float)valueContentWidthInPixel, 0f, 0f);
@@ -57,7 +57,7 @@ public class Sidebar_Button : MonoBehaviour
 		float valueContentWidthInPixel = 5.93f + (0.01f * ((1280f / (Screen.height * 1f / (Screen.width * 1f))) - 720f));
 		// This only closes the menu and does nothing if it is already closed. It eases in rather
 		// than out.
-		if (content.transform.position.x >= 5.5f)
+		if (content.transform.position.x >= valueContentWidthInPixel - 0.43f)
 		{
 			TweenParms parms = new TweenParms();
 			Vector3 endValue = new Vector3(0f, 0f, 0f);

@@ -1,5 +1,5 @@
 // Stand-in for Unity's application services: levels, PlayerPrefs kept in a JSON file, input from the host,
-// simulated time, screen size, logging. Paths and files come from settings (environment variables).
+// simulated time, screen size, logging. Paths, files and the screen size come from settings (environment variables).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -88,8 +88,8 @@ namespace UnityEngine
 
 	public sealed class Screen
 	{
-		public static int width => 720;
-		public static int height => 1280;
+		public static int width => int.Parse(Settings.Get("SCREEN_WIDTH", "720"));
+		public static int height => int.Parse(Settings.Get("SCREEN_HEIGHT", "1280"));
 	}
 
 	public sealed class Debug
