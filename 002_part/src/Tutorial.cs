@@ -5,7 +5,7 @@ public class Tutorial : MonoBehaviour
 {
 	public int hasPlayed;
 
-	public Tutorial()
+	public virtual void Start()
 	{
 		hasPlayed = PlayerPrefs.GetInt("HasPlayed");
 	}
