@@ -66,7 +66,7 @@ public partial class Shop_Info_Controller : MonoBehaviour
 		nomorHapeString = nomorHapeInputField.text;
 		kodeVerifikasiString = kodeVerifikasiInputField.text;
 
-		if(Input.GetKeyDown("backspace") || Input.GetKeyDown("escape"))
+		if(Input.GetKeyDown("escape"))
 		{
 			Destroy(this.gameObject.transform.parent.gameObject);
 			allController.gameObject.transform.Find(allController.prevSceneName).gameObject.SetActive(true);
@@ -328,7 +328,7 @@ public partial class Shop_Info_Controller : MonoBehaviour
 		//NORMALISASI STATUS
 		JSONNode jsonStatus = JSON.Parse(create_shop.text);
 		string textStatus = jsonStatus["status"].ToString();									//STATUS = "success"
-		textStatus = textStatus.Substring(1, textStatus.Length-2);	//STATUS = success
+		textStatus = textStatus.Trim('"');	//STATUS = success
 
 		if(textStatus != "success")	//kalau masih error
 		{
