@@ -3,6 +3,7 @@ using System;
 using System.Threading;
 using BackendReplacement;
 using UnityEngine;
+using UnityEngine.UI;
 using UnityStandIn;
 using Xunit;
 
@@ -126,6 +127,7 @@ public class AccountTests
 			"tap Akun_Saya_Controller OnRegionDropdownContentClicked \"Badung_2_53a6b9630ceb958f78000062\"", "tap Akun_Saya_Controller onClickShipping 1",
 			"tap Akun_Saya_Controller onClickUploadFoto", "tap Akun_Saya_Controller onClickCamera", "tap Akun_Saya_Controller onClickSimpanData");
 		App.Shows("Penyimpanan Data Sukses");
+		Assert.Equal(640, Engine.Find("Akun_Saya_Controller/profPictImg").GetComponent<Image>().sprite.texture.width);
 		var user = UserOf(email);
 		Assert.Equal(("Toko Akun", "53a6b9630ceb958f78000062", "5405c038ace83c4304ec0caf"), (user.ShopName, user.RegionId, user.ShippingIds[0]));
 		Assert.NotEqual("default.png", user.Pict);
@@ -139,6 +141,21 @@ public class AccountTests
 		App.Do("tap Akun_Saya_Controller onClickToggleActivation", "tap Akun_Saya_Controller onClickToggleActivateKonfirmasi");
 		App.Shows("Deaktivasi Akun Sukses");
 		Assert.False(UserOf(email).IsActiveSeller);
+	}
+
+	[Fact]
+	public void AkunSayaKeepsTypedTextOnBackspaceAndNeitherShowsNorUploadsAPictureThatFailedToLoad()
+	{
+		App.Start();
+		var u = App.NewUser("Akun Tanpa Foto");
+		lock (BackendServer.Store.Lock) u.Pict = "hilang.png";
+		App.LogIn(u.Email);
+		App.Do("load \"Akun Saya\"", "type namaShopInputField Toko Foto", "key backspace");
+		Assert.Equal(("Akun Saya", "Toko Foto"), (Application.loadedLevelName, Engine.TextOf("namaShopInputField")));
+		Assert.Null(Engine.Find("Akun_Saya_Controller/profPictImg").GetComponent<Image>().sprite);
+		App.Do("type noHpInputField 081377779999", "tap Akun_Saya_Controller onClickShipping 0", "tap Akun_Saya_Controller onClickSimpanData");
+		App.Shows("Penyimpanan Data Sukses");
+		Assert.Equal("hilang.png", UserOf(u.Email).Pict);
 	}
 
 	[Fact]

@@ -75,6 +75,7 @@ public class Akun_Saya_Controller : MonoBehaviour {
 
 	// Profpic
 	private bool profPictChanged;
+	private bool profPictLoaded;
 
 	GameObject allController;
 
@@ -163,7 +164,7 @@ public class Akun_Saya_Controller : MonoBehaviour {
 
 		print("thumb"+thumb);
 
-		if(thumb != null){
+		if(thumb != null && string.IsNullOrEmpty(thumb.error)){
 			Texture2D tex = thumb.texture;
 
 			Texture2D thumbnailTexture = new Texture2D(tex.width, tex.height,TextureFormat.RGBA32,false);
@@ -174,12 +175,13 @@ public class Akun_Saya_Controller : MonoBehaviour {
 
 			profPictImg.GetComponent<RectTransform>().sizeDelta = new Vector2(thumbnailTexture.width,thumbnailTexture.height);
 			profPictImg.GetComponent<Image>().sprite = fullThumbnail;
+			profPictLoaded = true;
 		}
 	}
 
 	// Update is called once per frame
 	void Update () {
-		if(Input.GetKeyDown("backspace") || Input.GetKeyDown("escape")){
+		if(Input.GetKeyDown("escape")){
 			Application.LoadLevel("Home");
 		}
 	}
@@ -567,7 +569,6 @@ public class Akun_Saya_Controller : MonoBehaviour {
 				loadingIcon.SetActive(true);
 				shadow.SetActive(true);
 				StartCoroutine(updateAccountData());
-				StartCoroutine(getProfPict());
 			}
 		}
 	}
@@ -630,7 +631,7 @@ public class Akun_Saya_Controller : MonoBehaviour {
 			Debug.Log ("Masukkan sebagai profpic baru!");
 			byte[] imageProfpict = profPictImg.GetComponent<Image>().sprite.texture.EncodeToJPG();
 			form.AddBinaryData("image_profpict",imageProfpict,"image_profpict.jpg","image/jpeg");
-		}else{	// Profpict gk ganti
+		}else if(profPictLoaded){	// Profpict gk ganti
 			Debug.Log ("Pake profpic lama");
 			byte[] imageProfpict = profPictImg.GetComponent<Image>().sprite.texture.EncodeToJPG();
 			form.AddBinaryData("image_profpict",imageProfpict,PlayerPrefs.GetString("Profile Picture Url"),"image/jpeg");
@@ -677,6 +678,7 @@ public class Akun_Saya_Controller : MonoBehaviour {
 
 				PlayerPrefs.SetString("Profile Picture Url",jsonEditProfile["data"]["pict"].Value);
 				print ("Profpic url save: "+jsonEditProfile["data"]["pict"].Value);
+				StartCoroutine(getProfPict());
 
 				print ("Edit profile: " + edit_profile.text);
 
