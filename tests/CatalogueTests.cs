@@ -88,6 +88,17 @@ public class CatalogueTests
 	}
 
 	[Fact]
+	public void FilterOfALinkedSubCategoryListsTheCategoriesAndKeepsToIt()
+	{
+		App.WithSetting("DEEPLINK_URL", "https://shop.example.test/search?categories[]=54a100000000000000000221", App.Start);
+		App.Do("wait 2", "tap Filter_Button GoToFilter");
+		Assert.Equal("Pilih Sub-Kategori Hasil Pencarian", Engine.TextOf("Kategori_Text"));
+		App.Do("tap Filter_Apply_Button GoToProductFromFilter", "wait 2");
+		App.Shows("Sneakers Kanvas Putih");
+		Assert.DoesNotContain("Kemeja Batik", App.Screen);
+	}
+
+	[Fact]
 	public void PromoBannerListsThePromotionUnderItsName()
 	{
 		App.Start();
@@ -115,6 +126,17 @@ public class CatalogueTests
 		App.Do("tap Search_Controller ToggleSearchHeader true", "type Search_Controller/searchText sinta", "tap Search_Controller ToGetSearchSuggestion",
 			"tap Search_Controller OnClickSuggestionButton 54c0a1b2c3d4e5f601000001");
 		Assert.Equal("Toko Sinta", Engine.TextOf("shopNameText"));
+	}
+
+	[Fact]
+	public void NoSearchResultShowsTheWordsAsTyped()
+	{
+		App.Start();
+		App.Do("tap Search ToggleSearchHeader", "tap Search SelectSearchType false", "type Search/searchText kopi zzqx", "tap Search OnClickSearchButton");
+		Assert.Equal("kopi zzqx", Engine.TextOf("noResult/Text_3"));
+		App.Do("tap Category_Button_0 GoToProduct", "wait 2", "tap Search_Controller ToggleSearchHeader false",
+			"type Search_Controller/searchText kaos café", "tap Search_Controller OnClickSearchButton");
+		Assert.Equal("kaos café", Engine.TextOf("Search_Controller/noResult/Text_3"));
 	}
 
 	[Fact]

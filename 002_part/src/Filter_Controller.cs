@@ -59,8 +59,8 @@ public class Filter_Controller : MonoBehaviour
 	
 	public void Update()
 	{
-		// Escape also covers the Android back key, so either key closes the overlay.
-		if (Input.GetKeyDown("backspace") || Input.GetKeyDown("escape"))	{Back();}
+		// Escape is also the Android back key; Backspace only edits the price fields.
+		if (Input.GetKeyDown("escape"))	{Back();}
 	}
 	
 	// Go back when back button pushed
@@ -225,8 +225,7 @@ public class Filter_Controller : MonoBehaviour
 		//Defining List
 		string tempCategory = null;
 		// The first seven ids pick homeJSON categories by position 0 to 6, so that array order
-		// must match; an unmatched id keeps jsonCategoryTemporary from the previous call and
-		// leaves tempCategory null.
+		// must match; any other id lists the top-level categories.
 		if (id.CompareTo("533edd565509ad71204e584a") == 0) 
 		{
 			jsonCategoryTemporary = allController.homeJSON["categories"][0]["categories"];
@@ -255,10 +254,10 @@ public class Filter_Controller : MonoBehaviour
 		{
 			jsonCategoryTemporary = allController.homeJSON["categories"][6]["categories"];
 			tempCategory = "Kuliner";
-		} else if (id.CompareTo("533d863b2fda8bd83680cc95") == 0)
+		} else
 		{
-			// This id lists the top-level categories themselves rather than one category's
-			// children.
+			// The all-categories id 533d863b2fda8bd83680cc95 (or any other id) lists the top-level
+			// categories themselves rather than one category's children.
 			jsonCategoryTemporary = allController.homeJSON["categories"];
 			tempCategory = "Hasil Pencarian";
 		}
