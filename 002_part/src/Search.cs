@@ -201,7 +201,8 @@ public class Search : MonoBehaviour
 
 	public virtual IEnumerator ShowSearchResult()
 	{
-		string query = WWW.EscapeURL(this.RemoveLastSpace(((InputField)searchText.GetComponent(typeof(InputField))).text));
+		string typed = this.RemoveLastSpace(((InputField)searchText.GetComponent(typeof(InputField))).text);
+		string query = WWW.EscapeURL(typed);
 		if (query != string.Empty) {
 			shadow.SetActive(true);
 			loading.SetActive(true);
@@ -231,7 +232,7 @@ public class Search : MonoBehaviour
 					shadow.SetActive(false);
 					loading.SetActive(false);
 					noResult.SetActive(true);
-					((Text)noResult.transform.FindChild("Text_3").GetComponent(typeof(Text))).text = query;
+					((Text)noResult.transform.FindChild("Text_3").GetComponent(typeof(Text))).text = typed;
 				}
 			}
 		}

@@ -235,7 +235,8 @@ public class Search_Controller: MonoBehaviour
 
 	public IEnumerator ShowSearchResult()
 	{
-		var query = WWW.EscapeURL(RemoveLastSpace(((InputField)searchText.GetComponent(typeof(InputField))).text));
+		var typed = RemoveLastSpace(((InputField)searchText.GetComponent(typeof(InputField))).text);
+		var query = WWW.EscapeURL(typed);
 		if(query != string.Empty)
 		{
 			shadow.SetActive(true);
@@ -277,7 +278,7 @@ public class Search_Controller: MonoBehaviour
 					shadow.SetActive(false);
 					loading.SetActive(false);
 					noResult.SetActive(true);
-					((Text)noResult.transform.FindChild("Text_3").GetComponent(typeof(Text))).text = query;
+					((Text)noResult.transform.FindChild("Text_3").GetComponent(typeof(Text))).text = typed;
 				}
 			}
 		}
