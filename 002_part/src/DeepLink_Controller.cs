@@ -51,6 +51,7 @@ public class DeepLink_Controller : MonoBehaviour{
                         if (urls[4].Length < 31)
                             return;
                         id = urls[4].Substring(urls[4].Length-31, 24);
+                        allController.productTab = "question";
                         allController.PushOverlay("Product Detail", "{ID:" + QuoteValue(id) + ",tab:description}");
                     } else {
                         // Without a tab suffix, the id is the last 24 characters of the segment.

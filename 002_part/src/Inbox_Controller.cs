@@ -102,7 +102,7 @@ public class Inbox_Controller : MonoBehaviour {
 		
 		yield return thumb;
 
-		if(thumb != null)
+		if(thumb != null && string.IsNullOrEmpty(thumb.error))
 		{
 			Texture2D tex = thumb.texture;	
 			var thumbnailTexture = new Texture2D(tex.width, tex.height, TextureFormat.RGBA32, false);
