@@ -277,9 +277,8 @@ public class All_Controller : MonoBehaviour
 	
 	public virtual IEnumerator GetFacebookAlbumInfo(string category) {
 		WWWForm form = new WWWForm();
+		// Graph requests carry only the access token in the URL: the app's cookie and login stay with the app's server.
 		Hashtable header = form.headers;
-		header["Cookie"] = PlayerPrefs.GetString("Cookie");
-		header["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(PlayerPrefs.GetString("Email") + ":" + PlayerPrefs.GetString("Password")));
 		
 		print ("https://graph.facebook.com/v2.2/me/albums");    
 		WWW facebookAlbum = new WWW ("https://graph.facebook.com/v2.2/me/albums?access_token=" + PlayerPrefs.GetString("FB Access Token"), null, header);
@@ -333,8 +332,6 @@ public class All_Controller : MonoBehaviour
 		form.AddField("message", albumDesc);
 		Hashtable header = form.headers;
 		byte[] rawData = form.data;
-		header["Cookie"] = PlayerPrefs.GetString("Cookie");
-		header["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(PlayerPrefs.GetString("Email") + ":" + PlayerPrefs.GetString("Password")));
 		
 		WWW facebookCreateAlbum = new WWW ("https://graph.facebook.com/v2.2/me/albums?access_token=" + PlayerPrefs.GetString("FB Access Token"), rawData, header);
 		
@@ -359,8 +356,6 @@ public class All_Controller : MonoBehaviour
 		form.AddField("message", textToShareFacebook);
 		Hashtable header = form.headers;
 		byte[] rawData = form.data;
-		header["Cookie"] = PlayerPrefs.GetString("Cookie");
-		header["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(PlayerPrefs.GetString("Email") + ":" + PlayerPrefs.GetString("Password")));
 		
 		WWW facebookPostPhotos = new WWW ("https://graph.facebook.com/v2.2/" + albumID + "/photos?access_token=" + PlayerPrefs.GetString("FB Access Token"), rawData, header);
 		
@@ -393,8 +388,6 @@ public class All_Controller : MonoBehaviour
 		form.AddField("message", textToShareFacebook);
 		Hashtable header = form.headers;
 		byte[] rawData = form.data;
-		header["Cookie"] = PlayerPrefs.GetString("Cookie");
-		header["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(PlayerPrefs.GetString("Email") + ":" + PlayerPrefs.GetString("Password")));
 		
 		WWW facebookPostPhotos = new WWW ("https://graph.facebook.com/v2.2/" + albumID + "/photos?access_token=" + PlayerPrefs.GetString("FB Access Token"), rawData, header);
 		
@@ -425,8 +418,6 @@ public class All_Controller : MonoBehaviour
 		form.AddField("message", textToShareFacebook);
 		Hashtable header = form.headers;
 		byte[] rawData = form.data;
-		header["Cookie"] = PlayerPrefs.GetString("Cookie");
-		header["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(PlayerPrefs.GetString("Email") + ":" + PlayerPrefs.GetString("Password")));
 		
 		WWW facebookPostPhotos = new WWW ("https://graph.facebook.com/v2.2/" + albumID + "/photos?access_token=" + PlayerPrefs.GetString("FB Access Token"), rawData, header);
 		
@@ -455,8 +446,6 @@ public class All_Controller : MonoBehaviour
 		form.AddField("message", textToShareFacebook);
 		Hashtable header = form.headers;
 		byte[] rawData = form.data;
-		header["Cookie"] = PlayerPrefs.GetString("Cookie");
-		header["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(PlayerPrefs.GetString("Email") + ":" + PlayerPrefs.GetString("Password")));
 		
 		WWW facebookPostPhotos = new WWW ("https://graph.facebook.com/v2.2/" + albumID + "/photos?access_token=" + PlayerPrefs.GetString("FB Access Token"), rawData, header);
 		
@@ -483,8 +472,6 @@ public class All_Controller : MonoBehaviour
 		form.AddField("message", textToShareFacebook);
 		Hashtable header = form.headers;
 		byte[] rawData = form.data;
-		header["Cookie"] = PlayerPrefs.GetString("Cookie");
-		header["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(PlayerPrefs.GetString("Email") + ":" + PlayerPrefs.GetString("Password")));
 		
 		WWW facebookPostPhotos = new WWW ("https://graph.facebook.com/v2.2/" + albumID + "/photos?access_token=" + PlayerPrefs.GetString("FB Access Token"), rawData, header);
 		
