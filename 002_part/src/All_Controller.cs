@@ -122,7 +122,7 @@ public class All_Controller : MonoBehaviour
 	{
 		// refreshing the original scene manager
 		SceneList = new Stack();
-		SceneList.Push("{name:Home, params:" + (string)@params + "}");
+		SceneList.Push("{name:Home, params:" + (@params != null && @params.Count > 0 ? @params.ToString() : (string)@params) + "}");
 				
 		// we put it only needed with several conditions (e.g. 2 cases)
 		if(isClearHiddenScene) {
@@ -136,7 +136,7 @@ public class All_Controller : MonoBehaviour
 	 
     public virtual void PushScene(string nextScene, JSONNode @params)
     {        
-		string sceneParam = "{name:\"" + nextScene + "\", params:" + (string)@params + "}";				
+		string sceneParam = "{name:\"" + nextScene + "\", params:" + (@params != null && @params.Count > 0 ? @params.ToString() : (string)@params) + "}";				
 		SceneList.Push(sceneParam);
 		
 		Application.LoadLevel(nextScene);
@@ -144,7 +144,7 @@ public class All_Controller : MonoBehaviour
 
     public virtual void PushOverlay(string nextScene, JSONNode @params)
     {
-		string sceneParam = "{name:\"" + nextScene + "\", params:" + (string)@params + "}";
+		string sceneParam = "{name:\"" + nextScene + "\", params:" + (@params != null && @params.Count > 0 ? @params.ToString() : (string)@params) + "}";
 		
 		GameObject currentScene;
         if (HiddenScene.Count > 0)
@@ -168,7 +168,7 @@ public class All_Controller : MonoBehaviour
 
     public virtual void Push(string nextScene, JSONNode @params)
     {
-		string sceneParam = "{name:\"" + nextScene + "\", params:" + (string)@params + "}";				
+		string sceneParam = "{name:\"" + nextScene + "\", params:" + (@params != null && @params.Count > 0 ? @params.ToString() : (string)@params) + "}";				
 		SceneList.Push(sceneParam);
     }
 	
