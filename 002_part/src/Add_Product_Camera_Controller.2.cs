@@ -69,20 +69,22 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour {
 			else {
 				int n = 0;
 				for(int i = 0; i < 10; i++) {
-					if(sizeTextMultiple[i].Trim() != string.Empty) {
+					// A row without stock is no variant: its size, type and colour are not sent either.
+					bool hasStock = stockTextMultiple[i].Trim() != string.Empty && stokTextMultiple[i].enabled;
+					if(hasStock && sizeTextMultiple[i].Trim() != string.Empty) {
 						if(ukuranTextMultiple[i].enabled) {
 							print("size-" + (n + 1) + " " + sizeTextMultiple[i]);
 							form.AddField("size-" + (n + 1), sizeTextMultiple[i]);
 						}
 					}
-					if(typeTextMultiple[i].Trim() != string.Empty) {
+					if(hasStock && typeTextMultiple[i].Trim() != string.Empty) {
 						if(tipeTextMultiple[i].enabled) {
 							print("flavour-model-" + (n + 1) + " " + typeTextMultiple[i]);
 							form.AddField("flavour-model-" + (n + 1), typeTextMultiple[i]);
 						}
 						
 					}
-					if(colorTextMultiple[i].Trim() != string.Empty) {
+					if(hasStock && colorTextMultiple[i].Trim() != string.Empty) {
 						if(warnaTextMultiple[i].enabled) {
 							print("color-" + (n + 1) + " " + colorTextMultiple[i]);
 							form.AddField("color-" + (n + 1), colorTextMultiple[i]);

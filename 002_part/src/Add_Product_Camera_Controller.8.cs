@@ -184,22 +184,24 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
                 int n_sizes = 0;
                 for(int i = 0; i<10;i++)
                 {
-                    if(sizeTextMultiple[i].Trim() != string.Empty && ukuranTextMultiple[i].enabled)
+                    // A row without stock is no variant: its size, type and colour are not sent either.
+                    bool hasStock = stockTextMultiple[i].Trim() != string.Empty && stokTextMultiple[i].enabled;
+                    if(hasStock && sizeTextMultiple[i].Trim() != string.Empty && ukuranTextMultiple[i].enabled)
                     {
                         print("size-"+(n_sizes+1) + " " + sizeTextMultiple[i]);
                         form.AddField("size-"+(n_sizes+1),sizeTextMultiple[i]);
                     }
-                    if(typeTextMultiple[i].Trim() != string.Empty && tipeTextMultiple[i].enabled)
+                    if(hasStock && typeTextMultiple[i].Trim() != string.Empty && tipeTextMultiple[i].enabled)
                     {
                         print("flavour-model-"+(n_sizes+1) + " " + typeTextMultiple[i]);
                         form.AddField("flavour-model-"+(n_sizes+1),typeTextMultiple[i]);
                     }
-                    if(colorTextMultiple[i].Trim() != string.Empty && warnaTextMultiple[i].enabled)
+                    if(hasStock && colorTextMultiple[i].Trim() != string.Empty && warnaTextMultiple[i].enabled)
                     {
                         print("color-"+(n_sizes+1) + " " + colorTextMultiple[i]);
                         form.AddField("color-"+(n_sizes+1),colorTextMultiple[i]);
                     }
-                    if(stockTextMultiple[i].Trim() != string.Empty && stokTextMultiple[i].enabled)
+                    if(hasStock)
                     {
                         print("quantity-"+(n_sizes+1) + " " + stockTextMultiple[i]);
                         form.AddField("quantity-"+(n_sizes+1),stockTextMultiple[i]);

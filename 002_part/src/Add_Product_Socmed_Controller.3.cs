@@ -46,23 +46,25 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour {
       } else { // if this is more than one
         int correctIndex = 0;
         for (int i = 0; i < 10; i++) {
-          if (sizeTextMultiple[i].Trim() != string.Empty && ukuranTextMultiple[i].enabled) {
+          // A row without stock is no variant: its size, type and colour are not sent either.
+          bool hasStock = stockTextMultiple[i].Trim() != string.Empty && stokTextMultiple[i].enabled;
+          if (hasStock && sizeTextMultiple[i].Trim() != string.Empty && ukuranTextMultiple[i].enabled) {
             print("size-" + (correctIndex + 1) + " " + sizeTextMultiple[i]);
             form.AddField("size-" + (correctIndex + 1), sizeTextMultiple[i]);
           }
 
-          if (typeTextMultiple[i].Trim() != string.Empty && tipeTextMultiple[i].enabled) {
+          if (hasStock && typeTextMultiple[i].Trim() != string.Empty && tipeTextMultiple[i].enabled) {
             print("flavour-model-" + (correctIndex + 1) + " " + typeTextMultiple[i]);
             form.AddField("flavour-model-" + (correctIndex + 1), typeTextMultiple[i]);
           }
 
-          if (colorTextMultiple[i].Trim() != string.Empty && warnaTextMultiple[i].enabled) {
+          if (hasStock && colorTextMultiple[i].Trim() != string.Empty && warnaTextMultiple[i].enabled) {
             print("color-" + (correctIndex + 1) + " " + colorTextMultiple[i]);
             form.AddField("color-" + (correctIndex + 1), colorTextMultiple[i]);
           }
 
           #region Quantity Variation
-          if (stockTextMultiple[i].Trim() != string.Empty && stokTextMultiple[i].enabled) {
+          if (hasStock) {
             print("quantity-" + (correctIndex + 1) + " " + stockTextMultiple[i]);
             form.AddField("quantity-" + (correctIndex + 1), stockTextMultiple[i]);
             correctIndex++;

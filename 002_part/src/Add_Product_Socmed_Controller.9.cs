@@ -219,19 +219,21 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour
 						this.sizeCount = default(int);
 						this.index = 0;
 						while (this.index < 10) {
-							if (this.controller.sizeTextMultiple[this.index].Trim() != "" && this.controller.ukuranTextMultiple[this.index].enabled) {
+							// A row without stock is no variant: its size, type and colour are not sent either.
+							bool hasStock = this.controller.stockTextMultiple[this.index].Trim() != "" && this.controller.stokTextMultiple[this.index].enabled;
+							if (hasStock && this.controller.sizeTextMultiple[this.index].Trim() != "" && this.controller.ukuranTextMultiple[this.index].enabled) {
 								MonoBehaviour.print("size-" + (this.sizeCount + 1) + " " + this.controller.sizeTextMultiple[this.index]);
 								this.form.AddField("size-" + (this.sizeCount + 1), this.controller.sizeTextMultiple[this.index]);
 							}
-							if (this.controller.typeTextMultiple[this.index].Trim() != "" && this.controller.tipeTextMultiple[this.index].enabled) {
+							if (hasStock && this.controller.typeTextMultiple[this.index].Trim() != "" && this.controller.tipeTextMultiple[this.index].enabled) {
 								MonoBehaviour.print("flavour-model-" + (this.sizeCount + 1) + " " + this.controller.typeTextMultiple[this.index]);
 								this.form.AddField("flavour-model-" + (this.sizeCount + 1), this.controller.typeTextMultiple[this.index]);
 							}
-							if (this.controller.colorTextMultiple[this.index].Trim() != "" && this.controller.warnaTextMultiple[this.index].enabled) {
+							if (hasStock && this.controller.colorTextMultiple[this.index].Trim() != "" && this.controller.warnaTextMultiple[this.index].enabled) {
 								MonoBehaviour.print("color-" + (this.sizeCount + 1) + " " + this.controller.colorTextMultiple[this.index]);
 								this.form.AddField("color-" + (this.sizeCount + 1), this.controller.colorTextMultiple[this.index]);
 							}
-							if (this.controller.stockTextMultiple[this.index].Trim() != "" && this.controller.stokTextMultiple[this.index].enabled) {
+							if (hasStock) {
 								MonoBehaviour.print("quantity-" + (this.sizeCount + 1) + " " + this.controller.stockTextMultiple[this.index]);
 								this.form.AddField("quantity-" + (this.sizeCount + 1), this.controller.stockTextMultiple[this.index]);
 								this.sizeCount++;
