@@ -121,6 +121,26 @@ public class SellerTests
 		Assert.NotNull(Engine.Find("Add_Button/toggled"));
 	}
 
+	// A picture the server cannot send (404) is left out of the edit form, not shown or uploaded as a broken one.
+	[Fact]
+	public void EditLeavesOutAPictureThatFailedToLoad()
+	{
+		string name = NewName("Kemeja");
+		App.Start();
+		LoginAsSeller();
+		StartCameraProduct(name, "150000");
+		App.Do($"tap {Camera} OnUploadBarangClicked");
+		var p = ProductNamed(name);
+		lock (Store.Lock) p.Picts.Insert(0, "hilang.png");
+
+		App.Do($"tap Produk_Saya_Controller onEditProduct {p.Id}", "wait 1");
+		var form = Engine.Find(Camera).GetComponent<Add_Product_Camera_Controller>();
+		Assert.Null(form.takenImage[0]);
+		Assert.Equal(640, form.takenImage[1].texture.width);
+		App.Do($"tap {Camera} OnUploadBarangClicked");
+		Assert.Single(ProductNamed(name).Picts);
+	}
+
 	[Fact]
 	public async Task UnverifiedEmailGatesMyProductsUntilTheLinkIsOpened()
 	{

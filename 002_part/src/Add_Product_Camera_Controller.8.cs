@@ -114,10 +114,16 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
         {
             WWW wwwLoadTexture = new WWW(SylelinPath.image + "/products/" +  allController.productID + "/" + jsonDetailInfo["data"]["display_picts"][i].Value);
             yield return wwwLoadTexture;
+            if(!string.IsNullOrEmpty(wwwLoadTexture.error))
+            {
+                wwwLoadTexture.Dispose();
+                continue;
+            }
             
             Texture2D texture = wwwLoadTexture.texture;
             var loadTexture = new Texture2D (texture.width, texture.height, TextureFormat.RGBA32, false);
             wwwLoadTexture.LoadImageIntoTexture(loadTexture);
+            Destroy(texture);
             
             wwwLoadTexture.Dispose ();
             wwwLoadTexture = null;

@@ -396,9 +396,15 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 			//Thumbnail
 			var thumb = new WWW (SylelinPath.image+"/products/"+allController.productID+"/"+(string)jsonDetailInfo["data"]["display_picts"][i]);
 			yield return thumb;
+			if (!String.IsNullOrEmpty(thumb.error))
+			{
+				thumb.Dispose();
+				continue;
+			}
 			Texture2D tex = thumb.texture;
 			Texture2D thumbnailTexture = new Texture2D (tex.width, tex.height, TextureFormat.RGBA32, false);
 			thumb.LoadImageIntoTexture (thumbnailTexture);
+			Destroy(tex);
 			thumb.Dispose();
 			thumb = null;
 
