@@ -85,6 +85,21 @@ public class SellerTests
 	}
 
 	[Fact]
+	public void ReturnPolicyPickedTwiceMakesRoomForItsTermsOnce()
+	{
+		App.Start();
+		LoginAsSeller();
+		StartCameraProduct(NewName("Kemeja"), "150000");
+		var form = Engine.Find("Add Product - Camera").GetComponent<RectTransform>();
+		float height = form.sizeDelta.y;
+		App.Do(Pick("Return_Policy", "Return_Policy_Ya"));
+		App.Do(Pick("Return_Policy", "Return_Policy_Ya"));
+		Assert.Equal(height + 366, form.sizeDelta.y);
+		App.Do(Pick("Return_Policy", "Return_Policy_Tidak"));
+		Assert.Equal(height, form.sizeDelta.y);
+	}
+
+	[Fact]
 	public void MyProductsAreDeactivatedActivatedEditedAndDeleted()
 	{
 		string name = NewName("Kemeja"), other = NewName("Kemeja");

@@ -34,8 +34,12 @@ public class Return_Policy_Content_For_Add_Product_Button : MonoBehaviour
 		
 		if (!isTidak)
 		{
-			((RectTransform)dropDown.transform.parent.parent.gameObject.GetComponent(typeof(RectTransform))).sizeDelta = new Vector2(((RectTransform)dropDown.transform.parent.parent.gameObject.GetComponent(typeof(RectTransform))).sizeDelta.x, ((RectTransform)dropDown.transform.parent.parent.gameObject.GetComponent(typeof(RectTransform))).sizeDelta.y + 366);
-			share.GetComponent<RectTransform>().anchoredPosition =new Vector2(share.GetComponent<RectTransform>().anchoredPosition.x, share.GetComponent<RectTransform>().anchoredPosition.y - 366);
+			// Only makes room when the terms block was hidden, mirroring the branch below.
+			if (syarat.active != check)
+			{
+				((RectTransform)dropDown.transform.parent.parent.gameObject.GetComponent(typeof(RectTransform))).sizeDelta = new Vector2(((RectTransform)dropDown.transform.parent.parent.gameObject.GetComponent(typeof(RectTransform))).sizeDelta.x, ((RectTransform)dropDown.transform.parent.parent.gameObject.GetComponent(typeof(RectTransform))).sizeDelta.y + 366);
+				share.GetComponent<RectTransform>().anchoredPosition =new Vector2(share.GetComponent<RectTransform>().anchoredPosition.x, share.GetComponent<RectTransform>().anchoredPosition.y - 366);
+			}
 			syarat.SetActive(true);
 		}
 		else if (syarat.active == check)
