@@ -8,16 +8,18 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour {
     /// Each call moves the elements below the variation rows down by one row height of 86 units,
     /// enlarges the section, and shows the next numbered row. In that row, the size, colour and
     /// type inputs are turned on for each option whose toggle is active. The content height is then
-    /// recalculated.
+    /// recalculated. Once all ten rows are shown, a call changes nothing.
     /// </summary>
     public virtual void AddVariation()
     {
+        if (amountMultipleVariety >= 10)
+            return;
+
         // btl is never reassigned, so each "== btl" test below is true exactly when the option's
         // toggle object is active.
         bool btl = true;
         // The counter is raised before the branch, so it names the row being revealed. The first
-        // tap after it was 1 shows row 2. Only the values 2 to 10 match a branch. Any other value
-        // still shifts the elements below and resizes the section, but reveals no row.
+        // tap after it was 1 shows row 2, and the check above keeps it from passing 10.
         amountMultipleVariety++;
 
         //CHANGE RETURN POLICY'S POSITION
@@ -559,8 +561,7 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour {
         }
         else if (amountMultipleVariety == 10)
         {
-            // Row 10 is the last row with a branch. Later calls still move and resize the layout
-            // but reveal nothing.
+            // Row 10 is the last row; later calls stop at the check at the top.
             stock10.SetActive(true);
             size10.SetActive(true);
             color10.SetActive(true);

@@ -7,9 +7,12 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour {
     /// <summary>
     /// This runs on each press of the add-variation button. It moves the controls below the rows
     /// down, grows their panel, and reveals the next variation row. Options that are switched on
-    /// make that row's fields white and editable.
+    /// make that row's fields white and editable. Once all ten rows are shown, a press changes
+    /// nothing.
     /// </summary>
     public virtual void AddVariation() {
+        if (amountMultipleVariety >= 10)
+            return;
         // Each option toggle is compared against this value, so a field is switched on only while
         // its toggle object is active.
         bool bth = true;
@@ -44,9 +47,8 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour {
         Vector2 sheightx = share.transform.parent.transform.gameObject.GetComponent<RectTransform>().sizeDelta;
         sheightx.y = sheightt;
         share.transform.parent.transform.gameObject.GetComponent<RectTransform>().sizeDelta = sheightx;
-        // Only values 2 through 10 reveal a row. At any other count, only the moves and the panel
-        // growth above run, and no row is shown. The moves and the growth run on every call,
-        // whatever the count.
+        // Values 2 through 10 each reveal their row; the check at the top keeps the count from
+        // passing 10.
         if (amountMultipleVariety == 2) {
             // The row's stock, size, colour and type objects and its activate object are all shown
             // together. All five appear even when some options are off; only the input fields
