@@ -87,6 +87,21 @@ public class SellerTests
 	}
 
 	[Fact]
+	public void ReturnPolicyPickedTwiceMakesRoomForItsTermsOnce()
+	{
+		App.Start();
+		LoginAsSeller();
+		StartCameraProduct(NewName("Kemeja"), "150000");
+		var form = Engine.Find("Add Product - Camera").GetComponent<RectTransform>();
+		float height = form.sizeDelta.y;
+		App.Do(Pick("Return_Policy", "Return_Policy_Ya"));
+		App.Do(Pick("Return_Policy", "Return_Policy_Ya"));
+		Assert.Equal(height + 366, form.sizeDelta.y);
+		App.Do(Pick("Return_Policy", "Return_Policy_Tidak"));
+		Assert.Equal(height, form.sizeDelta.y);
+	}
+
+	[Fact]
 	public void MyProductsAreDeactivatedActivatedEditedAndDeleted()
 	{
 		string name = NewName("Kemeja"), other = NewName("Kemeja");
@@ -121,6 +136,26 @@ public class SellerTests
 
 		App.Do("tap Produk_Saya_Controller GoToAddProduct");
 		Assert.NotNull(Engine.Find("Add_Button/toggled"));
+	}
+
+	// A picture the server cannot send (404) is left out of the edit form, not shown or uploaded as a broken one.
+	[Fact]
+	public void EditLeavesOutAPictureThatFailedToLoad()
+	{
+		string name = NewName("Kemeja");
+		App.Start();
+		LoginAsSeller();
+		StartCameraProduct(name, "150000");
+		App.Do($"tap {Camera} OnUploadBarangClicked");
+		var p = ProductNamed(name);
+		lock (Store.Lock) p.Picts.Insert(0, "hilang.png");
+
+		App.Do($"tap Produk_Saya_Controller onEditProduct {p.Id}", "wait 1");
+		var form = Engine.Find(Camera).GetComponent<Add_Product_Camera_Controller>();
+		Assert.Null(form.takenImage[0]);
+		Assert.Equal(640, form.takenImage[1].texture.width);
+		App.Do($"tap {Camera} OnUploadBarangClicked");
+		Assert.Single(ProductNamed(name).Picts);
 	}
 
 	[Fact]

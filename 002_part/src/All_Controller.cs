@@ -122,7 +122,7 @@ public class All_Controller : MonoBehaviour
 	{
 		// refreshing the original scene manager
 		SceneList = new Stack();
-		SceneList.Push("{name:Home, params:" + (string)@params + "}");
+		SceneList.Push("{name:Home, params:" + (@params != null && @params.Count > 0 ? @params.ToString() : (string)@params) + "}");
 				
 		// we put it only needed with several conditions (e.g. 2 cases)
 		if(isClearHiddenScene) {
@@ -136,7 +136,7 @@ public class All_Controller : MonoBehaviour
 	 
     public virtual void PushScene(string nextScene, JSONNode @params)
     {        
-		string sceneParam = "{name:\"" + nextScene + "\", params:" + (string)@params + "}";				
+		string sceneParam = "{name:\"" + nextScene + "\", params:" + (@params != null && @params.Count > 0 ? @params.ToString() : (string)@params) + "}";				
 		SceneList.Push(sceneParam);
 		
 		Application.LoadLevel(nextScene);
@@ -144,7 +144,7 @@ public class All_Controller : MonoBehaviour
 
     public virtual void PushOverlay(string nextScene, JSONNode @params)
     {
-		string sceneParam = "{name:\"" + nextScene + "\", params:" + (string)@params + "}";
+		string sceneParam = "{name:\"" + nextScene + "\", params:" + (@params != null && @params.Count > 0 ? @params.ToString() : (string)@params) + "}";
 		
 		GameObject currentScene;
         if (HiddenScene.Count > 0)
@@ -168,7 +168,7 @@ public class All_Controller : MonoBehaviour
 
     public virtual void Push(string nextScene, JSONNode @params)
     {
-		string sceneParam = "{name:\"" + nextScene + "\", params:" + (string)@params + "}";				
+		string sceneParam = "{name:\"" + nextScene + "\", params:" + (@params != null && @params.Count > 0 ? @params.ToString() : (string)@params) + "}";				
 		SceneList.Push(sceneParam);
     }
 	
@@ -277,9 +277,8 @@ public class All_Controller : MonoBehaviour
 	
 	public virtual IEnumerator GetFacebookAlbumInfo(string category) {
 		WWWForm form = new WWWForm();
+		// Graph requests carry only the access token in the URL: the app's cookie and login stay with the app's server.
 		Hashtable header = form.headers;
-		header["Cookie"] = PlayerPrefs.GetString("Cookie");
-		header["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(PlayerPrefs.GetString("Email") + ":" + PlayerPrefs.GetString("Password")));
 		
 		print ("https://graph.facebook.com/v2.2/me/albums");    
 		WWW facebookAlbum = new WWW ("https://graph.facebook.com/v2.2/me/albums?access_token=" + PlayerPrefs.GetString("FB Access Token"), null, header);
@@ -333,8 +332,6 @@ public class All_Controller : MonoBehaviour
 		form.AddField("message", albumDesc);
 		Hashtable header = form.headers;
 		byte[] rawData = form.data;
-		header["Cookie"] = PlayerPrefs.GetString("Cookie");
-		header["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(PlayerPrefs.GetString("Email") + ":" + PlayerPrefs.GetString("Password")));
 		
 		WWW facebookCreateAlbum = new WWW ("https://graph.facebook.com/v2.2/me/albums?access_token=" + PlayerPrefs.GetString("FB Access Token"), rawData, header);
 		
@@ -359,8 +356,6 @@ public class All_Controller : MonoBehaviour
 		form.AddField("message", textToShareFacebook);
 		Hashtable header = form.headers;
 		byte[] rawData = form.data;
-		header["Cookie"] = PlayerPrefs.GetString("Cookie");
-		header["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(PlayerPrefs.GetString("Email") + ":" + PlayerPrefs.GetString("Password")));
 		
 		WWW facebookPostPhotos = new WWW ("https://graph.facebook.com/v2.2/" + albumID + "/photos?access_token=" + PlayerPrefs.GetString("FB Access Token"), rawData, header);
 		
@@ -393,8 +388,6 @@ public class All_Controller : MonoBehaviour
 		form.AddField("message", textToShareFacebook);
 		Hashtable header = form.headers;
 		byte[] rawData = form.data;
-		header["Cookie"] = PlayerPrefs.GetString("Cookie");
-		header["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(PlayerPrefs.GetString("Email") + ":" + PlayerPrefs.GetString("Password")));
 		
 		WWW facebookPostPhotos = new WWW ("https://graph.facebook.com/v2.2/" + albumID + "/photos?access_token=" + PlayerPrefs.GetString("FB Access Token"), rawData, header);
 		
@@ -425,8 +418,6 @@ public class All_Controller : MonoBehaviour
 		form.AddField("message", textToShareFacebook);
 		Hashtable header = form.headers;
 		byte[] rawData = form.data;
-		header["Cookie"] = PlayerPrefs.GetString("Cookie");
-		header["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(PlayerPrefs.GetString("Email") + ":" + PlayerPrefs.GetString("Password")));
 		
 		WWW facebookPostPhotos = new WWW ("https://graph.facebook.com/v2.2/" + albumID + "/photos?access_token=" + PlayerPrefs.GetString("FB Access Token"), rawData, header);
 		
@@ -455,8 +446,6 @@ public class All_Controller : MonoBehaviour
 		form.AddField("message", textToShareFacebook);
 		Hashtable header = form.headers;
 		byte[] rawData = form.data;
-		header["Cookie"] = PlayerPrefs.GetString("Cookie");
-		header["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(PlayerPrefs.GetString("Email") + ":" + PlayerPrefs.GetString("Password")));
 		
 		WWW facebookPostPhotos = new WWW ("https://graph.facebook.com/v2.2/" + albumID + "/photos?access_token=" + PlayerPrefs.GetString("FB Access Token"), rawData, header);
 		
@@ -483,8 +472,6 @@ public class All_Controller : MonoBehaviour
 		form.AddField("message", textToShareFacebook);
 		Hashtable header = form.headers;
 		byte[] rawData = form.data;
-		header["Cookie"] = PlayerPrefs.GetString("Cookie");
-		header["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(PlayerPrefs.GetString("Email") + ":" + PlayerPrefs.GetString("Password")));
 		
 		WWW facebookPostPhotos = new WWW ("https://graph.facebook.com/v2.2/" + albumID + "/photos?access_token=" + PlayerPrefs.GetString("FB Access Token"), rawData, header);
 		
