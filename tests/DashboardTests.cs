@@ -25,17 +25,24 @@ public class DashboardTests
 		return p;
 	}
 
-	[Fact]
-	public void SellerSeesTheSaleAndBuyerThePurchaseThenOpensItsDetail()
+	// A paid order of one product from seller to buyer; returns its line id.
+	static string Sale(User seller, User buyer, Product product)
 	{
-		User seller = App.NewUser("Sari Seller"), buyer = App.NewUser("Dedi Pembeli");
-		var product = NewProduct(seller);
 		string line = Store.NewId(), tx = Store.NewId();
 		lock (S.Lock)
 		{
 			S.Txs.Add(new Tx { Id = tx, UserId = buyer.Id, State = "paid", OrderTime = DateTime.UtcNow });
 			S.Lines.Add(new Line { Id = line, TxId = tx, ProductId = product.Id, SellerId = seller.Id, Qty = 1, Price = 85000 });
 		}
+		return line;
+	}
+
+	[Fact]
+	public void SellerSeesTheSaleAndBuyerThePurchaseThenOpensItsDetail()
+	{
+		User seller = App.NewUser("Sari Seller"), buyer = App.NewUser("Dedi Pembeli");
+		var product = NewProduct(seller);
+		string line = Sale(seller, buyer, product);
 		App.Start();
 		App.LogIn(seller.Email);
 		App.Do("load Transaksi");
@@ -69,13 +76,8 @@ public class DashboardTests
 	{
 		User seller = App.NewUser("Sari Seller"), buyer = App.NewUser("Dedi Pembeli");
 		var product = NewProduct(seller);
-		string line = Store.NewId(), tx = Store.NewId();
-		lock (S.Lock)
-		{
-			S.Images.Remove($"products/{product.Id}/teko.png");
-			S.Txs.Add(new Tx { Id = tx, UserId = buyer.Id, State = "paid", OrderTime = DateTime.UtcNow });
-			S.Lines.Add(new Line { Id = line, TxId = tx, ProductId = product.Id, SellerId = seller.Id, Qty = 1, Price = 85000 });
-		}
+		string line = Sale(seller, buyer, product);
+		lock (S.Lock) S.Images.Remove($"products/{product.Id}/teko.png");
 		App.Start();
 		App.LogIn(buyer.Email);
 		App.Do("load Transaksi");

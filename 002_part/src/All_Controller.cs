@@ -118,11 +118,17 @@ public class All_Controller : MonoBehaviour
 	}
 
 	
+	// Params as stored in a scene entry: an object or array as its JSON text, a string as it is.
+	static string ParamsText(JSONNode @params)
+	{
+		return @params != null && @params.Count > 0 ? @params.ToString() : (string)@params;
+	}
+
 	public virtual void ReinitSceneManager(JSONNode @params, bool isClearHiddenScene)
 	{
 		// refreshing the original scene manager
 		SceneList = new Stack();
-		SceneList.Push("{name:Home, params:" + (@params != null && @params.Count > 0 ? @params.ToString() : (string)@params) + "}");
+		SceneList.Push("{name:Home, params:" + ParamsText(@params) + "}");
 				
 		// we put it only needed with several conditions (e.g. 2 cases)
 		if(isClearHiddenScene) {
@@ -136,7 +142,7 @@ public class All_Controller : MonoBehaviour
 	 
     public virtual void PushScene(string nextScene, JSONNode @params)
     {        
-		string sceneParam = "{name:\"" + nextScene + "\", params:" + (@params != null && @params.Count > 0 ? @params.ToString() : (string)@params) + "}";				
+		string sceneParam = "{name:\"" + nextScene + "\", params:" + ParamsText(@params) + "}";				
 		SceneList.Push(sceneParam);
 		
 		Application.LoadLevel(nextScene);
@@ -144,7 +150,7 @@ public class All_Controller : MonoBehaviour
 
     public virtual void PushOverlay(string nextScene, JSONNode @params)
     {
-		string sceneParam = "{name:\"" + nextScene + "\", params:" + (@params != null && @params.Count > 0 ? @params.ToString() : (string)@params) + "}";
+		string sceneParam = "{name:\"" + nextScene + "\", params:" + ParamsText(@params) + "}";
 		
 		GameObject currentScene;
         if (HiddenScene.Count > 0)
@@ -168,7 +174,7 @@ public class All_Controller : MonoBehaviour
 
     public virtual void Push(string nextScene, JSONNode @params)
     {
-		string sceneParam = "{name:\"" + nextScene + "\", params:" + (@params != null && @params.Count > 0 ? @params.ToString() : (string)@params) + "}";				
+		string sceneParam = "{name:\"" + nextScene + "\", params:" + ParamsText(@params) + "}";				
 		SceneList.Push(sceneParam);
     }
 	
