@@ -129,7 +129,7 @@ public class DashboardTests
 
 	static long Balance => S.UserByEmail("toko@example.test").Balance;
 
-	static void Withdraw(string password, string amount) => App.Do("type bankKamuInputField BCA", "type nomorRekeningInputField 1234567890",
+	static void Withdraw(string password, string amount) => App.Do("type bankKamuInputField BCA", "type nomorRekeningInputField 0123456789",
 		"type rekeningAtasNamaInputField Sinta", "type passwordAkunSylelinInputField " + password, "type jumlahPenarikanInputField " + amount,
 		"key backspace", "tap Tarik_Uang_Controller OnTarikTunaiClicked");
 
@@ -146,6 +146,7 @@ public class DashboardTests
 		Withdraw("rahasia123", "50000");
 		App.Shows("Penarikan Rp 50.000 sedang diproses");
 		Assert.Equal(before - 50000, Balance);
+		lock (S.Log) Assert.EndsWith("to BCA 0123456789", S.Log.Last(l => l.StartsWith("[withdraw]")));
 		Assert.Equal("Rp " + Fmt.Money(before - 50000), Engine.TextOf(Saldo));
 	}
 

@@ -111,7 +111,7 @@ public partial class Tarik_Uang_Controller : MonoBehaviour {
 		
 		WWWForm tarikTunaiForm = new WWWForm();
 		tarikTunaiForm.AddField("bank", bankKamuString);
-		tarikTunaiForm.AddField("account_number", long.Parse(nomorRekeningString).ToString());
+		tarikTunaiForm.AddField("account_number", nomorRekeningString);
 		tarikTunaiForm.AddField("name", rekeningAtasNamaString);
 		tarikTunaiForm.AddField("password", passwordAkunSylelinString);
 		tarikTunaiForm.AddField("amount", (int)long.Parse(jumlahPenarikanString));
