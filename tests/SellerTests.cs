@@ -83,6 +83,9 @@ public class SellerTests
 			"type Harga_Input_Field 150.000", $"tap {Camera} OnUploadBarangClicked");
 		Assert.Equal("Harga harus berupa angka", Engine.Find("Harga_Input_Field").GetComponent<InputField>().placeholder.GetComponent<Text>().text);
 		Assert.Equal("Kaos", Engine.TextOf(Camera + "/categoryChosenText"));
+		App.Do("type Harga_Input_Field 0", $"tap {Camera} OnUploadBarangClicked");
+		Assert.Equal("Add Product - Camera", Application.loadedLevelName);
+		Assert.Equal("Kemeja Tanpa Kategori", Engine.TextOf("Nama_Barang_Input_Field"));
 		lock (Store.Lock) Assert.DoesNotContain(Store.Products, p => p.Name == "Kemeja Tanpa Kategori");
 	}
 

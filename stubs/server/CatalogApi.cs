@@ -129,14 +129,17 @@ public partial class Api
 
     static IResult NotFound(string msg) => Json(new JsonObject { ["status"] = 404, ["message"] = msg }, 404);
 
+    // The app reads only the HTTP error of an add or edit, so these refusals are HTTP errors.
+    static IResult Refused(string msg) => Json(new JsonObject { ["status"] = 400, ["message"] = msg }, 400);
+
     void MapCatalog(WebApplication app)
     {
         Map(app, "/seller/add_product", Need(r =>
         {
-            if (r.User.ShopName == "" || !r.User.IsActiveSeller) return Err("Buka toko terlebih dahulu untuk menjual produk");
+            if (r.User.ShopName == "" || !r.User.IsActiveSeller) return Refused("Buka toko terlebih dahulu untuk menjual produk");
             var p = new Product { Id = Store.NewId(), SellerId = r.User.Id };
             var problem = FillProduct(p, r);
-            if (problem != null) return Err(problem);
+            if (problem != null) return Refused(problem);
             S.Products.Add(p);
             S.Say($"[product] {r.User.Email} added '{p.Name}' ({p.Id}) with {p.Picts.Count} picture(s)");
             return Ok("Produk berhasil ditambahkan");
@@ -145,10 +148,10 @@ public partial class Api
         Map(app, "/seller/edit_product", Need(r =>
         {
             var p = Owned(r);
-            if (p == null) return Err("Produk tidak ditemukan");
+            if (p == null) return Refused("Produk tidak ditemukan");
             var copy = new Product { Id = p.Id, SellerId = p.SellerId, Picts = p.Picts };
             var problem = FillProduct(copy, r);
-            if (problem != null) return Err(problem);
+            if (problem != null) return Refused(problem);
             copy.Loves = p.Loves; copy.Created = p.Created; copy.IsActive = p.IsActive; copy.DiscountType = p.DiscountType; copy.DiscountNominal = p.DiscountNominal;
             S.Products[S.Products.IndexOf(p)] = copy;
             S.Say($"[product] {r.User.Email} edited '{copy.Name}' ({copy.Id})");
