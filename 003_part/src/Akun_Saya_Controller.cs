@@ -117,7 +117,8 @@ public class Akun_Saya_Controller : MonoBehaviour {
 		noHpInputField.text = PlayerPrefs.GetString("Phone Number");
 		namaShopInputField.text = PlayerPrefs.GetString("Shop Name");
 		description.text = PlayerPrefs.GetString("Description");
-		regionString = PlayerPrefs.GetString("Region ID");
+		if(PlayerPrefs.GetString("Region ID") != string.Empty && PlayerPrefs.GetString("Region ID") != "null")
+			regionString = PlayerPrefs.GetString("Region ID");
 
 		if(regionString != string.Empty){
 			JSONNode jsonProvince = JSON.Parse(provinceJSONString);
