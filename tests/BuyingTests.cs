@@ -160,6 +160,9 @@ public class BuyingTests
 		App.Shows("Home/Toast(Clone)/Toast_Text = Konfirmasi pembayaran untuk pesanan " + id);
 		Assert.DoesNotContain(Engine.Log.Skip(logged), l => l.StartsWith("[error]"));
 		lock (S.Lock) Assert.Equal(("confirming", "bca", "mandiri"), (S.TxById(id).State, S.TxById(id).TargetBank, S.TxById(id).SourceBank));
+		string next = Order("Transfer_Base_Button", "OnBankTransferClicked");
+		App.Do("tap Konfirmasi_Controller Back", "load \"Konfirmasi Pembayaran\"");
+		Assert.Equal(next, Engine.TextOf("orderIDChosenText"));
 	}
 
 	[Fact]

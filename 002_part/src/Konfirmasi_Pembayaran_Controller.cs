@@ -114,6 +114,7 @@ public partial class Konfirmasi_Pembayaran_Controller : MonoBehaviour
 	
 	public virtual void Back()
 	{
+		allController.transactionId = string.Empty;
 		allController.BackOverlay();
 	}
 	
@@ -365,6 +366,7 @@ public partial class Konfirmasi_Pembayaran_Controller : MonoBehaviour
 			shadow.SetActive(false);
 			Debug.Log(konfirmasi_post.text);
 			var json = JSON.Parse(konfirmasi_post.text);
+			allController.transactionId = string.Empty;
 			allController.ReinitSceneManager("{toast:\"" + json["message"].Value + "\"}", false);
 			allController.Push("Konfirmasi Pembayaran", null);
 			allController.BackOverlay();
