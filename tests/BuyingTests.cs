@@ -193,6 +193,9 @@ public class BuyingTests
 		App.Shows("diterimaDiterima(Clone)/Value/Transaksi = " + line);
 		App.Do("tap Status_Order_Controller onTogleOrderId", "type Order_ID_Input_Field 000000000000000000000000", "key backspace", "tap Status_Order_Controller OnCekStatusClicked");
 		App.Shows("Toast_Text = Pesanan tidak ditemukan");
+		App.Do("wait 3", "tap Status_Order_Controller onTogleOrderId", "tap Status_Order_Controller OnCekStatusClicked");
+		Assert.DoesNotContain("Pesanan tidak ditemukan", App.Screen);
+		App.Shows("diterimaDiterima(Clone)/Value/Transaksi = " + line);
 	}
 
 	[Fact]

@@ -280,6 +280,7 @@ public partial class Status_Order_Controller : MonoBehaviour{
 		if (orderIDDropdownMenu.active == false && orderIDInputFieldMenu.active == true) {
 			orderIDDropdownMenu.SetActive (true);
 			orderIDInputFieldMenu.SetActive (false);
+			orderIDString = orderIDChosenText.text.Split (new char[]{ ' ' }) [0];
 			toggleOrderId.GetComponent<Text>().text = "Atau masukan Resi / Transaction ID Kamu";
 		} else {
 			orderIDDropdownMenu.SetActive (false);
