@@ -51,8 +51,13 @@ public class CatalogueTests
 		App.Do("tap Category_Button_2 GoToProduct", "tap Toggle_View_Button ToggleView", "wait 2");
 		Assert.Contains(App.Screen.Split('\n'), l => l.Contains("/Products_Button_Column/") && l.EndsWith("/Product0_Name_Text = Tas Ransel Kanva"));
 
-		App.Do("key escape", "tap Category_Button_0 GoToProduct", "wait 2", "tap Toggle_View_Button ToggleView", "wait 1");
+		App.Do("key escape", "tap Category_Button_0 GoToProduct", "wait 2");
+		var content = GameObject.Find("Product_Controller").GetComponent<Product_Controller>().scrollContent;
+		float height = content.sizeDelta.y;
+		App.Do("tap Toggle_View_Button ToggleView", "wait 1");
 		Assert.Contains(App.Screen.Split('\n'), l => l.Contains("/Products_Button_Column/") && l.EndsWith("/Product0_Name_Text = Dress Bunga Prel"));
+		App.Do("tap Toggle_View_Button ToggleView", "wait 1");
+		Assert.Equal(height, content.sizeDelta.y);
 	}
 
 	[Fact]

@@ -427,12 +427,13 @@ public class Product_Controller : MonoBehaviour
 				else if(viewID == VIEW_3_GRIDS){
 					googleAnalytics.LogScreen("Category-3Column");
 					// Here the height is set again on every call, unlike the two-column layout,
-					// which uses layoutSet. For example, 50 products make 17 rows, so 210 + 4080 =
-					// 4290.
+					// which uses layoutSet; that is cleared, so a switch back to two columns sets its
+					// height again. For example, 50 products make 17 rows, so 210 + 4080 = 4290.
 					float height = OFFSET_3_GRIDS + Mathf.CeilToInt(json["data"].Count/3f)*240;
 					var layout = scrollContent.sizeDelta;
 					layout.y = height;
 					scrollContent.sizeDelta = layout;
+					layoutSet = false;
 					for(int i = 1; i < 25; i++) {
 						if(id%2 == 0)
 							productNameTexts[i-1] = (scrollView.transform.FindChild("Content/Products_Button_Column/Pool" + 2 + "/Product" + i + "_Button/Product0_Base_Image/Product0_Name_Text").gameObject);
@@ -522,6 +523,7 @@ public class Product_Controller : MonoBehaviour
 				var layout = scrollContent.sizeDelta;
 				layout.y = height;
 				scrollContent.sizeDelta = layout;
+				layoutSet = false;
 				for(int i = 1; i < 25; i++) {
 					if(id%2 == 0)
 						productNameTexts[i-1] = (scrollView.transform.FindChild("Content/Products_Button_Column/Pool" + 2 + "/Product" + i + "_Button/Product0_Button_Image").gameObject);
