@@ -275,9 +275,10 @@ public class Back_Button : MonoBehaviour {
 			Destroy(allController.transform.GetChild(i).gameObject);
 		}
 		
-		// ListOfCart holds keys separated by '&'. Entry 0 is skipped, and each later key is
-		// deleted together with its "TimeStampOf" key.
-		string[] currentCarts = PlayerPrefs.GetString("ListOfCart").Split("&"[0]);
+		// ListOfCart holds keys, each after an '&' (split only before "Cart;", as a product name
+		// may hold an '&' too). Entry 0 is skipped, and each later key is deleted together with
+		// its "TimeStampOf" key.
+		string[] currentCarts = System.Text.RegularExpressions.Regex.Split(PlayerPrefs.GetString("ListOfCart"), "&(?=Cart;)");
 		print ("Banyaknya item: " + currentCarts.Length);
 		print ("Panjang cart: " + currentCarts.Length);
 		for (int i = 1; i < currentCarts.Length; i++)

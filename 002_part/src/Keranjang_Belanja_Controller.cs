@@ -119,7 +119,8 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 	}
 	
 	public virtual IEnumerator  GetDefaultInfo (){
-		String[] cartArray = PlayerPrefs.GetString("ListOfCart").Split('&');
+		// The list is split only at the '&' before each "Cart;", as a product name may hold one.
+		String[] cartArray = System.Text.RegularExpressions.Regex.Split(PlayerPrefs.GetString("ListOfCart"), "&(?=Cart;)");
 		// This count includes the empty part before the first '&', so "&A&B" gives 3 for two
 		// products. Line 284 subtracts that one again.
 		jumlahProdukMin = cartArray.Length;
@@ -663,11 +664,13 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 		
 		remainingProductCount = remainingProductCount - 1;
 		
-		String[] cartArray = PlayerPrefs.GetString("ListOfCart").Split('&');
+		String[] cartArray = System.Text.RegularExpressions.Regex.Split(PlayerPrefs.GetString("ListOfCart"), "&(?=Cart;)");
+		// The row's own key, written as SaveCart writes it, so another variation of the same
+		// product keeps its entry.
+		JSONNode deletedProduct = json["cart_details"]["detail_by_seller"][sellerIdx - 1]["products"][productIdx - 1];
+		String deletedKey = "Cart;" + deletedProduct["_id"].Value + ";" + productName + ";" + deletedProduct["n_sizes"].Value + ";" + deletedProduct["feature"]["size"].Value + ";" + deletedProduct["feature"]["color"].Value + ";" + deletedProduct["feature"]["type"].Value;
 		for (int i = 0; i < cartArray.Length; i++){
-			// The test uses > 0 because a saved entry starts with "Cart;" and so never has the
-			// name at position 0. Only the first matching entry is removed.
-			if (cartArray[i].IndexOf(productName) > 0){
+			if (cartArray[i] == deletedKey){
 				PlayerPrefs.DeleteKey(cartArray[i]);
 				PlayerPrefs.DeleteKey("TimeStampOf" + cartArray[i]);
 				break;
@@ -771,9 +774,14 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 	public virtual void  OnEndEditJumlahInputField (Text contentText){
 		print("On End Edit Terpanggil");
 		
-		// Quantities above the max_qty shown on the row are clamped to it, with a toast. The field
-		// text must be numeric.
-		if (int.Parse(contentText.text) > int.Parse(((Text) ((GameObject) contentText.gameObject.transform.parent.parent.transform.Find("Max_Quantity_Text").gameObject).GetComponent(typeof(Text))).text)){
+		// An empty, non-numeric or zero quantity becomes 1; quantities above the max_qty shown on
+		// the row are clamped to it, with a toast.
+		int jumlah;
+		if (!int.TryParse(contentText.text, out jumlah) || jumlah < 1){
+			((InputField) ((GameObject) contentText.gameObject.transform.parent.transform.Find("Jumlah_Input_Field").gameObject).GetComponent(typeof(InputField))).text = "1";
+			return;
+		}
+		if (jumlah > int.Parse(((Text) ((GameObject) contentText.gameObject.transform.parent.parent.transform.Find("Max_Quantity_Text").gameObject).GetComponent(typeof(Text))).text)){
 			StartCoroutine(BasicFunctions.ShowToastScale1("Maksimal kuantitas " + ((Text) ((GameObject) contentText.gameObject.transform.parent.parent.transform.Find("Product_Name_Text").gameObject).GetComponent(typeof(Text))).text +  " adalah " + ((Text) ((GameObject) contentText.gameObject.transform.parent.parent.transform.Find("Max_Quantity_Text").gameObject).GetComponent(typeof(Text))).text));
 			((InputField) ((GameObject) contentText.gameObject.transform.parent.transform.Find("Jumlah_Input_Field").gameObject).GetComponent(typeof(InputField))).text = ((Text) ((GameObject) contentText.gameObject.transform.parent.parent.transform.Find("Max_Quantity_Text").gameObject).GetComponent(typeof(Text))).text;
 		}
@@ -998,7 +1006,7 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 					json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["size"].Value + ";" + 
 					json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["color"].Value + ";" + 
 					json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["type"].Value;
-					PlayerPrefs.SetInt(saveCartString.Substring(saveCartString.LastIndexOf('&') + 1), int.Parse(jumlahBarangString[itemIndex]));
+					PlayerPrefs.SetInt(saveCartString.Substring(saveCartString.LastIndexOf("&Cart;") + 1), int.Parse(jumlahBarangString[itemIndex]));
 				}
 			}
 		}

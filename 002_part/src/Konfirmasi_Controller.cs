@@ -89,7 +89,7 @@ public class Konfirmasi_Controller : MonoBehaviour
     {
 		// Entries are read from index 1, so the text before the first '&' is never treated as an
 		// item key. An empty list yields one element and the loop does nothing.
-		string[] keranjang = PlayerPrefs.GetString("ListOfCart").Split('&');
+		string[] keranjang = System.Text.RegularExpressions.Regex.Split(PlayerPrefs.GetString("ListOfCart"), "&(?=Cart;)");
 		print("Panjang cart: " + keranjang.Length);
 		
 		for (int i = 1; i < keranjang.Length; i++)
@@ -118,7 +118,7 @@ public class Konfirmasi_Controller : MonoBehaviour
 		for (var i = allController.transform.childCount - 1; i >= 0; i--)
 			Destroy (allController.transform.GetChild (i).gameObject);
 
-		string[] keranjang = PlayerPrefs.GetString("ListOfCart").Split('&');
+		string[] keranjang = System.Text.RegularExpressions.Regex.Split(PlayerPrefs.GetString("ListOfCart"), "&(?=Cart;)");
 		print("Banyaknya item: " + keranjang.Length);
 		print("Panjang cart: " + keranjang.Length);
 		
