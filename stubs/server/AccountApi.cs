@@ -175,7 +175,7 @@ public partial class Api
         Map(app, "/seller/deactivate_account", Need(r => { r.User.IsActiveSeller = false; return Ok("Deaktivasi akun sukses"); }));
         Map(app, "/seller/activate_account", Need(r =>
         {
-            if (r.User.ShopName == "") return Json(new JsonObject { ["status"] = 400, ["message"] = "Buka toko terlebih dahulu" }, 400); // the app reads only the HTTP error here
+            if (r.User.ShopName == "") return Refused("Buka toko terlebih dahulu");
             r.User.IsActiveSeller = true;
             return Ok("Aktivasi akun sukses");
         }));

@@ -129,9 +129,6 @@ public partial class Api
 
     static IResult NotFound(string msg) => Json(new JsonObject { ["status"] = 404, ["message"] = msg }, 404);
 
-    // The app reads only the HTTP error of an add or edit, so these refusals are HTTP errors.
-    static IResult Refused(string msg) => Json(new JsonObject { ["status"] = 400, ["message"] = msg }, 400);
-
     void MapCatalog(WebApplication app)
     {
         Map(app, "/seller/add_product", Need(r =>
