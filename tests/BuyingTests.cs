@@ -70,27 +70,27 @@ public class BuyingTests
 	}
 
 	[Fact]
-	public void CartOfANameWithAnAmpersandOpensAndDeletesAndSavesEachRowUnderItsOwnKey()
+	public void CartOfAPunctuatedNameWithInchSizesOpensAndDeletesAndSavesEachRowUnderItsOwnKey()
 	{
 		App.Start();
 		Login();
-		var p = new Product { Id = Store.NewId(), SellerId = S.UserByEmail("kopi@example.test").Id, Name = "Sabun & Sampo", Price = 20000,
-			Variants = { new Variant { Size = "S", Qty = 5 }, new Variant { Size = "L", Qty = 5 } }, Picts = { "sabun.png" } };
+		var p = new Product { Id = Store.NewId(), SellerId = S.UserByEmail("kopi@example.test").Id, Name = "Tas Laptop & Tablet; Kanvas", Price = 20000,
+			Variants = { new Variant { Size = "13\"", Qty = 5 }, new Variant { Size = "14\"", Qty = 5 } }, Picts = { "sabun.png" } };
 		lock (S.Lock) { S.Products.Add(p); S.Images[$"products/{p.Id}/sabun.png"] = Png.Make(60, 60, p.Id); }
 		App.Do($"load \"Product Detail\" {{ID:{p.Id}}}");
 		foreach (int v in new[] { 1, 2 })
 			App.Do("tap Product_Detail_Controller OnBeliClicked", $"tap Product_Detail_Controller OnVariationButtonClicked chooseVariationScrollContent/Variation_Button_{v}", "tap Product_Detail_Controller OnPilihClicked");
 		App.Do("tap Product_Detail_Controller OnCheckoutClicked");
-		Assert.Equal("Sabun & Sampo", Engine.TextOf("Seller_1/Product_2/Product_Name_Text"));
+		Assert.Equal("Tas Laptop & Tablet; Kanvas", Engine.TextOf("Seller_1/Product_2/Product_Name_Text"));
 		App.Do("type Seller_1/Product_1/Jumlah_IF/Jumlah_Input_Field ", Cart + "OnEndEditJumlahInputField Seller_1/Product_1/Jumlah_IF/Text");
 		Assert.Equal("1", Engine.TextOf("Seller_1/Product_1/Jumlah_IF/Jumlah_Input_Field"));
 		App.Do(Cart + "OnDeleteClicked Seller_1/Product_2/Hapus_Button", "type Seller_1/Product_1/Jumlah_IF/Jumlah_Input_Field 3", Cart + "OnKeluarClicked");
-		string key = $"Cart;{p.Id};Sabun & Sampo;2;";
-		Assert.Equal(3, PlayerPrefs.GetInt(key + "S;;"));
-		Assert.False(PlayerPrefs.HasKey(key + "L;;"));
+		string key = $"Cart;{p.Id};Tas Laptop & Tablet; Kanvas;2;";
+		Assert.Equal(3, PlayerPrefs.GetInt(key + "13\";;"));
+		Assert.False(PlayerPrefs.HasKey(key + "14\";;"));
 		App.Do("tap Product_Detail_Controller OnCheckoutClicked", Cart + "OnCheckoutClicked",
 			Pay + "OnBankTransferClicked Shipping_Payment_Controller/scrollView/ScrollContent/Cara_Pembayaran/Transfer_Base_Button", Pay + "OnBeliBayarClicked", "tap Konfirmasi_Controller Back");
-		Assert.False(PlayerPrefs.HasKey(key + "S;;"));
+		Assert.False(PlayerPrefs.HasKey(key + "13\";;"));
 	}
 
 	[Fact]

@@ -131,9 +131,11 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 		
 		// Index 0 is skipped because every entry SaveCart writes starts with '&', so splitting
 		// "&A&B" gives an empty first part. Each entry reads Cart;product
-		// id;name;n_sizes;size;color;type, so fields 1, 4, 5 and 6 are the id, size, colour and type.
+		// id;name;n_sizes;size;color;type, so field 1 is the id and the last three are the size,
+		// colour and type (counted from the end, as a name may hold a ';').
 		for (int i = 1; i < cartArray.Length; i++){
 			String[] tempArray = cartArray[i].Split(';');
+			int n = tempArray.Length;
 			
 			itemCount++;
 			if (itemCount > 1) cartString += ",";
@@ -145,11 +147,11 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 				"\"" + "quantities" + "\"" + ":" + "\"" + PlayerPrefs.GetInt(cartArray[i]) + "\"" + "," +
 				"\"" + "feature" + "\"" + ":" +
 				"{" +
-					"\"" + "size" + "\"" + ":" + "\"" + tempArray[4] + "\"" + "," +
-					"\"" + "color" + "\"" + ":" + "\"" + tempArray[5] + "\"" + "," +
+					"\"" + "size" + "\"" + ":" + ((JSONNode) tempArray[n - 3]).ToString() + "," +
+					"\"" + "color" + "\"" + ":" + ((JSONNode) tempArray[n - 2]).ToString() + "," +
 					"\"" + "fragrance" + "\"" + ":" + "\"" + string.Empty + "\"" + "," +
 					"\"" + "flavour" + "\"" + ":" + "\"" + string.Empty + "\"" + "," +
-					"\"" + "type" + "\"" + ":" + "\"" + tempArray[6] + "\"" +
+					"\"" + "type" + "\"" + ":" + ((JSONNode) tempArray[n - 1]).ToString() +
 				"}" + "," + 
 				"\"" + "time" + "\"" + ":" + "\"" + PlayerPrefs.GetString("TimeStampOf" + cartArray[i]) + "\"" +
 			"}";
@@ -818,11 +820,11 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 						"\"" + "quantities" + "\"" + ":" + "\"" + jumlahBarangString[itemIndex] + "\"" + "," +
 						"\"" + "feature" + "\"" + ":" +
 						"{" +
-							"\"" + "size" + "\"" + ":" + "\"" + json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["size"].Value + "\"" + "," +
-							"\"" + "color" + "\"" + ":" + "\"" + json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["color"].Value + "\"" + "," +
-							"\"" + "fragrance" + "\"" + ":" + "\"" + json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["fragrance"].Value + "\"" + "," +
-							"\"" + "flavour" + "\"" + ":" + "\"" + json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["flavour"].Value + "\"" + "," +
-							"\"" + "type" + "\"" + ":" + "\"" + json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["type"].Value + "\"" +
+							"\"" + "size" + "\"" + ":" + ((JSONNode) json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["size"].Value).ToString() + "," +
+							"\"" + "color" + "\"" + ":" + ((JSONNode) json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["color"].Value).ToString() + "," +
+							"\"" + "fragrance" + "\"" + ":" + ((JSONNode) json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["fragrance"].Value).ToString() + "," +
+							"\"" + "flavour" + "\"" + ":" + ((JSONNode) json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["flavour"].Value).ToString() + "," +
+							"\"" + "type" + "\"" + ":" + ((JSONNode) json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["type"].Value).ToString() +
 						"}" + "," +
 						"\"" + "time" + "\"" + ":" + "\"" + DateTime.UtcNow.ToString("yyyy-MM-dd") + "T" + DateTime.UtcNow.ToString("HH:mm:ss") + ".000Z" + "\"" + "," +
 						"\"" + "message" + "\"" + ":" + ((JSONNode) (catatanString[itemIndex] ?? string.Empty)).ToString() +
@@ -985,11 +987,11 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 						"\"" + "quantities" + "\"" + ":" + "\"" + jumlahBarangString[itemIndex] + "\"" + "," +
 						"\"" + "feature" + "\"" + ":" +
 						"{" +
-							"\"" + "size" + "\"" + ":" + "\"" + json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["size"].Value + "\"" + "," +
-							"\"" + "color" + "\"" + ":" + "\"" + json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["color"].Value + "\"" + "," +
-							"\"" + "fragrance" + "\"" + ":" + "\"" + json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["fragrance"].Value + "\"" + "," +
-							"\"" + "flavour" + "\"" + ":" + "\"" + json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["flavour"].Value + "\"" + "," +
-							"\"" + "type" + "\"" + ":" + "\"" + json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["type"].Value + "\"" +
+							"\"" + "size" + "\"" + ":" + ((JSONNode) json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["size"].Value).ToString() + "," +
+							"\"" + "color" + "\"" + ":" + ((JSONNode) json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["color"].Value).ToString() + "," +
+							"\"" + "fragrance" + "\"" + ":" + ((JSONNode) json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["fragrance"].Value).ToString() + "," +
+							"\"" + "flavour" + "\"" + ":" + ((JSONNode) json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["flavour"].Value).ToString() + "," +
+							"\"" + "type" + "\"" + ":" + ((JSONNode) json["cart_details"]["detail_by_seller"][i]["products"][j]["feature"]["type"].Value).ToString() +
 						"}" + "," +
 						"\"" + "time" + "\"" + ":" + "\"" + DateTime.UtcNow.ToString("yyyy-MM-dd") + "T" + DateTime.UtcNow.ToString("HH:mm:ss") + ".000Z" + "\"" + "," +
 						"\"" + "message" + "\"" + ":" + ((JSONNode) (catatanString[itemIndex] ?? string.Empty)).ToString() +
