@@ -135,8 +135,10 @@ public class AccountTests
 		App.Do("type namaShopInputField Toko Akun", "type noHpInputField 081377778888", "tap Akun_Saya_Controller onClickShipping 1",
 			"tap Akun_Saya_Controller onClickSimpanData");
 		Assert.Equal(("Jakarta Pusat", "53a6b9630ceb958f78000027"), (Engine.TextOf("Region_Text"), UserOf(email).RegionId));
-		App.Do("wait 3", "tap Akun_Saya_Controller OnProvinsiClicked",
-			"tap Akun_Saya_Controller OnProvinsiDropdownContentClicked \"Bali_1_533f812d6d07364195779441\"", "tap Akun_Saya_Controller OnRegionClicked",
+		App.Do("wait 3", "tap Akun_Saya_Controller OnRegionClicked", "tap Akun_Saya_Controller OnProvinsiClicked",
+			"tap Akun_Saya_Controller OnProvinsiDropdownContentClicked \"Bali_1_533f812d6d07364195779441\"");
+		Assert.Equal("Denpasar", Engine.TextOf("Akun_Saya_Controller/Region_Text"));
+		App.Do("tap Akun_Saya_Controller OnRegionClicked",
 			"tap Akun_Saya_Controller OnRegionDropdownContentClicked \"Badung_2_53a6b9630ceb958f78000062\"",
 			"tap Akun_Saya_Controller onClickUploadFoto", "tap Akun_Saya_Controller onClickCamera", "tap Akun_Saya_Controller onClickSimpanData");
 		App.Shows("Penyimpanan Data Sukses");

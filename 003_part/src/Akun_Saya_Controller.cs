@@ -396,6 +396,8 @@ public class Akun_Saya_Controller : MonoBehaviour {
 	}
 
 	private void MoveAllDropdown(GameObject target){
+		// Opened while the other list is open: they are moved already, and the parents recorded then stay.
+		if(dropdownList[0].transform.parent == target.transform) return;
 		dropdownParentList = new GameObject[dropdownList.Length];
 		for(int i = 0 ; i < dropdownList.Length ; i++){
 			dropdownParentList[i] = dropdownList[i].transform.parent.gameObject;
