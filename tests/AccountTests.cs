@@ -130,7 +130,7 @@ public class AccountTests
 	{
 		App.Start();
 		string email = Register();
-		App.Do("load \"Akun Saya\"", "tap Akun_Saya_Controller onClickToggleActivation", "tap Akun_Saya_Controller onClickToggleActivateKonfirmasi");
+		App.Do("tap Home_Controller OnCameraClicked", "key escape", "load \"Akun Saya\"", "tap Akun_Saya_Controller onClickToggleActivation", "tap Akun_Saya_Controller onClickToggleActivateKonfirmasi");
 		App.Shows("Aktivasi Akun Gagal");
 		App.Do("type namaShopInputField Toko Akun", "type noHpInputField 081377778888", "tap Akun_Saya_Controller onClickShipping 1",
 			"tap Akun_Saya_Controller onClickSimpanData");

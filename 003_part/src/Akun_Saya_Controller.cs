@@ -296,11 +296,13 @@ public class Akun_Saya_Controller : MonoBehaviour {
 
 	public void onClickCamera(){
 		confirmationModal.SetActive (false);
+		GameObject.Find("All_Controller").GetComponent<All_Controller>().prevTakeImageScene = "Akun Saya";
 		gameObject.SendMessage("GetImageFromCamera");
 	}
 
 	public void onClickGallery(){
 		confirmationModal.SetActive (false);
+		GameObject.Find("All_Controller").GetComponent<All_Controller>().prevTakeImageScene = "Akun Saya";
 		gameObject.SendMessage("GetImageFromGallery");
 	}
 
