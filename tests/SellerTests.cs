@@ -221,6 +221,7 @@ public class SellerTests
 		App.Do("load \"Produk Saya\"");
 		Assert.Null(Engine.Find("Produk_Saya_Controller/verifikasiAkunWindow"));
 		App.Shows("Kamu belum punya produk");
+		Assert.Null(Engine.Find("Produk_Saya_Controller/content/Produk_Item"));
 	}
 
 	[Fact]

@@ -118,6 +118,7 @@ public class Produk_Saya_Controller : MonoBehaviour
 			}
 			else
 			{
+				productItem.SetActive(false);
 				loadingImage.transform.parent.transform.Find("Warning_Text").gameObject.SetActive(true);
 			}
 		}

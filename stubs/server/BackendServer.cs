@@ -50,7 +50,7 @@ public partial class Api
     public static IResult Json(JsonNode n, int code = 200) => Results.Content(n.ToJsonString(Opts), "application/json; charset=utf-8", Encoding.UTF8, code);
     public static IResult Ok(string message = "OK", JsonNode data = null) => Json(new JsonObject { ["status"] = "success", ["message"] = message, ["data"] = data ?? new JsonObject() });
     public static IResult Err(string message, JsonNode data = null) => Json(new JsonObject { ["status"] = "error", ["message"] = message, ["data"] = data ?? new JsonObject() });
-    // A refusal where the app reads only the HTTP error (shop activation, product add and edit).
+    // A refusal where the app reads only the HTTP error (shop activation, product add, edit, delete, activate, deactivate).
     public static IResult Refused(string message) => Json(new JsonObject { ["status"] = 400, ["message"] = message }, 400);
     public static IResult Html(string title, string body) =>
         Results.Content($"<!DOCTYPE html><html><head><meta charset=\"utf-8\"><title>{title}</title></head><body><h1>{title}</h1><p>{body}</p></body></html>", "text/html; charset=utf-8");

@@ -166,7 +166,7 @@ public partial class Api
             Map(app, "/seller/product/" + path, Need(r =>
             {
                 var p = Owned(r);
-                if (p == null) return Err("Produk tidak ditemukan");
+                if (p == null) return Refused("Produk tidak ditemukan");
                 act(p);
                 return Ok("Produk berhasil di-" + path);
             }));
