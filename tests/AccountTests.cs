@@ -214,5 +214,12 @@ public class AccountTests
 		Assert.Equal("Product Detail", Application.loadedLevelName);
 		Assert.Equal("54d0a1b2c3d4e5f602000004", GameObject.Find("All_Controller").GetComponent<All_Controller>().GetParams()["ID"].Value);
 		App.Shows("Kopi Arabika Gayo");
+
+		// A login opened as an overlay is closed when its next overlay opens: Back returns to the product.
+		App.Start();
+		App.Do("load \"Product Detail\" {ID:54d0a1b2c3d4e5f602000004}", "tap Product_Detail_Controller OnDirectMessageClicked", "type username pembeli@example.test",
+			"type password rahasia123", "tap Login_Controller OnLoginClicked", "key escape");
+		Assert.Null(Engine.Find("Login"));
+		App.Shows("Kopi Arabika Gayo");
 	}
 }

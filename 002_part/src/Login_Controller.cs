@@ -177,6 +177,8 @@ public class Login_Controller : MonoBehaviour {
 				print("Params: " + paramsVal);
 				JSONNode jParamsVal = JSON.Parse(paramsVal);
 				print("JParams: " + jParamsVal.ToString());
+				// The Login overlay is closed first, so Back from the next screen does not reopen it.
+				allController.BackOverlay();
 				allController.PushOverlay(scene, paramsVal);
 			} else {
 				paramsVal = allController.GetParams()["params"];
