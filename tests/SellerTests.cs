@@ -331,14 +331,20 @@ public class SellerTests
 			Engine.Find(Slot("1_-1_0_1_2_3", 5) + "/Image").GetComponent<Image>().sprite);
 	}
 
-	[Fact]
-	public void InstagramPhotoSwappedIntoAGroupLeavesTheStripAndGoesBack()
+	// Six photos pulled, photo 1 in group 1, then photo 2 dropped on it: the two swap.
+	static void SwapStripPhotoTwoWithGroupPhotoOne()
 	{
 		App.Start();
 		PullInstagram(IgPhotos(6));
 		App.Do(StripToGroup(1, Slot("1_-1", 1)));
-		// Photo 2 dropped on photo 1 in group 1: they swap, and the strip, shown again, lists photo 1 only.
 		App.Do(StripToGroup(2, Slot("1_-1_0", 1)));
+	}
+
+	[Fact]
+	public void InstagramPhotoSwappedIntoAGroupLeavesTheStripAndGoesBack()
+	{
+		// The strip, shown again, lists photo 1 only.
+		SwapStripPhotoTwoWithGroupPhotoOne();
 		App.Do(Ig + "OnNextClicked", Ig + "OnPrevClicked");
 		Assert.Equal((true, false), (OnStrip(1), OnStrip(2)));
 		App.Do(GroupTo(Slot("1_-1_0", 1), "OnThumbnailDrop", IgStrip + "2/Thumbnail_Image"));
@@ -349,11 +355,8 @@ public class SellerTests
 	[Fact]
 	public void InstagramPhotoSwappedBackToTheStripKeepsItsIndex()
 	{
-		App.Start();
-		PullInstagram(IgPhotos(6));
-		App.Do(StripToGroup(1, Slot("1_-1", 1)));
 		// Photo 1, swapped out to the strip's second slot, goes on into group 2.
-		App.Do(StripToGroup(2, Slot("1_-1_0", 1)));
+		SwapStripPhotoTwoWithGroupPhotoOne();
 		App.Do(StripToGroup(2, Slot("2_-1", 1)));
 		App.Do(Ig + "OnNextClicked", Ig + "OnPrevClicked");
 		Assert.Equal((false, false), (OnStrip(1), OnStrip(2)));
