@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 [System.Serializable]
-public partial class BasicFunctions : MonoBehaviour
+public class BasicFunctions : MonoBehaviour
 {
 	public virtual void Start()
 	{
@@ -17,18 +17,18 @@ public partial class BasicFunctions : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Each call builds a fresh Generator, so every returned enumerator has its own state and
+	/// Each call builds a fresh ToastGenerator, so every returned enumerator has its own state and
 	/// several toasts can run at once without sharing fields.
 	/// </summary>
-	public static IEnumerator ShowToast(string message) => new Generator(message).GetEnumerator();
+	public static IEnumerator ShowToast(string message) => new ToastGenerator(message).GetEnumerator();
 
-	public static IEnumerator ShowToastScale1(string message) => new Generator1(message).GetEnumerator();
+	public static IEnumerator ShowToastScale1(string message) => new ScaledToastGenerator(message).GetEnumerator();
 
 	/// <summary>
 	/// The error log is only printed (its first line; null prints as empty); the toast shows the
 	/// user a plain connection message, never the raw log.
 	/// </summary>
-	public static IEnumerator ShowErrorToast(string errorLog) => new Generator2(errorLog).GetEnumerator();
+	public static IEnumerator ShowErrorToast(string errorLog) => new ErrorToastGenerator(errorLog).GetEnumerator();
 
 	public virtual void Main()
 	{
@@ -76,23 +76,23 @@ public partial class BasicFunctions : MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed partial class Generator : GenericGenerator<WaitForSeconds>
+	internal sealed class ToastGenerator : GenericGenerator<WaitForSeconds>
 	{
 		internal string message;
 
-		public Generator(string message)
+		public ToastGenerator(string message)
 		{
 			this.message = message;
 		}
 
 		/// <summary>
 		/// GetEnumerator always hands out a new Enumerator seeded with the stored message, so
-		/// enumerating the same Generator twice restarts from a clean timer.
+		/// enumerating the same ToastGenerator twice restarts from a clean timer.
 		/// </summary>
 		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator() => new Enumerator(message);
 
 		[System.Serializable]
-		internal sealed partial class Enumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed class Enumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal GameObject toastObj;
 
@@ -135,11 +135,11 @@ public partial class BasicFunctions : MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed partial class Generator1 : GenericGenerator<WaitForSeconds>
+	internal sealed class ScaledToastGenerator : GenericGenerator<WaitForSeconds>
 	{
 		internal string message;
 
-		public Generator1(string message)
+		public ScaledToastGenerator(string message)
 		{
 			this.message = message;
 		}
@@ -147,15 +147,15 @@ public partial class BasicFunctions : MonoBehaviour
 		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator() => new Enumerator(message);
 
 		[System.Serializable]
-		internal sealed partial class Enumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed class Enumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal GameObject toastObj;
 
 			internal float timer = 0;
 
 			/// <summary>
-			/// Scale starts at zero and is kept per enumerator, separate from the Generator, which
-			/// holds only the message.
+			/// Scale starts at zero and is kept per enumerator, separate from the
+			/// ScaledToastGenerator, which holds only the message.
 			/// </summary>
 			internal float scale = 0;
 
@@ -197,11 +197,11 @@ public partial class BasicFunctions : MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed partial class Generator2 : GenericGenerator<WaitForSeconds>
+	internal sealed class ErrorToastGenerator : GenericGenerator<WaitForSeconds>
 	{
 		internal string errorLog;
 
-		public Generator2(string errorLog)
+		public ErrorToastGenerator(string errorLog)
 		{
 			this.errorLog = errorLog;
 		}
@@ -209,15 +209,15 @@ public partial class BasicFunctions : MonoBehaviour
 		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator() => new Enumerator(errorLog);
 
 		[System.Serializable]
-		internal sealed partial class Enumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed class Enumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			/// <summary>
-			/// Values holds the first line of the error log (for print) and index the position of
-			/// its first line break, or -1.
+			/// The first line of the error log (for print) and the position of its first line break,
+			/// or -1.
 			/// </summary>
-			internal string values = default(string);
+			internal string firstLine = default(string);
 
-			internal int index = 0;
+			internal int lineBreak = 0;
 
 			internal GameObject toastObj;
 
@@ -251,11 +251,11 @@ public partial class BasicFunctions : MonoBehaviour
 					this.YieldDefault(1);
 					return false;
 				default:
-					this.values = (this.errorLog == null) ? string.Empty : this.errorLog;
-					this.index = this.values.IndexOf('\n');
-					if (this.index > -1)
-						this.values = this.values.Substring(0, this.index);
-					MonoBehaviour.print("error: " + this.values);
+					this.firstLine = (this.errorLog == null) ? string.Empty : this.errorLog;
+					this.lineBreak = this.firstLine.IndexOf('\n');
+					if (this.lineBreak > -1)
+						this.firstLine = this.firstLine.Substring(0, this.lineBreak);
+					MonoBehaviour.print("error: " + this.firstLine);
 					this.toastObj = CopyToast("Ada masalah dengan koneksi Kamu. :)", 1f, out this.position);
 					Holoville.HOTween.HOTween.To(this.toastObj.GetComponent<Image>(), 0.5f, "color", new Color(0.4745f, 0.7725f, 0.6588f, 1f), false, Holoville.HOTween.EaseType.EaseOutBack, 0f);
 					this.timer = 2f;
