@@ -16,20 +16,20 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour {
 	// Return_Policy moves down by 140 plus 86 for every variant after the first. For example, 3
 	// variants give 140 + 86 * 2 = 312 units down, and 1 variant gives 140. The shift is relative
 	// to the current position, so calling this method twice moves the section down twice.
-	float down = GameObject.Find("Return_Policy").GetComponent<RectTransform> ().anchoredPosition.y - (140 + (86 * (amountMultipleVariety - 1)));
-	Vector2 lower = GameObject.Find("Return_Policy").GetComponent<RectTransform> ().anchoredPosition;
-	lower.y = down;
-	GameObject.Find("Return_Policy").GetComponent<RectTransform> ().anchoredPosition = lower;
+	float returnPolicyY = GameObject.Find("Return_Policy").GetComponent<RectTransform> ().anchoredPosition.y - (140 + (86 * (amountMultipleVariety - 1)));
+	Vector2 returnPolicyPosition = GameObject.Find("Return_Policy").GetComponent<RectTransform> ().anchoredPosition;
+	returnPolicyPosition.y = returnPolicyY;
+	GameObject.Find("Return_Policy").GetComponent<RectTransform> ().anchoredPosition = returnPolicyPosition;
 
 			// Share may be absent from the scene. Find then returns null and the exception is
 			// swallowed, so Share keeps its place while Return_Policy above has still moved.
 			try{
 			// Share moves by the same 140 + 86 * (n - 1) as Return_Policy, so the gap between the
 			// two sections stays unchanged.
-			float outside = GameObject.Find("Share").GetComponent<RectTransform> ().anchoredPosition.y - (140 + (86 * (amountMultipleVariety - 1)));
-			Vector2 outter = GameObject.Find("Share").GetComponent<RectTransform> ().anchoredPosition;
-			outter.y = outside;
-			GameObject.Find("Share").GetComponent<RectTransform> ().anchoredPosition = outter;
+			float shareY = GameObject.Find("Share").GetComponent<RectTransform> ().anchoredPosition.y - (140 + (86 * (amountMultipleVariety - 1)));
+			Vector2 sharePosition = GameObject.Find("Share").GetComponent<RectTransform> ().anchoredPosition;
+			sharePosition.y = shareY;
+			GameObject.Find("Share").GetComponent<RectTransform> ().anchoredPosition = sharePosition;
 			}catch(Exception){
 
 			}
@@ -38,22 +38,22 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour {
 
 			// The add-variant button moves only by 86 per extra variant, without the 140. With 1
 			// variant it stays put, and with 4 variants it drops 258.
-			float grower = GameObject.Find("Tambah_Variasi_Button").GetComponent<RectTransform> ().anchoredPosition.y - (86 * (amountMultipleVariety - 1));
-			Vector2 bigger = GameObject.Find("Tambah_Variasi_Button").GetComponent<RectTransform> ().anchoredPosition;
-			bigger.y = grower;
-			GameObject.Find("Tambah_Variasi_Button").GetComponent<RectTransform> ().anchoredPosition = bigger;
+			float buttonY = GameObject.Find("Tambah_Variasi_Button").GetComponent<RectTransform> ().anchoredPosition.y - (86 * (amountMultipleVariety - 1));
+			Vector2 buttonPosition = GameObject.Find("Tambah_Variasi_Button").GetComponent<RectTransform> ().anchoredPosition;
+			buttonPosition.y = buttonY;
+			GameObject.Find("Tambah_Variasi_Button").GetComponent<RectTransform> ().anchoredPosition = buttonPosition;
 
 			// The content area is the parent of Share, and it grows by 86 per extra variant to fit
 			// the extra rows. With 3 variants that is 172 taller. This growth does not include the
 			// 140 that the sections below were pushed down by.
-			float heighter;
+			float contentHeight;
 			// If Share is missing, this whole block is skipped and the parent keeps its old
 			// height.
 			try{
-				heighter = GameObject.Find("Share").transform.parent.gameObject.GetComponent<RectTransform> ().sizeDelta.y + (86 * (amountMultipleVariety - 1));
-				Vector2 heightOf = GameObject.Find("Share").transform.parent.gameObject.GetComponent<RectTransform> ().sizeDelta;
-				heightOf.y = heighter;
-				GameObject.Find("Share").transform.parent.gameObject.GetComponent<RectTransform> ().sizeDelta = heightOf;
+				contentHeight = GameObject.Find("Share").transform.parent.gameObject.GetComponent<RectTransform> ().sizeDelta.y + (86 * (amountMultipleVariety - 1));
+				Vector2 contentSize = GameObject.Find("Share").transform.parent.gameObject.GetComponent<RectTransform> ().sizeDelta;
+				contentSize.y = contentHeight;
+				GameObject.Find("Share").transform.parent.gameObject.GetComponent<RectTransform> ().sizeDelta = contentSize;
 			}catch(Exception){
 				
 			}

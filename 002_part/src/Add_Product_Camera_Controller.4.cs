@@ -15,9 +15,6 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour {
         if (amountMultipleVariety >= 10)
             return;
 
-        // btl is never reassigned, so each "== btl" test below is true exactly when the option's
-        // toggle object is active.
-        bool btl = true;
         // The counter is raised before the branch, so it names the row being revealed. The first
         // tap after it was 1 shows row 2, and the check above keeps it from passing 10.
         amountMultipleVariety++;
@@ -84,23 +81,20 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour {
             // Child names such as "Ukuran_2_Input_Field" must match the scene exactly. If the name
             // is not found, the chained GetComponent throws and the rest of this method, including
             // the height update, does not run.
-            if (sizeOnMultipleToggle.active == btl)//in case the size option is checked
+            if (sizeOnMultipleToggle.active)//in case the size option is checked
             {
-                int j                                                                                                                                         = 1;
                 // Red, green and blue are raised to 1 one channel at a time, each time from the
                 // Image's current colour. The net result is white with the alpha left as it was,
                 // for example (0.8, 0.8, 0.8, 0.5) becomes (1, 1, 1, 0.5). The int 1 is widened to
                 // a float channel value.
                 Color colorRed                                                                                                 = size2.transform.FindChild("Ukuran_2_Input_Field").GetComponent<Image>().color;
-                colorRed.r                                                                                                                                           = j;//Red
+                colorRed.r = 1;//Red
                 size2.transform.FindChild("Ukuran_2_Input_Field").GetComponent<Image>().color = colorRed;
-                int i                                                                                                                                         = 1;
                 Color colorGreen                                                                     = size2.transform.FindChild("Ukuran_2_Input_Field").GetComponent<Image>().color;
-                colorGreen.g                                                                                                                                        = i;//Green
+                colorGreen.g = 1;//Green
                 size2.transform.FindChild("Ukuran_2_Input_Field").GetComponent<Image>().color	                                = colorGreen;
-                int k                                                                                                                                         =1;
                 Color colorBlue                                                          =size2.transform.FindChild("Ukuran_2_Input_Field").GetComponent<Image>().color;
-                colorBlue.b                                                                                                                                          = k;//Blue
+                colorBlue.b = 1;//Blue
                 size2.transform.FindChild("Ukuran_2_Input_Field").GetComponent<Image>().color = colorBlue;
                 // The field only becomes editable after its tint is set, and only when the size
                 // option is ticked. If the option is unticked, the row is shown but this field
@@ -109,37 +103,31 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour {
             }
             // This follows the same steps as the size field, for the colour input
             // "Warna_2_Input_Field".
-            if (colorOnMultipleToggle.active == btl)//in case the color option is checked
+            if (colorOnMultipleToggle.active)//in case the color option is checked
             {
-                int n                                                                                                                                         = 1;
                 Color colorRed                                                                                                = color2.transform.FindChild("Warna_2_Input_Field").GetComponent<Image>().color;
-                colorRed.r                                                                                                                                           = n;//Red
+                colorRed.r = 1;//Red
                 color2.transform.FindChild("Warna_2_Input_Field").GetComponent<Image>().color = colorRed;
-                int m                                                                                                                                         = 1;
                 Color colorGreen                                                                                  = color2.transform.FindChild("Warna_2_Input_Field").GetComponent<Image>().color;
-                colorGreen.g                                                                                                                                        = m;//Green
+                colorGreen.g = 1;//Green
                 color2.transform.FindChild("Warna_2_Input_Field").GetComponent<Image>().color	                                = colorGreen;
-                int o                                                                                                                                         = 1;
                 Color colorBlue                                                        = color2.transform.FindChild("Warna_2_Input_Field").GetComponent<Image>().color;
-                colorBlue.b                                                                                                                                          = o;//Blue
+                colorBlue.b = 1;//Blue
                 color2.transform.FindChild("Warna_2_Input_Field").GetComponent<Image>().color	                                = colorBlue;
                 color2.transform.FindChild("Warna_2_Input_Field").GetComponent<InputField>().enabled	                                = true;
             }
             // This follows the same steps as the size field, for the type input
             // "Tipe_2_Input_Field".
-            if (typeOnMultipleToggle.active == btl)//in case the type option is checked
+            if (typeOnMultipleToggle.active)//in case the type option is checked
             {
-                int q                                                                                                                                         = 1;
                 Color colorRed                                                                                                = type2.transform.FindChild("Tipe_2_Input_Field").GetComponent<Image>().color;
-                colorRed.r = q;//Red
+                colorRed.r = 1;//Red
                 type2.transform.FindChild("Tipe_2_Input_Field").GetComponent<Image>().color = colorRed;
-                int p                                                                                                                                         = 1;
                 Color colorGreen                                                                                 = type2.transform.FindChild("Tipe_2_Input_Field").GetComponent<Image>().color;
-                colorGreen.g                                                                                                                                        = p;//Green
+                colorGreen.g = 1;//Green
                 type2.transform.FindChild("Tipe_2_Input_Field").GetComponent<Image>().color = colorGreen;
-                int s																															= 1;
                 Color colorBlue                                                        = type2.transform.FindChild("Tipe_2_Input_Field").GetComponent<Image>().color;
-                colorBlue.b                                                                                                                                          = s;//Blue
+                colorBlue.b = 1;//Blue
                 type2.transform.FindChild("Tipe_2_Input_Field").GetComponent<Image>().color	                                = colorBlue;
                 type2.transform.FindChild("Tipe_2_Input_Field").GetComponent<InputField>().enabled = true;
             }
@@ -154,51 +142,42 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour {
             color3.SetActive(true);
             type3.SetActive(true);
             activate3.SetActive(true);
-            if (sizeOnMultipleToggle.active == btl)//in case the size option is checked
+            if (sizeOnMultipleToggle.active)//in case the size option is checked
             {
-                int u																															= 1;
                 Color colorRed                                                          = size3.transform.FindChild("Ukuran_3_Input_Field").GetComponent<Image>().color;
-                colorRed.r                                                                                                                                           = u;//Red
+                colorRed.r = 1;//Red
                 size3.transform.FindChild("Ukuran_3_Input_Field").GetComponent<Image>().color	                                = colorRed;
-                int t																															= 1;
                 Color colorGreen                                                      = size3.transform.FindChild("Ukuran_3_Input_Field").GetComponent<Image>().color;
-                colorGreen.g                                                                                                                                        = t;//Green
+                colorGreen.g = 1;//Green
                 size3.transform.FindChild("Ukuran_3_Input_Field").GetComponent<Image>().color = colorGreen;
-                int w                                                                                                                                         = 1;
                 Color colorBlue                                                         = size3.transform.FindChild("Ukuran_3_Input_Field").GetComponent<Image>().color;
-                colorBlue.b                                                                                                                                          = w;//Blue
+                colorBlue.b = 1;//Blue
                 size3.transform.FindChild("Ukuran_3_Input_Field").GetComponent<Image>().color                                       = colorBlue;
                 size3.transform.FindChild("Ukuran_3_Input_Field").GetComponent<InputField>().enabled = true;
             }
-            if (colorOnMultipleToggle.active == btl)//in case the color option is checked
+            if (colorOnMultipleToggle.active)//in case the color option is checked
             {
-                int y                                                                                                          = 1;
                 Color colorRed                                                          = color3.transform.FindChild("Warna_3_Input_Field").GetComponent<Image>().color;
-                colorRed.r                                                                                                                                           = y;//Red
+                colorRed.r = 1;//Red
                 color3.transform.FindChild("Warna_3_Input_Field").GetComponent<Image>().color	                                = colorRed;
-                int x                                                                                                          = 1;
                 Color colorGreen                                                        = color3.transform.FindChild("Warna_3_Input_Field").GetComponent<Image>().color;
-                colorGreen.g                                                                                                                                        = x;//Green
+                colorGreen.g = 1;//Green
                 color3.transform.FindChild("Warna_3_Input_Field").GetComponent<Image>().color	                                = colorGreen;
-                int z                                                                                                          = 1;
                 Color colorBlue			                                                = color3.transform.FindChild("Warna_3_Input_Field").GetComponent<Image>().color;
-                colorBlue.b                                                                                                                                          = z;//Blue
+                colorBlue.b = 1;//Blue
                 color3.transform.FindChild("Warna_3_Input_Field").GetComponent<Image>().color                                       = colorBlue;
                 color3.transform.FindChild("Warna_3_Input_Field").GetComponent<InputField>().enabled	                                = true;
             }
-            if (typeOnMultipleToggle.active == btl)//in case the type option is checked
+            if (typeOnMultipleToggle.active)//in case the type option is checked
             {
-                int ab                                                                                                          = 1;
                 Color colorRed                                                          = type3.transform.FindChild("Tipe_3_Input_Field").GetComponent<Image>().color;
-                colorRed.r                                                                                                                                           = ab;//Red
+                colorRed.r = 1;//Red
                 type3.transform.FindChild("Tipe_3_Input_Field").GetComponent<Image>().color	                                = colorRed;
-                int aa                                                                                                         = 1;
                 Color colorGreen                                                        = type3.transform.FindChild("Tipe_3_Input_Field").GetComponent<Image>().color;
-                colorGreen.g                                                                                                                                        = aa;//Green
+                colorGreen.g = 1;//Green
                 type3.transform.FindChild("Tipe_3_Input_Field").GetComponent<Image>().color                                       = colorGreen;
-                int cb                                                                                                         = 1;
                 Color colorBlue                                                         = type3.transform.FindChild("Tipe_3_Input_Field").GetComponent<Image>().color;
-                colorBlue.b                                                                                                                                          = cb;//Blue
+                colorBlue.b = 1;//Blue
                 type3.transform.FindChild("Tipe_3_Input_Field").GetComponent<Image>().color	                                = colorBlue;
                 type3.transform.FindChild("Tipe_3_Input_Field").GetComponent<InputField>().enabled	                                = true;
             }
@@ -213,51 +192,42 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour {
             color4.SetActive(true);
             type4.SetActive(true);
             activate4.SetActive(true);
-            if (sizeOnMultipleToggle.active == btl)//in case the size option is checked
+            if (sizeOnMultipleToggle.active)//in case the size option is checked
             {
-                int cd                                                                                                         = 1;
                 Color colorRed                                                          = size4.transform.FindChild("Ukuran_4_Input_Field").GetComponent<Image>().color;
-                colorRed.r                                                                                                                                           = cd;//Red
+                colorRed.r = 1;//Red
                 size4.transform.FindChild("Ukuran_4_Input_Field").GetComponent<Image>().color	                                = colorRed;
-                int ec                                                                                                         = 1;
                 Color colorGreen                                                        = size4.transform.FindChild("Ukuran_4_Input_Field").GetComponent<Image>().color;
-                colorGreen.g                                                                                                                                        = ec;//Green
+                colorGreen.g = 1;//Green
                 size4.transform.FindChild("Ukuran_4_Input_Field").GetComponent<Image>().color                                       = colorGreen;
-                int fe								                                                                                                            = 1;
                 Color colorBlue                                                         = size4.transform.FindChild("Ukuran_4_Input_Field").GetComponent<Image>().color;
-                colorBlue.b                                                                                                                                          = fe;//Blue
+                colorBlue.b = 1;//Blue
                 size4.transform.FindChild("Ukuran_4_Input_Field").GetComponent<Image>().color	                                = colorBlue;
                 size4.transform.FindChild("Ukuran_4_Input_Field").GetComponent<InputField>().enabled	                                = true;
             }
-            if (colorOnMultipleToggle.active == btl)//in case the color option is checked
+            if (colorOnMultipleToggle.active)//in case the color option is checked
             {
-                int gf                                                                                                         = 1;
                 Color colorRed                                                          = color4.transform.FindChild("Warna_4_Input_Field").GetComponent<Image>().color;
-                colorRed.r                                                                                                                                           = gf;//Red
+                colorRed.r = 1;//Red
                 color4.transform.FindChild("Warna_4_Input_Field").GetComponent<Image>().color	                                = colorRed;
-                int hg                                                                                                         = 1;
                 Color colorGreen                                                        = color4.transform.FindChild("Warna_4_Input_Field").GetComponent<Image>().color;
-                colorGreen.g                                                                                                                                        = hg;//Green
+                colorGreen.g = 1;//Green
                 color4.transform.FindChild("Warna_4_Input_Field").GetComponent<Image>().color                                       = colorGreen;
-                int ih                                                                                                         = 1;
                 Color colorBlue                                                         = color4.transform.FindChild("Warna_4_Input_Field").GetComponent<Image>().color;
-                colorBlue.b                                                                                                                                          = ih;//Blue
+                colorBlue.b = 1;//Blue
                 color4.transform.FindChild("Warna_4_Input_Field").GetComponent<Image>().color	                                = colorBlue;
                 color4.transform.FindChild("Warna_4_Input_Field").GetComponent<InputField>().enabled	                                = true;
             }
-            if (typeOnMultipleToggle.active == btl)//in case the type option is checked
+            if (typeOnMultipleToggle.active)//in case the type option is checked
             {
-                int ji                                                                                                         = 1;
                 Color colorRed                                                          = type4.transform.FindChild("Tipe_4_Input_Field").GetComponent<Image>().color;
-                colorRed.r                                                                                                                                           = ji;//Red
+                colorRed.r = 1;//Red
                 type4.transform.FindChild("Tipe_4_Input_Field").GetComponent<Image>().color	                                = colorRed;
-                int kj                                                                                                         = 1;
                 Color colorGreen                                                        = type4.transform.FindChild("Tipe_4_Input_Field").GetComponent<Image>().color;
-                colorGreen.g                                                                                                                                        = kj;//Green
+                colorGreen.g = 1;//Green
                 type4.transform.FindChild("Tipe_4_Input_Field").GetComponent<Image>().color                                       = colorGreen;
-                int lk                                                                                                         = 1;
                 Color colorBlue                                                         = type4.transform.FindChild("Tipe_4_Input_Field").GetComponent<Image>().color;
-                colorBlue.b                                                                                                                                          = lk;//Blue
+                colorBlue.b = 1;//Blue
                 type4.transform.FindChild("Tipe_4_Input_Field").GetComponent<Image>().color	                                = colorBlue;
                 type4.transform.FindChild("Tipe_4_Input_Field").GetComponent<InputField>().enabled	                                = true;
             }
@@ -272,51 +242,42 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour {
             color5.SetActive(true);
             type5.SetActive(true);
             activate5.SetActive(true);
-            if (sizeOnMultipleToggle.active == btl)//in case the size option is checked
+            if (sizeOnMultipleToggle.active)//in case the size option is checked
             {
-                int ml                                                                                                         = 1;
                 Color colorRed                                                          = size5.transform.FindChild("Ukuran_5_Input_Field").GetComponent<Image>().color;
-                colorRed.r                                                                                                                                           = ml;//Red
+                colorRed.r = 1;//Red
                 size5.transform.FindChild("Ukuran_5_Input_Field").GetComponent<Image>().color	                                = colorRed;
-                int nm                                                                                                         = 1;
                 Color colorGreen                                                        = size5.transform.FindChild("Ukuran_5_Input_Field").GetComponent<Image>().color;
-                colorGreen.g                                                                                                                                        = nm;//Green
+                colorGreen.g = 1;//Green
                 size5.transform.FindChild("Ukuran_5_Input_Field").GetComponent<Image>().color                                       = colorGreen;
-                int on                                                                                                         = 1;
                 Color colorBlue                                                         = size5.transform.FindChild("Ukuran_5_Input_Field").GetComponent<Image>().color;
-                colorBlue.b                                                                                                                                          = on;//Blue
+                colorBlue.b = 1;//Blue
                 size5.transform.FindChild("Ukuran_5_Input_Field").GetComponent<Image>().color	                                = colorBlue;
                 size5.transform.FindChild("Ukuran_5_Input_Field").GetComponent<InputField>().enabled	                                = true;
             }
-            if (colorOnMultipleToggle.active == btl)//in case the color option is checked
+            if (colorOnMultipleToggle.active)//in case the color option is checked
             {
-                int qp                                                                                                         = 1;
                 Color colorRed                                                          = color5.transform.FindChild("Warna_5_Input_Field").GetComponent<Image>().color;
-                colorRed.r                                                                                                                                           = qp;//Red
+                colorRed.r = 1;//Red
                 color5.transform.FindChild("Warna_5_Input_Field").GetComponent<Image>().color	                                = colorRed;
-                int po                                                                                                         = 1;
                 Color colorGreen                                                        = color5.transform.FindChild("Warna_5_Input_Field").GetComponent<Image>().color;
-                colorGreen.g                                                                                                                                        = po;//Green
+                colorGreen.g = 1;//Green
                 color5.transform.FindChild("Warna_5_Input_Field").GetComponent<Image>().color                                       = colorGreen;
-                int rq                                                                                                         = 1;
                 Color colorBlue                                                         = color5.transform.FindChild("Warna_5_Input_Field").GetComponent<Image>().color;
-                colorBlue.b                                                                                                                                          = rq;//Blue
+                colorBlue.b = 1;//Blue
                 color5.transform.FindChild("Warna_5_Input_Field").GetComponent<Image>().color	                                = colorBlue;
                 color5.transform.FindChild("Warna_5_Input_Field").GetComponent<InputField>().enabled	                                = true;
             }
-            if (typeOnMultipleToggle.active == btl)//in case the type option is checked
+            if (typeOnMultipleToggle.active)//in case the type option is checked
             {
-                int sr                                                                                                         = 1;
                 Color colorRed                                                          = type5.transform.FindChild("Tipe_5_Input_Field").GetComponent<Image>().color;
-                colorRed.r = sr;//Red
+                colorRed.r = 1;//Red
                 type5.transform.FindChild("Tipe_5_Input_Field").GetComponent<Image>().color = colorRed;
-                int ts                                                                                                         = 1;
                 Color colorGreen                                                        = type5.transform.FindChild("Tipe_5_Input_Field").GetComponent<Image>().color;
-                colorGreen.g                                                                                                                                        = ts;//Green
+                colorGreen.g = 1;//Green
                 type5.transform.FindChild("Tipe_5_Input_Field").GetComponent<Image>().color                                       = colorGreen;
-                int us                                                                                                         = 1;
                 Color colorBlue                                                         = type5.transform.FindChild("Tipe_5_Input_Field").GetComponent<Image>().color;
-                colorBlue.b                                                                                                                                          = us;//Blue
+                colorBlue.b = 1;//Blue
                 type5.transform.FindChild("Tipe_5_Input_Field").GetComponent<Image>().color	                                = colorBlue;
                 type5.transform.FindChild("Tipe_5_Input_Field").GetComponent<InputField>().enabled	                                = true;
             }
@@ -331,51 +292,42 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour {
             color6.SetActive(true);
             type6.SetActive(true);
             activate6.SetActive(true);
-            if (sizeOnMultipleToggle.active == btl)//in case the size option is checked
+            if (sizeOnMultipleToggle.active)//in case the size option is checked
             {
-                int vu                                                                                                         = 1;
                 Color colorRed                                                          = size6.transform.FindChild("Ukuran_6_Input_Field").GetComponent<Image>().color;
-                colorRed.r                                                                                                                                           = vu;//Red
+                colorRed.r = 1;//Red
                 size6.transform.FindChild("Ukuran_6_Input_Field").GetComponent<Image>().color	                                = colorRed;
-                int wv                                                                                                         = 1;
                 Color colorGreen                                   = size6.transform.FindChild("Ukuran_6_Input_Field").GetComponent<Image>().color;
-                colorGreen.g                                       = wv;//Green
+                colorGreen.g = 1;//Green
                 size6.transform.FindChild("Ukuran_6_Input_Field").GetComponent<Image>().color	= colorGreen;
-                int xw                                                                           = 1;
                 Color colorBlue                       = size6.transform.FindChild("Ukuran_6_Input_Field").GetComponent<Image>().color;
-                colorBlue.b                                         = xw;//Blue
+                colorBlue.b = 1;//Blue
                 size6.transform.FindChild("Ukuran_6_Input_Field").GetComponent<Image>().color	  = colorBlue;
                 size6.transform.FindChild("Ukuran_6_Input_Field").GetComponent<InputField>().enabled	= true;
             }
-            if (colorOnMultipleToggle.active == btl)//in case the color option is checked
+            if (colorOnMultipleToggle.active)//in case the color option is checked
             {
-                int yx                                             = 1;
                 Color colorRed 			       = color6.transform.FindChild("Warna_6_Input_Field").GetComponent<Image>().color;
-                colorRed.r                                         = yx;//Red
+                colorRed.r = 1;//Red
                 color6.transform.FindChild("Warna_6_Input_Field").GetComponent<Image>().color	 = colorRed;
-                int zy                                             = 1;
                 Color colorGreen	                       = color6.transform.FindChild("Warna_6_Input_Field").GetComponent<Image>().color;
-                colorGreen.g                                        = zy;//Green
+                colorGreen.g = 1;//Green
                 color6.transform.FindChild("Warna_6_Input_Field").GetComponent<Image>().color	   = colorGreen;
-                int az 		                        = 1;
                 Color colorBlue				       = color6.transform.FindChild("Warna_6_Input_Field").GetComponent<Image>().color;
-                colorBlue.b                                          = az;//Blue
+                colorBlue.b = 1;//Blue
                 color6.transform.FindChild("Warna_6_Input_Field").GetComponent<Image>().color	    = colorBlue;
                 color6.transform.FindChild("Warna_6_Input_Field").GetComponent<InputField>().enabled = true;
             }
-            if (typeOnMultipleToggle.active == btl)//in case the type option is checked
+            if (typeOnMultipleToggle.active)//in case the type option is checked
             {
-                int bz                                             = 1;
                 Color colorRed                                     = type6.transform.FindChild("Tipe_6_Input_Field").GetComponent<Image>().color;
-                colorRed.r                                           = bz;//Red
+                colorRed.r = 1;//Red
                 type6.transform.FindChild("Tipe_6_Input_Field").GetComponent<Image>().color  = colorRed;
-                int cb                                             = 1;
                 Color colorGreen		               = type6.transform.FindChild("Tipe_6_Input_Field").GetComponent<Image>().color;
-                colorGreen.g                                        = cb;//Green
+                colorGreen.g = 1;//Green
                 type6.transform.FindChild("Tipe_6_Input_Field").GetComponent<Image>().color	   = colorGreen;
-                int ac                                             = 1;
                 Color colorBlue		               = type6.transform.FindChild("Tipe_6_Input_Field").GetComponent<Image>().color;
-                colorBlue.b                                          = ac;//Blue
+                colorBlue.b = 1;//Blue
                 type6.transform.FindChild("Tipe_6_Input_Field").GetComponent<Image>().color	    = colorBlue;
                 type6.transform.FindChild("Tipe_6_Input_Field").GetComponent<InputField>().enabled = true;
             }
@@ -390,51 +342,42 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour {
             color7.SetActive(true);
             type7.SetActive(true);
             activate7.SetActive(true);
-            if (sizeOnMultipleToggle.active == btl)//in case the size option is checked
+            if (sizeOnMultipleToggle.active)//in case the size option is checked
             {
-                int ba                                                                                                          = 1;
                 Color colorRed                                                           = size7.transform.FindChild("Ukuran_7_Input_Field").GetComponent<Image>().color;
-                colorRed.r                                                                                                                                             = ba;//Red
+                colorRed.r = 1;//Red
                 size7.transform.FindChild("Ukuran_7_Input_Field").GetComponent<Image>().color	                                 = colorRed;
-                int ab                                                                                                          = 1;
                 Color colorGreen                                                         = size7.transform.FindChild("Ukuran_7_Input_Field").GetComponent<Image>().color;
-                colorGreen.g                                                                                                                                          = ab;//Green
+                colorGreen.g = 1;//Green
                 size7.transform.FindChild("Ukuran_7_Input_Field").GetComponent<Image>().color                                        = colorGreen;
-                int ca                                                                                                          = 1;
                 Color colorBlue                                                          = size7.transform.FindChild("Ukuran_7_Input_Field").GetComponent<Image>().color;
-                colorBlue.b                                                                                                                                            = ca;//Blue
+                colorBlue.b = 1;//Blue
                 size7.transform.FindChild("Ukuran_7_Input_Field").GetComponent<Image>().color	                                 = colorBlue;
                 size7.transform.FindChild("Ukuran_7_Input_Field").GetComponent<InputField>().enabled	                                 = true;
             }
-            if (colorOnMultipleToggle.active == btl)//in case the color option is checked
+            if (colorOnMultipleToggle.active)//in case the color option is checked
             {
-                int da			                                                  = 1;
                 Color colorRed                                                           = color7.transform.FindChild("Warna_7_Input_Field").GetComponent<Image>().color;
-                colorRed.r                                                                                                                                             = da;//Red
+                colorRed.r = 1;//Red
                 color7.transform.FindChild("Warna_7_Input_Field").GetComponent<Image>().color	                                 = colorRed;
-                int ad                                                                                                          = 1;
                 Color colorGreen                                                         = color7.transform.FindChild("Warna_7_Input_Field").GetComponent<Image>().color;
-                colorGreen.g                                                                                                                                          = ad;//Green
+                colorGreen.g = 1;//Green
                 color7.transform.FindChild("Warna_7_Input_Field").GetComponent<Image>().color                                        = colorGreen;
-                int ba                                                                                                          = 1;
                 Color colorBlue                                                          = color7.transform.FindChild("Warna_7_Input_Field").GetComponent<Image>().color;
-                colorBlue.b                                                                                                                                            = ba;//Blue
+                colorBlue.b = 1;//Blue
                 color7.transform.FindChild("Warna_7_Input_Field").GetComponent<Image>().color	                                 = colorBlue;
                 color7.transform.FindChild("Warna_7_Input_Field").GetComponent<InputField>().enabled	                                 = true;
             }
-            if (typeOnMultipleToggle.active == btl)//in case the type option is checked
+            if (typeOnMultipleToggle.active)//in case the type option is checked
             {
-                int ea                                                                                                          = 1;
                 Color colorRed                                                             = type7.transform.FindChild("Tipe_7_Input_Field").GetComponent<Image>().color;
-                colorRed.r                                                                                                                                               = ea;//Red
+                colorRed.r = 1;//Red
                 type7.transform.FindChild("Tipe_7_Input_Field").GetComponent<Image>().color	                                     = colorRed;
-                int ge                                                                                                          = 1;
                 Color colorGreen                                                           = type7.transform.FindChild("Tipe_7_Input_Field").GetComponent<Image>().color;
-                colorGreen.g                                                                                                                                             = ge;//Green
+                colorGreen.g = 1;//Green
                 type7.transform.FindChild("Tipe_7_Input_Field").GetComponent<Image>().color                                          = colorGreen;
-                int he                                                                                                          = 1;
                 Color colorBlue                                                            = type7.transform.FindChild("Tipe_7_Input_Field").GetComponent<Image>().color;
-                colorBlue.b                                                                                                                                               = he;//Blue
+                colorBlue.b = 1;//Blue
                 type7.transform.FindChild("Tipe_7_Input_Field").GetComponent<Image>().color	                                     = colorBlue;
                 type7.transform.FindChild("Tipe_7_Input_Field").GetComponent<InputField>().enabled	                                     = true;
             }
@@ -449,51 +392,42 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour {
             color8.SetActive(true);
             type8.SetActive(true);
             activate8.SetActive(true);
-            if (sizeOnMultipleToggle.active == btl)//in case the size option is checked
+            if (sizeOnMultipleToggle.active)//in case the size option is checked
             {
-                int ia                                                                                                          = 1;
                 Color colorRed                                                           = size8.transform.FindChild("Ukuran_8_Input_Field").GetComponent<Image>().color;
-                colorRed.r                                                                                                                                             = ia;//Red
+                colorRed.r = 1;//Red
                 size8.transform.FindChild("Ukuran_8_Input_Field").GetComponent<Image>().color	                                 = colorRed;
-                int ji                                                                                                          = 1;
                 Color colorGreen                                                         = size8.transform.FindChild("Ukuran_8_Input_Field").GetComponent<Image>().color;
-                colorGreen.g                                                                                                                                          = ji;//Green
+                colorGreen.g = 1;//Green
                 size8.transform.FindChild("Ukuran_8_Input_Field").GetComponent<Image>().color                                        = colorGreen;
-                int kj                                                                                                          = 1;
                 Color colorBlue                                                          = size8.transform.FindChild("Ukuran_8_Input_Field").GetComponent<Image>().color;
-                colorBlue.b                                                                                                                                            = kj;//Blue
+                colorBlue.b = 1;//Blue
                 size8.transform.FindChild("Ukuran_8_Input_Field").GetComponent<Image>().color	                                 = colorBlue;
                 size8.transform.FindChild("Ukuran_8_Input_Field").GetComponent<InputField>().enabled	                                 = true;
             }
-            if (colorOnMultipleToggle.active == btl)//in case the color option is checked
+            if (colorOnMultipleToggle.active)//in case the color option is checked
             {
-                int lk                                                                                                          = 1;
                 Color colorRed                                                           = color8.transform.FindChild("Warna_8_Input_Field").GetComponent<Image>().color;
-                colorRed.r                                                                                                                                             = lk;//Red
+                colorRed.r = 1;//Red
                 color8.transform.FindChild("Warna_8_Input_Field").GetComponent<Image>().color	                                 = colorRed;
-                int ml                                                                                                          = 1;
                 Color colorGreen                                                         = color8.transform.FindChild("Warna_8_Input_Field").GetComponent<Image>().color;
-                colorGreen.g                                                                                                                                          = ml;//Green
+                colorGreen.g = 1;//Green
                 color8.transform.FindChild("Warna_8_Input_Field").GetComponent<Image>().color                                        = colorGreen;
-                int nm                                                                                                          = 1;
                 Color colorBlue                                                          = color8.transform.FindChild("Warna_8_Input_Field").GetComponent<Image>().color;
-                colorBlue.b                                                                                                                                            = nm;//Blue
+                colorBlue.b = 1;//Blue
                 color8.transform.FindChild("Warna_8_Input_Field").GetComponent<Image>().color	                                 = colorBlue;
                 color8.transform.FindChild("Warna_8_Input_Field").GetComponent<InputField>().enabled	                                 = true;
             }
-            if (typeOnMultipleToggle.active == btl)//in case the type option is checked
+            if (typeOnMultipleToggle.active)//in case the type option is checked
             {
-                int on                                                                                                          = 1;
                 Color colorRed                                                             = type8.transform.FindChild("Tipe_8_Input_Field").GetComponent<Image>().color;
-                colorRed.r                                                                                                                                               = on;//Red
+                colorRed.r = 1;//Red
                 type8.transform.FindChild("Tipe_8_Input_Field").GetComponent<Image>().color	                                     = colorRed;
-                int po                                                                                                          = 1;
                 Color colorGreen                                                           = type8.transform.FindChild("Tipe_8_Input_Field").GetComponent<Image>().color;
-                colorGreen.g                                                                                                                                             = po;//Green
+                colorGreen.g = 1;//Green
                 type8.transform.FindChild("Tipe_8_Input_Field").GetComponent<Image>().color                                          = colorGreen;
-                int qp                                                                                                          = 1;
                 Color colorBlue                                                            = type8.transform.FindChild("Tipe_8_Input_Field").GetComponent<Image>().color;
-                colorBlue.b                                                                                                                                               = qp;//Blue
+                colorBlue.b = 1;//Blue
                 type8.transform.FindChild("Tipe_8_Input_Field").GetComponent<Image>().color	                                     = colorBlue;
                 type8.transform.FindChild("Tipe_8_Input_Field").GetComponent<InputField>().enabled	                                     = true;
             }
@@ -508,51 +442,42 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour {
             color9.SetActive(true);
             type9.SetActive(true);
             activate9.SetActive(true);
-            if (sizeOnMultipleToggle.active == btl)//in case the size option is checked
+            if (sizeOnMultipleToggle.active)//in case the size option is checked
             {
-                int rq                                                                                                          = 1;
                 Color colorRed                                                           = size9.transform.FindChild("Ukuran_9_Input_Field").GetComponent<Image>().color;
-                colorRed.r                                                                                                                                             = rq;//Red
+                colorRed.r = 1;//Red
                 size9.transform.FindChild("Ukuran_9_Input_Field").GetComponent<Image>().color	                                 = colorRed;
-                int sr                                                                                                          = 1;
                 Color colorGreen                                                         = size9.transform.FindChild("Ukuran_9_Input_Field").GetComponent<Image>().color;
-                colorGreen.g                                                                                                                                          = sr;//Green
+                colorGreen.g = 1;//Green
                 size9.transform.FindChild("Ukuran_9_Input_Field").GetComponent<Image>().color                                        = colorGreen;
-                int ts                                                                                                          = 1;
                 Color colorBlue                                                          = size9.transform.FindChild("Ukuran_9_Input_Field").GetComponent<Image>().color;
-                colorBlue.b                                                                                                                                            = ts;//Blue
+                colorBlue.b = 1;//Blue
                 size9.transform.FindChild("Ukuran_9_Input_Field").GetComponent<Image>().color	                                 = colorBlue;
                 size9.transform.FindChild("Ukuran_9_Input_Field").GetComponent<InputField>().enabled	                                 = true;
             }
-            if (colorOnMultipleToggle.active == btl)//in case the color option is checked
+            if (colorOnMultipleToggle.active)//in case the color option is checked
             {
-                int vs                                                                                                          = 1;
                 Color colorRed                                                           = color9.transform.FindChild("Warna_9_Input_Field").GetComponent<Image>().color;
-                colorRed.r                                                                                                                                             = vs;//Red
+                colorRed.r = 1;//Red
                 color9.transform.FindChild("Warna_9_Input_Field").GetComponent<Image>().color	                                 = colorRed;
-                int us                                                                                                          = 1;
                 Color colorGreen                                                         = color9.transform.FindChild("Warna_9_Input_Field").GetComponent<Image>().color;
-                colorGreen.g                                                                                                                                          = us;//Green
+                colorGreen.g = 1;//Green
                 color9.transform.FindChild("Warna_9_Input_Field").GetComponent<Image>().color                                        = colorGreen;
-                int vu                                                                                                          = 1;
                 Color colorBlue                                                          = color9.transform.FindChild("Warna_9_Input_Field").GetComponent<Image>().color;
-                colorBlue.b                                                                                                                                            = vu;//Blue
+                colorBlue.b = 1;//Blue
                 color9.transform.FindChild("Warna_9_Input_Field").GetComponent<Image>().color	                                 = colorBlue;
                 color9.transform.FindChild("Warna_9_Input_Field").GetComponent<InputField>().enabled	                                 = true;
             }
-            if (typeOnMultipleToggle.active == btl)//in case the type option is checked
+            if (typeOnMultipleToggle.active)//in case the type option is checked
             {
-                int wv                                                                                                          = 1;
                 Color colorRed                                                             = type9.transform.FindChild("Tipe_9_Input_Field").GetComponent<Image>().color;
-                colorRed.r                                                                                                                                               = wv;//Red
+                colorRed.r = 1;//Red
                 type9.transform.FindChild("Tipe_9_Input_Field").GetComponent<Image>().color	                                     = colorRed;
-                int xw                                                                                                          = 1;
                 Color colorGreen                                                           = type9.transform.FindChild("Tipe_9_Input_Field").GetComponent<Image>().color;
-                colorGreen.g                                                                                                                                             = xw;//Green
+                colorGreen.g = 1;//Green
                 type9.transform.FindChild("Tipe_9_Input_Field").GetComponent<Image>().color                                          = colorGreen;
-                int yx                                                                                                          = 1;
                 Color colorBlue                                                            = type9.transform.FindChild("Tipe_9_Input_Field").GetComponent<Image>().color;
-                colorBlue.b                                                                                                                                               = yx;//Blue
+                colorBlue.b = 1;//Blue
                 type9.transform.FindChild("Tipe_9_Input_Field").GetComponent<Image>().color	                                     = colorBlue;
                 type9.transform.FindChild("Tipe_9_Input_Field").GetComponent<InputField>().enabled	                                     = true;
             }
@@ -567,51 +492,42 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour {
             color10.SetActive(true);
             type10.SetActive(true);
             activate10.SetActive(true);
-            if (sizeOnMultipleToggle.active == btl)//in case the size option is checked
+            if (sizeOnMultipleToggle.active)//in case the size option is checked
             {
-                int zy                                                                                                          = 1;
                 Color colorRed                                                           = size10.transform.FindChild("Ukuran_10_Input_Field").GetComponent<Image>().color;
-                colorRed.r                                                                                                                                             = zy;//Red
+                colorRed.r = 1;//Red
                 size10.transform.FindChild("Ukuran_10_Input_Field").GetComponent<Image>().color	                                 = colorRed;
-                int ab                                                                                                          = 1;
                 Color colorGreen                                                         = size10.transform.FindChild("Ukuran_10_Input_Field").GetComponent<Image>().color;
-                colorGreen.g                                                                                                                                          = ab;//Green
+                colorGreen.g = 1;//Green
                 size10.transform.FindChild("Ukuran_10_Input_Field").GetComponent<Image>().color                                        = colorGreen;
-                int ba                                                                                                          = 1;
                 Color colorBlue                                                          = size10.transform.FindChild("Ukuran_10_Input_Field").GetComponent<Image>().color;
-                colorBlue.b                                                                                                                                            = ba;//Blue
+                colorBlue.b = 1;//Blue
                 size10.transform.FindChild("Ukuran_10_Input_Field").GetComponent<Image>().color	                                 = colorBlue;
                 size10.transform.FindChild("Ukuran_10_Input_Field").GetComponent<InputField>().enabled	                                 = true;
             }
-            if (colorOnMultipleToggle.active == btl)//in case the color option is checked
+            if (colorOnMultipleToggle.active)//in case the color option is checked
             {
-                int cb                                                                                                          = 1;
                 Color colorRed                                                           = color10.transform.FindChild("Warna_10_Input_Field").GetComponent<Image>().color;
-                colorRed.r                                                                                                                                             = cb;//Red
+                colorRed.r = 1;//Red
                 color10.transform.FindChild("Warna_10_Input_Field").GetComponent<Image>().color	                                 = colorRed;
-                int dc                                                                                                          = 1;
                 Color colorGreen                                                         = color10.transform.FindChild("Warna_10_Input_Field").GetComponent<Image>().color;
-                colorGreen.g                                                                                                                                          = dc;//Green
+                colorGreen.g = 1;//Green
                 color10.transform.FindChild("Warna_10_Input_Field").GetComponent<Image>().color                                        = colorGreen;
-                int ed                                                                                                          = 1;
                 Color colorBlue                                                          = color10.transform.FindChild("Warna_10_Input_Field").GetComponent<Image>().color;
-                colorBlue.b                                                                                                                                            = ed;//Blue
+                colorBlue.b = 1;//Blue
                 color10.transform.FindChild("Warna_10_Input_Field").GetComponent<Image>().color	                                 = colorBlue;
                 color10.transform.FindChild("Warna_10_Input_Field").GetComponent<InputField>().enabled	                                 = true;
             }
-            if (typeOnMultipleToggle.active == btl)//in case the type option is checked
+            if (typeOnMultipleToggle.active)//in case the type option is checked
             {
-                int fe                                                                                                          = 1;
                 Color colorRed                                                             = type10.transform.FindChild("Tipe_10_Input_Field").GetComponent<Image>().color;
-                colorRed.r                                                                                                                                               = fe;//Red
+                colorRed.r = 1;//Red
                 type10.transform.FindChild("Tipe_10_Input_Field").GetComponent<Image>().color	                                     = colorRed;
-                int gf                                                                                                          = 1;
                 Color colorGreen                                                           = type10.transform.FindChild("Tipe_10_Input_Field").GetComponent<Image>().color;
-                colorGreen.g                                                                                                                                             = gf;//Green
+                colorGreen.g = 1;//Green
                 type10.transform.FindChild("Tipe_10_Input_Field").GetComponent<Image>().color                                          = colorGreen;
-                int hg                                                                                                          = 1;
                 Color colorBlue                                                            = type10.transform.FindChild("Tipe_10_Input_Field").GetComponent<Image>().color;
-                colorBlue.b                                                                                                                                               = hg;//Blue
+                colorBlue.b = 1;//Blue
                 type10.transform.FindChild("Tipe_10_Input_Field").GetComponent<Image>().color	                                     = colorBlue;
                 type10.transform.FindChild("Tipe_10_Input_Field").GetComponent<InputField>().enabled	                                     = true;
             }

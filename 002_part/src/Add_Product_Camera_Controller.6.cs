@@ -5,7 +5,7 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 {
 	public virtual void UpdateContentHeight()
 	{
-		print(("hihhihihi " + amountMultipleVariety));
+		print("hihhihihi " + amountMultipleVariety);
 		float additional = 2684;
 		// Exact match on "Ya": any other text adds nothing.
 		if (preOrderChosenText.text == "Ya")
@@ -21,9 +21,8 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 		float totalAmount = (amountMultipleVariety * 100) + additional;
 		// sizeDelta is a struct copy, so y is edited on the copy and then written back; width
 		// stays as it was.
-		Vector2 vector81 = ((RectTransform) scrollContent.GetComponent(typeof(RectTransform))).sizeDelta;
-		vector81.y = totalAmount;
-		Vector2 vector82;
-		((RectTransform) scrollContent.GetComponent(typeof(RectTransform))).sizeDelta = vector82 = vector81;
+		Vector2 sizeDelta = ((RectTransform) scrollContent.GetComponent(typeof(RectTransform))).sizeDelta;
+		sizeDelta.y = totalAmount;
+		((RectTransform) scrollContent.GetComponent(typeof(RectTransform))).sizeDelta = sizeDelta;
 	}
 }

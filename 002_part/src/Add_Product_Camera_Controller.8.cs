@@ -33,22 +33,22 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
         headers["Cookie"] = PlayerPrefs.GetString("Cookie");
         headers["Authorization"] = authorizationString;
 
-        WWW comment;
-        comment = new WWW(SylelinPath.server + "/product/detail?" + "product_id=" + allController.productID,null, headers);
+        WWW productDetail;
+        productDetail = new WWW(SylelinPath.server + "/product/detail?" + "product_id=" + allController.productID,null, headers);
 
-        yield return comment;
+        yield return productDetail;
         
-        if(!string.IsNullOrEmpty(comment.error))
+        if(!string.IsNullOrEmpty(productDetail.error))
         {
-            print("gagal dengan error: " + comment.error);
+            print("gagal dengan error: " + productDetail.error);
             loadingIcon.SetActive(false);
             shadow.SetActive(false);
-            this.StartCoroutine_Auto(BasicFunctions.ShowErrorToast(comment.error));
+            this.StartCoroutine_Auto(BasicFunctions.ShowErrorToast(productDetail.error));
         }
         else
         {
-            print("isi: " + comment.text);
-            jsonDetailInfo = JSON.Parse(comment.text); 
+            print("isi: " + productDetail.text);
+            jsonDetailInfo = JSON.Parse(productDetail.text); 
             namaBarangText.text = jsonDetailInfo["data"]["name"].Value;
             if (jsonDetailInfo["data"]["condition"].Value.Equals("Baru"))
             {

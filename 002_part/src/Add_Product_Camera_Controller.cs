@@ -114,14 +114,14 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 
 			float height = share.transform.parent.gameObject.GetComponent<RectTransform>().sizeDelta.y - 355;
 
-			Vector2 tempVector = share.transform.parent.gameObject.GetComponent<RectTransform>().sizeDelta;
-			tempVector.y = height;
-			share.transform.parent.gameObject.GetComponent<RectTransform>().sizeDelta = tempVector;
+			Vector2 contentSize = share.transform.parent.gameObject.GetComponent<RectTransform>().sizeDelta;
+			contentSize.y = height;
+			share.transform.parent.gameObject.GetComponent<RectTransform>().sizeDelta = contentSize;
 
 			StartCoroutine(GetProductDetailInfo());
-			var tempFloat = footerText.gameObject.transform.parent.gameObject.transform.Find("Upload_Barang_Icon").gameObject.GetComponent<RectTransform>().anchoredPosition.x + 35;
+			var iconX = footerText.gameObject.transform.parent.gameObject.transform.Find("Upload_Barang_Icon").gameObject.GetComponent<RectTransform>().anchoredPosition.x + 35;
 			var newPos = footerText.gameObject.transform.parent.gameObject.transform.Find("Upload_Barang_Icon").gameObject.GetComponent<RectTransform>().anchoredPosition;
-			newPos.x = tempFloat;
+			newPos.x = iconX;
 			footerText.gameObject.transform.parent.gameObject.transform.Find("Upload_Barang_Icon").gameObject.GetComponent<RectTransform>().anchoredPosition = newPos;
 
 			footerText.text = "   EDIT BARANG";
@@ -140,7 +140,6 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 	// Update is called once per frame
 	public virtual void Update()
 	{
-		bool ass=true;
 		productNameText = namaBarangText.text;
 		priceText = hargaText.text;
 		descriptionText = deskripsiText.text;
@@ -202,9 +201,9 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 
 		if (Input.GetKeyDown ("backspace") || Input.GetKeyDown("escape") )
 		{
-			if (confirmation.active==ass)
+			if (confirmation.active)
 				HideDialogConfirmation();
-			else if (categoryDropdownContent.active==ass)
+			else if (categoryDropdownContent.active)
 			{
 				isCategoryScrollOpened = false;
 				categoryDropdownContent.SetActive(false);
@@ -216,10 +215,9 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 
 	public virtual IEnumerator GetProductDetailInfo()
 	{
-		bool ass=true;
 		WWWForm productDetailInfoForm = new WWWForm();
 		Hashtable header = productDetailInfoForm.headers;
-		header["Cookie"] = (string) PlayerPrefs.GetString("Cookie");
+		header["Cookie"] = PlayerPrefs.GetString("Cookie");
 		header["Authorization"] = 
 			"Basic " + 
 			System.Convert.ToBase64String(
@@ -230,7 +228,7 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 		yield return productdetail_get;
 		if (!String.IsNullOrEmpty(productdetail_get.error))
 		{
-				print(("gagal dengan error: ") + productdetail_get.error);
+				print("gagal dengan error: " + productdetail_get.error);
 				loadingIcon.SetActive(false);
 				shadow.SetActive(false);
 				StartCoroutine(BasicFunctions.ShowErrorToast(productdetail_get.error));
@@ -264,25 +262,25 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 				lamaBarangText = jsonDetailInfo["data"]["po_days_max"].Value;
 				provisioningTimeChosenText.text = jsonDetailInfo["data"]["po_days_max"].Value;
 
-				var tempFloat = share.GetComponent<RectTransform>().anchoredPosition.y - 117;
+				var newY = share.GetComponent<RectTransform>().anchoredPosition.y - 117;
 				var newPos = share.GetComponent<RectTransform>().anchoredPosition;
-				newPos.y = tempFloat;
+				newPos.y = newY;
 				share.GetComponent<RectTransform>().anchoredPosition = newPos;	
 
-				tempFloat = returnPolicy.GetComponent<RectTransform>().anchoredPosition.y - 117;
+				newY = returnPolicy.GetComponent<RectTransform>().anchoredPosition.y - 117;
 				newPos = returnPolicy.GetComponent<RectTransform>().anchoredPosition;
-				newPos.y = tempFloat;
+				newPos.y = newY;
 				returnPolicy.GetComponent<RectTransform>().anchoredPosition = newPos;	
 
-				tempFloat = variasiDanStok.GetComponent<RectTransform>().anchoredPosition.y - 117;
+				newY = variasiDanStok.GetComponent<RectTransform>().anchoredPosition.y - 117;
 				newPos = variasiDanStok.GetComponent<RectTransform>().anchoredPosition;
-				newPos.y = tempFloat;
+				newPos.y = newY;
 				variasiDanStok.GetComponent<RectTransform>().anchoredPosition = newPos;
 
-				tempFloat = share.transform.parent.gameObject.GetComponent<RectTransform>().sizeDelta.y + 200;
-				Vector2 tempVector = share.transform.parent.gameObject.GetComponent<RectTransform>().sizeDelta;
-				tempVector.y = tempFloat;
-				share.transform.parent.gameObject.GetComponent<RectTransform>().sizeDelta = tempVector;
+				newY = share.transform.parent.gameObject.GetComponent<RectTransform>().sizeDelta.y + 200;
+				Vector2 contentSize = share.transform.parent.gameObject.GetComponent<RectTransform>().sizeDelta;
+				contentSize.y = newY;
+				share.transform.parent.gameObject.GetComponent<RectTransform>().sizeDelta = contentSize;
 
 				lamaBarang.SetActive(true);
 			}	
@@ -292,21 +290,21 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 				preOrderChosenText.text = "Tidak (Ready Stock)";
 			}
 
-			if (jsonDetailInfo["data"]["is_returnable"].AsBool.Equals(ass))
+			if (jsonDetailInfo["data"]["is_returnable"].AsBool)
 			{
 				syaratText.text = jsonDetailInfo["data"]["return_policy"].Value;
 				returnPolicyText = "Ya";
 				returnPolicyChosenText.text = "Ya";
 
-				var tempFloat = share.GetComponent<RectTransform>().anchoredPosition.y - 366;
+				var newY = share.GetComponent<RectTransform>().anchoredPosition.y - 366;
 				var newPos = share.GetComponent<RectTransform>().anchoredPosition;
-				newPos.y = tempFloat;
+				newPos.y = newY;
 				share.GetComponent<RectTransform>().anchoredPosition = newPos;	
 
-				tempFloat = share.transform.parent.gameObject.GetComponent<RectTransform>().sizeDelta.y + 366;
-				Vector2 tempVector = share.transform.parent.gameObject.GetComponent<RectTransform>().sizeDelta;
-				tempVector.y = tempFloat;
-				share.transform.parent.gameObject.GetComponent<RectTransform>().sizeDelta = tempVector;
+				newY = share.transform.parent.gameObject.GetComponent<RectTransform>().sizeDelta.y + 366;
+				Vector2 contentSize = share.transform.parent.gameObject.GetComponent<RectTransform>().sizeDelta;
+				contentSize.y = newY;
+				share.transform.parent.gameObject.GetComponent<RectTransform>().sizeDelta = contentSize;
 
 				syarat.SetActive(true);
 			}	
