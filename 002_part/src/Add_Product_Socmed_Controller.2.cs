@@ -287,14 +287,14 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour
 		// -1000 moves to -634, and a parent 3000 tall becomes 2634.
 		if ( syarat.active == true )
 		{
-			var scaleXUp = share.GetComponent < RectTransform > ( ).anchoredPosition.y + 366 ;
+			var shareY = share.GetComponent < RectTransform > ( ).anchoredPosition.y + 366 ;
 			var sharePosition = share.GetComponent < RectTransform > ( ).anchoredPosition ;
-			sharePosition.y = scaleXUp ;
+			sharePosition.y = shareY ;
 			share.GetComponent < RectTransform > ( ).anchoredPosition = sharePosition ;
 
-			var scaleX = share.transform.parent.gameObject.GetComponent < RectTransform > ( ).sizeDelta.y - 366 ;
+			var parentHeight = share.transform.parent.gameObject.GetComponent < RectTransform > ( ).sizeDelta.y - 366 ;
 			var parentSize = share.transform.parent.gameObject.GetComponent < RectTransform > ( ).sizeDelta ;
-			parentSize.y = scaleX ;
+			parentSize.y = parentHeight ;
 			share.transform.parent.gameObject.GetComponent < RectTransform > ( ).sizeDelta = parentSize ;
 		}
 
@@ -306,24 +306,24 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour
 		// parent's height shrinks by 200. A parent 3000 tall becomes 2800.
 		if ( lamaBarang.active == true )
 		{
-			var scaleXUp = share.GetComponent < RectTransform > ( ).anchoredPosition.y + 117 ;
+			var shareY = share.GetComponent < RectTransform > ( ).anchoredPosition.y + 117 ;
 			var sharePosition = share.GetComponent < RectTransform > ( ).anchoredPosition ;
-			sharePosition.y = scaleXUp ;
+			sharePosition.y = shareY ;
 			share.GetComponent < RectTransform > ( ).anchoredPosition = sharePosition ;
 
-			var scaleXUp1 = returnPolicy.GetComponent < RectTransform > ( ).anchoredPosition.y + 117 ;
+			var returnPolicyY = returnPolicy.GetComponent < RectTransform > ( ).anchoredPosition.y + 117 ;
 			var returnPolicyPosition = returnPolicy.GetComponent < RectTransform > ( ).anchoredPosition ;
-			returnPolicyPosition.y = scaleXUp1 ;
+			returnPolicyPosition.y = returnPolicyY ;
 			returnPolicy.GetComponent < RectTransform > ( ).anchoredPosition = returnPolicyPosition ;
 
-			var scaleXUp2 = variasiDanStok.GetComponent < RectTransform > ( ).anchoredPosition.y + 117 ;
+			var variasiDanStokY = variasiDanStok.GetComponent < RectTransform > ( ).anchoredPosition.y + 117 ;
 			var variasiDanStokPosition = variasiDanStok.GetComponent < RectTransform > ( ).anchoredPosition ;
-			variasiDanStokPosition.y = scaleXUp2 ;
+			variasiDanStokPosition.y = variasiDanStokY ;
 			variasiDanStok.GetComponent < RectTransform > ( ).anchoredPosition = variasiDanStokPosition ;
 
-			var scaleX = share.transform.parent.gameObject.GetComponent < RectTransform > ( ).sizeDelta.y - 200 ;
+			var parentHeight = share.transform.parent.gameObject.GetComponent < RectTransform > ( ).sizeDelta.y - 200 ;
 			var parentSize = share.transform.parent.gameObject.GetComponent < RectTransform > ( ).sizeDelta ;
-			parentSize.y = scaleX ;
+			parentSize.y = parentHeight ;
 			share.transform.parent.gameObject.GetComponent < RectTransform > ( ).sizeDelta = parentSize ;
 		}
 

@@ -325,7 +325,6 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour {
     }
   }
   public virtual void OnPreOrderDropdownContentClicked(GameObject @object) {
-    bool isActive = true;
     preOrderChosenText.text = ((Text)@object.GetComponent(typeof(Text))).text;
     preOrderText = ((Text)@object.GetComponent(typeof(Text))).text;
     preOrderDropdownContent.SetActive(false);
@@ -341,7 +340,7 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour {
 
       lamaBarang.SetActive(true);
     } else {
-      if (lamaBarang.active == isActive) {
+      if (lamaBarang.active) {
         share.GetComponent<RectTransform>().anchoredPosition = new Vector2(share.GetComponent<RectTransform>().anchoredPosition.x, share.GetComponent<RectTransform>().anchoredPosition.y + 117);
         returnPolicy.GetComponent<RectTransform>().anchoredPosition = new Vector2(returnPolicy.GetComponent<RectTransform>().anchoredPosition.x, returnPolicy.GetComponent<RectTransform>().anchoredPosition.y + 117);
         variasiDanStok.GetComponent<RectTransform>().anchoredPosition = new Vector2(variasiDanStok.GetComponent<RectTransform>().anchoredPosition.x, variasiDanStok.GetComponent<RectTransform>().anchoredPosition.y + 117);
@@ -362,7 +361,6 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour {
     }
   }
   public virtual void OnReturnPolicyDropdownContentClicked(GameObject @object) {
-    bool isActive = true;
     returnPolicyChosenText.text = ((Text)@object.GetComponent(typeof(Text))).text;
     returnPolicyText = ((Text)@object.GetComponent(typeof(Text))).text;
     returnPolicyDropdownContent.SetActive(false);
@@ -376,7 +374,7 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour {
 
       syarat.SetActive(true);
     } else {
-      if (syarat.active == isActive) {
+      if (syarat.active) {
         share.GetComponent<RectTransform>().anchoredPosition = new Vector2(share.GetComponent<RectTransform>().anchoredPosition.x, share.GetComponent<RectTransform>().anchoredPosition.y + 249 + 117);
 
         share.transform.parent.gameObject.GetComponent<RectTransform>().sizeDelta = new Vector2(share.transform.parent.gameObject.GetComponent<RectTransform>().sizeDelta.x, share.transform.parent.gameObject.GetComponent<RectTransform>().sizeDelta.y - 249 - 117);

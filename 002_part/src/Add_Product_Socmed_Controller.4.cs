@@ -3,23 +3,21 @@ using UnityEngine.UI;
 
 public partial class Add_Product_Socmed_Controller : MonoBehaviour
 {
-    public void OnFacebookShareClicked(GameObject _object)
+    public void OnFacebookShareClicked(GameObject shareButton)
     {
-        bool isAlreadyShare = true;
-
         // The visible icon is the only record of the toggle state, so the flag and the two icons
         // must always be switched together.
-        if (_object.transform.Find("Toggled_Icon").gameObject.active == isAlreadyShare)
+        if (shareButton.transform.Find("Toggled_Icon").gameObject.active)
         {
             isShareFacebook = false;
-            _object.transform.Find("Toggled_Icon").gameObject.SetActive(false);
-            _object.transform.Find("Untoggled_Icon").gameObject.SetActive(true);
+            shareButton.transform.Find("Toggled_Icon").gameObject.SetActive(false);
+            shareButton.transform.Find("Untoggled_Icon").gameObject.SetActive(true);
         }
         else
         {
             isShareFacebook = true;
-            _object.transform.Find("Toggled_Icon").gameObject.SetActive(true);
-            _object.transform.Find("Untoggled_Icon").gameObject.SetActive(false);
+            shareButton.transform.Find("Toggled_Icon").gameObject.SetActive(true);
+            shareButton.transform.Find("Untoggled_Icon").gameObject.SetActive(false);
 
             // The literal string "null" counts as missing too, alongside an empty value, so a
             // cleared login still starts a new Facebook login.
@@ -34,21 +32,19 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour
         }
     }
 
-    public void OnTwitterShareClicked(GameObject _object)
+    public void OnTwitterShareClicked(GameObject shareButton)
     {
-        bool isAlreadyShare = true;
-
-        if (_object.transform.Find("Toggled_Icon").gameObject.active == isAlreadyShare)
+        if (shareButton.transform.Find("Toggled_Icon").gameObject.active)
         {
             isShareTwitter = false;
-            _object.transform.Find("Toggled_Icon").gameObject.SetActive(false);
-            _object.transform.Find("Untoggled_Icon").gameObject.SetActive(true);
+            shareButton.transform.Find("Toggled_Icon").gameObject.SetActive(false);
+            shareButton.transform.Find("Untoggled_Icon").gameObject.SetActive(true);
         }
         else
         {
             isShareTwitter = true;
-            _object.transform.Find("Toggled_Icon").gameObject.SetActive(true);
-            _object.transform.Find("Untoggled_Icon").gameObject.SetActive(false);
+            shareButton.transform.Find("Toggled_Icon").gameObject.SetActive(true);
+            shareButton.transform.Find("Untoggled_Icon").gameObject.SetActive(false);
 
 			// Sharing is switched on before login finishes, so isShareTwitter stays true even if
 			// authentication fails.
@@ -61,21 +57,19 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour
         }
     }
 
-    public void OnInstagramShareClicked(GameObject _object)
+    public void OnInstagramShareClicked(GameObject shareButton)
     {
-        bool isAlreadyShare = true;
-
-        if (_object.transform.Find("Toggled_Icon").gameObject.active == isAlreadyShare)
+        if (shareButton.transform.Find("Toggled_Icon").gameObject.active)
         {
             isShareInstagram = false;
-            _object.transform.Find("Toggled_Icon").gameObject.SetActive(false);
-            _object.transform.Find("Untoggled_Icon").gameObject.SetActive(true);
+            shareButton.transform.Find("Toggled_Icon").gameObject.SetActive(false);
+            shareButton.transform.Find("Untoggled_Icon").gameObject.SetActive(true);
         }
         else
         {
             isShareInstagram = true;
-            _object.transform.Find("Toggled_Icon").gameObject.SetActive(true);
-            _object.transform.Find("Untoggled_Icon").gameObject.SetActive(false);
+            shareButton.transform.Find("Toggled_Icon").gameObject.SetActive(true);
+            shareButton.transform.Find("Untoggled_Icon").gameObject.SetActive(false);
 
 			if (PlayerPrefs.GetString("Instagram ID") == string.Empty || PlayerPrefs.GetString ("Instagram ID") == "null" || PlayerPrefs.GetString("Instagram Access Token") == string.Empty || PlayerPrefs.GetString ("Instagram Access Token") == "null") {
 				shadow.SetActive (true);
@@ -92,29 +86,29 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour
     /// </summary>
     public void FromMultipleToSingleVariety()
     {
-        RectTransform rt = GameObject.Find("Return_Policy").GetComponent(typeof(RectTransform)) as RectTransform;
-        Vector2 newPos = rt.anchoredPosition;
+        RectTransform returnPolicyRect = GameObject.Find("Return_Policy").GetComponent(typeof(RectTransform)) as RectTransform;
+        Vector2 returnPolicyPos = returnPolicyRect.anchoredPosition;
         // Moves the block back up by the height the extra variant rows took. With 3 variants this
         // adds 140 + 86*2 = 312 to y; with 1 variant it adds just 140.
-        newPos.y = rt.anchoredPosition.y + (140 + 86 * (amountMultipleVariety - 1));
-        rt.anchoredPosition = newPos;
+        returnPolicyPos.y = returnPolicyRect.anchoredPosition.y + (140 + 86 * (amountMultipleVariety - 1));
+        returnPolicyRect.anchoredPosition = returnPolicyPos;
 
-        RectTransform rt2 = GameObject.Find("Share").GetComponent(typeof(RectTransform)) as RectTransform;
-        Vector2 newPos2 = rt2.anchoredPosition;
-        newPos2.y = rt2.anchoredPosition.y + (140 + 86 * (amountMultipleVariety - 1));
-        rt2.anchoredPosition = newPos2;
+        RectTransform shareRect = GameObject.Find("Share").GetComponent(typeof(RectTransform)) as RectTransform;
+        Vector2 sharePos = shareRect.anchoredPosition;
+        sharePos.y = shareRect.anchoredPosition.y + (140 + 86 * (amountMultipleVariety - 1));
+        shareRect.anchoredPosition = sharePos;
 
-        RectTransform rt4 = GameObject.Find("Tambah_Variasi_Button").GetComponent(typeof(RectTransform)) as RectTransform;
-        Vector2 newPos4 = rt4.anchoredPosition;
-        newPos4.y = rt4.anchoredPosition.y + (86 * (amountMultipleVariety - 1));
-        rt4.anchoredPosition = newPos4;
+        RectTransform tambahVarRect = GameObject.Find("Tambah_Variasi_Button").GetComponent(typeof(RectTransform)) as RectTransform;
+        Vector2 tambahVarPos = tambahVarRect.anchoredPosition;
+        tambahVarPos.y = tambahVarRect.anchoredPosition.y + (86 * (amountMultipleVariety - 1));
+        tambahVarRect.anchoredPosition = tambahVarPos;
 
-        RectTransform rt3 = GameObject.Find("Share").transform.parent.gameObject.GetComponent(typeof(RectTransform)) as RectTransform;
-        Vector2 newPos3 = rt3.sizeDelta;
+        RectTransform contentRect = GameObject.Find("Share").transform.parent.gameObject.GetComponent(typeof(RectTransform)) as RectTransform;
+        Vector2 contentSize = contentRect.sizeDelta;
         // Shrinks the scroll content by one 86-unit row per variant, so 3 variants remove 258.
         // Unlike the offsets above, this uses the full count with no minus one and no 140 term.
-        newPos3.y = rt3.sizeDelta.y - (86 * amountMultipleVariety);
-        rt3.sizeDelta = newPos3;
+        contentSize.y = contentRect.sizeDelta.y - (86 * amountMultipleVariety);
+        contentRect.sizeDelta = contentSize;
 
         // These are swapped only after the positions are adjusted, since every offset is computed
         // from amountMultipleVariety as it stands now.

@@ -38,10 +38,10 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour {
 		GameObject.Find("Tambah_Variasi_Button").GetComponent<RectTransform>().anchoredPosition = tambahVarPos;
 		// The parent of "Share" is the scroll content. It grows by 86 for every variant, not just
 		// the extra ones. With three variants that is 258 taller.
-		float scrollViewMulBG = GameObject.Find("Share").transform.parent.gameObject.GetComponent<RectTransform>().sizeDelta.y + (86 * amountMultipleVariety);
-		Vector2 scrollViewMul = GameObject.Find("Share").transform.parent.gameObject.GetComponent<RectTransform>().sizeDelta;
-		scrollViewMul.y = scrollViewMulBG;
-		GameObject.Find("Share").transform.parent.gameObject.GetComponent<RectTransform>().sizeDelta = scrollViewMul;
+		float contentHeight = GameObject.Find("Share").transform.parent.gameObject.GetComponent<RectTransform>().sizeDelta.y + (86 * amountMultipleVariety);
+		Vector2 contentSize = GameObject.Find("Share").transform.parent.gameObject.GetComponent<RectTransform>().sizeDelta;
+		contentSize.y = contentHeight;
+		GameObject.Find("Share").transform.parent.gameObject.GetComponent<RectTransform>().sizeDelta = contentSize;
 		// id picks which attribute gets the "on" toggle and editable fields: 0 for size, 1 for
 		// colour, 2 for type.
 		if(id == 0){

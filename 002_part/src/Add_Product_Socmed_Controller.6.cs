@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -13,9 +12,6 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour {
     public virtual void AddVariation() {
         if (amountMultipleVariety >= 10)
             return;
-        // Each option toggle is compared against this value, so a field is switched on only while
-        // its toggle object is active.
-        bool bth = true;
         // The counter goes up before the branch below, so it holds the number of the row this
         // press reveals. The first extra press reaches 2, because row 1 is assumed to be on screen
         // already. Anything that hides rows or resets the screen must set this counter back to
@@ -24,29 +20,29 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour {
         // Each press moves the controls below the rows down by 86 units, one row's height.
         // Anchored y grows downward as it gets more negative, so subtracting moves a control
         // lower. For example, a return-policy y of -300 becomes -386.
-        float returnPolicyyy = returnPolicy.GetComponent<RectTransform>().anchoredPosition.y - Convert.ToSingle(86);
-        Vector2 returnPolicyxx = returnPolicy.GetComponent<RectTransform>().anchoredPosition;
-        returnPolicyxx.y = returnPolicyyy;
-        returnPolicy.GetComponent<RectTransform>().anchoredPosition = returnPolicyxx;
-        float shareyy = share.GetComponent<RectTransform>().anchoredPosition.y - Convert.ToSingle(86);
-        Vector2 sharexx = share.GetComponent<RectTransform>().anchoredPosition;
-        sharexx.y = shareyy;
-        share.GetComponent<RectTransform>().anchoredPosition = sharexx;
+        float returnPolicyPosY = returnPolicy.GetComponent<RectTransform>().anchoredPosition.y - 86;
+        Vector2 returnPolicyPos = returnPolicy.GetComponent<RectTransform>().anchoredPosition;
+        returnPolicyPos.y = returnPolicyPosY;
+        returnPolicy.GetComponent<RectTransform>().anchoredPosition = returnPolicyPos;
+        float sharePosY = share.GetComponent<RectTransform>().anchoredPosition.y - 86;
+        Vector2 sharePos = share.GetComponent<RectTransform>().anchoredPosition;
+        sharePos.y = sharePosY;
+        share.GetComponent<RectTransform>().anchoredPosition = sharePos;
         // This button is looked up by name each time instead of through a field. Renaming it in
         // the scene makes the lookup return null and stops the press partway, after return policy
         // and share have already moved.
-        float tambahyy = GameObject.Find("Tambah_Variasi_Button").GetComponent<RectTransform>().anchoredPosition.y - Convert.ToSingle(86);
-        Vector2 tambahxx = GameObject.Find("Tambah_Variasi_Button").GetComponent<RectTransform>().anchoredPosition;
-        tambahxx.y = tambahyy;
-        GameObject.Find("Tambah_Variasi_Button").GetComponent<RectTransform>().anchoredPosition = tambahxx;
+        float tambahVarPosY = GameObject.Find("Tambah_Variasi_Button").GetComponent<RectTransform>().anchoredPosition.y - 86;
+        Vector2 tambahVarPos = GameObject.Find("Tambah_Variasi_Button").GetComponent<RectTransform>().anchoredPosition;
+        tambahVarPos.y = tambahVarPosY;
+        GameObject.Find("Tambah_Variasi_Button").GetComponent<RectTransform>().anchoredPosition = tambahVarPos;
         // The parent of share grows by the same 86 units the controls moved down, so the lowest
         // control stays inside the panel. For example, a height of 900 becomes 986. Keep this step
         // and the three moves above in step; if one offset changes, the others must change with
         // it.
-        float sheightt = share.transform.parent.transform.gameObject.GetComponent<RectTransform>().sizeDelta.y + Convert.ToSingle(86);
-        Vector2 sheightx = share.transform.parent.transform.gameObject.GetComponent<RectTransform>().sizeDelta;
-        sheightx.y = sheightt;
-        share.transform.parent.transform.gameObject.GetComponent<RectTransform>().sizeDelta = sheightx;
+        float contentHeight = share.transform.parent.transform.gameObject.GetComponent<RectTransform>().sizeDelta.y + 86;
+        Vector2 contentSize = share.transform.parent.transform.gameObject.GetComponent<RectTransform>().sizeDelta;
+        contentSize.y = contentHeight;
+        share.transform.parent.transform.gameObject.GetComponent<RectTransform>().sizeDelta = contentSize;
         // Values 2 through 10 each reveal their row; the check at the top keeps the count from
         // passing 10.
         if (amountMultipleVariety == 2) {
@@ -60,21 +56,18 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour {
             activate2.SetActive(true);
             // A newly shown field becomes editable only if its option is on at the moment of the
             // press. Turning the option on later does not reach rows that were already revealed.
-            if (sizeOnMultipleToggle.active == bth) {
-                int r2 = 1;
+            if (sizeOnMultipleToggle.active) {
                 // Red, green and blue are each set to 1 and alpha is left unchanged, so the bar
                 // turns white but keeps its transparency. Each write reads the colour again, so
                 // the channels already set stay in place.
                 Color barcolorr2 = size2.transform.FindChild("Ukuran_2_Input_Field").GetComponent<Image>().color;
-                barcolorr2.r = r2;
+                barcolorr2.r = 1;
                 size2.transform.FindChild("Ukuran_2_Input_Field").GetComponent<Image>().color = barcolorr2;
-                int r3 = 1;
                 Color barcolorr3 = size2.transform.FindChild("Ukuran_2_Input_Field").GetComponent<Image>().color;
-                barcolorr3.g = r3;
+                barcolorr3.g = 1;
                 size2.transform.FindChild("Ukuran_2_Input_Field").GetComponent<Image>().color = barcolorr3;
-                int r4 = 1;
                 Color barcolorr4 = size2.transform.FindChild("Ukuran_2_Input_Field").GetComponent<Image>().color;
-                barcolorr4.b = r4;
+                barcolorr4.b = 1;
                 size2.transform.FindChild("Ukuran_2_Input_Field").GetComponent<Image>().color = barcolorr4;
                 // This field is turned on only after its bar is white, so a white bar means the
                 // field can be typed in. A field whose option is off keeps its earlier colour and
@@ -83,34 +76,28 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour {
             }
             // Colour follows the same rule as size: white and editable only while its option is
             // on.
-            if (colorOnMultipleToggle.active == bth) {
-                int r5 = 1;
+            if (colorOnMultipleToggle.active) {
                 Color barcolorr5 = color2.transform.FindChild("Warna_2_Input_Field").GetComponent<Image>().color;
-                barcolorr5.r = r5;
+                barcolorr5.r = 1;
                 color2.transform.FindChild("Warna_2_Input_Field").GetComponent<Image>().color = barcolorr5;
-                int r6 = 1;
                 Color barcolorr6 = color2.transform.FindChild("Warna_2_Input_Field").GetComponent<Image>().color;
-                barcolorr6.g = r6;
+                barcolorr6.g = 1;
                 color2.transform.FindChild("Warna_2_Input_Field").GetComponent<Image>().color = barcolorr6;
-                int r7 = 1;
                 Color barcolorr7 = color2.transform.FindChild("Warna_2_Input_Field").GetComponent<Image>().color;
-                barcolorr7.b = r7;
+                barcolorr7.b = 1;
                 color2.transform.FindChild("Warna_2_Input_Field").GetComponent<Image>().color = barcolorr7;
                 color2.transform.FindChild("Warna_2_Input_Field").GetComponent<InputField>().enabled = true;
             }
             // Type follows the same rule: white and editable only while its option is on.
-            if (typeOnMultipleToggle.active == bth) {
-                int r8 = 1;
+            if (typeOnMultipleToggle.active) {
                 Color barcolorr8 = type2.transform.FindChild("Tipe_2_Input_Field").GetComponent<Image>().color;
-                barcolorr8.r = r8;
+                barcolorr8.r = 1;
                 type2.transform.FindChild("Tipe_2_Input_Field").GetComponent<Image>().color = barcolorr8;
-                int r9 = 1;
                 Color barcolorr9 = type2.transform.FindChild("Tipe_2_Input_Field").GetComponent<Image>().color;
-                barcolorr9.g = r9;
+                barcolorr9.g = 1;
                 type2.transform.FindChild("Tipe_2_Input_Field").GetComponent<Image>().color = barcolorr9;
-                int r10 = 1;
                 Color barcolorr10 = type2.transform.FindChild("Tipe_2_Input_Field").GetComponent<Image>().color;
-                barcolorr10.b = r10;
+                barcolorr10.b = 1;
                 type2.transform.FindChild("Tipe_2_Input_Field").GetComponent<Image>().color = barcolorr10;
                 type2.transform.FindChild("Tipe_2_Input_Field").GetComponent<InputField>().enabled = true;
             }
@@ -122,50 +109,41 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour {
             color3.SetActive(true);
             type3.SetActive(true);
             activate3.SetActive(true);
-            if (sizeOnMultipleToggle.active == bth) {
-                int r11 = 1;
+            if (sizeOnMultipleToggle.active) {
                 // The child is found by its exact name under size3. A missing child returns null,
                 // and the press stops before the remaining fields are set.
                 Color barcolorr11 = size3.transform.FindChild("Ukuran_3_Input_Field").GetComponent<Image>().color;
-                barcolorr11.r = r11;
+                barcolorr11.r = 1;
                 size3.transform.FindChild("Ukuran_3_Input_Field").GetComponent<Image>().color = barcolorr11;
-                int r12 = 1;
                 Color barcolorr12 = size3.transform.FindChild("Ukuran_3_Input_Field").GetComponent<Image>().color;
-                barcolorr12.g = r12;
+                barcolorr12.g = 1;
                 size3.transform.FindChild("Ukuran_3_Input_Field").GetComponent<Image>().color = barcolorr12;
-                int r13 = 1;
                 Color barcolorr13 = size3.transform.FindChild("Ukuran_3_Input_Field").GetComponent<Image>().color;
-                barcolorr13.b = r13;
+                barcolorr13.b = 1;
                 size3.transform.FindChild("Ukuran_3_Input_Field").GetComponent<Image>().color = barcolorr13;
                 size3.transform.FindChild("Ukuran_3_Input_Field").GetComponent<InputField>().enabled = true;
             }
-            if (colorOnMultipleToggle.active == bth) {
-                int r14 = 1;
+            if (colorOnMultipleToggle.active) {
                 Color barcolorr14 = color3.transform.FindChild("Warna_3_Input_Field").GetComponent<Image>().color;
-                barcolorr14.r = r14;
+                barcolorr14.r = 1;
                 color3.transform.FindChild("Warna_3_Input_Field").GetComponent<Image>().color = barcolorr14;
-                int r15 = 1;
                 Color barcolorr15 = color3.transform.FindChild("Warna_3_Input_Field").GetComponent<Image>().color;
-                barcolorr15.g = r15;
+                barcolorr15.g = 1;
                 color3.transform.FindChild("Warna_3_Input_Field").GetComponent<Image>().color = barcolorr15;
-                int r16 = 1;
                 Color barcolorr16 = color3.transform.FindChild("Warna_3_Input_Field").GetComponent<Image>().color;
-                barcolorr16.b = r16;
+                barcolorr16.b = 1;
                 color3.transform.FindChild("Warna_3_Input_Field").GetComponent<Image>().color = barcolorr16;
                 color3.transform.FindChild("Warna_3_Input_Field").GetComponent<InputField>().enabled = true;
             }
-            if (typeOnMultipleToggle.active == bth) {
-                int r17 = 1;
+            if (typeOnMultipleToggle.active) {
                 Color barcolorr17 = type3.transform.FindChild("Tipe_3_Input_Field").GetComponent<Image>().color;
-                barcolorr17.r = r17;
+                barcolorr17.r = 1;
                 type3.transform.FindChild("Tipe_3_Input_Field").GetComponent<Image>().color = barcolorr17;
-                int r18 = 1;
                 Color barcolorr18 = type3.transform.FindChild("Tipe_3_Input_Field").GetComponent<Image>().color;
-                barcolorr18.g = r18;
+                barcolorr18.g = 1;
                 type3.transform.FindChild("Tipe_3_Input_Field").GetComponent<Image>().color = barcolorr18;
-                int r19 = 1;
                 Color barcolorr19 = type3.transform.FindChild("Tipe_3_Input_Field").GetComponent<Image>().color;
-                barcolorr19.b = r19;
+                barcolorr19.b = 1;
                 type3.transform.FindChild("Tipe_3_Input_Field").GetComponent<Image>().color = barcolorr19;
                 type3.transform.FindChild("Tipe_3_Input_Field").GetComponent<InputField>().enabled = true;
             }
@@ -176,48 +154,39 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour {
             color4.SetActive(true);
             type4.SetActive(true);
             activate4.SetActive(true);
-            if (sizeOnMultipleToggle.active == bth) {
-                int r20 = 1;
+            if (sizeOnMultipleToggle.active) {
                 Color barcolorr20 = size4.transform.FindChild("Ukuran_4_Input_Field").GetComponent<Image>().color;
-                barcolorr20.r = r20;
+                barcolorr20.r = 1;
                 size4.transform.FindChild("Ukuran_4_Input_Field").GetComponent<Image>().color = barcolorr20;
-                int r21 = 1;
                 Color barcolorr21 = size4.transform.FindChild("Ukuran_4_Input_Field").GetComponent<Image>().color;
-                barcolorr21.g = r21;
+                barcolorr21.g = 1;
                 size4.transform.FindChild("Ukuran_4_Input_Field").GetComponent<Image>().color = barcolorr21;
-                int r22 = 1;
                 Color barcolorr22 = size4.transform.FindChild("Ukuran_4_Input_Field").GetComponent<Image>().color;
-                barcolorr22.b = r22;
+                barcolorr22.b = 1;
                 size4.transform.FindChild("Ukuran_4_Input_Field").GetComponent<Image>().color = barcolorr22;
                 size4.transform.FindChild("Ukuran_4_Input_Field").GetComponent<InputField>().enabled = true;
             }
-            if (colorOnMultipleToggle.active == bth) {
-                int r23 = 1;
+            if (colorOnMultipleToggle.active) {
                 Color barcolorr23 = color4.transform.FindChild("Warna_4_Input_Field").GetComponent<Image>().color;
-                barcolorr23.r = r23;
+                barcolorr23.r = 1;
                 color4.transform.FindChild("Warna_4_Input_Field").GetComponent<Image>().color = barcolorr23;
-                int r24 = 1;
                 Color barcolorr24 = color4.transform.FindChild("Warna_4_Input_Field").GetComponent<Image>().color;
-                barcolorr24.g = r24;
+                barcolorr24.g = 1;
                 color4.transform.FindChild("Warna_4_Input_Field").GetComponent<Image>().color = barcolorr24;
-                int r25 = 1;
                 Color barcolorr25 = color4.transform.FindChild("Warna_4_Input_Field").GetComponent<Image>().color;
-                barcolorr25.b = r25;
+                barcolorr25.b = 1;
                 color4.transform.FindChild("Warna_4_Input_Field").GetComponent<Image>().color = barcolorr25;
                 color4.transform.FindChild("Warna_4_Input_Field").GetComponent<InputField>().enabled = true;
             }
-            if (typeOnMultipleToggle.active == bth) {
-                int r26 = 1;
+            if (typeOnMultipleToggle.active) {
                 Color barcolorr26 = type4.transform.FindChild("Tipe_4_Input_Field").GetComponent<Image>().color;
-                barcolorr26.r = r26;
+                barcolorr26.r = 1;
                 type4.transform.FindChild("Tipe_4_Input_Field").GetComponent<Image>().color = barcolorr26;
-                int r27 = 1;
                 Color barcolorr27 = type4.transform.FindChild("Tipe_4_Input_Field").GetComponent<Image>().color;
-                barcolorr27.g = r27;
+                barcolorr27.g = 1;
                 type4.transform.FindChild("Tipe_4_Input_Field").GetComponent<Image>().color = barcolorr27;
-                int r28 = 1;
                 Color barcolorr28 = type4.transform.FindChild("Tipe_4_Input_Field").GetComponent<Image>().color;
-                barcolorr28.b = r28;
+                barcolorr28.b = 1;
                 type4.transform.FindChild("Tipe_4_Input_Field").GetComponent<Image>().color = barcolorr28;
                 type4.transform.FindChild("Tipe_4_Input_Field").GetComponent<InputField>().enabled = true;
             }
@@ -228,48 +197,39 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour {
             color5.SetActive(true);
             type5.SetActive(true);
             activate5.SetActive(true);
-            if (sizeOnMultipleToggle.active == bth) {
-                int r29 = 1;
+            if (sizeOnMultipleToggle.active) {
                 Color barcolorr29 = size5.transform.FindChild("Ukuran_5_Input_Field").GetComponent<Image>().color;
-                barcolorr29.r = r29;
+                barcolorr29.r = 1;
                 size5.transform.FindChild("Ukuran_5_Input_Field").GetComponent<Image>().color = barcolorr29;
-                int r30 = 1;
                 Color barcolorr30 = size5.transform.FindChild("Ukuran_5_Input_Field").GetComponent<Image>().color;
-                barcolorr30.g = r30;
+                barcolorr30.g = 1;
                 size5.transform.FindChild("Ukuran_5_Input_Field").GetComponent<Image>().color = barcolorr30;
-                int r31 = 1;
                 Color barcolorr31 = size5.transform.FindChild("Ukuran_5_Input_Field").GetComponent<Image>().color;
-                barcolorr31.b = r31;
+                barcolorr31.b = 1;
                 size5.transform.FindChild("Ukuran_5_Input_Field").GetComponent<Image>().color = barcolorr31;
                 size5.transform.FindChild("Ukuran_5_Input_Field").GetComponent<InputField>().enabled = true;
             }
-            if (colorOnMultipleToggle.active == bth) {
-                int r32 = 1;
+            if (colorOnMultipleToggle.active) {
                 Color barcolorr32 = color5.transform.FindChild("Warna_5_Input_Field").GetComponent<Image>().color;
-                barcolorr32.r = r32;
+                barcolorr32.r = 1;
                 color5.transform.FindChild("Warna_5_Input_Field").GetComponent<Image>().color = barcolorr32;
-                int r33 = 1;
                 Color barcolorr33 = color5.transform.FindChild("Warna_5_Input_Field").GetComponent<Image>().color;
-                barcolorr33.g = r33;
+                barcolorr33.g = 1;
                 color5.transform.FindChild("Warna_5_Input_Field").GetComponent<Image>().color = barcolorr33;
-                int r34 = 1;
                 Color barcolorr34 = color5.transform.FindChild("Warna_5_Input_Field").GetComponent<Image>().color;
-                barcolorr34.b = r34;
+                barcolorr34.b = 1;
                 color5.transform.FindChild("Warna_5_Input_Field").GetComponent<Image>().color = barcolorr34;
                 color5.transform.FindChild("Warna_5_Input_Field").GetComponent<InputField>().enabled = true;
             }
-            if (typeOnMultipleToggle.active == bth) {
-                int r35 = 1;
+            if (typeOnMultipleToggle.active) {
                 Color barcolorr35 = type5.transform.FindChild("Tipe_5_Input_Field").GetComponent<Image>().color;
-                barcolorr35.r = r35;
+                barcolorr35.r = 1;
                 type5.transform.FindChild("Tipe_5_Input_Field").GetComponent<Image>().color = barcolorr35;
-                int r36 = 1;
                 Color barcolorr36 = type5.transform.FindChild("Tipe_5_Input_Field").GetComponent<Image>().color;
-                barcolorr36.g = r36;
+                barcolorr36.g = 1;
                 type5.transform.FindChild("Tipe_5_Input_Field").GetComponent<Image>().color = barcolorr36;
-                int r37 = 1;
                 Color barcolorr37 = type5.transform.FindChild("Tipe_5_Input_Field").GetComponent<Image>().color;
-                barcolorr37.b = r37;
+                barcolorr37.b = 1;
                 type5.transform.FindChild("Tipe_5_Input_Field").GetComponent<Image>().color = barcolorr37;
                 type5.transform.FindChild("Tipe_5_Input_Field").GetComponent<InputField>().enabled = true;
             }
@@ -280,48 +240,39 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour {
             color6.SetActive(true);
             type6.SetActive(true);
             activate6.SetActive(true);
-            if (sizeOnMultipleToggle.active == bth) {
-                int r38 = 1;
+            if (sizeOnMultipleToggle.active) {
                 Color barcolorr38 = size6.transform.FindChild("Ukuran_6_Input_Field").GetComponent<Image>().color;
-                barcolorr38.r = r38;
+                barcolorr38.r = 1;
                 size6.transform.FindChild("Ukuran_6_Input_Field").GetComponent<Image>().color = barcolorr38;
-                int r39 = 1;
                 Color barcolorr39 = size6.transform.FindChild("Ukuran_6_Input_Field").GetComponent<Image>().color;
-                barcolorr39.g = r39;
+                barcolorr39.g = 1;
                 size6.transform.FindChild("Ukuran_6_Input_Field").GetComponent<Image>().color = barcolorr39;
-                int r40 = 1;
                 Color barcolorr40 = size6.transform.FindChild("Ukuran_6_Input_Field").GetComponent<Image>().color;
-                barcolorr40.b = r40;
+                barcolorr40.b = 1;
                 size6.transform.FindChild("Ukuran_6_Input_Field").GetComponent<Image>().color = barcolorr40;
                 size6.transform.FindChild("Ukuran_6_Input_Field").GetComponent<InputField>().enabled = true;
             }
-            if (colorOnMultipleToggle.active == bth) {
-                int r41 = 1;
+            if (colorOnMultipleToggle.active) {
                 Color barcolorr41 = color6.transform.FindChild("Warna_6_Input_Field").GetComponent<Image>().color;
-                barcolorr41.r = r41;
+                barcolorr41.r = 1;
                 color6.transform.FindChild("Warna_6_Input_Field").GetComponent<Image>().color = barcolorr41;
-                int r42 = 1;
                 Color barcolorr42 = color6.transform.FindChild("Warna_6_Input_Field").GetComponent<Image>().color;
-                barcolorr42.g = r42;
+                barcolorr42.g = 1;
                 color6.transform.FindChild("Warna_6_Input_Field").GetComponent<Image>().color = barcolorr42;
-                int r43 = 1;
                 Color barcolorr43 = color6.transform.FindChild("Warna_6_Input_Field").GetComponent<Image>().color;
-                barcolorr43.b = r43;
+                barcolorr43.b = 1;
                 color6.transform.FindChild("Warna_6_Input_Field").GetComponent<Image>().color = barcolorr43;
                 color6.transform.FindChild("Warna_6_Input_Field").GetComponent<InputField>().enabled = true;
             }
-            if (typeOnMultipleToggle.active == bth) {
-                int r44 = 1;
+            if (typeOnMultipleToggle.active) {
                 Color barcolorr44 = type6.transform.FindChild("Tipe_6_Input_Field").GetComponent<Image>().color;
-                barcolorr44.r = r44;
+                barcolorr44.r = 1;
                 type6.transform.FindChild("Tipe_6_Input_Field").GetComponent<Image>().color = barcolorr44;
-                int r45 = 1;
                 Color barcolorr45 = type6.transform.FindChild("Tipe_6_Input_Field").GetComponent<Image>().color;
-                barcolorr45.g = r45;
+                barcolorr45.g = 1;
                 type6.transform.FindChild("Tipe_6_Input_Field").GetComponent<Image>().color = barcolorr45;
-                int r46 = 1;
                 Color barcolorr46 = type6.transform.FindChild("Tipe_6_Input_Field").GetComponent<Image>().color;
-                barcolorr46.b = r46;
+                barcolorr46.b = 1;
                 type6.transform.FindChild("Tipe_6_Input_Field").GetComponent<Image>().color = barcolorr46;
                 type6.transform.FindChild("Tipe_6_Input_Field").GetComponent<InputField>().enabled = true;
             }
@@ -332,48 +283,39 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour {
             color7.SetActive(true);
             type7.SetActive(true);
             activate7.SetActive(true);
-            if (sizeOnMultipleToggle.active == bth) {
-                int r47 = 1;
+            if (sizeOnMultipleToggle.active) {
                 Color barcolorr47 = size7.transform.FindChild("Ukuran_7_Input_Field").GetComponent<Image>().color;
-                barcolorr47.r = r47;
+                barcolorr47.r = 1;
                 size7.transform.FindChild("Ukuran_7_Input_Field").GetComponent<Image>().color = barcolorr47;
-                int r48 = 1;
                 Color barcolorr48 = size7.transform.FindChild("Ukuran_7_Input_Field").GetComponent<Image>().color;
-                barcolorr48.g = r48;
+                barcolorr48.g = 1;
                 size7.transform.FindChild("Ukuran_7_Input_Field").GetComponent<Image>().color = barcolorr48;
-                int r49 = 1;
                 Color barcolorr49 = size7.transform.FindChild("Ukuran_7_Input_Field").GetComponent<Image>().color;
-                barcolorr49.b = r49;
+                barcolorr49.b = 1;
                 size7.transform.FindChild("Ukuran_7_Input_Field").GetComponent<Image>().color = barcolorr49;
                 size7.transform.FindChild("Ukuran_7_Input_Field").GetComponent<InputField>().enabled = true;
             }
-            if (colorOnMultipleToggle.active == bth) {
-                int r50 = 1;
+            if (colorOnMultipleToggle.active) {
                 Color barcolorr50 = color7.transform.FindChild("Warna_7_Input_Field").GetComponent<Image>().color;
-                barcolorr50.r = r50;
+                barcolorr50.r = 1;
                 color7.transform.FindChild("Warna_7_Input_Field").GetComponent<Image>().color = barcolorr50;
-                int r51 = 1;
                 Color barcolorr51 = color7.transform.FindChild("Warna_7_Input_Field").GetComponent<Image>().color;
-                barcolorr51.g = r51;
+                barcolorr51.g = 1;
                 color7.transform.FindChild("Warna_7_Input_Field").GetComponent<Image>().color = barcolorr51;
-                int r52 = 1;
                 Color barcolorr52 = color7.transform.FindChild("Warna_7_Input_Field").GetComponent<Image>().color;
-                barcolorr52.b = r52;
+                barcolorr52.b = 1;
                 color7.transform.FindChild("Warna_7_Input_Field").GetComponent<Image>().color = barcolorr52;
                 color7.transform.FindChild("Warna_7_Input_Field").GetComponent<InputField>().enabled = true;
             }
-            if (typeOnMultipleToggle.active == bth) {
-                int r53 = 1;
+            if (typeOnMultipleToggle.active) {
                 Color barcolorr53 = type7.transform.FindChild("Tipe_7_Input_Field").GetComponent<Image>().color;
-                barcolorr53.r = r53;
+                barcolorr53.r = 1;
                 type7.transform.FindChild("Tipe_7_Input_Field").GetComponent<Image>().color = barcolorr53;
-                int r54 = 1;
                 Color barcolorr54 = type7.transform.FindChild("Tipe_7_Input_Field").GetComponent<Image>().color;
-                barcolorr54.g = r54;
+                barcolorr54.g = 1;
                 type7.transform.FindChild("Tipe_7_Input_Field").GetComponent<Image>().color = barcolorr54;
-                int r55 = 1;
                 Color barcolorr55 = type7.transform.FindChild("Tipe_7_Input_Field").GetComponent<Image>().color;
-                barcolorr55.b = r55;
+                barcolorr55.b = 1;
                 type7.transform.FindChild("Tipe_7_Input_Field").GetComponent<Image>().color = barcolorr55;
                 type7.transform.FindChild("Tipe_7_Input_Field").GetComponent<InputField>().enabled = true;
             }
@@ -384,48 +326,39 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour {
             color8.SetActive(true);
             type8.SetActive(true);
             activate8.SetActive(true);
-            if (sizeOnMultipleToggle.active == bth) {
-                int r56 = 1;
+            if (sizeOnMultipleToggle.active) {
                 Color barcolorr56 = size8.transform.FindChild("Ukuran_8_Input_Field").GetComponent<Image>().color;
-                barcolorr56.r = r56;
+                barcolorr56.r = 1;
                 size8.transform.FindChild("Ukuran_8_Input_Field").GetComponent<Image>().color = barcolorr56;
-                int r57 = 1;
                 Color barcolorr57 = size8.transform.FindChild("Ukuran_8_Input_Field").GetComponent<Image>().color;
-                barcolorr57.g = r57;
+                barcolorr57.g = 1;
                 size8.transform.FindChild("Ukuran_8_Input_Field").GetComponent<Image>().color = barcolorr57;
-                int r58 = 1;
                 Color barcolorr58 = size8.transform.FindChild("Ukuran_8_Input_Field").GetComponent<Image>().color;
-                barcolorr58.b = r58;
+                barcolorr58.b = 1;
                 size8.transform.FindChild("Ukuran_8_Input_Field").GetComponent<Image>().color = barcolorr58;
                 size8.transform.FindChild("Ukuran_8_Input_Field").GetComponent<InputField>().enabled = true;
             }
-            if (colorOnMultipleToggle.active == bth) {
-                int r59 = 1;
+            if (colorOnMultipleToggle.active) {
                 Color barcolorr59 = color8.transform.FindChild("Warna_8_Input_Field").GetComponent<Image>().color;
-                barcolorr59.r = r59;
+                barcolorr59.r = 1;
                 color8.transform.FindChild("Warna_8_Input_Field").GetComponent<Image>().color = barcolorr59;
-                int r60 = 1;
                 Color barcolorr60 = color8.transform.FindChild("Warna_8_Input_Field").GetComponent<Image>().color;
-                barcolorr60.g = r60;
+                barcolorr60.g = 1;
                 color8.transform.FindChild("Warna_8_Input_Field").GetComponent<Image>().color = barcolorr60;
-                int r61 = 1;
                 Color barcolorr61 = color8.transform.FindChild("Warna_8_Input_Field").GetComponent<Image>().color;
-                barcolorr61.b = r61;
+                barcolorr61.b = 1;
                 color8.transform.FindChild("Warna_8_Input_Field").GetComponent<Image>().color = barcolorr61;
                 color8.transform.FindChild("Warna_8_Input_Field").GetComponent<InputField>().enabled = true;
             }
-            if (typeOnMultipleToggle.active == bth) {
-                int r62 = 1;
+            if (typeOnMultipleToggle.active) {
                 Color barcolorr62 = type8.transform.FindChild("Tipe_8_Input_Field").GetComponent<Image>().color;
-                barcolorr62.r = r62;
+                barcolorr62.r = 1;
                 type8.transform.FindChild("Tipe_8_Input_Field").GetComponent<Image>().color = barcolorr62;
-                int r63 = 1;
                 Color barcolorr63 = type8.transform.FindChild("Tipe_8_Input_Field").GetComponent<Image>().color;
-                barcolorr63.g = r63;
+                barcolorr63.g = 1;
                 type8.transform.FindChild("Tipe_8_Input_Field").GetComponent<Image>().color = barcolorr63;
-                int r64 = 1;
                 Color barcolorr64 = type8.transform.FindChild("Tipe_8_Input_Field").GetComponent<Image>().color;
-                barcolorr64.b = r64;
+                barcolorr64.b = 1;
                 type8.transform.FindChild("Tipe_8_Input_Field").GetComponent<Image>().color = barcolorr64;
                 type8.transform.FindChild("Tipe_8_Input_Field").GetComponent<InputField>().enabled = true;
             }
@@ -436,48 +369,39 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour {
             color9.SetActive(true);
             type9.SetActive(true);
             activate9.SetActive(true);
-            if (sizeOnMultipleToggle.active == bth) {
-                int r65 = 1;
+            if (sizeOnMultipleToggle.active) {
                 Color barcolorr65 = size9.transform.FindChild("Ukuran_9_Input_Field").GetComponent<Image>().color;
-                barcolorr65.r = r65;
+                barcolorr65.r = 1;
                 size9.transform.FindChild("Ukuran_9_Input_Field").GetComponent<Image>().color = barcolorr65;
-                int r66 = 1;
                 Color barcolorr66 = size9.transform.FindChild("Ukuran_9_Input_Field").GetComponent<Image>().color;
-                barcolorr66.g = r66;
+                barcolorr66.g = 1;
                 size9.transform.FindChild("Ukuran_9_Input_Field").GetComponent<Image>().color = barcolorr66;
-                int r67 = 1;
                 Color barcolorr67 = size9.transform.FindChild("Ukuran_9_Input_Field").GetComponent<Image>().color;
-                barcolorr67.b = r67;
+                barcolorr67.b = 1;
                 size9.transform.FindChild("Ukuran_9_Input_Field").GetComponent<Image>().color = barcolorr67;
                 size9.transform.FindChild("Ukuran_9_Input_Field").GetComponent<InputField>().enabled = true;
             }
-            if (colorOnMultipleToggle.active == bth) {
-                int r68 = 1;
+            if (colorOnMultipleToggle.active) {
                 Color barcolorr68 = color9.transform.FindChild("Warna_9_Input_Field").GetComponent<Image>().color;
-                barcolorr68.r = r68;
+                barcolorr68.r = 1;
                 color9.transform.FindChild("Warna_9_Input_Field").GetComponent<Image>().color = barcolorr68;
-                int r69 = 1;
                 Color barcolorr69 = color9.transform.FindChild("Warna_9_Input_Field").GetComponent<Image>().color;
-                barcolorr69.g = r69;
+                barcolorr69.g = 1;
                 color9.transform.FindChild("Warna_9_Input_Field").GetComponent<Image>().color = barcolorr69;
-                int r70 = 1;
                 Color barcolorr70 = color9.transform.FindChild("Warna_9_Input_Field").GetComponent<Image>().color;
-                barcolorr70.b = r70;
+                barcolorr70.b = 1;
                 color9.transform.FindChild("Warna_9_Input_Field").GetComponent<Image>().color = barcolorr70;
                 color9.transform.FindChild("Warna_9_Input_Field").GetComponent<InputField>().enabled = true;
             }
-            if (typeOnMultipleToggle.active == bth) {
-                int r71 = 1;
+            if (typeOnMultipleToggle.active) {
                 Color barcolorr71 = type9.transform.FindChild("Tipe_9_Input_Field").GetComponent<Image>().color;
-                barcolorr71.r = r71;
+                barcolorr71.r = 1;
                 type9.transform.FindChild("Tipe_9_Input_Field").GetComponent<Image>().color = barcolorr71;
-                int r72 = 1;
                 Color barcolorr72 = type9.transform.FindChild("Tipe_9_Input_Field").GetComponent<Image>().color;
-                barcolorr72.g = r72;
+                barcolorr72.g = 1;
                 type9.transform.FindChild("Tipe_9_Input_Field").GetComponent<Image>().color = barcolorr72;
-                int r73 = 1;
                 Color barcolorr73 = type9.transform.FindChild("Tipe_9_Input_Field").GetComponent<Image>().color;
-                barcolorr73.b = r73;
+                barcolorr73.b = 1;
                 type9.transform.FindChild("Tipe_9_Input_Field").GetComponent<Image>().color = barcolorr73;
                 type9.transform.FindChild("Tipe_9_Input_Field").GetComponent<InputField>().enabled = true;
             }
@@ -490,50 +414,41 @@ public partial class Add_Product_Socmed_Controller : MonoBehaviour {
             color10.SetActive(true);
             type10.SetActive(true);
             activate10.SetActive(true);
-            if (sizeOnMultipleToggle.active == bth) {
-                int r74 = 1;
+            if (sizeOnMultipleToggle.active) {
                 // The name for row 10 uses "10" in full, not a padded number, so it must read
                 // "Ukuran_10_Input_Field" exactly in the scene.
                 Color barcolorr74 = size10.transform.FindChild("Ukuran_10_Input_Field").GetComponent<Image>().color;
-                barcolorr74.r = r74;
+                barcolorr74.r = 1;
                 size10.transform.FindChild("Ukuran_10_Input_Field").GetComponent<Image>().color = barcolorr74;
-                int r75 = 1;
                 Color barcolorr75 = size10.transform.FindChild("Ukuran_10_Input_Field").GetComponent<Image>().color;
-                barcolorr75.g = r75;
+                barcolorr75.g = 1;
                 size10.transform.FindChild("Ukuran_10_Input_Field").GetComponent<Image>().color = barcolorr75;
-                int r76 = 1;
                 Color barcolorr76 = size10.transform.FindChild("Ukuran_10_Input_Field").GetComponent<Image>().color;
-                barcolorr76.b = r76;
+                barcolorr76.b = 1;
                 size10.transform.FindChild("Ukuran_10_Input_Field").GetComponent<Image>().color = barcolorr76;
                 size10.transform.FindChild("Ukuran_10_Input_Field").GetComponent<InputField>().enabled = true;
             }
-            if (colorOnMultipleToggle.active == bth) {
-                int r77 = 1;
+            if (colorOnMultipleToggle.active) {
                 Color barcolorr77 = color10.transform.FindChild("Warna_10_Input_Field").GetComponent<Image>().color;
-                barcolorr77.r = r77;
+                barcolorr77.r = 1;
                 color10.transform.FindChild("Warna_10_Input_Field").GetComponent<Image>().color = barcolorr77;
-                int r78 = 1;
                 Color barcolorr78 = color10.transform.FindChild("Warna_10_Input_Field").GetComponent<Image>().color;
-                barcolorr78.g = r78;
+                barcolorr78.g = 1;
                 color10.transform.FindChild("Warna_10_Input_Field").GetComponent<Image>().color = barcolorr78;
-                int r79 = 1;
                 Color barcolorr79 = color10.transform.FindChild("Warna_10_Input_Field").GetComponent<Image>().color;
-                barcolorr79.b = r79;
+                barcolorr79.b = 1;
                 color10.transform.FindChild("Warna_10_Input_Field").GetComponent<Image>().color = barcolorr79;
                 color10.transform.FindChild("Warna_10_Input_Field").GetComponent<InputField>().enabled = true;
             }
-            if (typeOnMultipleToggle.active == bth) {
-                int r80 = 1;
+            if (typeOnMultipleToggle.active) {
                 Color barcolorr80 = type10.transform.FindChild("Tipe_10_Input_Field").GetComponent<Image>().color;
-                barcolorr80.r = r80;
+                barcolorr80.r = 1;
                 type10.transform.FindChild("Tipe_10_Input_Field").GetComponent<Image>().color = barcolorr80;
-                int r81 = 1;
                 Color barcolorr81 = type10.transform.FindChild("Tipe_10_Input_Field").GetComponent<Image>().color;
-                barcolorr81.g = r81;
+                barcolorr81.g = 1;
                 type10.transform.FindChild("Tipe_10_Input_Field").GetComponent<Image>().color = barcolorr81;
-                int r82 = 1;
                 Color barcolorr82 = type10.transform.FindChild("Tipe_10_Input_Field").GetComponent<Image>().color;
-                barcolorr82.b = r82;
+                barcolorr82.b = 1;
                 type10.transform.FindChild("Tipe_10_Input_Field").GetComponent<Image>().color = barcolorr82;
                 type10.transform.FindChild("Tipe_10_Input_Field").GetComponent<InputField>().enabled = true;
             }
