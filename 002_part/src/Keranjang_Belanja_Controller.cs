@@ -122,7 +122,7 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 		// The list is split only at the '&' before each "Cart;", as a product name may hold one.
 		String[] cartArray = System.Text.RegularExpressions.Regex.Split(PlayerPrefs.GetString("ListOfCart"), "&(?=Cart;)");
 		// This count includes the empty part before the first '&', so "&A&B" gives 3 for two
-		// products. Line 284 subtracts that one again.
+		// products. remainingProductCount subtracts that one again.
 		jumlahProdukMin = cartArray.Length;
 		
 		String cartString = null;
@@ -134,8 +134,8 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 		// id;name;n_sizes;size;color;type, so field 1 is the id and the last three are the size,
 		// colour and type (counted from the end, as a name may hold a ';').
 		for (int i = 1; i < cartArray.Length; i++){
-			String[] tempArray = cartArray[i].Split(';');
-			int n = tempArray.Length;
+			String[] entryFields = cartArray[i].Split(';');
+			int n = entryFields.Length;
 			
 			itemCount++;
 			if (itemCount > 1) cartString += ",";
@@ -143,24 +143,24 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 			// timestamp under "TimeStampOf" plus that string.
 			cartString +=
 			"{" +
-				"\"" + "product_id" + "\"" + ":" + "\"" + tempArray[1] + "\"" + "," +
+				"\"" + "product_id" + "\"" + ":" + "\"" + entryFields[1] + "\"" + "," +
 				"\"" + "quantities" + "\"" + ":" + "\"" + PlayerPrefs.GetInt(cartArray[i]) + "\"" + "," +
 				"\"" + "feature" + "\"" + ":" +
 				"{" +
-					"\"" + "size" + "\"" + ":" + ((JSONNode) tempArray[n - 3]).ToString() + "," +
-					"\"" + "color" + "\"" + ":" + ((JSONNode) tempArray[n - 2]).ToString() + "," +
+					"\"" + "size" + "\"" + ":" + ((JSONNode) entryFields[n - 3]).ToString() + "," +
+					"\"" + "color" + "\"" + ":" + ((JSONNode) entryFields[n - 2]).ToString() + "," +
 					"\"" + "fragrance" + "\"" + ":" + "\"" + string.Empty + "\"" + "," +
 					"\"" + "flavour" + "\"" + ":" + "\"" + string.Empty + "\"" + "," +
-					"\"" + "type" + "\"" + ":" + ((JSONNode) tempArray[n - 1]).ToString() +
+					"\"" + "type" + "\"" + ":" + ((JSONNode) entryFields[n - 1]).ToString() +
 				"}" + "," + 
 				"\"" + "time" + "\"" + ":" + "\"" + PlayerPrefs.GetString("TimeStampOf" + cartArray[i]) + "\"" +
 			"}";
 		}
 		
 		// An empty saved cart still sends "[]".
-		string URLencoded = "[" + cartString + "]";
+		string cartItemsJson = "[" + cartString + "]";
 		WWWForm form = new WWWForm ();
-		form.AddField("cart_items", URLencoded);
+		form.AddField("cart_items", cartItemsJson);
 		Hashtable headers = form.headers;
 		byte[] rawData = form.data;
 		
@@ -197,7 +197,7 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 				for (int i = 0; i < json["cart_details"]["detail_by_seller"].Count; i++){
 					GameObject seller;
 					// Both branches clone the template the same way. The template stays active
-					// until the last seller is built, then line 279 hides it.
+					// until the last seller is built, then the end of this loop hides it.
 					if (i > 0) seller = (GameObject)Instantiate(defaultSellerBase, new Vector3(defaultSellerBase.transform.position.x, defaultSellerBase.transform.position.y, defaultSellerBase.transform.position.z), Quaternion.identity);
 					else seller = (GameObject)Instantiate(defaultSellerBase, new Vector3(defaultSellerBase.transform.position.x, defaultSellerBase.transform.position.y, defaultSellerBase.transform.position.z), Quaternion.identity);
 					
@@ -451,21 +451,21 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 		}
 	}
 	
-	public virtual IEnumerator  GetShippingPriceBySeller (string id){
+	public virtual IEnumerator  GetShippingPriceBySeller (string targetRegionId){
 		String shippingArray = null;
 		for (int i = 0; i < kurirContent.Length; i++){
 			String[] kurirContentName = kurirContent[i].name.Split('_');
 			
 			// Field 3 is the seller id and field 2 is the shipping id, as laid out in the courier
-			// name at line 209.
-			string kurirID = kurirContentName[3];
+			// name that GetDefaultInfo gives each dropdown entry.
+			string sellerID = kurirContentName[3];
 			string shippingID = kurirContentName[2];
 			
-			shippingArray += "{" + "\"" + "transaction_id" + "\"" + ":" + "\"" + PlayerPrefs.GetString("Transaction ID") + "\""+ "," + "\"" + "shipping_id" + "\""+ ":" + "\"" + shippingID + "\""+ ","+ "\"" + "target_region_id"+ "\"" + ":"+ "\"" + id + "\"" + "," +"\"" + "seller_id" + "\"" + ":" + "\"" + kurirID + "\"" + "}";
+			shippingArray += "{" + "\"" + "transaction_id" + "\"" + ":" + "\"" + PlayerPrefs.GetString("Transaction ID") + "\""+ "," + "\"" + "shipping_id" + "\""+ ":" + "\"" + shippingID + "\""+ ","+ "\"" + "target_region_id"+ "\"" + ":"+ "\"" + targetRegionId + "\"" + "," +"\"" + "seller_id" + "\"" + ":" + "\"" + sellerID + "\"" + "}";
 			if (kurirContent.Length > 1 && i != (kurirContent.Length - 1)) shippingArray += ",";
 		}
 		
-		string URLencoded = "[" + shippingArray + "]";
+		string shippingInfoJson = "[" + shippingArray + "]";
 		WWWForm form = new WWWForm ();
 		Hashtable headers = form.headers;
 		byte[] rawData = form.data;
@@ -474,17 +474,17 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 		headers ["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(PlayerPrefs.GetString("Email") + ":" +  PlayerPrefs.GetString("Password")));
 		
 		// The array is sent in the query string as raw text, with no escaping.
-		WWW keranjang = new WWW (SylelinPath.server + "/transaction/getShippingPriceBySeller" + "?array_shipping_info=" + URLencoded, null, headers);
+		WWW shippingPrice = new WWW (SylelinPath.server + "/transaction/getShippingPriceBySeller" + "?array_shipping_info=" + shippingInfoJson, null, headers);
 		
-		yield return keranjang;
+		yield return shippingPrice;
 		
-		if (!string.IsNullOrEmpty(keranjang.error)){
-			Debug.Log(keranjang.error);
+		if (!string.IsNullOrEmpty(shippingPrice.error)){
+			Debug.Log(shippingPrice.error);
 			loadingIcon.SetActive(false);
 			shadow.SetActive(false);
 			StartCoroutine(BasicFunctions.ShowToastScale1("Ada masalah dengan koneksi Kamu. :)"));
 		} else {
-			jsonShippingPrice = JSON.Parse(keranjang.text);
+			jsonShippingPrice = JSON.Parse(shippingPrice.text);
 			for (int i = 0; i < jsonShippingPrice["data"].Count; i++){
 				for (int j = 0; j < kurirContent.Length; j++){
 					String[] kurirContentName = kurirContent[j].name.Split('_');
@@ -507,14 +507,14 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 		// Thumbnails are cached per product id as JPEG files under persistentDataPath. Once a file
 		// exists, it is read instead of downloaded.
 		if (!System.IO.File.Exists(Application.persistentDataPath + "/" + "Thumbnail_" + id + ".jpg")){
-			WWW thumb1 = new WWW (SylelinPath.image + "/products/" + id + "/thumbnails/" + imageURL);
-			yield return thumb1;
-			if (!string.IsNullOrEmpty(thumb1.error)) yield break;
+			WWW thumb = new WWW (SylelinPath.image + "/products/" + id + "/thumbnails/" + imageURL);
+			yield return thumb;
+			if (!string.IsNullOrEmpty(thumb.error)) yield break;
 
 			Texture2D thumbnailTexture = new Texture2D(240, 240, TextureFormat.RGBA32, false);
-			thumb1.LoadImageIntoTexture(thumbnailTexture);
-			thumb1.Dispose();
-			thumb1 = null;
+			thumb.LoadImageIntoTexture(thumbnailTexture);
+			thumb.Dispose();
+			thumb = null;
 			Sprite thumbnail = Sprite.Create(thumbnailTexture, new Rect (0, 0, 240, 240), new Vector2(0.5f, 0.5f));
 			@object.GetComponent<Image>().sprite = thumbnail;
 			
@@ -538,43 +538,43 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
     /// Only slots 0 and 1 (province and region) are carried over. The courier slots are filled
     /// while sellers are built.
     /// </summary>
-    public virtual void  UpdateDropDownList (int idx){
+    public virtual void  UpdateDropDownList (int size){
 		GameObject[] objectHolder = dropdownList;
-		dropdownList = new GameObject[idx];
+		dropdownList = new GameObject[size];
 		
 		dropdownList [0] = objectHolder [0];
 		dropdownList [1] = objectHolder [1];
 	}
 	
-	public virtual void  UpdateTotalHargaPerSeller (int idx){
-		totalHargaPerSellerText = new Text[idx];
+	public virtual void  UpdateTotalHargaPerSeller (int size){
+		totalHargaPerSellerText = new Text[size];
 	}
 	
-	public virtual void  UpdateIndexMinAndMaxItemPerSeller (int idx){
-		indexMaxItemPerSeller = new int[idx];
-		indexMinItemPerSeller = new int[idx];
+	public virtual void  UpdateIndexMinAndMaxItemPerSeller (int size){
+		indexMaxItemPerSeller = new int[size];
+		indexMinItemPerSeller = new int[size];
 	}
 	
-	public virtual void  UpdateHargaKurirPerSeller (int idx){
-		hargaKurirPerSellerText = new Text[idx];
-		hargaKurirPerSeller = new int[idx];
-		hargaDefaultKurirPerSeller = new int[idx];
+	public virtual void  UpdateHargaKurirPerSeller (int size){
+		hargaKurirPerSellerText = new Text[size];
+		hargaKurirPerSeller = new int[size];
+		hargaDefaultKurirPerSeller = new int[size];
 	}
 	
-	public virtual void  UpdateSelectedKurir (int idx){
-		selectedKurir = new GameObject[idx];
+	public virtual void  UpdateSelectedKurir (int size){
+		selectedKurir = new GameObject[size];
 	}
 	
 	/// <summary>
 	/// Grows both arrays by one and copies the old entries. The new last slot is left empty for the
 	/// caller to fill.
 	/// </summary>
-	public virtual void  UpdateJumlahBarangInputFieldAndStringList (int idx){ // salin data lama ke array baru
+	public virtual void  UpdateJumlahBarangInputFieldAndStringList (int size){ // salin data lama ke array baru
 		InputField[] inputFieldHolder = jumlahBarangInputField;
 		String[] stringHolder = jumlahBarangString;
 		
-		jumlahBarangInputField = new InputField[idx];
-		jumlahBarangString = new String[idx];
+		jumlahBarangInputField = new InputField[size];
+		jumlahBarangString = new String[size];
 
         for (int i = 0; i < jumlahBarangInputField.Length - 1; i++){
 			jumlahBarangInputField[i] = inputFieldHolder[i];
@@ -582,22 +582,22 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 		}
 	}
 	
-	public virtual void  UpdateCatatanStringList (int idx){
+	public virtual void  UpdateCatatanStringList (int size){
 		String[] stringHolder = catatanString;
 		
-		catatanString = new String[idx];
+		catatanString = new String[size];
 		
 		for (int i = 0; i < catatanString.Length - 1; i++){
 			catatanString[i] = stringHolder[i];
 		}
 	}
 	
-	public virtual void  UpdateHargaItemSatuan (int idx){
+	public virtual void  UpdateHargaItemSatuan (int size){
 		int[]  intHolder = hargaItemSatuan;
 		Text[] textHolder = hargaItemText;
 		
-		hargaItemSatuan = new int[idx];
-		hargaItemText = new Text[idx];
+		hargaItemSatuan = new int[size];
+		hargaItemText = new Text[size];
 		
 		for (int i = 0; i < hargaItemSatuan.Length - 1; i++){
 			hargaItemSatuan[i] = intHolder[i];
@@ -605,36 +605,34 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 		}
 	}
 	
-	public virtual void  UpdateBeratItemSatuan (int idx){
+	public virtual void  UpdateBeratItemSatuan (int size){
 		int[]  holder = beratItemSatuan;
 		
-		beratItemSatuan = new int[idx];
+		beratItemSatuan = new int[size];
 		for (int i = 0; i < beratItemSatuan.Length - 1; i++){
 			beratItemSatuan[i] = holder[i];
 		}
 	}
 	
-	public virtual void  UpdateKurirContent (int idx){
+	public virtual void  UpdateKurirContent (int size){
 		GameObject[] objectHolder = kurirContent;
 		
-		kurirContent = new GameObject[idx];
+		kurirContent = new GameObject[size];
 		for (int i = 0; i < kurirContent.Length - 1; i++){
 			kurirContent[i] = objectHolder[i];
 		}
 	}
 	
 	public virtual bool  CheckIsAnyDropdownOpened (){
-		bool open = true;
-		for (int i = 0; i < dropdownList.Length; i++) if (dropdownList[i].activeSelf == open) return true;
+		for (int i = 0; i < dropdownList.Length; i++) if (dropdownList[i].activeSelf) return true;
 		return false;
 	}
 	
 	public virtual int  CountActiveChild (GameObject @object){
-		bool active = true;
 		int childCount = 0;
 		
 		for (int i = 0; i < @object.transform.childCount; i++) {
-			if (@object.transform.GetChild(i).gameObject.activeInHierarchy == active) {
+			if (@object.transform.GetChild(i).gameObject.activeInHierarchy) {
 				childCount++;
 			}
 		}
@@ -658,7 +656,7 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 		
 		String productName = ((Text) hargaitemObject.transform.Find("Product_Name_Text").GetComponent(typeof(Text))).text;
 		
-		(@object.transform.parent.gameObject as GameObject).SetActive(false); // disable item yang dihapus
+		@object.transform.parent.gameObject.SetActive(false); // disable item yang dihapus
 		// Product names are "Product_N" and seller names are "Seller_N", both 1-based. The flat
 		// index is therefore the seller's first index plus N - 1.
 		hargaItemSatuan[indexMinItemPerSeller[sellerIdx - 1] + (productIdx - 1)] = 0; // ganti harga item yang didelete menjadi 0
@@ -691,7 +689,7 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 		// When only the seller's fixed children remain active, meaning no product is left, the
 		// whole seller block is hidden.
 		if (CountActiveChild(sellerObject) == 3) {
-			(@object.transform.parent.transform.parent.gameObject as GameObject).SetActive(false);
+			@object.transform.parent.transform.parent.gameObject.SetActive(false);
 			for (int i = sellerIdx - 1; i < json["cart_details"]["detail_by_seller"].Count; i++) sellerIdx++;
 		}
 		else {
@@ -780,12 +778,12 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 		// the row are clamped to it, with a toast.
 		int jumlah;
 		if (!int.TryParse(contentText.text, out jumlah) || jumlah < 1){
-			((InputField) ((GameObject) contentText.gameObject.transform.parent.transform.Find("Jumlah_Input_Field").gameObject).GetComponent(typeof(InputField))).text = "1";
+			((InputField) contentText.gameObject.transform.parent.transform.Find("Jumlah_Input_Field").gameObject.GetComponent(typeof(InputField))).text = "1";
 			return;
 		}
-		if (jumlah > int.Parse(((Text) ((GameObject) contentText.gameObject.transform.parent.parent.transform.Find("Max_Quantity_Text").gameObject).GetComponent(typeof(Text))).text)){
-			StartCoroutine(BasicFunctions.ShowToastScale1("Maksimal kuantitas " + ((Text) ((GameObject) contentText.gameObject.transform.parent.parent.transform.Find("Product_Name_Text").gameObject).GetComponent(typeof(Text))).text +  " adalah " + ((Text) ((GameObject) contentText.gameObject.transform.parent.parent.transform.Find("Max_Quantity_Text").gameObject).GetComponent(typeof(Text))).text));
-			((InputField) ((GameObject) contentText.gameObject.transform.parent.transform.Find("Jumlah_Input_Field").gameObject).GetComponent(typeof(InputField))).text = ((Text) ((GameObject) contentText.gameObject.transform.parent.parent.transform.Find("Max_Quantity_Text").gameObject).GetComponent(typeof(Text))).text;
+		if (jumlah > int.Parse(((Text) contentText.gameObject.transform.parent.parent.transform.Find("Max_Quantity_Text").gameObject.GetComponent(typeof(Text))).text)){
+			StartCoroutine(BasicFunctions.ShowToastScale1("Maksimal kuantitas " + ((Text) contentText.gameObject.transform.parent.parent.transform.Find("Product_Name_Text").gameObject.GetComponent(typeof(Text))).text +  " adalah " + ((Text) contentText.gameObject.transform.parent.parent.transform.Find("Max_Quantity_Text").gameObject.GetComponent(typeof(Text))).text));
+			((InputField) contentText.gameObject.transform.parent.transform.Find("Jumlah_Input_Field").gameObject.GetComponent(typeof(InputField))).text = ((Text) contentText.gameObject.transform.parent.parent.transform.Find("Max_Quantity_Text").gameObject.GetComponent(typeof(Text))).text;
 		}
 	}
 	
@@ -800,7 +798,6 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 		loadingIcon.SetActive(true);
 		shadow.SetActive(true);
 		
-		bool active = true;
 		String cartHolder = null;
 		int itemCount = 0;
 		int itemIndex = 0;
@@ -809,7 +806,7 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 			for (int j = 0; j < json["cart_details"]["detail_by_seller"][i]["products"].Count; j++, itemIndex++){
 				// Only rows whose object is still active are sent. itemIndex advances for every
 				// product, deleted or not, so it stays aligned with the flat arrays.
-				if (((GameObject) hargaItemText[itemIndex].transform.parent.transform.parent.gameObject).active == active) {
+				if (hargaItemText[itemIndex].transform.parent.transform.parent.gameObject.active) {
 					itemCount++;
 					
 					if (itemCount > 1) cartHolder += ",";
@@ -834,11 +831,11 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 		}
 		
 		print ("Array: " + cartHolder);
-		string URLencoded = "[" + cartHolder + "]";
-		Debug.Log("Cart yang mau dicheckout: " + URLencoded);
+		string cartItemsJson = "[" + cartHolder + "]";
+		Debug.Log("Cart yang mau dicheckout: " + cartItemsJson);
 		
 		WWWForm form = new WWWForm (); // update cart detailnya
-		form.AddField("cart_items", URLencoded);
+		form.AddField("cart_items", cartItemsJson);
 		form.AddField("transaction_id", PlayerPrefs.GetString("Transaction ID"));
 		form.AddField("region_id", regionString);
 		form.AddField("user_email", PlayerPrefs.GetString("Email"));
@@ -875,18 +872,17 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 			// while the next scene loads additively.
 			allController.prevSceneNames.Push("Keranjang Belanja");
 			Application.LoadLevelAdditive("Shipping & Payment");
-			(transform.parent.gameObject as GameObject).SetActive(false);
-			(transform.parent.gameObject as GameObject).transform.parent = allController.transform;
+			transform.parent.gameObject.SetActive(false);
+			transform.parent.gameObject.transform.parent = allController.transform;
 		}
 	}
 	
 	public virtual bool  VerifyField (){
-		bool active = true;
 		int itemCount = 0;
 		for (int i = 0; i < json["cart_details"]["detail_by_seller"].Count; i++){
 			// The courier item sits six levels below its seller block. A seller is checked only
 			// when its block is visible. A per-kg price of 0 means no price has arrived for it.
-			if (((GameObject) selectedKurir[i].transform.parent.transform.parent.transform.parent.transform.parent.transform.parent.transform.parent.gameObject).active == active){
+			if (selectedKurir[i].transform.parent.transform.parent.transform.parent.transform.parent.transform.parent.transform.parent.gameObject.active){
 				Debug.Log("Ada seller");
 				if (hargaDefaultKurirPerSeller[i] == 0) {
 					StartCoroutine(BasicFunctions.ShowToastScale1("Tidak bisa checkout. Coba cek kurir kamu."));
@@ -934,8 +930,8 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
         // idProductNote is added to here, so it must be 0 on entry. The OK and Cancel handlers
         // reset it. The result is the product's flat index.
         for (int i = 0; i < sellerIdx - 1; i++) idProductNote += json["cart_details"]["detail_by_seller"][i]["products"].Count;
-        String[] product2 = hargaItemObject.name.Split('_');
-        idProductNote = idProductNote + int.Parse(product2[1]) - 1;
+        String[] product = hargaItemObject.name.Split('_');
+        idProductNote = idProductNote + int.Parse(product[1]) - 1;
         print(idProductNote);
         
         if (catatanString[idProductNote] != null) catatanStringInputField.text = catatanString[idProductNote];
@@ -966,7 +962,6 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 	}
 	
 	public virtual IEnumerator SaveCart(){
-		bool active = true;
 		loadingIcon.SetActive(true);
 		shadow.SetActive(true);
 		
@@ -977,7 +972,7 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 		
 		for (int i = 0; i < json["cart_details"]["detail_by_seller"].Count; i++){
 			for (int j = 0; j < json["cart_details"]["detail_by_seller"][i]["products"].Count; j++, itemIndex++){
-				if (((GameObject) hargaItemText[itemIndex].transform.parent.parent.gameObject).active == active) {
+				if (hargaItemText[itemIndex].transform.parent.parent.gameObject.active) {
 					itemCount++;
 					if (itemCount > 1) cartHolder += ",";
 					cartHolder +=
@@ -1014,19 +1009,19 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 		}
 		
 		print ("Array: " + cartHolder);
-		string URLencoded = "[" + cartHolder + "]";
-		Debug.Log("Cart yang mau disave: " + URLencoded);
+		string cartItemsJson = "[" + cartHolder + "]";
+		Debug.Log("Cart yang mau disave: " + cartItemsJson);
 		print("Cart playerprefs: " + saveCartString);
 		
 		// When no item is left, the saved cart list is removed instead of stored as an empty
 		// string.
-		if (URLencoded == "[]") {
+		if (cartItemsJson == "[]") {
 			PlayerPrefs.DeleteKey("ListOfCart");
 			print("Save keranjang kosong");
 		} else PlayerPrefs.SetString("ListOfCart", saveCartString);
 		
 		WWWForm form = new WWWForm (); // update cart detailnya
-		form.AddField("cart_items", URLencoded);
+		form.AddField("cart_items", cartItemsJson);
 		form.AddField("transaction_id", PlayerPrefs.GetString("Transaction ID"));
 		form.AddField("region_id", regionString);
 		form.AddField("user_email", PlayerPrefs.GetString("Email"));
@@ -1050,11 +1045,11 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 			loadingIcon.SetActive(false);
 			shadow.SetActive(false);
 			print (keranjang.text);
-			JSONNode jsonCheckOutRequest = JSON.Parse(keranjang.text);
-			phoneNumber = jsonCheckOutRequest["shipping_phone"].Value;
-			postalCode = jsonCheckOutRequest["shipping_postal_code"].Value;
-			address = jsonCheckOutRequest["shipping_address"].Value;
-			saldoKleoCoin = jsonCheckOutRequest["kleocoin_balance"].AsInt;
+			JSONNode jsonSaveCart = JSON.Parse(keranjang.text);
+			phoneNumber = jsonSaveCart["shipping_phone"].Value;
+			postalCode = jsonSaveCart["shipping_postal_code"].Value;
+			address = jsonSaveCart["shipping_address"].Value;
+			saldoKleoCoin = jsonSaveCart["kleocoin_balance"].AsInt;
 			cartContent = cartHolder;
 			allController.BackOverlay();
 		}
@@ -1065,12 +1060,12 @@ public class Keranjang_Belanja_Controller : MonoBehaviour {
 	}
 	
 	public virtual IEnumerator ShowToast (string message){
-		((Text) (toast.transform.Find("Toast_Text").gameObject as GameObject).GetComponent(typeof(Text))).text = message;
-		print("Layout vertikal toast: " + ((Text) (toast.transform.Find("Toast_Text").gameObject as GameObject).GetComponent(typeof(Text))).preferredHeight / 3);
-		(toast.GetComponent(typeof(RectTransform)) as RectTransform).sizeDelta = new Vector2((toast.GetComponent<RectTransform>().sizeDelta.x), 44 + ((Text) (toast.transform.Find("Toast_Text").gameObject as GameObject).GetComponent(typeof(Text))).preferredHeight / 3);
+		((Text) toast.transform.Find("Toast_Text").gameObject.GetComponent(typeof(Text))).text = message;
+		print("Layout vertikal toast: " + ((Text) toast.transform.Find("Toast_Text").gameObject.GetComponent(typeof(Text))).preferredHeight / 3);
+		(toast.GetComponent(typeof(RectTransform)) as RectTransform).sizeDelta = new Vector2(toast.GetComponent<RectTransform>().sizeDelta.x, 44 + ((Text) toast.transform.Find("Toast_Text").gameObject.GetComponent(typeof(Text))).preferredHeight / 3);
 		HOTween.To((toast.GetComponent(typeof(Image)) as Image), 0.5f, "color", new Color(0.4745f, 0.7725f, 0.6588f, 1f), false, EaseType.EaseOutBack, 0f);
 		yield return new WaitForSeconds(2);
 		HOTween.To((toast.GetComponent(typeof(Image)) as Image), 0.5f, "color", new Color(0.4745f, 0.7725f, 0.6588f, 0), false, EaseType.EaseOutBack, 0f);
-		((Text) (toast.transform.Find("Toast_Text").gameObject as GameObject).GetComponent(typeof(Text))).text = string.Empty;
+		((Text) toast.transform.Find("Toast_Text").gameObject.GetComponent(typeof(Text))).text = string.Empty;
 	}
 }

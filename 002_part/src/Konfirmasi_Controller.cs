@@ -29,8 +29,7 @@ public class Konfirmasi_Controller : MonoBehaviour
         keranjangBelanjaController = (Keranjang_Belanja_Controller)allController.gameObject.transform.Find("Keranjang Belanja").transform.Find("Keranjang_Belanja_Controller").gameObject.GetComponent(typeof(Keranjang_Belanja_Controller));
         shippingPaymentController = (Shipping_Payment_Controller)allController.gameObject.transform.Find("Shipping & Payment").transform.Find("Shipping_Payment_Controller").gameObject.GetComponent(typeof(Shipping_Payment_Controller));
 
-        string name = shippingPaymentController.namaInputField.text;
-        subHeader1.text = "Hai " + name + ",";
+        subHeader1.text = "Hai " + shippingPaymentController.namaInputField.text + ",";
         // With a voucher applied, the total is read from the confirmation table's footer instead
         // of the cart's bottom total.
         if (!shippingPaymentController.isVoucherApplied)
@@ -57,9 +56,9 @@ public class Konfirmasi_Controller : MonoBehaviour
             size.y = 1951;
 			subHeader3.gameObject.GetComponent<RectTransform> ().sizeDelta = size;
 			bank.SetActive (false);
-			var size2 = bank.transform.parent.gameObject.GetComponent<RectTransform> ().sizeDelta;
-            size2.y = 1280;
-			bank.transform.parent.gameObject.GetComponent<RectTransform> ().sizeDelta = size2;
+			var bankParentSize = bank.transform.parent.gameObject.GetComponent<RectTransform> ().sizeDelta;
+            bankParentSize.y = 1280;
+			bank.transform.parent.gameObject.GetComponent<RectTransform> ().sizeDelta = bankParentSize;
 		} else if (shippingPaymentController.caraPembayaranString == "rb-cc") {
 			metodePembayaranText.text = "Kartu Kredit";
 			subHeader3.text = "Pesanan Anda sedang kami proses, silakan cek email untuk informasi lebih lanjut. \n\nTerima kasih telah berbelanja di Sylelin :)";
@@ -70,9 +69,9 @@ public class Konfirmasi_Controller : MonoBehaviour
             size.y = 1951;
 			subHeader3.gameObject.GetComponent<RectTransform> ().sizeDelta = size;
 			bank.SetActive (false);
-			var size2 = bank.transform.parent.gameObject.GetComponent<RectTransform> ().sizeDelta;
-            size2.y = 1280;
-			bank.transform.parent.gameObject.GetComponent<RectTransform> ().sizeDelta = size2;		
+			var bankParentSize = bank.transform.parent.gameObject.GetComponent<RectTransform> ().sizeDelta;
+            bankParentSize.y = 1280;
+			bank.transform.parent.gameObject.GetComponent<RectTransform> ().sizeDelta = bankParentSize;		
 		}
 		googleAnalytics.LogScreen("Confirmation");
     }

@@ -195,9 +195,9 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 				HOTween.To (scrollContent, 0.5f, "anchoredPosition", new Vector2 (-1080, -334), false, EaseType.EaseOutBack, 0);
 				pointerID += 1;
 				float anchoredPositionX = GameObject.Find ("Focused_Pointer_Image_2").GetComponent<RectTransform>().anchoredPosition.x;
-				Vector2 checked_focused_pointer_image_selected = GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition;
-				checked_focused_pointer_image_selected.x = anchoredPositionX;
-				GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition = checked_focused_pointer_image_selected;
+				Vector2 selectedPointerPosition = GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition;
+				selectedPointerPosition.x = anchoredPositionX;
+				GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition = selectedPointerPosition;
 			} else if (GameObject.Find("Image_" + pointerID).transform.position.x > 1.8f) {
 				HOTween.To (scrollContent, 0.5f, "anchoredPosition", new Vector2 (-360,  -334), false, EaseType.EaseOutBack, 0);
 			} else if (GameObject.Find("Image_" + pointerID).transform.position.x <= 1.8f && GameObject.Find("Image_" + pointerID).transform.position.x >= -1.8f){
@@ -208,16 +208,16 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 				HOTween.To (scrollContent, 0.5f, "anchoredPosition", new Vector2 (-1800, -334), false, EaseType.EaseOutBack, 0);
 				pointerID += 1;
 				float anchoredPositionX = GameObject.Find ("Focused_Pointer_Image_3").GetComponent<RectTransform>().anchoredPosition.x;
-				Vector2 checked_focused_pointer_image_selected = GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition;
-				checked_focused_pointer_image_selected.x = anchoredPositionX;
-				GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition = checked_focused_pointer_image_selected;
+				Vector2 selectedPointerPosition = GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition;
+				selectedPointerPosition.x = anchoredPositionX;
+				GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition = selectedPointerPosition;
 			} else if (GameObject.Find("Image_" + pointerID).transform.position.x > 1.8f) {
 				HOTween.To (scrollContent, 0.5f, "anchoredPosition", new Vector2 (-360, -334), false, EaseType.EaseOutBack, 0);
 				pointerID -= 1;
 				float anchoredPositionX = GameObject.Find ("Focused_Pointer_Image_1").GetComponent<RectTransform>().anchoredPosition.x;
-				Vector2 checked_focused_pointer_image_selected = GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition;
-				checked_focused_pointer_image_selected.x = anchoredPositionX;
-				GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition = checked_focused_pointer_image_selected;
+				Vector2 selectedPointerPosition = GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition;
+				selectedPointerPosition.x = anchoredPositionX;
+				GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition = selectedPointerPosition;
 			} else if (GameObject.Find("Image_" + pointerID).transform.position.x <= 1.8f && GameObject.Find("Image_" + pointerID).transform.position.x >= -1.8f){
 				HOTween.To (scrollContent, 0.5f, "anchoredPosition", new Vector2 (-1080,  -334), false, EaseType.EaseOutBack, 0);
 			}
@@ -226,16 +226,16 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 				HOTween.To (scrollContent, 0.5f, "anchoredPosition", new Vector2 (-2520, -334), false, EaseType.EaseOutBack, 0);
 				pointerID += 1;
 				float anchoredPositionX = GameObject.Find ("Focused_Pointer_Image_4").GetComponent<RectTransform>().anchoredPosition.x;
-				Vector2 checked_focused_pointer_image_selected = GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition;
-				checked_focused_pointer_image_selected.x = anchoredPositionX;
-				GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition = checked_focused_pointer_image_selected;
+				Vector2 selectedPointerPosition = GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition;
+				selectedPointerPosition.x = anchoredPositionX;
+				GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition = selectedPointerPosition;
 			} else if (GameObject.Find("Image_" + pointerID).transform.position.x > 1.8f) {
 				HOTween.To (scrollContent, 0.5f, "anchoredPosition", new Vector2 (-1080, -334), false, EaseType.EaseOutBack, 0);
 				pointerID -= 1;
 				float anchoredPositionX = GameObject.Find ("Focused_Pointer_Image_2").GetComponent<RectTransform>().anchoredPosition.x;
-				Vector2 checked_focused_pointer_image_selected = GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition;
-				checked_focused_pointer_image_selected.x = anchoredPositionX;
-				GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition = checked_focused_pointer_image_selected;
+				Vector2 selectedPointerPosition = GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition;
+				selectedPointerPosition.x = anchoredPositionX;
+				GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition = selectedPointerPosition;
 			} else if (GameObject.Find("Image_" + pointerID).transform.position.x <= 1.8f && GameObject.Find("Image_" + pointerID).transform.position.x >= -1.8f){
 				HOTween.To (scrollContent, 0.5f, "anchoredPosition", new Vector2 (-1800,  -334), false, EaseType.EaseOutBack, 0);
 			}
@@ -244,16 +244,16 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 				HOTween.To (scrollContent, 0.5f, "anchoredPosition", new Vector2 (-3240, -334), false, EaseType.EaseOutBack, 0);
 				pointerID += 1;
 				float anchoredPositionX = GameObject.Find ("Focused_Pointer_Image_5").GetComponent<RectTransform>().anchoredPosition.x;
-				Vector2 checked_focused_pointer_image_selected = GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition;
-				checked_focused_pointer_image_selected.x = anchoredPositionX;
-				GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition = checked_focused_pointer_image_selected;
+				Vector2 selectedPointerPosition = GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition;
+				selectedPointerPosition.x = anchoredPositionX;
+				GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition = selectedPointerPosition;
 			} else if (GameObject.Find("Image_" + pointerID).transform.position.x > 1.8f) {
 				HOTween.To (scrollContent, 0.5f, "anchoredPosition", new Vector2 (-1800, -334), false, EaseType.EaseOutBack, 0);
 				pointerID -= 1;
 				float anchoredPositionX = GameObject.Find ("Focused_Pointer_Image_3").GetComponent<RectTransform>().anchoredPosition.x;
-				Vector2 checked_focused_pointer_image_selected = GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition;
-				checked_focused_pointer_image_selected.x = anchoredPositionX;
-				GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition = checked_focused_pointer_image_selected;
+				Vector2 selectedPointerPosition = GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition;
+				selectedPointerPosition.x = anchoredPositionX;
+				GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition = selectedPointerPosition;
 			} else if (GameObject.Find("Image_" + pointerID).transform.position.x <= 1.8f && GameObject.Find("Image_" + pointerID).transform.position.x >= -1.8f){
 				HOTween.To (scrollContent, 0.5f, "anchoredPosition", new Vector2 (-2520,  -334), false, EaseType.EaseOutBack, 0);
 			}
@@ -265,9 +265,9 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 				HOTween.To (scrollContent, 0.5f, "anchoredPosition", new Vector2 (-2520, -334), false, EaseType.EaseOutBack, 0);
 				pointerID -= 1;
 				float anchoredPositionX = GameObject.Find ("Focused_Pointer_Image_4").GetComponent<RectTransform>().anchoredPosition.x;
-				Vector2 checked_focused_pointer_image_selected = GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition;
-				checked_focused_pointer_image_selected.x = anchoredPositionX;
-				GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition = checked_focused_pointer_image_selected;
+				Vector2 selectedPointerPosition = GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition;
+				selectedPointerPosition.x = anchoredPositionX;
+				GameObject.Find ("Focused_Pointer_Image_Selected").GetComponent<RectTransform>().anchoredPosition = selectedPointerPosition;
 			} else if (GameObject.Find("Image_" + pointerID).transform.position.x <= 1.8f && GameObject.Find("Image_" + pointerID).transform.position.x >= -1.8f){
 				HOTween.To (scrollContent, 0.5f, "anchoredPosition", new Vector2 (-3240,  -334), false, EaseType.EaseOutBack, 0);
 			}
@@ -313,11 +313,11 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 				productNameAddReviewText.text = ""+json["data"]["name"].Value;
 				addReviewWindow.SetActive(true);
 			}
-			string temp = json["data"]["shop_name"].ToString ();
+			string shopName = json["data"]["shop_name"].ToString ();
 			// ToString() on a SimpleJSON string node includes the surrounding quotes. Cutting the
 			// first and last character leaves the bare shop name: "\"Toko\"" becomes "Toko".
-			temp = temp.Substring (1, temp.Length-2);
-			GameObject.Find("Shop_Name").GetComponent<Text>().text = temp;
+			shopName = shopName.Substring (1, shopName.Length-2);
+			GameObject.Find("Shop_Name").GetComponent<Text>().text = shopName;
 
 			if(json["data"]["average_star"].AsFloat > 0)
 				GameObject.Find("Shop_Rating").GetComponent<Text>().text = json["data"]["average_star"].Value + "/5.0";
@@ -338,9 +338,9 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 					// price_raw uses "." as the thousands separator, so the dots are stripped
 					// before int.Parse. "1.250.000" becomes 1250000. A value with any other
 					// non-digit character makes int.Parse throw.
-					string hargaProduct= json["data"]["price_raw"].Value.ToString();
-					hargaProduct = hargaProduct.Replace(".", "");
-					int hargaProd = int.Parse(hargaProduct);
+					string priceRawText = json["data"]["price_raw"].Value;
+					priceRawText = priceRawText.Replace(".", "");
+					int hargaProd = int.Parse(priceRawText);
 					hargaProd = hargaProd/1;
 					// Percent discount on the plain price. For example, price_raw "150.000"
 					// becomes 150000, and type_nominal 20 gives 20 * 0.01 * 150000 = 30000 off, so
@@ -377,7 +377,7 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 				titleText = titleText.Substring(0,20);
 			productText.GetComponent<Text>().text = titleText;
 
-			if(json["data"]["is_po"].AsBool == true)
+			if(json["data"]["is_po"].AsBool)
 			{
 				GameObject.Find("PO_Text").GetComponent<Text>().text = ""+json["data"]["po_days_max"].Value+" HARI";
 			}
@@ -674,30 +674,29 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 			GameObject.Find("Comments_Button").GetComponent<RectTransform>().anchoredPosition = new Vector2(GameObject.Find("Comments_Button").GetComponent<RectTransform>().anchoredPosition.x,GameObject.Find("Comments_Button").GetComponent<RectTransform>().anchoredPosition.y+40);
 		}
 
-		string date = String.Empty;
-		date = json["data"]["time"].Value;
+		string date = json["data"]["time"].Value;
 		GameObject.Find("Time_Text").GetComponent<Text>().text = date;
 
 		//Return Policy
-		string return_policy = string.Empty;
+		string returnPolicy = string.Empty;
 		if(!json["data"]["is_returnable"].AsBool){
-			return_policy = "Tidak dapat dikembalikan";
+			returnPolicy = "Tidak dapat dikembalikan";
 			// When return_policy is present its text is added on a new line after the yes/no line.
 			if(json["data"]["return_policy"] != null){
-				return_policy +="\n" + json["data"]["return_policy"].Value;
+				returnPolicy +="\n" + json["data"]["return_policy"].Value;
 				var returnHeight = GameObject.Find("Return_Policy_Text").GetComponent<Text>().preferredHeight;
 				print("Height return policy: "+returnHeight);
 			}
 		}else{
-			return_policy = "Dapat dikembalikan";
+			returnPolicy = "Dapat dikembalikan";
 			if(json["data"]["return_policy"] != null){
-				return_policy += "\n" + json["data"]["return_policy"].Value;
+				returnPolicy += "\n" + json["data"]["return_policy"].Value;
 				var returnHeight = GameObject.Find("Return_Policy_Text").GetComponent<Text>().preferredHeight;
 				print("Height return policy: "+returnHeight);
 			}
 		}
 
-		GameObject.Find("Return_Policy_Text").GetComponent<Text>().text = return_policy;
+		GameObject.Find("Return_Policy_Text").GetComponent<Text>().text = returnPolicy;
 		// The policy row height is the policy text plus its title, measured after the text is set.
 		GameObject.Find("Return_Policy_Text").GetComponent<LayoutElement>().preferredHeight = GameObject.Find("Return_Policy_Text").GetComponent<Text>().preferredHeight+GameObject.Find("Return_Policy_Title").GetComponent<Text>().preferredHeight;
 		
@@ -1028,8 +1027,8 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 			GameObject.Find ("Image_" + (i + 1)).GetComponent<Image> ().sprite = croppedThumbnail;
 
 			/* Cropped main images */
-			float temp = ((float)thumbnailTexture.height * 1.0f) / ((float)thumbnailTexture.width * 1.0f) * 720;
-			GameObject.Find ("Image_Full_" + (i + 1)).GetComponent<RectTransform> ().sizeDelta = new Vector2(GameObject.Find ("Image_Full_" + (i + 1)).GetComponent<RectTransform> ().sizeDelta.x,temp);
+			float fullImageHeight = (float)thumbnailTexture.height / (float)thumbnailTexture.width * 720;
+			GameObject.Find ("Image_Full_" + (i + 1)).GetComponent<RectTransform> ().sizeDelta = new Vector2(GameObject.Find ("Image_Full_" + (i + 1)).GetComponent<RectTransform> ().sizeDelta.x,fullImageHeight);
 			GameObject.Find ("Image_Full_" + (i + 1)).GetComponent<Image> ().sprite = fullThumbnails[i];
 		}
 	}
@@ -1039,8 +1038,8 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 	/// The columns shown are taken from which fields sizes[0] has non-empty.
 	/// </summary>
 	public virtual void AssignDescription() {
-		var temp = GameObject.Find ("Category_Text").GetComponent<RectTransform> ().anchoredPosition.y + 5;
-		GameObject.Find ("Category_Text").GetComponent<RectTransform> ().anchoredPosition = new Vector2 (GameObject.Find ("Category_Text").GetComponent<RectTransform> ().anchoredPosition.x, temp);	
+		var categoryY = GameObject.Find ("Category_Text").GetComponent<RectTransform> ().anchoredPosition.y + 5;
+		GameObject.Find ("Category_Text").GetComponent<RectTransform> ().anchoredPosition = new Vector2 (GameObject.Find ("Category_Text").GetComponent<RectTransform> ().anchoredPosition.x, categoryY);	
 
 
 		/* Assign description */
@@ -1296,12 +1295,11 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 	public virtual void OnTambahReviewClicked() {
 		// The review window opens only for logged-in users that the server marks with
 		// user_can_review. Otherwise the tap does nothing.
-		var idConst = true;
 		if (PlayerPrefs.GetInt ("IsLoggedIn") != 1) {
 			allController.PushOverlay ("Login","{next:\"Product Detail\", params:\"{ID:" + productID + "}\"}");
 			return;
 		}
-		else if(json["data"]["current_user_review"]["user_can_review"].AsBool == idConst){
+		else if(json["data"]["current_user_review"]["user_can_review"].AsBool){
 			shopNameAddReviewText.text = ""+json["data"]["shop_name"].Value;
 			productNameAddReviewText.text = ""+json["data"]["name"].Value;
 			addReviewWindow.SetActive(true);
@@ -1397,8 +1395,8 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("IsLoggedIn") != 1) {
 			// The login overlay gets a next target and params so the user returns to this
 			// product's description tab after signing in.
-			string tempString = "{ID:" + productID  + ", tab:description}";
-			allController.PushOverlay ("Login","{next:\"Product Detail\", type:overlay, params:\"" + tempString + "\"}");
+			string loginParams = "{ID:" + productID  + ", tab:description}";
+			allController.PushOverlay ("Login","{next:\"Product Detail\", type:overlay, params:\"" + loginParams + "\"}");
 			return;
 		}
 		else{
@@ -1455,28 +1453,27 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 			tempVariation.transform.parent = chooseVariationScrollContent.transform;
 			tempVariation.transform.localScale = chooseVariationScrollContent.transform.Find("Variation_Button_0").gameObject.transform.localScale;
 
-			string nama1;
+			string sizeLabel;
 			// The label joins size, color and type with " | ", placed only between non-empty
 			// parts. "M", "Red", "" gives "M | Red".
-			if(json["data"]["sizes"][i2]["size"].Value == string.Empty) nama1 = string.Empty;
+			if(json["data"]["sizes"][i2]["size"].Value == string.Empty) sizeLabel = string.Empty;
 			else if(json["data"]["sizes"][i2]["color"].Value != string.Empty || json["data"]["sizes"][i2]["type"].Value != string.Empty)
-				nama1 = json["data"]["sizes"][i2]["size"].Value + " | ";
-			else nama1 = json["data"]["sizes"][i2]["size"].Value;
-			string nama2;
-			if(json["data"]["sizes"][i2]["color"].Value == string.Empty) nama2 = string.Empty;
-			else if(json["data"]["sizes"][i2]["type"].Value != string.Empty) nama2 = json["data"]["sizes"][i2]["color"].Value + " | ";
-			else nama2 = json["data"]["sizes"][i2]["color"].Value;
-			string nama3;
-			if(json["data"]["sizes"][i2]["type"].Value == string.Empty) nama3 = string.Empty;
-			else nama3 = json["data"]["sizes"][i2]["type"].Value;
-			tempVariation.transform.Find("Variation_Name_Text").GetComponent<Text>().text = nama1 + nama2 + nama3;
+				sizeLabel = json["data"]["sizes"][i2]["size"].Value + " | ";
+			else sizeLabel = json["data"]["sizes"][i2]["size"].Value;
+			string colorLabel;
+			if(json["data"]["sizes"][i2]["color"].Value == string.Empty) colorLabel = string.Empty;
+			else if(json["data"]["sizes"][i2]["type"].Value != string.Empty) colorLabel = json["data"]["sizes"][i2]["color"].Value + " | ";
+			else colorLabel = json["data"]["sizes"][i2]["color"].Value;
+			string typeLabel;
+			if(json["data"]["sizes"][i2]["type"].Value == string.Empty) typeLabel = string.Empty;
+			else typeLabel = json["data"]["sizes"][i2]["type"].Value;
+			tempVariation.transform.Find("Variation_Name_Text").GetComponent<Text>().text = sizeLabel + colorLabel + typeLabel;
 			if(i2 == json["data"]["sizes"].Count-1){
 				// The list is 120 units per button. Button 1 starts selected, and the last button
 				// hides its divider line.
-				int height5 = 120*(i2+1);
-				Vector2 tempVector5 = chooseVariationScrollContent.GetComponent<RectTransform>().sizeDelta;
-				tempVector5.y = height5;
-				chooseVariationScrollContent.GetComponent<RectTransform>().sizeDelta = tempVector5;
+				Vector2 listSize = chooseVariationScrollContent.GetComponent<RectTransform>().sizeDelta;
+				listSize.y = 120*(i2+1);
+				chooseVariationScrollContent.GetComponent<RectTransform>().sizeDelta = listSize;
 				if(chooseVariationScrollContent.transform.Find("Variation_Button_1").transform.Find("Active_Button").gameObject){
 					print("Ketemu variabion button 1 active!");
 					chooseVariationScrollContent.transform.Find("Variation_Button_1").transform.Find("Active_Button").gameObject.SetActive(true);
@@ -1487,9 +1484,8 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 				}
 				print("Aktifkan tombol selected variation 1!");
 				chooseVariationScrollContent.transform.Find("Variation_Button_0").gameObject.SetActive(false);
-				GameObject tempGameObject = null;
-				tempGameObject = chooseVariationScrollContent.transform.Find("Variation_Button_"+(i2+1)).gameObject;
-				tempGameObject.transform.Find("Line_2px").gameObject.SetActive(false);
+				GameObject lastButton = chooseVariationScrollContent.transform.Find("Variation_Button_"+(i2+1)).gameObject;
+				lastButton.transform.Find("Line_2px").gameObject.SetActive(false);
 			}
 		}
 	}
@@ -1519,7 +1515,7 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 	/// </summary>
 	public virtual void AddToCart() {
 		// ISO-8601 UTC timestamp with fixed zero milliseconds, as in 2000-01-01T12:00:00.000Z.
-		string dateManual = DateTime.UtcNow.ToString("yyyy-MM-dd")+"T"+DateTime.UtcNow.ToString("HH:mm:ss")+".000Z";
+		string timeStamp = DateTime.UtcNow.ToString("yyyy-MM-dd")+"T"+DateTime.UtcNow.ToString("HH:mm:ss")+".000Z";
 		string productName;
 		string productNSizes;
 		string productSize;
@@ -1547,8 +1543,7 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 		// existing key also counts as present.
 		if(PlayerPrefs.GetString("ListOfCart").IndexOf(cartName) == -1){
 			print("Cart jenis ini belum pernah ada");
-			string tempListOfCart = PlayerPrefs.GetString("ListOfCart");
-			PlayerPrefs.SetString("ListOfCart",tempListOfCart + "&" + cartName);
+			PlayerPrefs.SetString("ListOfCart",PlayerPrefs.GetString("ListOfCart") + "&" + cartName);
 			print("List of Cart: "+PlayerPrefs.GetString("ListOfCart"));
 		}else{
 			print("Cart jenis ini sudah ada");
@@ -1557,7 +1552,7 @@ public partial class Product_Detail_Controller : MonoBehaviour {
 		int cartNumber = PlayerPrefs.GetInt(cartName);
 		cartNumber++;
 		PlayerPrefs.SetInt(cartName, cartNumber);
-		PlayerPrefs.SetString("TimeStampOf" + cartName, dateManual);
+		PlayerPrefs.SetString("TimeStampOf" + cartName, timeStamp);
 
 		int cartNotification = PlayerPrefs.GetInt ("Cart_Notification");
         cartNotification++;

@@ -49,19 +49,19 @@ public partial class Shipping_Payment_Controller : MonoBehaviour
 
 	public virtual  void Start()
 	{
-		allController = ((All_Controller)GameObject.Find("All_Controller").GetComponent(typeof(All_Controller)));
-		keranjangBelanjaController = ((Keranjang_Belanja_Controller)allController.gameObject.transform.Find("Keranjang Belanja/Keranjang_Belanja_Controller").gameObject.GetComponent(typeof(Keranjang_Belanja_Controller)));
+		allController = (All_Controller)GameObject.Find("All_Controller").GetComponent(typeof(All_Controller));
+		keranjangBelanjaController = (Keranjang_Belanja_Controller)allController.gameObject.transform.Find("Keranjang Belanja/Keranjang_Belanja_Controller").gameObject.GetComponent(typeof(Keranjang_Belanja_Controller));
 		namaInputField.text = PlayerPrefs.GetString("Fullname");
 		emailInputField.text = PlayerPrefs.GetString("Email");
 		nomorHPInputField.text = keranjangBelanjaController.phoneNumber;
-		print(("HP: " + keranjangBelanjaController.phoneNumber));
+		print("HP: " + keranjangBelanjaController.phoneNumber);
 		alamatInputField.text = keranjangBelanjaController.address;
 		kodePosInputField.text = keranjangBelanjaController.postalCode;
 		caraPembayaranString = "rb-transfer";
-		kleoCoinText.text = ("Saldo KleoCoin: " + keranjangBelanjaController.saldoKleoCoin.ToString("C", CultureInfo.CreateSpecificCulture("id-ID")));
-		provinsiText.text = ("Provinsi: " + keranjangBelanjaController.provinsiChosenText.text);
+		kleoCoinText.text = "Saldo KleoCoin: " + keranjangBelanjaController.saldoKleoCoin.ToString("C", CultureInfo.CreateSpecificCulture("id-ID"));
+		provinsiText.text = "Provinsi: " + keranjangBelanjaController.provinsiChosenText.text;
 		provinsiString = keranjangBelanjaController.provinsiString;
-		regionText.text = ("Kota/Kab.: " + keranjangBelanjaController.regionChosenText.text);
+		regionText.text = "Kota/Kab.: " + keranjangBelanjaController.regionChosenText.text;
 		regionString = keranjangBelanjaController.regionString;
 		if (PlayerPrefs.GetInt("IsLoggedIn") == 0)
 		{
@@ -88,22 +88,21 @@ public partial class Shipping_Payment_Controller : MonoBehaviour
 	public virtual  void Back()
 	{
 		UnityEngine.Object.Destroy(this.gameObject.transform.parent.gameObject);
-		GameObject allControllerObject = allController.transform.GetChild(0).gameObject;
-		allControllerObject.gameObject.SetActive(true);
-		allControllerObject.transform.parent = null;
+		GameObject previousScreen = allController.transform.GetChild(0).gameObject;
+		previousScreen.SetActive(true);
+		previousScreen.transform.parent = null;
 	}
 
 	public virtual  void SetKonfirmasiPemesanan()
 	{
-		bool @add = true;
 		UnityScript.Lang.Array checklist = new UnityScript.Lang.Array(typeof(string));
 		for (int x = 0; x < keranjangBelanjaController.hargaItemText.Length; x++)
 		{
-			if (keranjangBelanjaController.hargaItemText[x].gameObject.transform.parent.parent.gameObject.activeSelf == @add)
+			if (keranjangBelanjaController.hargaItemText[x].gameObject.transform.parent.parent.gameObject.activeSelf)
 			{
 				print(keranjangBelanjaController.hargaItemText[x].gameObject.transform.parent.parent.gameObject.name);
-				GameObject templateObject = (GameObject)UnityEngine.Object.Instantiate(confirmationDummy, (Vector3)new Vector3(confirmationDummy.transform.position.x, confirmationDummy.transform.position.y, confirmationDummy.transform.position.z), Quaternion.identity);
-				templateObject.name = ("Content_" + (x + 1)) + "_Tabel";
+				GameObject templateObject = (GameObject)UnityEngine.Object.Instantiate(confirmationDummy, new Vector3(confirmationDummy.transform.position.x, confirmationDummy.transform.position.y, confirmationDummy.transform.position.z), Quaternion.identity);
+				templateObject.name = "Content_" + (x + 1) + "_Tabel";
 				templateObject.transform.parent = confirmationDummy.transform.parent;
 				templateObject.transform.localScale = confirmationDummy.transform.localScale;
 				templateObject.transform.SetSiblingIndex(confirmationDummy.transform.parent.transform.childCount - 2);
@@ -122,7 +121,7 @@ public partial class Shipping_Payment_Controller : MonoBehaviour
 					string ongkosKurirText = ((Text)keranjangBelanjaController.hargaItemText[x].gameObject.transform.parent.transform.parent.transform.parent.transform.Find("Kurir").transform.Find("Ongkos_Kurir_Text").gameObject.GetComponent(typeof(Text))).text.Replace("Rp", null).Replace(".", null);
 					int intKurir = 0;
 					ongkosKurirText = (!int.TryParse(ongkosKurirText, out intKurir) ? "0" : ongkosKurirText);
-					((Text)templateObject.transform.Find("Harga_Produk").transform.Find("Harga_Produk_Text").gameObject.GetComponent(typeof(Text))).text = (string)("" + ((int.Parse(keranjangBelanjaController.hargaItemText[x].text.Replace("Rp", null).Replace(".", null)) + int.Parse(ongkosKurirText)).ToString("C", CultureInfo.CreateSpecificCulture("id-ID"))));
+					((Text)templateObject.transform.Find("Harga_Produk").transform.Find("Harga_Produk_Text").gameObject.GetComponent(typeof(Text))).text = "" + (int.Parse(keranjangBelanjaController.hargaItemText[x].text.Replace("Rp", null).Replace(".", null)) + int.Parse(ongkosKurirText)).ToString("C", CultureInfo.CreateSpecificCulture("id-ID"));
 					checklist.Push(keranjangBelanjaController.hargaItemText[x].gameObject.transform.parent.transform.parent.transform.parent.gameObject.name);
 				}
 				else
@@ -132,7 +131,7 @@ public partial class Shipping_Payment_Controller : MonoBehaviour
 			}
 			if (x == (keranjangBelanjaController.hargaItemText.Length - 1))
 			{
-				((Text)confirmationDummy.transform.parent.transform.Find("Footer_Tabel").transform.Find("Section_1").transform.Find("Total_Harga_Text").gameObject.GetComponent(typeof(Text))).text = (string)("" + keranjangBelanjaController.totalHargaBawahText.text);
+				((Text)confirmationDummy.transform.parent.transform.Find("Footer_Tabel").transform.Find("Section_1").transform.Find("Total_Harga_Text").gameObject.GetComponent(typeof(Text))).text = "" + keranjangBelanjaController.totalHargaBawahText.text;
 				confirmationDummy.SetActive(false);
 			}
 		}
@@ -333,15 +332,14 @@ public partial class Shipping_Payment_Controller : MonoBehaviour
 	public virtual  System.Collections.IEnumerator ShowToast(string message)
 	{
 		((Text)toast.transform.Find("Toast_Text").gameObject.GetComponent(typeof(Text))).text = message;
-		print((string)("Layout vertikal toast: " + (((Text)toast.transform.Find("Toast_Text").gameObject.GetComponent(typeof(Text))).preferredHeight / 3)));
-		float h;
-		float f = h = (float)(44 + ((Text)toast.transform.Find("Toast_Text").gameObject.GetComponent(typeof(Text))).preferredHeight / 3);
-		var fb = ((RectTransform)toast.GetComponent(typeof(RectTransform))).sizeDelta;
-		fb.y = f;
-		((RectTransform)toast.GetComponent(typeof(RectTransform))).sizeDelta = fb;
-		HOTween.To((Image)toast.GetComponent(typeof(Image)), 0.5f, "color", new Color((float)0.4745f, (float)0.7725f, (float)0.6588f, (float)1f), false, EaseType.EaseOutBack, 0f);
+		print("Layout vertikal toast: " + ((Text)toast.transform.Find("Toast_Text").gameObject.GetComponent(typeof(Text))).preferredHeight / 3);
+		float height = 44 + ((Text)toast.transform.Find("Toast_Text").gameObject.GetComponent(typeof(Text))).preferredHeight / 3;
+		var toastSize = ((RectTransform)toast.GetComponent(typeof(RectTransform))).sizeDelta;
+		toastSize.y = height;
+		((RectTransform)toast.GetComponent(typeof(RectTransform))).sizeDelta = toastSize;
+		HOTween.To((Image)toast.GetComponent(typeof(Image)), 0.5f, "color", new Color(0.4745f, 0.7725f, 0.6588f, 1f), false, EaseType.EaseOutBack, 0f);
 		yield return new WaitForSeconds(2f);
-		HOTween.To((Image)toast.GetComponent(typeof(Image)), 0.5f, "color", new Color((float)0.4745f, (float)0.7725f, (float)0.6588f, (float)0f), false, EaseType.EaseOutBack, 0f);
+		HOTween.To((Image)toast.GetComponent(typeof(Image)), 0.5f, "color", new Color(0.4745f, 0.7725f, 0.6588f, 0f), false, EaseType.EaseOutBack, 0f);
 		((Text)toast.transform.Find("Toast_Text").gameObject.GetComponent(typeof(Text))).text = string.Empty;
 	}
 
