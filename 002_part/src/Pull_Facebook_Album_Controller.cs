@@ -18,7 +18,7 @@ public class Pull_Facebook_Album_Controller : MonoBehaviour
 
 	public virtual void Start()
 	{
-		allController = ((All_Controller)GameObject.Find("All_Controller").GetComponent(typeof(All_Controller)));
+		allController = (All_Controller)GameObject.Find("All_Controller").GetComponent(typeof(All_Controller));
 		googleAnalytics.LogScreen("Pull Facebook Album");
 		if (PlayerPrefs.GetString("FB User ID") == string.Empty || PlayerPrefs.GetString("FB Access Token") == string.Empty || PlayerPrefs.GetString("FB Username") == string.Empty || PlayerPrefs.GetString("FB User ID") == "null" || PlayerPrefs.GetString("FB Access Token") == "null" || PlayerPrefs.GetString("FB Username") == "null")
 		{
@@ -59,12 +59,12 @@ public class Pull_Facebook_Album_Controller : MonoBehaviour
 		WWWForm form = new WWWForm();
 		Hashtable header = form.headers;
 		header["Cookie"] = PlayerPrefs.GetString("Cookie");
-		header["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(((PlayerPrefs.GetString("Email") + ":") + PlayerPrefs.GetString("Password"))));
-		WWW facebook_www = new WWW((SylelinPath.server + "/pull/facebook/album"), null, header);
+		header["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(PlayerPrefs.GetString("Email") + ":" + PlayerPrefs.GetString("Password")));
+		WWW facebook_www = new WWW(SylelinPath.server + "/pull/facebook/album", null, header);
 		yield return facebook_www;
 		if (!string.IsNullOrEmpty(facebook_www.error))
 		{
-			print(("gagal dengan error: " + facebook_www.error));
+			print("gagal dengan error: " + facebook_www.error);
 			StartCoroutine(BasicFunctions.ShowErrorToast(facebook_www.error));
 		}
 		else
@@ -74,7 +74,7 @@ public class Pull_Facebook_Album_Controller : MonoBehaviour
 			scrollView.transform.parent.gameObject.transform.Find("Loading").gameObject.SetActive(false);
 			print(facebook_www.text);
 			facebook_json = JSON.Parse(facebook_www.text);
-			print(("Banyaknya gambar dari facebook album: " + facebook_json["data"]["albums"].Count));
+			print("Banyaknya gambar dari facebook album: " + facebook_json["data"]["albums"].Count);
 			StartCoroutine(SetAlbumThumbnails());
 		}
 	}
@@ -83,8 +83,8 @@ public class Pull_Facebook_Album_Controller : MonoBehaviour
 	{
 		for (int i = 0; i < facebook_json["data"]["albums"].Count; i++)
 		{
-			GameObject newThumbnail = ((GameObject)Instantiate(defaultThumbnail, new Vector3(defaultThumbnail.transform.position.x, defaultThumbnail.transform.position.y, defaultThumbnail.transform.position.z), Quaternion.identity));
-			newThumbnail.name = ((("Thumbnail_" + (i + 1)) + "_") + facebook_json["data"]["albums"][i]["id"].Value);
+			GameObject newThumbnail = (GameObject)Instantiate(defaultThumbnail, defaultThumbnail.transform.position, Quaternion.identity);
+			newThumbnail.name = "Thumbnail_" + (i + 1) + "_" + facebook_json["data"]["albums"][i]["id"].Value;
 			newThumbnail.transform.parent = defaultThumbnail.transform.parent;
 			newThumbnail.transform.localScale = defaultThumbnail.transform.localScale;
 			newThumbnail.SetActive(true);
@@ -92,19 +92,19 @@ public class Pull_Facebook_Album_Controller : MonoBehaviour
 		int j = 0;
 		while (j < facebook_json["data"]["albums"].Count)
 		{
-			WWW getThumbnail = new WWW(facebook_json["data"]["albums"][j]["photo"].Value);
-			yield return getThumbnail;
-			if (!string.IsNullOrEmpty(getThumbnail.error))
+			WWW albumPhotoWww = new WWW(facebook_json["data"]["albums"][j]["photo"].Value);
+			yield return albumPhotoWww;
+			if (!string.IsNullOrEmpty(albumPhotoWww.error))
 			{
-				print(("gagal dengan error: " + getThumbnail.error));
-				StartCoroutine(BasicFunctions.ShowErrorToast(getThumbnail.error));
+				print("gagal dengan error: " + albumPhotoWww.error);
+				StartCoroutine(BasicFunctions.ShowErrorToast(albumPhotoWww.error));
 			}
 			else
 			{
-				GameObject button = defaultThumbnail.transform.parent.gameObject.transform.Find(((("Thumbnail_" + (j + 1)) + "_") + facebook_json["data"]["albums"][j]["id"].Value)).gameObject.transform.Find("Button").gameObject;
-				Texture2D albumTexture = getThumbnail.texture;
+				GameObject button = defaultThumbnail.transform.parent.gameObject.transform.Find("Thumbnail_" + (j + 1) + "_" + facebook_json["data"]["albums"][j]["id"].Value).gameObject.transform.Find("Button").gameObject;
+				Texture2D albumTexture = albumPhotoWww.texture;
 				((Image)button.GetComponent(typeof(Image))).sprite = Sprite.Create(albumTexture, new Rect(0, 0, albumTexture.width, albumTexture.height), new Vector2(0.5f, 0.5f));
-				RectTransform buttonRect = ((RectTransform)button.GetComponent(typeof(RectTransform)));
+				RectTransform buttonRect = (RectTransform)button.GetComponent(typeof(RectTransform));
 				if (albumTexture.width >= albumTexture.height)
 				{
 					Vector2 size = buttonRect.sizeDelta;
@@ -119,7 +119,7 @@ public class Pull_Facebook_Album_Controller : MonoBehaviour
 				}
 				print("Sukses!");
 			}
-			getThumbnail.Dispose();
+			albumPhotoWww.Dispose();
 			j++;
 		}
 	}
@@ -129,11 +129,11 @@ public class Pull_Facebook_Album_Controller : MonoBehaviour
 		print("Lanjut Tertekan");
 	}
 
-	public virtual void OnThumbnailClicked(GameObject @object)
+	public virtual void OnThumbnailClicked(GameObject thumbnail)
 	{
-		string[] units = @object.transform.parent.gameObject.name.Split(char.Parse("_"));
-		selectedAlbumID = units[2];
-		allController.PushOverlay("Pull Facebook", (("{album_id:\"" + selectedAlbumID) + "\"}"));
+		string[] nameParts = thumbnail.transform.parent.gameObject.name.Split('_');
+		selectedAlbumID = nameParts[2];
+		allController.PushOverlay("Pull Facebook", "{album_id:\"" + selectedAlbumID + "\"}");
 	}
 
 	public virtual void Main()

@@ -360,56 +360,56 @@ public class Pull_Facebook_Controller : UnityEngine.MonoBehaviour
 		this.tutorialPull2.SetActive(false);
 	}
 
-	public virtual void onThumbnailDown(UnityEngine.GameObject @object)
+	public virtual void onThumbnailDown(UnityEngine.GameObject thumbnail)
 	{
 		UnityEngine.MonoBehaviour.print("test down");
 		// The frame (parent) is what moves during the drag, and its start position is restored
 		// when the drag ends.
-		this.startPos = @object.transform.parent.position;
-		this.selectedThumbnail = @object;
+		this.startPos = thumbnail.transform.parent.position;
+		this.selectedThumbnail = thumbnail;
 		// Turning off raycasts on the dragged object lets the pointer reach the drop target
 		// beneath it.
-		@object.GetComponent<UnityEngine.CanvasGroup>().blocksRaycasts = false;
-		@object.transform.parent.GetComponent<UnityEngine.UI.Image>().enabled = false;
+		thumbnail.GetComponent<UnityEngine.CanvasGroup>().blocksRaycasts = false;
+		thumbnail.transform.parent.GetComponent<UnityEngine.UI.Image>().enabled = false;
 	}
 
-	public virtual void OnThumbnailBelowDown(UnityEngine.GameObject @object)
+	public virtual void OnThumbnailBelowDown(UnityEngine.GameObject thumbnail)
 	{
 		UnityEngine.MonoBehaviour.print("test down");
-		this.startPos = @object.transform.parent.position;
-		this.selectedThumbnail = @object;
+		this.startPos = thumbnail.transform.parent.position;
+		this.selectedThumbnail = thumbnail;
 		// While a group slot is dragged, every group slot stops blocking raycasts;
 		// onThumbnailBelowEndDrag turns them all back on.
 		this.DisableAllThumbnailsBlocksRaycasts();
-		@object.transform.parent.GetComponent<UnityEngine.UI.Image>().enabled = false;
+		thumbnail.transform.parent.GetComponent<UnityEngine.UI.Image>().enabled = false;
 	}
 
-	public virtual void onThumbnailDrag(UnityEngine.GameObject @object)
+	public virtual void onThumbnailDrag(UnityEngine.GameObject thumbnail)
 	{
 		UnityEngine.Vector3 mousePosition = UnityEngine.Input.mousePosition;
 		// z is the distance from the camera at which the screen point is placed in world space.
 		mousePosition.z = 100f;
 		mousePosition = UnityEngine.Camera.main.ScreenToWorldPoint(mousePosition);
-		@object.transform.parent.position = mousePosition;
+		thumbnail.transform.parent.position = mousePosition;
 	}
 
-	public virtual void onThumbnailEndDrag(UnityEngine.GameObject @object)
+	public virtual void onThumbnailEndDrag(UnityEngine.GameObject thumbnail)
 	{
 		UnityEngine.MonoBehaviour.print("End Drag");
-		@object.transform.parent.position = this.startPos;
-		@object.GetComponent<UnityEngine.CanvasGroup>().blocksRaycasts = true;
-		@object.transform.parent.GetComponent<UnityEngine.UI.Image>().enabled = true;
+		thumbnail.transform.parent.position = this.startPos;
+		thumbnail.GetComponent<UnityEngine.CanvasGroup>().blocksRaycasts = true;
+		thumbnail.transform.parent.GetComponent<UnityEngine.UI.Image>().enabled = true;
 	}
 
-	public virtual void onThumbnailBelowEndDrag(UnityEngine.GameObject @object)
+	public virtual void onThumbnailBelowEndDrag(UnityEngine.GameObject thumbnail)
 	{
 		UnityEngine.MonoBehaviour.print("End Drag");
-		@object.transform.parent.position = this.startPos;
+		thumbnail.transform.parent.position = this.startPos;
 		this.EnableAllThumbnailsBlocksRaycasts();
-		@object.transform.parent.GetComponent<UnityEngine.UI.Image>().enabled = true;
+		thumbnail.transform.parent.GetComponent<UnityEngine.UI.Image>().enabled = true;
 	}
 
-	public virtual void OnThumbnailDrop(UnityEngine.GameObject @object)
+	public virtual void OnThumbnailDrop(UnityEngine.GameObject dropTarget)
 	{
 		UnityEngine.MonoBehaviour.print("Di drop!");
 		// Only drags that start in a group are handled here. A top-row photo dropped back on the
@@ -446,7 +446,7 @@ public class Pull_Facebook_Controller : UnityEngine.MonoBehaviour
 			{
 				// Top masks are 1-based, so media 7 on the page starting at 5 goes to
 				// Thumbnail_Mask_3.
-				UnityEngine.Transform topSlot = @object.transform.parent.parent.Find("Thumbnail_Mask_" + (imageIndex - this.startIdxTopThumbnail + 1)).Find("Thumbnail_Image");
+				UnityEngine.Transform topSlot = dropTarget.transform.parent.parent.Find("Thumbnail_Mask_" + (imageIndex - this.startIdxTopThumbnail + 1)).Find("Thumbnail_Image");
 				UnityEngine.UI.Image topImage = topSlot.GetChild(0).GetComponent<UnityEngine.UI.Image>();
 				UnityEngine.RectTransform topRect = topSlot.GetChild(0).GetComponent<UnityEngine.RectTransform>();
 				topImage.sprite = selectedImage.sprite;
@@ -807,7 +807,7 @@ public class Pull_Facebook_Controller : UnityEngine.MonoBehaviour
 	{
 		this.allController.SetParams("added_products", this.addedProduct);
 		this.allController.SetParams("product_thumbnail", this.produkThumbnail);
-		this.allController.PushOverlay("Add Product - Socmed", (SimpleJSON.JSONNode)string.Empty);
+		this.allController.PushOverlay("Add Product - Socmed", string.Empty);
 	}
 
 	/// <summary>

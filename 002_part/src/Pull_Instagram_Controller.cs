@@ -203,17 +203,17 @@ public class Pull_Instagram_Controller : MonoBehaviour
                     {
                         var bytes = File.ReadAllBytes (Application.persistentDataPath + "/" + "Original_Instagram_" + instagram_json ["data"] ["medias"] [i] ["id"].Value + ".jpg");
 
-                        Texture2D _thumbTexture = new Texture2D (240, 240, TextureFormat.RGBA32, false);
-                        _thumbTexture.LoadImage (bytes);
+                        Texture2D thumbTexture = new Texture2D (240, 240, TextureFormat.RGBA32, false);
+                        thumbTexture.LoadImage (bytes);
 
-                        spriteToSet = Sprite.Create (_thumbTexture, new Rect (0, 0, _thumbTexture.width, _thumbTexture.height), new Vector2 (0.5f, 0.5f));
+                        spriteToSet = Sprite.Create (thumbTexture, new Rect (0, 0, thumbTexture.width, thumbTexture.height), new Vector2 (0.5f, 0.5f));
                         thumbnailImage [i - startIdx].transform.GetChild (0).GetComponent<Image> ().sprite = spriteToSet;
                         resizeThumbnailObject (thumbnailImage [i - startIdx], spriteToSet.rect);
                         spriteToSet = null;
                         thumbnailImage [i - startIdx].transform.GetChild (0).GetComponent<Image> ().enabled = true;
                         thumbnailImage [i - startIdx].GetComponent<Image> ().enabled = true;
 
-                        _thumbTexture = null;
+                        thumbTexture = null;
                         spriteToSet = null;
                     } 
                     else 
@@ -398,7 +398,7 @@ public class Pull_Instagram_Controller : MonoBehaviour
 
 
 
-    public void OnThumbnailDrop(GameObject from)
+    public void OnThumbnailDrop(GameObject dropTarget)
     {
         print ("Di drop!");
 
@@ -432,7 +432,7 @@ public class Pull_Instagram_Controller : MonoBehaviour
             // lists it.
             if(idx >= startIdxTopThumbnail && idx < startIdxTopThumbnail+5)
             {
-                thumbnailObjectToSet = from.transform.parent.transform.parent.gameObject.transform.Find ("Thumbnail_Mask_" + (idx - startIdxTopThumbnail + 1)).transform.Find ("Thumbnail_Image").gameObject;
+                thumbnailObjectToSet = dropTarget.transform.parent.transform.parent.gameObject.transform.Find ("Thumbnail_Mask_" + (idx - startIdxTopThumbnail + 1)).transform.Find ("Thumbnail_Image").gameObject;
                 
                 spriteToSet = selectedThumbnail.transform.GetChild(0).GetComponent<Image>().sprite;
                 thumbnailObjectToSet.transform.GetChild(0).GetComponent<Image>().sprite = spriteToSet;
@@ -441,8 +441,8 @@ public class Pull_Instagram_Controller : MonoBehaviour
                 thumbnailObjectToSet = null;
                 spriteToSet = null;
             
-                from.transform.parent.transform.parent.gameObject.transform.Find ("Thumbnail_Mask_" + (idx - startIdxTopThumbnail + 1)).transform.Find ("Thumbnail_Image").transform.GetChild (0).GetComponent<Image> ().enabled = true;
-                from.transform.parent.transform.parent.gameObject.transform.Find ("Thumbnail_Mask_" + (idx - startIdxTopThumbnail + 1)).transform.Find ("Thumbnail_Image").GetComponent<Image> ().enabled = true;
+                dropTarget.transform.parent.transform.parent.gameObject.transform.Find ("Thumbnail_Mask_" + (idx - startIdxTopThumbnail + 1)).transform.Find ("Thumbnail_Image").transform.GetChild (0).GetComponent<Image> ().enabled = true;
+                dropTarget.transform.parent.transform.parent.gameObject.transform.Find ("Thumbnail_Mask_" + (idx - startIdxTopThumbnail + 1)).transform.Find ("Thumbnail_Image").GetComponent<Image> ().enabled = true;
             }
 
             selectedThumbnail.transform.GetChild(0).GetComponent<Image>().sprite = defaultSpriteForThumbnail;
@@ -451,17 +451,17 @@ public class Pull_Instagram_Controller : MonoBehaviour
             selectedThumbnail.transform.parent.gameObject.transform.position = startPos;
 
             //code untuk menggeser
-            string[] arr = selectedThumbnail.transform.parent.gameObject.name.Split(new char[] {'_'});
+            string[] slotNameParts = selectedThumbnail.transform.parent.gameObject.name.Split(new char[] {'_'});
         
             // The slot mask name is split and part 2 is read as the 1-based slot number, so the
             // name needs at least three '_' parts.
-            print ("Gambar ke-" + arr[2] + " yang digeser!");  
+            print ("Gambar ke-" + slotNameParts[2] + " yang digeser!");  
 
             // Closes the gap by moving each later photo one slot to the left. Slot i takes the
             // sprite of slot i+1 and slot i+1 is reset to the default. With slot 2 emptied, slots
             // 3, 4 and 5 move to 2, 3 and 4, and slot 5 becomes default. The loop reads
             // "Thumbnails_Mask_" + (i+1), which must exist up to 5.
-            for (int i=int.Parse(arr[2]); i<5; i++) 
+            for (int i=int.Parse(slotNameParts[2]); i<5; i++) 
             {
                 print ("Matikan gmabar ke: "+ (i+1));
 
@@ -549,9 +549,9 @@ public class Pull_Instagram_Controller : MonoBehaviour
                     selectedThumbnail.transform.GetChild(0).GetComponent<Image>().enabled = false;
                     selectedThumbnail.GetComponent<Image>().enabled = false;
 
-                    string[] arr = selectedThumbnail.transform.parent.gameObject.name.Split(new char[] {'_'});
+                    string[] slotNameParts = selectedThumbnail.transform.parent.gameObject.name.Split(new char[] {'_'});
 
-                    int itemIdx = int.Parse(arr[2]);
+                    int itemIdx = int.Parse(slotNameParts[2]);
                     // A photo that came to the strip by a swap keeps the index its sprite name holds.
                     if (produkThumbnail [(5*(int.Parse(splitString[1])-1))+last_index].transform.GetChild (0).GetComponent<Image> ().sprite.name != string.Empty)
                         itemIdx = int.Parse(produkThumbnail [(5*(int.Parse(splitString[1])-1))+last_index].transform.GetChild (0).GetComponent<Image> ().sprite.name) - (startIdxTopThumbnail-1);
@@ -577,7 +577,7 @@ public class Pull_Instagram_Controller : MonoBehaviour
                         GameObject produkBody = produkThumbnail [(5*(int.Parse(splitString[1])-1))+last_index].transform.parent.transform.parent.transform.parent.gameObject;
                         // The clone copies the group that was just used, including its sprites.
                         // The loop below resets the clone's slots to default.
-                        GameObject cloneProduk = Instantiate (produkBody, new Vector3(produkBody.transform.position.x, produkBody.transform.position.y, produkBody.transform.position.z), Quaternion.identity) as GameObject;
+                        GameObject cloneProduk = Instantiate (produkBody, produkBody.transform.position, Quaternion.identity) as GameObject;
                         // The name starts at "-1" so the first drop on the clone computes slot 0.
                         cloneProduk.name = "Produk_" + produkShowedIndex + "_" + "-1";
                         cloneProduk.transform.parent = produkBody.transform.parent;
@@ -612,16 +612,16 @@ public class Pull_Instagram_Controller : MonoBehaviour
                     print ("Namanya beda, drag antara thumbnail below");
 
                     //drag antara thumbnail below
-                    string[] arr = selectedThumbnail.transform.parent.transform.parent.transform.parent.gameObject.name.Split(new char[] {'_'});
+                    string[] sourceNameParts = selectedThumbnail.transform.parent.transform.parent.transform.parent.gameObject.name.Split(new char[] {'_'});
                     // The source group gives up its last slot, the same as the rename in
                     // OnThumbnailDrop.
                     selectedThumbnail.transform.parent.transform.parent.transform.parent.gameObject.name ="";
-                    for (int j = 0; j < arr.Length-1; j++) 
+                    for (int j = 0; j < sourceNameParts.Length-1; j++) 
                     {
                         if(j==0)
                             selectedThumbnail.transform.parent.transform.parent.transform.parent.gameObject.name="Produk";
                         else
-                            selectedThumbnail.transform.parent.transform.parent.transform.parent.gameObject.name = selectedThumbnail.transform.parent.transform.parent.transform.parent.gameObject.name +"_"+ arr [j];
+                            selectedThumbnail.transform.parent.transform.parent.transform.parent.gameObject.name = selectedThumbnail.transform.parent.transform.parent.transform.parent.gameObject.name +"_"+ sourceNameParts [j];
                     }
 
                     int last_index = int.Parse(splitString[splitString.Length-1]) + 1;
@@ -638,8 +638,8 @@ public class Pull_Instagram_Controller : MonoBehaviour
 
                     selectedThumbnail.transform.parent.gameObject.transform.position = startPos;
 
-                    string[] arr_ = selectedThumbnail.transform.parent.gameObject.name.Split(new char[] {'_'});
-                    int item_idx = int.Parse(arr_[2]);
+                    string[] slotNameParts = selectedThumbnail.transform.parent.gameObject.name.Split(new char[] {'_'});
+                    int slotNumber = int.Parse(slotNameParts[2]);
                 
                     // A photo moved between groups can also open a new group when it is the first
                     // photo of the last group.
@@ -650,7 +650,7 @@ public class Pull_Instagram_Controller : MonoBehaviour
                         produkShowedIndex++;
 
                         GameObject produkBody = produkThumbnail [(5*(int.Parse(splitString[1])-1))+last_index].transform.parent.transform.parent.transform.parent.gameObject;
-                        GameObject cloneProduk = Instantiate (produkBody, new Vector3(produkBody.transform.position.x, produkBody.transform.position.y, produkBody.transform.position.z), Quaternion.identity) as GameObject;
+                        GameObject cloneProduk = Instantiate (produkBody, produkBody.transform.position, Quaternion.identity) as GameObject;
                         cloneProduk.name = "Produk_" + produkShowedIndex + "_" + "-1";
                         cloneProduk.transform.parent = produkBody.transform.parent;
                         cloneProduk.transform.localScale = produkBody.transform.localScale;
@@ -677,13 +677,13 @@ public class Pull_Instagram_Controller : MonoBehaviour
                     produkThumbnail [(5*(int.Parse(splitString[1])-1))+last_index].GetComponent<Image> ().enabled = true;
 
 
-                    string[] arr__ = selectedThumbnail.transform.parent.gameObject.name.Split(new char[] {'_'});
+                    string[] maskNameParts = selectedThumbnail.transform.parent.gameObject.name.Split(new char[] {'_'});
 
-                    print ("Gambar ke-" + arr__[2] + " yang digeser!");
+                    print ("Gambar ke-" + maskNameParts[2] + " yang digeser!");
                 
 
                     //code untuk menggeser
-                    for (int i=int.Parse(arr__[2]); i<5; i++) 
+                    for (int i=int.Parse(maskNameParts[2]); i<5; i++) 
                     {
                         thumbnailObjectToSet = selectedThumbnail.transform.parent.transform.parent.gameObject.transform.Find ("Thumbnails_Mask_" + (i)).gameObject.transform.Find ("Thumbnails").gameObject;
                         spriteToSet = selectedThumbnail.transform.parent.transform.parent.gameObject.transform.Find ("Thumbnails_Mask_" + (i+1)).gameObject.transform.Find ("Thumbnails").transform.GetChild(0).GetComponent<Image> ().sprite;
@@ -702,7 +702,7 @@ public class Pull_Instagram_Controller : MonoBehaviour
 
                     // The group's old last slot is empty after the shift. In a full group no later
                     // slot brings the default sprite into it, so it is cleared here.
-                    thumbnailObjectToSet = selectedThumbnail.transform.parent.transform.parent.gameObject.transform.Find ("Thumbnails_Mask_" + (int.Parse(arr[arr.Length-1])+1)).gameObject.transform.Find ("Thumbnails").gameObject;
+                    thumbnailObjectToSet = selectedThumbnail.transform.parent.transform.parent.gameObject.transform.Find ("Thumbnails_Mask_" + (int.Parse(sourceNameParts[sourceNameParts.Length-1])+1)).gameObject.transform.Find ("Thumbnails").gameObject;
                     thumbnailObjectToSet.transform.GetChild(0).GetComponent<Image> ().sprite = defaultSpriteForThumbnail;
                     resizeThumbnailObject (thumbnailObjectToSet, defaultSpriteForThumbnail.rect);
                     thumbnailObjectToSet.transform.GetChild(0).GetComponent<Image> ().enabled = false;
@@ -715,7 +715,7 @@ public class Pull_Instagram_Controller : MonoBehaviour
                 print ("Swap Picture!");
 
                 // Swaps the sprites of the two slots, so no photo is lost or duplicated.
-                Sprite tempSprite = objectThumbnail.transform.GetChild(0).GetComponent<Image>().sprite;
+                Sprite targetSprite = objectThumbnail.transform.GetChild(0).GetComponent<Image>().sprite;
 
                 spriteToSet = selectedThumbnail.transform.GetChild(0).GetComponent<Image>().sprite;
                 objectThumbnail.transform.GetChild(0).GetComponent<Image>().sprite = spriteToSet;
@@ -729,13 +729,13 @@ public class Pull_Instagram_Controller : MonoBehaviour
                     if (spriteToSet.name == string.Empty)
                         spriteToSet.name = string.Empty + (int.Parse(selectedThumbnail.transform.parent.gameObject.name.Split(new char[] {'_'})[2]) + (startIdxTopThumbnail-1));
                     alreadyDroppedThumbnail.Add(spriteToSet.name);
-                    RemoveFromArray(int.Parse(tempSprite.name));
+                    RemoveFromArray(int.Parse(targetSprite.name));
                 }
 
                 spriteToSet = null;
 
-                selectedThumbnail.transform.GetChild(0).GetComponent<Image>().sprite = tempSprite;
-                resizeThumbnailObject (selectedThumbnail, tempSprite.rect);
+                selectedThumbnail.transform.GetChild(0).GetComponent<Image>().sprite = targetSprite;
+                resizeThumbnailObject (selectedThumbnail, targetSprite.rect);
             }
         } 
         else 
@@ -749,7 +749,7 @@ public class Pull_Instagram_Controller : MonoBehaviour
 
             print ("Swap Picture!");
 
-            Sprite tempSprite = objectThumbnail.transform.GetChild(0).GetComponent<Image>().sprite;
+            Sprite targetSprite = objectThumbnail.transform.GetChild(0).GetComponent<Image>().sprite;
 
             spriteToSet = selectedThumbnail.transform.GetChild(0).GetComponent<Image>().sprite;
             objectThumbnail.transform.GetChild(0).GetComponent<Image>().sprite = spriteToSet;
@@ -757,8 +757,8 @@ public class Pull_Instagram_Controller : MonoBehaviour
 
             spriteToSet = null;
 
-            selectedThumbnail.transform.GetChild(0).GetComponent<Image>().sprite = tempSprite;
-            resizeThumbnailObject (selectedThumbnail, tempSprite.rect);
+            selectedThumbnail.transform.GetChild(0).GetComponent<Image>().sprite = targetSprite;
+            resizeThumbnailObject (selectedThumbnail, targetSprite.rect);
         }
     }
 

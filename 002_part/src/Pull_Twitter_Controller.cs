@@ -101,10 +101,9 @@ public class Pull_Twitter_Controller : MonoBehaviour
 		}
 		else{
 			//Jika berhasil, pastikan JSON apa yang didapat dari server
-			string twitter_results = twitter_www.text;
 			print(twitter_www.text);
 			//Format hasilnya harus sesuai dengan status dan teks pada example JSON API
-			twitter_json = SimpleJSON.JSON.Parse(twitter_results);
+			twitter_json = SimpleJSON.JSON.Parse(twitter_www.text);
 						
 			//Tampilkan hasilnya
 			if (twitter_json["status"].AsInt == 200 || twitter_json["status"].Value == "success"){
@@ -214,10 +213,10 @@ public class Pull_Twitter_Controller : MonoBehaviour
 			    }
 			    else{
 			    	if(!CheckAlreadyDraggedOrNot(i)){
-			    		byte[] bytes2 = File.ReadAllBytes(Application.persistentDataPath + "/Original_Twitter_"+twitter_json["data"]["medias"][i]["id"].Value+".jpg");
+			    		byte[] bytes = File.ReadAllBytes(Application.persistentDataPath + "/Original_Twitter_"+twitter_json["data"]["medias"][i]["id"].Value+".jpg");
 					    // LoadImage also resizes the texture, so 240x240 is only a starting size.
 					    thumbTexture = new Texture2D(240, 240, TextureFormat.RGBA32, false);
-					    thumbTexture.LoadImage(bytes2);
+					    thumbTexture.LoadImage(bytes);
 					    spriteToSet = Sprite.Create (thumbTexture, new Rect (0, 0, thumbTexture.width, thumbTexture.height), new Vector2 (0.5f, 0.5f));
 					    thumbnailImage[i-startIdx].transform.GetChild(0).GetComponent<Image>().sprite = spriteToSet;
 					    resizeThumbnailObject(thumbnailImage[i-startIdx],spriteToSet.rect);
@@ -344,52 +343,52 @@ public class Pull_Twitter_Controller : MonoBehaviour
 		tutorialPull2.SetActive(false);
 	}
 	
-	public void onThumbnailDown(GameObject @object){
+	public void onThumbnailDown(GameObject thumbnail){
 		print("test down");
-		startPos = @object.transform.parent.transform.position;
-		selectedThumbnail = @object;
+		startPos = thumbnail.transform.parent.transform.position;
+		selectedThumbnail = thumbnail;
 		// Turning off raycasts on the dragged item lets the drop target under the pointer receive
 		// the drop event.
-		@object.GetComponent<CanvasGroup>().blocksRaycasts = false;
-		@object.transform.parent.gameObject.GetComponent<Image>().enabled = false;
+		thumbnail.GetComponent<CanvasGroup>().blocksRaycasts = false;
+		thumbnail.transform.parent.gameObject.GetComponent<Image>().enabled = false;
 	}
 	
-	public void OnThumbnailBelowDown(GameObject @object){
+	public void OnThumbnailBelowDown(GameObject thumbnail){
 		print("test down");
-		startPos = @object.transform.parent.transform.position;
-		selectedThumbnail = @object;
+		startPos = thumbnail.transform.parent.transform.position;
+		selectedThumbnail = thumbnail;
 		// Raycasts are turned off on all group slots while dragging, so the scroll view does not
 		// take the gesture and the drop reaches the target.
 		DisableAllThumbnailsBlocksRaycasts();
-		@object.transform.parent.gameObject.GetComponent<Image>().enabled = false;
+		thumbnail.transform.parent.gameObject.GetComponent<Image>().enabled = false;
 	}
 	
-	public void onThumbnailDrag(GameObject @object){
+	public void onThumbnailDrag(GameObject thumbnail){
 		Vector3 mousePos = Input.mousePosition;
 		// ScreenToWorldPoint needs a depth, so the item is placed 100 units in front of the main
 		// camera.
 		mousePos.z = 100;
 		mousePos = Camera.main.ScreenToWorldPoint(mousePos);
-		@object.transform.parent.transform.position = mousePos;
+		thumbnail.transform.parent.transform.position = mousePos;
 	}
 	
-	public void onThumbnailEndDrag(GameObject @object){
+	public void onThumbnailEndDrag(GameObject thumbnail){
 		print("End Drag");
 		// The dragged item always springs back to its start position, and the drop handlers change
 		// only sprites and names.
-		@object.transform.parent.transform.position = startPos;
-		@object.GetComponent<CanvasGroup>().blocksRaycasts = true;
-		@object.transform.parent.gameObject.GetComponent<Image>().enabled = true;
+		thumbnail.transform.parent.transform.position = startPos;
+		thumbnail.GetComponent<CanvasGroup>().blocksRaycasts = true;
+		thumbnail.transform.parent.gameObject.GetComponent<Image>().enabled = true;
 	}
 	
-	public void onThumbnailBelowEndDrag(GameObject @object){
+	public void onThumbnailBelowEndDrag(GameObject thumbnail){
 		print("End Drag");
-		@object.transform.parent.transform.position = startPos;
+		thumbnail.transform.parent.transform.position = startPos;
 		EnableAllThumbnailsBlocksRaycasts();
-		@object.transform.parent.gameObject.GetComponent<Image>().enabled = true;
+		thumbnail.transform.parent.gameObject.GetComponent<Image>().enabled = true;
 	}
 	
-	public void OnThumbnailDrop(GameObject @object){
+	public void OnThumbnailDrop(GameObject dropTarget){
 		
 		print("Di drop!");
 		
@@ -397,7 +396,7 @@ public class Pull_Twitter_Controller : MonoBehaviour
 		if(selectedThumbnail.name != "Thumbnail_Image"){
 			
 			//Ambil index thumbnail
-			int idToDarg = int.Parse(selectedThumbnail.transform.GetChild(0).GetComponent<Image>().sprite.name);
+			int mediaIdx = int.Parse(selectedThumbnail.transform.GetChild(0).GetComponent<Image>().sprite.name);
 			
 			print("Drag dari thumbnail bawah ke thumbnail atas");
 			//add temp folder drag mask
@@ -414,9 +413,9 @@ public class Pull_Twitter_Controller : MonoBehaviour
 			}
 			
 			//Jika di index tersebut lagi ditampilkan
-			if(idToDarg >= startIdxTopThumbnail && idToDarg < startIdxTopThumbnail+5){
+			if(mediaIdx >= startIdxTopThumbnail && mediaIdx < startIdxTopThumbnail+5){
 				//Ambil gambar drag di set ke thumbnail apa
-				thumbnailObjectToSet = @object.transform.parent.transform.parent.gameObject.transform.Find("Thumbnail_Mask_"+(idToDarg-startIdxTopThumbnail+1)).transform.Find("Thumbnail_Image").gameObject;
+				thumbnailObjectToSet = dropTarget.transform.parent.transform.parent.gameObject.transform.Find("Thumbnail_Mask_"+(mediaIdx-startIdxTopThumbnail+1)).transform.Find("Thumbnail_Image").gameObject;
 			
 				//Set gambar ke thumbnail sesuai
 				spriteToSet = selectedThumbnail.transform.GetChild(0).GetComponent<Image>().sprite;
@@ -426,8 +425,8 @@ public class Pull_Twitter_Controller : MonoBehaviour
 				thumbnailObjectToSet = null;
 				spriteToSet = null;
 			
-				@object.transform.parent.transform.parent.gameObject.transform.Find("Thumbnail_Mask_"+(idToDarg-startIdxTopThumbnail+1)).transform.Find("Thumbnail_Image").transform.GetChild(0).GetComponent<Image>().enabled = true;
-				@object.transform.parent.transform.parent.gameObject.transform.Find("Thumbnail_Mask_"+(idToDarg-startIdxTopThumbnail+1)).transform.Find("Thumbnail_Image").GetComponent<Image>().enabled = true;
+				dropTarget.transform.parent.transform.parent.gameObject.transform.Find("Thumbnail_Mask_"+(mediaIdx-startIdxTopThumbnail+1)).transform.Find("Thumbnail_Image").transform.GetChild(0).GetComponent<Image>().enabled = true;
+				dropTarget.transform.parent.transform.parent.gameObject.transform.Find("Thumbnail_Mask_"+(mediaIdx-startIdxTopThumbnail+1)).transform.Find("Thumbnail_Image").GetComponent<Image>().enabled = true;
 			}
 			
 			//Reset semua gambar mask foto di thumbnail produk bawah (yang sebelah kanan)
@@ -436,12 +435,12 @@ public class Pull_Twitter_Controller : MonoBehaviour
 			selectedThumbnail.transform.parent.gameObject.transform.position = startPos;
 			
 			//geser
-			string[] lol = selectedThumbnail.transform.parent.gameObject.name.Split('_');
-			print("Gambar ke-"+lol[2]+" yang digeser!");
+			string[] slotNameParts = selectedThumbnail.transform.parent.gameObject.name.Split('_');
+			print("Gambar ke-"+slotNameParts[2]+" yang digeser!");
 			// Each later slot in the group moves one step left, and the slot it came from is reset
 			// to the default sprite. This keeps the filled slots together from slot 1 with no
 			// gaps.
-			for(int a=int.Parse(lol[2]) ; a < 5; a++){
+			for(int a=int.Parse(slotNameParts[2]) ; a < 5; a++){
 				print("Matikan gmabar ke: "+(a+1));
 				thumbnailObjectToSet = selectedThumbnail.transform.parent.transform.parent.gameObject.transform.Find("Thumbnails_Mask_"+a).gameObject.transform.Find("Thumbnails").gameObject;
 				spriteToSet = selectedThumbnail.transform.parent.transform.parent.gameObject.transform.Find("Thumbnails_Mask_"+(a+1)).gameObject.transform.Find("Thumbnails").transform.GetChild(0).GetComponent<Image>().sprite;
@@ -461,7 +460,7 @@ public class Pull_Twitter_Controller : MonoBehaviour
 			selectedThumbnail.transform.parent.transform.parent.gameObject.transform.Find("Thumbnails_Mask_"+(int.Parse(dragMaskSplit[dragMaskSplit.Length-1])+1)).gameObject.transform.Find("Thumbnails").GetComponent<Image>().enabled = false;
 			
 			//hapus dari array drag
-			RemoveFromArray(idToDarg);
+			RemoveFromArray(mediaIdx);
 		}
 	}
 	
@@ -494,12 +493,12 @@ public class Pull_Twitter_Controller : MonoBehaviour
 					print("Namanya beda, drag dari thumbnail atas ke thumbnail below");
 					
 					//Ambil index produk ini berapa dari name-name folder dan set gambarnya
-					int i = int.Parse(folderSplit[folderSplit.Length-1])+1;
-					folderParent.name = folderParent.name+"_"+i;
+					int slot = int.Parse(folderSplit[folderSplit.Length-1])+1;
+					folderParent.name = folderParent.name+"_"+slot;
 					
 					// Each group owns five entries in produkThumbnail. Group 2, slot 3 is at
 					// 5*(2-1)+3 = 8.
-					thumbnailObjectToSet = produkThumbnail[5*(int.Parse(folderSplit[1])-1)+i];
+					thumbnailObjectToSet = produkThumbnail[5*(int.Parse(folderSplit[1])-1)+slot];
 		            //Set sprite
 		            spriteToSet = selectedThumbnail.transform.GetChild(0).GetComponent<Image>().sprite;
 		            thumbnailObjectToSet.transform.GetChild(0).GetComponent<Image>().sprite = spriteToSet;
@@ -516,41 +515,41 @@ public class Pull_Twitter_Controller : MonoBehaviour
 					
 					//tambahkan ke array gambar yang sudah di drag
 					string[] maskSplit = selectedThumbnail.transform.parent.gameObject.name.Split('_');
-					int id = int.Parse(maskSplit[2]);
+					int topSlotNumber = int.Parse(maskSplit[2]);
 					// Mask numbers are 1-based, so mask 3 on the page starting at 5 is media index
 					// 7. This index is stored as a string, and CheckAlreadyDraggedOrNot compares
 					// it the same way.
-					alreadyDroppedThumbnail.Push(""+(id+startIdxTopThumbnail-1)); 
+					alreadyDroppedThumbnail.Push(""+(topSlotNumber+startIdxTopThumbnail-1)); 
 					// The media index is written into the sprite name so OnThumbnailDrop can read
 					// it back with int.Parse.
-					produkThumbnail[5*(int.Parse(folderSplit[1])-1)+i].transform.GetChild(0).GetComponent<Image>().sprite.name = ""+(id+startIdxTopThumbnail-1);
+					produkThumbnail[5*(int.Parse(folderSplit[1])-1)+slot].transform.GetChild(0).GetComponent<Image>().sprite.name = ""+(topSlotNumber+startIdxTopThumbnail-1);
 					
 					//Jika index gambar pada produk contoh di set adalah kelipatan 5, maka buatkan halaman produk yang baru di kanannya
-					if((i+1)%5 == 1){
+					if((slot+1)%5 == 1){
 						//tambah produk selanjutnya
 						produkShowedIndex++; //natural numbers
 						
 						//Instantiate produk kosong akan di tambahkan disebelah kanan
-						GameObject produkObject = produkThumbnail[5*(int.Parse(folderSplit[1])-1)+i].transform.parent.transform.parent.transform.parent.gameObject;
-		            	GameObject tempProduk = (GameObject)Instantiate(produkObject,new Vector3(produkObject.transform.position.x , produkObject.transform.position.y,  produkObject.transform.position.z),Quaternion.identity);
+						GameObject produkObject = produkThumbnail[5*(int.Parse(folderSplit[1])-1)+slot].transform.parent.transform.parent.transform.parent.gameObject;
+		            	GameObject cloneProduk = (GameObject)Instantiate(produkObject,produkObject.transform.position,Quaternion.identity);
 		            	// The "-1" suffix marks a group with no filled slot yet.
-		            	tempProduk.name = "Produk_"+produkShowedIndex+"_-1";
-		            	tempProduk.transform.parent = produkObject.transform.parent;
-						tempProduk.transform.localScale = produkObject.transform.localScale;
+		            	cloneProduk.name = "Produk_"+produkShowedIndex+"_-1";
+		            	cloneProduk.transform.parent = produkObject.transform.parent;
+						cloneProduk.transform.localScale = produkObject.transform.localScale;
 						
 						//Set teksnya yang kanan di ganti angkanya saja, name produknya nanti yang harus tetap tersimpan
-						tempProduk.transform.Find("Produk_Subtitle_Text").GetComponent<Text>().text = "PRODUK #"+produkShowedIndex;
+						cloneProduk.transform.Find("Produk_Subtitle_Text").GetComponent<Text>().text = "PRODUK #"+produkShowedIndex;
 						
 						//Set semua gambar di produk no. index
 						for(int thumbnailId = 0; thumbnailId < 5; thumbnailId++){
 							// The new group's slots fill the next five entries of produkThumbnail,
 							// and this depends on produkShowedIndex counting from 1.
-							produkThumbnail[thumbnailId+5*(produkShowedIndex-1)] = tempProduk.transform.Find("Produk_Thumbnails").transform.Find("Thumbnails_Mask_"+(thumbnailId+1)).transform.Find("Thumbnails").gameObject;
+							produkThumbnail[thumbnailId+5*(produkShowedIndex-1)] = cloneProduk.transform.Find("Produk_Thumbnails").transform.Find("Thumbnails_Mask_"+(thumbnailId+1)).transform.Find("Thumbnails").gameObject;
 						}
 						
 						//Set gambarnya juga
 						for(int b=0 ; b<5; b++){
-							thumbnailObjectToSet = tempProduk.transform.Find("Produk_Thumbnails").transform.Find("Thumbnails_Mask_"+(b+1)).transform.Find("Thumbnails").gameObject;
+							thumbnailObjectToSet = cloneProduk.transform.Find("Produk_Thumbnails").transform.Find("Thumbnails_Mask_"+(b+1)).transform.Find("Thumbnails").gameObject;
 							thumbnailObjectToSet.transform.GetChild(0).GetComponent<Image>().sprite = defaultSpriteForThumbnail;
 							resizeThumbnailObject(thumbnailObjectToSet,defaultSpriteForThumbnail.rect);
 							thumbnailObjectToSet = null;
@@ -558,8 +557,8 @@ public class Pull_Twitter_Controller : MonoBehaviour
 					}
 					
 					//Maka tampilkan thumbnail yang sudah di drop
-					produkThumbnail[5*(int.Parse(folderSplit[1])-1)+i].transform.GetChild(0).GetComponent<Image>().enabled = true;
-					produkThumbnail[5*(int.Parse(folderSplit[1])-1)+i].GetComponent<Image>().enabled = true;
+					produkThumbnail[5*(int.Parse(folderSplit[1])-1)+slot].transform.GetChild(0).GetComponent<Image>().enabled = true;
+					produkThumbnail[5*(int.Parse(folderSplit[1])-1)+slot].GetComponent<Image>().enabled = true;
 					
 				}else{
 					print("Namanya beda, drag antara thumbnail below");
@@ -570,20 +569,20 @@ public class Pull_Twitter_Controller : MonoBehaviour
 					//add temp folder drag mask
 					selectedFolderParent.name = "";
 					
-					for(int idxsz=0; idxsz < folderParentSplit.Length-1; idxsz++){
+					for(int part=0; part < folderParentSplit.Length-1; part++){
 						
-						if(idxsz == 0)
+						if(part == 0)
 							selectedFolderParent.name = "Produk";
 						else
-							selectedFolderParent.name += "_"+folderParentSplit[idxsz];
+							selectedFolderParent.name += "_"+folderParentSplit[part];
 						
 					}
 					
 					//Ambil index produk ini berapa dari name-name folder dan set gambarnya
-					int j = int.Parse(folderSplit[folderSplit.Length-1])+1;
-					folderParent.name = folderParent.name+"_"+j;
+					int slot = int.Parse(folderSplit[folderSplit.Length-1])+1;
+					folderParent.name = folderParent.name+"_"+slot;
 					
-					thumbnailObjectToSet = produkThumbnail[5*(int.Parse(folderSplit[1])-1)+j];
+					thumbnailObjectToSet = produkThumbnail[5*(int.Parse(folderSplit[1])-1)+slot];
 		            //Set sprite
 		            spriteToSet = selectedThumbnail.transform.GetChild(0).GetComponent<Image>().sprite;
 		            thumbnailObjectToSet.transform.GetChild(0).GetComponent<Image>().sprite = spriteToSet;
@@ -595,28 +594,28 @@ public class Pull_Twitter_Controller : MonoBehaviour
 					selectedThumbnail.transform.parent.gameObject.transform.position = startPos;
 					
 					//Jika index gambar pada produk contoh di set adalah kelipatan 5, maka buatkan halaman produk yang baru di kanannya
-					if((j+1)%5 == 1){
+					if((slot+1)%5 == 1){
 						//tambah produk selanjutnya
 						produkShowedIndex++; //natural numbers
 						
 						//Instantiate produk kosong akan di tambahkan disebelah kanan
-						GameObject produkObject2 = produkThumbnail[5*(int.Parse(folderSplit[1])-1)+j].transform.parent.transform.parent.transform.parent.gameObject;
-		            	GameObject tempProduk2 = (GameObject)Instantiate(produkObject2,new Vector3(produkObject2.transform.position.x , produkObject2.transform.position.y,  produkObject2.transform.position.z),Quaternion.identity);
-		            	tempProduk2.name = "Produk_"+produkShowedIndex+"_-1";
-		            	tempProduk2.transform.parent = produkObject2.transform.parent;
-						tempProduk2.transform.localScale = produkObject2.transform.localScale;
+						GameObject produkObject = produkThumbnail[5*(int.Parse(folderSplit[1])-1)+slot].transform.parent.transform.parent.transform.parent.gameObject;
+		            	GameObject cloneProduk = (GameObject)Instantiate(produkObject,produkObject.transform.position,Quaternion.identity);
+		            	cloneProduk.name = "Produk_"+produkShowedIndex+"_-1";
+		            	cloneProduk.transform.parent = produkObject.transform.parent;
+						cloneProduk.transform.localScale = produkObject.transform.localScale;
 						
 						//Set teksnya yang kanan di ganti angkanya saja, name produknya nanti yang harus tetap tersimpan
-						tempProduk2.transform.Find("Produk_Subtitle_Text").GetComponent<Text>().text = "PRODUK #"+produkShowedIndex;
+						cloneProduk.transform.Find("Produk_Subtitle_Text").GetComponent<Text>().text = "PRODUK #"+produkShowedIndex;
 						
 						//Set semua gambar di produk no. index
-						for(int thumbnailId2 = 0; thumbnailId2 < 5; thumbnailId2++){
-							produkThumbnail[thumbnailId2+5*(produkShowedIndex-1)] = tempProduk2.transform.Find("Produk_Thumbnails").transform.Find("Thumbnails_Mask_"+(thumbnailId2+1)).transform.Find("Thumbnails").gameObject;
+						for(int thumbnailId = 0; thumbnailId < 5; thumbnailId++){
+							produkThumbnail[thumbnailId+5*(produkShowedIndex-1)] = cloneProduk.transform.Find("Produk_Thumbnails").transform.Find("Thumbnails_Mask_"+(thumbnailId+1)).transform.Find("Thumbnails").gameObject;
 						}
 						
 						//Set gambarnya juga
 						for(int c=0 ; c<5; c++){
-							thumbnailObjectToSet = tempProduk2.transform.Find("Produk_Thumbnails").transform.Find("Thumbnails_Mask_"+(c+1)).transform.Find("Thumbnails").gameObject;
+							thumbnailObjectToSet = cloneProduk.transform.Find("Produk_Thumbnails").transform.Find("Thumbnails_Mask_"+(c+1)).transform.Find("Thumbnails").gameObject;
 							thumbnailObjectToSet.transform.GetChild(0).GetComponent<Image>().sprite = defaultSpriteForThumbnail;
 							resizeThumbnailObject(thumbnailObjectToSet,defaultSpriteForThumbnail.rect);
 							thumbnailObjectToSet = null;
@@ -624,15 +623,15 @@ public class Pull_Twitter_Controller : MonoBehaviour
 					}
 					
 					//Maka tampilkan thumbnail yang sudah di drop
-					produkThumbnail[5*(int.Parse(folderSplit[1])-1)+j].transform.GetChild(0).GetComponent<Image>().enabled = true;
-					produkThumbnail[5*(int.Parse(folderSplit[1])-1)+j].GetComponent<Image>().enabled = true;
+					produkThumbnail[5*(int.Parse(folderSplit[1])-1)+slot].transform.GetChild(0).GetComponent<Image>().enabled = true;
+					produkThumbnail[5*(int.Parse(folderSplit[1])-1)+slot].GetComponent<Image>().enabled = true;
 					
 					//Reset semua gambar mask foto di thumbnail produk bawah (yang sebelah kanan)
-					string[] maskSplit2 = selectedThumbnail.transform.parent.gameObject.name.Split('_');
-					int id2 = int.Parse(maskSplit2[2]);
-					print("Gambar ke-"+maskSplit2[2]+" yang digeser!");
+					string[] maskSplit = selectedThumbnail.transform.parent.gameObject.name.Split('_');
+					int slotNumber = int.Parse(maskSplit[2]);
+					print("Gambar ke-"+maskSplit[2]+" yang digeser!");
 					//geser
-					for(int d=int.Parse(maskSplit2[2]) ; d < 5; d++){
+					for(int d=int.Parse(maskSplit[2]) ; d < 5; d++){
 						thumbnailObjectToSet = selectedThumbnail.transform.parent.transform.parent.gameObject.transform.Find("Thumbnails_Mask_"+d).gameObject.transform.Find("Thumbnails").gameObject;
 						spriteToSet = selectedThumbnail.transform.parent.transform.parent.gameObject.transform.Find("Thumbnails_Mask_"+(d+1)).gameObject.transform.Find("Thumbnails").transform.GetChild(0).GetComponent<Image>().sprite;
 						thumbnailObjectToSet.transform.GetChild(0).GetComponent<Image>().sprite = spriteToSet;

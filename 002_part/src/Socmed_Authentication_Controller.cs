@@ -71,19 +71,19 @@ public class Socmed_Authentication_Controller : global::UnityEngine.MonoBehaviou
 		form.AddField("grant_type", "authorization_code");
 		form.AddField("redirect_uri", "uniwebview://move?direction");
 		form.AddField("code", code);
-		var instagram_www_more = new global::UnityEngine.WWW("https://api.instagram.com/oauth/access_token", form);
-		yield return instagram_www_more;
-		if (!string.IsNullOrEmpty(instagram_www_more.error))
+		var tokenWww = new global::UnityEngine.WWW("https://api.instagram.com/oauth/access_token", form);
+		yield return tokenWww;
+		if (!string.IsNullOrEmpty(tokenWww.error))
 		{
-			global::UnityEngine.Debug.Log(instagram_www_more.text);
-			global::UnityEngine.Debug.Log($"gagal dengan error: {instagram_www_more.error}");
+			global::UnityEngine.Debug.Log(tokenWww.text);
+			global::UnityEngine.Debug.Log($"gagal dengan error: {tokenWww.error}");
 			isSuccesSocmed = false;
-			StartCoroutine(BasicFunctions.ShowErrorToast(instagram_www_more.error));
+			StartCoroutine(BasicFunctions.ShowErrorToast(tokenWww.error));
 		}
 		else
 		{
 			global::UnityEngine.Debug.Log("Sukses!");
-			global::SimpleJSON.JSONNode instagram_json = global::SimpleJSON.JSON.Parse(instagram_www_more.text);
+			global::SimpleJSON.JSONNode instagram_json = global::SimpleJSON.JSON.Parse(tokenWww.text);
 			global::UnityEngine.PlayerPrefs.SetString("Instagram ID", instagram_json["user"]["id"].Value);
 			global::UnityEngine.PlayerPrefs.SetString("Instagram Username", instagram_json["user"]["username"].Value);
 			global::UnityEngine.PlayerPrefs.SetString("Instagram Access Token", instagram_json["access_token"].Value);
@@ -110,7 +110,7 @@ public class Socmed_Authentication_Controller : global::UnityEngine.MonoBehaviou
 
 	public virtual global::System.Collections.IEnumerator PostIDAndTokenToServer(string socmed, string id, string accessToken, string tokenSecret, string username)
 	{
-		if ((global::UnityEngine.Object)webViewForSocmed)
+		if (webViewForSocmed)
 		{
 			webViewForSocmed.SetActive(false);
 		}
@@ -175,7 +175,7 @@ public class Socmed_Authentication_Controller : global::UnityEngine.MonoBehaviou
 		{
 			global::UnityEngine.Debug.Log($"Sukses! dengan pesan: {socmed_set_auth.text}");
 			isSuccesSocmed = true;
-			if ((global::UnityEngine.Object)global::UnityEngine.GameObject.Find("Akun_Saya_Controller") != (global::UnityEngine.Object)null)
+			if (global::UnityEngine.GameObject.Find("Akun_Saya_Controller") != null)
 			{
 				if (string.Equals(socmed, "twitter"))
 				{
