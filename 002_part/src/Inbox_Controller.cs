@@ -55,16 +55,16 @@ public class Inbox_Controller : MonoBehaviour {
 		}
 	}
 
-	public virtual void assignTransactionInfo(GameObject messageItem, JSONNode inboxJson, int i)
+	public virtual void assignTransactionInfo(GameObject messageItem, JSONNode messageJson, int i)
 	{
 		GameObject messageObj = (GameObject) Instantiate(messageItem, new Vector3(messageItem.transform.position.x, messageItem.transform.position.y, messageItem.transform.position.z), Quaternion.identity);
-		messageObj.name = inboxJson["message"]["_id"];
+		messageObj.name = messageJson["message"]["_id"];
 		messageObj.transform.parent = messageItem.transform.parent.gameObject.transform;
 		messageObj.transform.localScale = messageItem.transform.localScale;
 
-		((Text)messageObj.transform.GetChild(0).transform.GetChild(0).transform.Find("sender_name").GetComponent(typeof(Text))).text = inboxJson["details"]["sender_name"];
-		((Text)messageObj.transform.GetChild(0).transform.GetChild(0).transform.Find("date").GetComponent(typeof(Text))).text = inboxJson["details"]["time"];
-		((Text)messageObj.transform.GetChild(0).transform.GetChild(0).transform.Find("category").GetComponent(typeof(Text))).text = inboxJson["message"]["category"].Value.ToUpper();
+		((Text)messageObj.transform.GetChild(0).transform.GetChild(0).transform.Find("sender_name").GetComponent(typeof(Text))).text = messageJson["details"]["sender_name"];
+		((Text)messageObj.transform.GetChild(0).transform.GetChild(0).transform.Find("date").GetComponent(typeof(Text))).text = messageJson["details"]["time"];
+		((Text)messageObj.transform.GetChild(0).transform.GetChild(0).transform.Find("category").GetComponent(typeof(Text))).text = messageJson["message"]["category"].Value.ToUpper();
 
 		float categoryWidth = ((Text)messageObj.transform.GetChild(0).transform.GetChild(0).transform.Find("category").GetComponent(typeof(Text))).preferredWidth;
 
@@ -75,30 +75,30 @@ public class Inbox_Controller : MonoBehaviour {
 		categoryBgPosition.x = categoryBgPosition.x + categoryWidth;
 		categoryBg.anchoredPosition = categoryBgPosition;
 
-		if(string.Equals(inboxJson["message"]["category"].Value, "review") || string.Equals(inboxJson["message"]["category"].Value, "discussion") || string.Equals(inboxJson["message"]["category"].Value, "report_product") || string.Equals(inboxJson["message"]["category"].Value, "resolution_product") || string.Equals(inboxJson["message"]["category"].Value, "report_transaction_product") || string.Equals(inboxJson["message"]["category"].Value, "resolution_transaction_product"))
+		if(string.Equals(messageJson["message"]["category"].Value, "review") || string.Equals(messageJson["message"]["category"].Value, "discussion") || string.Equals(messageJson["message"]["category"].Value, "report_product") || string.Equals(messageJson["message"]["category"].Value, "resolution_product") || string.Equals(messageJson["message"]["category"].Value, "report_transaction_product") || string.Equals(messageJson["message"]["category"].Value, "resolution_transaction_product"))
 		{
-			((Text)messageObj.transform.GetChild(0).transform.GetChild(0).transform.Find("category_name").GetComponent(typeof(Text))).text = inboxJson["details"]["product_name"];
+			((Text)messageObj.transform.GetChild(0).transform.GetChild(0).transform.Find("category_name").GetComponent(typeof(Text))).text = messageJson["details"]["product_name"];
 
-			allController.messageCategoryName = inboxJson["details"]["product_name"];
+			allController.messageCategoryName = messageJson["details"]["product_name"];
 		}
-		else if(string.Equals(inboxJson["message"]["category"].Value, "report_user") || string.Equals(inboxJson["message"]["category"].Value, "resolution_user"))
+		else if(string.Equals(messageJson["message"]["category"].Value, "report_user") || string.Equals(messageJson["message"]["category"].Value, "resolution_user"))
 		{
-			((Text)messageObj.transform.GetChild(0).transform.GetChild(0).transform.Find("category_name").GetComponent(typeof(Text))).text = inboxJson["details"]["user_name"];
+			((Text)messageObj.transform.GetChild(0).transform.GetChild(0).transform.Find("category_name").GetComponent(typeof(Text))).text = messageJson["details"]["user_name"];
 
-			allController.messageCategoryName = inboxJson["details"]["user_name"];
+			allController.messageCategoryName = messageJson["details"]["user_name"];
 		}
 
-		((Text)messageObj.transform.GetChild(0).transform.GetChild(0).transform.Find("content").GetComponent(typeof(Text))).text = inboxJson["details"]["content"];
-		Debug.Log(inboxJson["message"]["is_read"]);
-		if(!inboxJson["message"]["is_read"].AsBool)
+		((Text)messageObj.transform.GetChild(0).transform.GetChild(0).transform.Find("content").GetComponent(typeof(Text))).text = messageJson["details"]["content"];
+		Debug.Log(messageJson["message"]["is_read"]);
+		if(!messageJson["message"]["is_read"].AsBool)
 			((Image)messageObj.transform.GetChild(0).transform.GetComponent(typeof(Image))).color = new Color(253f/255f, 189f/255f, 138f/255f);
 
 		messageObj.SetActive(true); 
 	}
 
-	public virtual IEnumerator getImage(int i, JSONNode inboxJson)
+	public virtual IEnumerator getImage(int i, JSONNode messageJson)
 	{
-		WWW thumb = new WWW(SylelinPath.image + "/users/"+(string)inboxJson["details"]["sender_id"]+"/"+(string)inboxJson["details"]["sender_pict"]);
+		WWW thumb = new WWW(SylelinPath.image + "/users/"+(string)messageJson["details"]["sender_id"]+"/"+(string)messageJson["details"]["sender_pict"]);
 		
 		yield return thumb;
 
@@ -112,7 +112,7 @@ public class Inbox_Controller : MonoBehaviour {
 			
 			var fullThumbnail = Sprite.Create(thumbnailTexture, new Rect(0, 0, thumbnailTexture.width, thumbnailTexture.height), new Vector2(0.5f, 0.5f));
 
-			Image thumbImage = (Image) GameObject.Find(inboxJson["message"]["_id"]).transform.GetChild(0).transform.Find("Profpic_Mask").transform.GetChild(0).GetComponent(typeof(Image));
+			Image thumbImage = (Image) GameObject.Find(messageJson["message"]["_id"]).transform.GetChild(0).transform.Find("Profpic_Mask").transform.GetChild(0).GetComponent(typeof(Image));
 
 			Vector2 thumbSize = thumbImage.GetComponent<RectTransform>().sizeDelta;
 			thumbSize.x = thumbnailTexture.width;

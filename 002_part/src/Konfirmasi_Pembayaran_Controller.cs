@@ -61,7 +61,7 @@ public partial class Konfirmasi_Pembayaran_Controller : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		allController = ((All_Controller)GameObject.Find("All_Controller").GetComponent(typeof(All_Controller)));
+		allController = (All_Controller)GameObject.Find("All_Controller").GetComponent(typeof(All_Controller));
 		if (PlayerPrefs.GetInt("IsLoggedIn") == 1)
 		{
 			orderIDDropdownMenu.SetActive(true);
@@ -74,7 +74,7 @@ public partial class Konfirmasi_Pembayaran_Controller : MonoBehaviour
 				orderIDChosenText.text = allController.transactionId;
 				orderIDString = allController.transactionId;
 				GenerateOrderIDDropdownMenuContent(1);
-				((Component)((Component)scrollView.transform.parent).transform.Find("Footer_Base_Image")).gameObject.SetActive(true);
+				scrollView.transform.parent.transform.Find("Footer_Base_Image").gameObject.SetActive(true);
 			}
 		}
 		else
@@ -92,7 +92,7 @@ public partial class Konfirmasi_Pembayaran_Controller : MonoBehaviour
 		if (null != obj && null == obj.transform.parent && true == obj.active)
 		{
 			obj.SetActive(false);
-			obj.transform.parent = ((Component)allController).gameObject.transform;
+			obj.transform.parent = allController.gameObject.transform;
 		}
 		googleAnalytics.LogScreen("Payment Confirmation");
 	}
@@ -101,7 +101,7 @@ public partial class Konfirmasi_Pembayaran_Controller : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		if (((Component)orderIDInputField).gameObject.active == true)
+		if (orderIDInputField.gameObject.active == true)
 			orderIDString = orderIDInputField.text;
 		rekeningBankAndaString = rekeningBankAndaInputField.text.ToLower();
 		rekeningAtasNamaString = rekeningAtasNamaInputField.text;
@@ -129,7 +129,7 @@ public partial class Konfirmasi_Pembayaran_Controller : MonoBehaviour
 			shadow.SetActive(false);
 			orderIDDropdownMenu.SetActive(false);
 			orderIDInputFieldMenu.SetActive(true);
-			((Component)((Component)scrollView.transform.parent).transform.Find("Footer_Base_Image")).gameObject.SetActive(true);
+			scrollView.transform.parent.transform.Find("Footer_Base_Image").gameObject.SetActive(true);
 			yield break;
 		}
 		WWWForm form = new WWWForm();
@@ -163,7 +163,7 @@ public partial class Konfirmasi_Pembayaran_Controller : MonoBehaviour
 					orderIDInputFieldMenu.SetActive(true);
 				}
 			}
-			((Component)((Component)scrollView.transform.parent).transform.Find("Footer_Base_Image")).gameObject.SetActive(true);
+			scrollView.transform.parent.transform.Find("Footer_Base_Image").gameObject.SetActive(true);
 		}
 	}
 	
@@ -172,19 +172,19 @@ public partial class Konfirmasi_Pembayaran_Controller : MonoBehaviour
 	public virtual void GenerateOrderIDDropdownMenuContent(int count)
 	{
 		//-> Reset Container State à Clear All Child First <-\\
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(((Component)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).transform.Find("Order_ID_ScrollContent")));
+		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(orderIDDropdown.transform.Find("Order_ID_ScrollView").transform.Find("Order_ID_ScrollContent"));
 		while (enumerator.MoveNext())
 		{
-			object arl;
+			object current;
 			{
-				arl = enumerator.Current;
-				if (!(arl is Transform))
-					arl = RuntimeServices.Coerce(arl, typeof(Transform));
+				current = enumerator.Current;
+				if (!(current is Transform))
+					current = RuntimeServices.Coerce(current, typeof(Transform));
 			}
-			Transform child = ((Transform)arl);
-			if (((UnityEngine.Object)child).name != "0")
+			Transform child = (Transform)current;
+			if (child.name != "0")
 			{
-				UnityEngine.Object.Destroy(((Component)child).gameObject);
+				UnityEngine.Object.Destroy(child.gameObject);
 				UnityRuntimeServices.Update(enumerator, child);
 			}
 		}
@@ -195,50 +195,46 @@ public partial class Konfirmasi_Pembayaran_Controller : MonoBehaviour
 			{
 				for (int i = 0; i < count; i++)
 				{
-					GameObject newItem = (GameObject)(GameObject)UnityEngine.Object.Instantiate(((Component)((Component)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).transform.Find("Order_ID_ScrollContent")).transform.Find("0")).gameObject, new Vector3(((Component)((Component)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).transform.Find("Order_ID_ScrollContent")).transform.Find("0")).gameObject.transform.position.x, ((Component)((Component)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).transform.Find("Order_ID_ScrollContent")).transform.Find("0")).gameObject.transform.position.y, ((Component)((Component)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).transform.Find("Order_ID_ScrollContent")).transform.Find("0")).gameObject.transform.position.z), Quaternion.identity);
-					((UnityEngine.Object)newItem).name = allController.transactionId;
-					newItem.transform.parent = ((Component)((Component)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).transform.Find("Order_ID_ScrollContent")).transform.Find("0")).gameObject.transform.parent;
-					newItem.transform.localScale = ((Component)((Component)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).transform.Find("Order_ID_ScrollContent")).transform.Find("0")).gameObject.transform.localScale;
-					((Text)(Text)newItem.GetComponent(typeof(Text))).text = allController.transactionId;
+					GameObject newItem = (GameObject)UnityEngine.Object.Instantiate(orderIDDropdown.transform.Find("Order_ID_ScrollView").transform.Find("Order_ID_ScrollContent").transform.Find("0").gameObject, new Vector3(orderIDDropdown.transform.Find("Order_ID_ScrollView").transform.Find("Order_ID_ScrollContent").transform.Find("0").gameObject.transform.position.x, orderIDDropdown.transform.Find("Order_ID_ScrollView").transform.Find("Order_ID_ScrollContent").transform.Find("0").gameObject.transform.position.y, orderIDDropdown.transform.Find("Order_ID_ScrollView").transform.Find("Order_ID_ScrollContent").transform.Find("0").gameObject.transform.position.z), Quaternion.identity);
+					newItem.name = allController.transactionId;
+					newItem.transform.parent = orderIDDropdown.transform.Find("Order_ID_ScrollView").transform.Find("Order_ID_ScrollContent").transform.Find("0").gameObject.transform.parent;
+					newItem.transform.localScale = orderIDDropdown.transform.Find("Order_ID_ScrollView").transform.Find("Order_ID_ScrollContent").transform.Find("0").gameObject.transform.localScale;
+					((Text)newItem.GetComponent(typeof(Text))).text = allController.transactionId;
 					newItem.SetActive(true);
 					if (i == count - 1)
-						((Component)((Component)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).transform.Find("Order_ID_ScrollContent")).transform.Find("0")).gameObject.SetActive(false);
+						orderIDDropdown.transform.Find("Order_ID_ScrollView").transform.Find("Order_ID_ScrollContent").transform.Find("0").gameObject.SetActive(false);
 				}
 			}
 			else
 			{
 				for (int i = 0; i < count; i++)
 				{
-					GameObject newItem = (GameObject)(GameObject)UnityEngine.Object.Instantiate(((Component)((Component)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).transform.Find("Order_ID_ScrollContent")).transform.Find("0")).gameObject, new Vector3(((Component)((Component)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).transform.Find("Order_ID_ScrollContent")).transform.Find("0")).gameObject.transform.position.x, ((Component)((Component)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).transform.Find("Order_ID_ScrollContent")).transform.Find("0")).gameObject.transform.position.y, ((Component)((Component)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).transform.Find("Order_ID_ScrollContent")).transform.Find("0")).gameObject.transform.position.z), Quaternion.identity);
-					((UnityEngine.Object)newItem).name = json["data"][i].Value;
-					newItem.transform.parent = ((Component)((Component)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).transform.Find("Order_ID_ScrollContent")).transform.Find("0")).gameObject.transform.parent;
-					newItem.transform.localScale = ((Component)((Component)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).transform.Find("Order_ID_ScrollContent")).transform.Find("0")).gameObject.transform.localScale;
-					((Text)(Text)newItem.GetComponent(typeof(Text))).text = json["data"][i].Value;
+					GameObject newItem = (GameObject)UnityEngine.Object.Instantiate(orderIDDropdown.transform.Find("Order_ID_ScrollView").transform.Find("Order_ID_ScrollContent").transform.Find("0").gameObject, new Vector3(orderIDDropdown.transform.Find("Order_ID_ScrollView").transform.Find("Order_ID_ScrollContent").transform.Find("0").gameObject.transform.position.x, orderIDDropdown.transform.Find("Order_ID_ScrollView").transform.Find("Order_ID_ScrollContent").transform.Find("0").gameObject.transform.position.y, orderIDDropdown.transform.Find("Order_ID_ScrollView").transform.Find("Order_ID_ScrollContent").transform.Find("0").gameObject.transform.position.z), Quaternion.identity);
+					newItem.name = json["data"][i].Value;
+					newItem.transform.parent = orderIDDropdown.transform.Find("Order_ID_ScrollView").transform.Find("Order_ID_ScrollContent").transform.Find("0").gameObject.transform.parent;
+					newItem.transform.localScale = orderIDDropdown.transform.Find("Order_ID_ScrollView").transform.Find("Order_ID_ScrollContent").transform.Find("0").gameObject.transform.localScale;
+					((Text)newItem.GetComponent(typeof(Text))).text = json["data"][i].Value;
 					newItem.SetActive(true);
 					if (i == count - 1)
 					{
-						((Component)((Component)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).transform.Find("Order_ID_ScrollContent")).transform.Find("0")).gameObject.SetActive(false);
+						orderIDDropdown.transform.Find("Order_ID_ScrollView").transform.Find("Order_ID_ScrollContent").transform.Find("0").gameObject.SetActive(false);
 						if (count >= 3)
 						{
-							var _count = 189;
-							var _sizeDeltaY = ((RectTransform)(RectTransform)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).gameObject.GetComponent(typeof(RectTransform))).sizeDelta;
-							var _config = _sizeDeltaY.y = _count;
-							((RectTransform)(RectTransform)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).gameObject.GetComponent(typeof(RectTransform))).sizeDelta = _sizeDeltaY;
-							var __count = 210;
-							var __sizeDeltaY = ((RectTransform)(RectTransform)orderIDDropdown.GetComponent(typeof(RectTransform))).sizeDelta;
-							var __config = __sizeDeltaY.y = __count;
-							((RectTransform)(RectTransform)orderIDDropdown.GetComponent(typeof(RectTransform))).sizeDelta = __sizeDeltaY;
+							var scrollViewSize = ((RectTransform)orderIDDropdown.transform.Find("Order_ID_ScrollView").gameObject.GetComponent(typeof(RectTransform))).sizeDelta;
+							scrollViewSize.y = 189;
+							((RectTransform)orderIDDropdown.transform.Find("Order_ID_ScrollView").gameObject.GetComponent(typeof(RectTransform))).sizeDelta = scrollViewSize;
+							var dropdownSize = ((RectTransform)orderIDDropdown.GetComponent(typeof(RectTransform))).sizeDelta;
+							dropdownSize.y = 210;
+							((RectTransform)orderIDDropdown.GetComponent(typeof(RectTransform))).sizeDelta = dropdownSize;
 						}
 						else
 						{
-							var _count = 63 * count;
-							var _sizeDeltaY = ((RectTransform)(RectTransform)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).gameObject.GetComponent(typeof(RectTransform))).sizeDelta;
-							var _config = _sizeDeltaY.y = _count;
-							((RectTransform)(RectTransform)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).gameObject.GetComponent(typeof(RectTransform))).sizeDelta = _sizeDeltaY;
-							var __count = 63 * count + 21;
-							var __sizeDeltaY = ((RectTransform)(RectTransform)orderIDDropdown.GetComponent(typeof(RectTransform))).sizeDelta;
-							var __config = __sizeDeltaY.y = __count;
-							((RectTransform)(RectTransform)orderIDDropdown.GetComponent(typeof(RectTransform))).sizeDelta = __sizeDeltaY;
+							var scrollViewSize = ((RectTransform)orderIDDropdown.transform.Find("Order_ID_ScrollView").gameObject.GetComponent(typeof(RectTransform))).sizeDelta;
+							scrollViewSize.y = 63 * count;
+							((RectTransform)orderIDDropdown.transform.Find("Order_ID_ScrollView").gameObject.GetComponent(typeof(RectTransform))).sizeDelta = scrollViewSize;
+							var dropdownSize = ((RectTransform)orderIDDropdown.GetComponent(typeof(RectTransform))).sizeDelta;
+							dropdownSize.y = 63 * count + 21;
+							((RectTransform)orderIDDropdown.GetComponent(typeof(RectTransform))).sizeDelta = dropdownSize;
 						}
 					}
 				}
@@ -249,36 +245,32 @@ public partial class Konfirmasi_Pembayaran_Controller : MonoBehaviour
 			for (int i = 0; i < count; i++)
 			{
 				print("Gak keisi si all transcation id");
-				GameObject newItem = (GameObject)UnityEngine.Object.Instantiate(((Component)((Component)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).transform.Find("Order_ID_ScrollContent")).transform.Find("0")).gameObject, new Vector3(((Component)((Component)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).transform.Find("Order_ID_ScrollContent")).transform.Find("0")).gameObject.transform.position.x, ((Component)((Component)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).transform.Find("Order_ID_ScrollContent")).transform.Find("0")).gameObject.transform.position.y, ((Component)((Component)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).transform.Find("Order_ID_ScrollContent")).transform.Find("0")).gameObject.transform.position.z), Quaternion.identity);
-				((UnityEngine.Object)newItem).name = json["data"][i].Value;
-				newItem.transform.parent = ((Component)((Component)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).transform.Find("Order_ID_ScrollContent")).transform.Find("0")).gameObject.transform.parent;
-				newItem.transform.localScale = ((Component)((Component)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).transform.Find("Order_ID_ScrollContent")).transform.Find("0")).gameObject.transform.localScale;
-				((Text)(Text)newItem.GetComponent(typeof(Text))).text = json["data"][i].Value;
+				GameObject newItem = (GameObject)UnityEngine.Object.Instantiate(orderIDDropdown.transform.Find("Order_ID_ScrollView").transform.Find("Order_ID_ScrollContent").transform.Find("0").gameObject, new Vector3(orderIDDropdown.transform.Find("Order_ID_ScrollView").transform.Find("Order_ID_ScrollContent").transform.Find("0").gameObject.transform.position.x, orderIDDropdown.transform.Find("Order_ID_ScrollView").transform.Find("Order_ID_ScrollContent").transform.Find("0").gameObject.transform.position.y, orderIDDropdown.transform.Find("Order_ID_ScrollView").transform.Find("Order_ID_ScrollContent").transform.Find("0").gameObject.transform.position.z), Quaternion.identity);
+				newItem.name = json["data"][i].Value;
+				newItem.transform.parent = orderIDDropdown.transform.Find("Order_ID_ScrollView").transform.Find("Order_ID_ScrollContent").transform.Find("0").gameObject.transform.parent;
+				newItem.transform.localScale = orderIDDropdown.transform.Find("Order_ID_ScrollView").transform.Find("Order_ID_ScrollContent").transform.Find("0").gameObject.transform.localScale;
+				((Text)newItem.GetComponent(typeof(Text))).text = json["data"][i].Value;
 				newItem.SetActive(true);
 				if (i == count - 1)
 				{
-					((Component)((Component)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).transform.Find("Order_ID_ScrollContent")).transform.Find("0")).gameObject.SetActive(false);
+					orderIDDropdown.transform.Find("Order_ID_ScrollView").transform.Find("Order_ID_ScrollContent").transform.Find("0").gameObject.SetActive(false);
 					if (count >= 3)
 					{
-						var _count = 189;
-						var _sizeDeltaY = ((RectTransform)(RectTransform)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).gameObject.GetComponent(typeof(RectTransform))).sizeDelta;
-						var _config = _sizeDeltaY.y = _count;
-						((RectTransform)(RectTransform)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).gameObject.GetComponent(typeof(RectTransform))).sizeDelta = _sizeDeltaY;
-						var __count = 210;
-						var __sizeDeltaY = ((RectTransform)(RectTransform)orderIDDropdown.GetComponent(typeof(RectTransform))).sizeDelta;
-						var __config = __sizeDeltaY.y = __count;
-						((RectTransform)(RectTransform)orderIDDropdown.GetComponent(typeof(RectTransform))).sizeDelta = __sizeDeltaY;
+						var scrollViewSize = ((RectTransform)orderIDDropdown.transform.Find("Order_ID_ScrollView").gameObject.GetComponent(typeof(RectTransform))).sizeDelta;
+						scrollViewSize.y = 189;
+						((RectTransform)orderIDDropdown.transform.Find("Order_ID_ScrollView").gameObject.GetComponent(typeof(RectTransform))).sizeDelta = scrollViewSize;
+						var dropdownSize = ((RectTransform)orderIDDropdown.GetComponent(typeof(RectTransform))).sizeDelta;
+						dropdownSize.y = 210;
+						((RectTransform)orderIDDropdown.GetComponent(typeof(RectTransform))).sizeDelta = dropdownSize;
 					}
 					else
 					{
-						var _count = 63 * count;
-						var _sizeDeltaY = ((RectTransform)(RectTransform)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).gameObject.GetComponent(typeof(RectTransform))).sizeDelta;
-						var _config = _sizeDeltaY.y = _count;
-						((RectTransform)(RectTransform)((Component)orderIDDropdown.transform.Find("Order_ID_ScrollView")).gameObject.GetComponent(typeof(RectTransform))).sizeDelta = _sizeDeltaY;
-						var __count = 63 * count + 21;
-						var __sizeDeltaY = ((RectTransform)(RectTransform)orderIDDropdown.GetComponent(typeof(RectTransform))).sizeDelta;
-						var __config = __sizeDeltaY.y = __count;
-						((RectTransform)(RectTransform)orderIDDropdown.GetComponent(typeof(RectTransform))).sizeDelta = __sizeDeltaY;
+						var scrollViewSize = ((RectTransform)orderIDDropdown.transform.Find("Order_ID_ScrollView").gameObject.GetComponent(typeof(RectTransform))).sizeDelta;
+						scrollViewSize.y = 63 * count;
+						((RectTransform)orderIDDropdown.transform.Find("Order_ID_ScrollView").gameObject.GetComponent(typeof(RectTransform))).sizeDelta = scrollViewSize;
+						var dropdownSize = ((RectTransform)orderIDDropdown.GetComponent(typeof(RectTransform))).sizeDelta;
+						dropdownSize.y = 63 * count + 21;
+						((RectTransform)orderIDDropdown.GetComponent(typeof(RectTransform))).sizeDelta = dropdownSize;
 					}
 					orderIDChosenText.text = json["data"][0].Value;
 					orderIDString = json["data"][0].Value;
@@ -292,7 +284,7 @@ public partial class Konfirmasi_Pembayaran_Controller : MonoBehaviour
 	public virtual void OnOrderIDDropdownContentClicked(GameObject @object)
 	{
 		//-> Takes Object that Clicked <-\\
-		string[] textSplit = ((UnityEngine.Object)@object).name.Split("_"[0]);
+		string[] textSplit = @object.name.Split('_');
 		orderIDChosenText.text = textSplit[0];
 		orderIDString = textSplit[0];
 		orderIDDropdown.SetActive(false);
@@ -303,7 +295,7 @@ public partial class Konfirmasi_Pembayaran_Controller : MonoBehaviour
 	public virtual void OnKeRekeningDropdownContentClicked(GameObject @object)
 	{
 		//-> Takes Object that Clicked <-\\
-		string[] textSplit = ((UnityEngine.Object)@object).name.Split("_"[0]);
+		string[] textSplit = @object.name.Split('_');
 		keRekeningChosenText.text = textSplit[0];
 		keRekeningString = textSplit[0].ToLower();
 		keRekeningDropdown.SetActive(false);
@@ -405,15 +397,15 @@ public partial class Konfirmasi_Pembayaran_Controller : MonoBehaviour
 	
 	public virtual IEnumerator ShowToast(string message)
 	{
-		((Text)(Text)((Component)toast.transform.Find("Toast_Text")).gameObject.GetComponent(typeof(Text))).text = message;
-		var _toastHeight = 44f + ((Text)(Text)((Component)toast.transform.Find("Toast_Text")).gameObject.GetComponent(typeof(Text))).preferredHeight / 3;
-		var _sizeDeltaY = ((RectTransform)(RectTransform)toast.GetComponent(typeof(RectTransform))).sizeDelta;
-		var _config = _sizeDeltaY.y = _toastHeight;
-		((RectTransform)(RectTransform)toast.GetComponent(typeof(RectTransform))).sizeDelta = _sizeDeltaY;
+		((Text)toast.transform.Find("Toast_Text").gameObject.GetComponent(typeof(Text))).text = message;
+		var toastHeight = 44f + ((Text)toast.transform.Find("Toast_Text").gameObject.GetComponent(typeof(Text))).preferredHeight / 3;
+		var toastSize = ((RectTransform)toast.GetComponent(typeof(RectTransform))).sizeDelta;
+		toastSize.y = toastHeight;
+		((RectTransform)toast.GetComponent(typeof(RectTransform))).sizeDelta = toastSize;
 		Holoville.HOTween.HOTween.To((Image)toast.GetComponent(typeof(Image)), 0.5f, "color", new Color(0.4745f, 0.7725f, 0.6588f, 1f), false, Holoville.HOTween.EaseType.EaseOutBack, 0f);
 		yield return new WaitForSeconds(2f);
 		Holoville.HOTween.HOTween.To((Image)toast.GetComponent(typeof(Image)), 0.5f, "color", new Color(0.4745f, 0.7725f, 0.6588f, 0f), false, Holoville.HOTween.EaseType.EaseOutBack, 0f);
-		((Text)(Text)((Component)toast.transform.Find("Toast_Text")).gameObject.GetComponent(typeof(Text))).text = string.Empty;
+		((Text)toast.transform.Find("Toast_Text").gameObject.GetComponent(typeof(Text))).text = string.Empty;
 	}
 	
 	//==========> Main Function <==========\\
@@ -438,7 +430,7 @@ public partial class Konfirmasi_Pembayaran_Controller : MonoBehaviour
 		//-> Order ID From Input Field Or Dropdown <-\\
 		if (orderIDString.Trim() == string.Empty)
 		{
-			if (((Component)orderIDInputField).gameObject.active == true)
+			if (orderIDInputField.gameObject.active == true)
 			{
 				BasicFunctions.MarkField(orderIDInputField, "Order ID tidak boleh kosong");
 			}

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 using Holoville.HOTween;
@@ -22,7 +21,7 @@ public class Produk_Saya_Controller : MonoBehaviour
 	private SimpleJSON.JSONNode productJson = default(SimpleJSON.JSONNode);
 	public virtual IEnumerator Start()
 	{
-		allController = (All_Controller)(GameObject.Find("All_Controller").GetComponent(typeof(All_Controller)));
+		allController = (All_Controller)GameObject.Find("All_Controller").GetComponent(typeof(All_Controller));
 		allController.productScreen = GameObject.Find("Produk Saya");
 		allController.Clear("added_products");
 		allController.Clear("product_thumbnail");
@@ -36,18 +35,18 @@ public class Produk_Saya_Controller : MonoBehaviour
 			WWWForm email_verification_form = new WWWForm();
 			Hashtable email_verification_headers = email_verification_form.headers;
 			email_verification_headers["Cookie"] = PlayerPrefs.GetString("Cookie");
-			email_verification_headers["Authorization"] = RuntimeServices.op_Addition("Basic ", Convert.ToBase64String(Encoding.ASCII.GetBytes(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PlayerPrefs.GetString("Email"), ":"), PlayerPrefs.GetString("Password")))));
-			WWW email_verification_get = new WWW(RuntimeServices.op_Addition(SylelinPath.server, "/user/check_user_email_verification"), (byte[])null, email_verification_headers);
+			email_verification_headers["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(PlayerPrefs.GetString("Email") + ":" + PlayerPrefs.GetString("Password")));
+			WWW email_verification_get = new WWW(SylelinPath.server + "/user/check_user_email_verification", (byte[])null, email_verification_headers);
 			yield return email_verification_get;
 			if (!string.IsNullOrEmpty(email_verification_get.error))
 			{
-				print(RuntimeServices.op_Addition("gagal dengan error: ", email_verification_get.error));
+				print("gagal dengan error: " + email_verification_get.error);
 				loadingImage.SetActive(false);
 				StartCoroutine_Auto(BasicFunctions.ShowErrorToast(email_verification_get.error));
 				yield break;
 			}
 			SimpleJSON.JSONNode email_verification_json = SimpleJSON.JSON.Parse(email_verification_get.text);
-			print(RuntimeServices.op_Addition("email_verification_get ", (string)email_verification_json["data"]));
+			print("email_verification_get " + (string)email_verification_json["data"]);
 			if (email_verification_json["data"]["is_verified"].AsBool == true)
 			{
 				StartCoroutine_Auto(populateProduk());
@@ -67,12 +66,12 @@ public class Produk_Saya_Controller : MonoBehaviour
 		WWWForm form = new WWWForm();
 		Hashtable headers = form.headers;
 		headers["Cookie"] = PlayerPrefs.GetString("Cookie");
-		headers["Authorization"] = RuntimeServices.op_Addition("Basic ", Convert.ToBase64String(Encoding.ASCII.GetBytes(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PlayerPrefs.GetString("Email"), ":"), PlayerPrefs.GetString("Password")))));
-		WWW product_get = new WWW(RuntimeServices.op_Addition(SylelinPath.server, "/seller/product/list"), (byte[])null, headers);
+		headers["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(PlayerPrefs.GetString("Email") + ":" + PlayerPrefs.GetString("Password")));
+		WWW product_get = new WWW(SylelinPath.server + "/seller/product/list", (byte[])null, headers);
 		yield return product_get;
 		if (!string.IsNullOrEmpty(product_get.error))
 		{
-			print(RuntimeServices.op_Addition("gagal dengan error: ", product_get.error));
+			print("gagal dengan error: " + product_get.error);
 			loadingImage.SetActive(false);
 			StartCoroutine_Auto(BasicFunctions.ShowErrorToast(product_get.error));
 		}
@@ -90,7 +89,7 @@ public class Produk_Saya_Controller : MonoBehaviour
 					newProductItem.transform.parent = productItem.transform.parent.gameObject.transform;
 					newProductItem.transform.localScale = productItem.transform.localScale;
 					((Text)newProductItem.transform.GetChild(0).transform.GetChild(0).transform.Find("Produk_Item_Text_Name").GetComponent(typeof(Text))).text = productJson["data"][i]["name"];
-					((Text)newProductItem.transform.GetChild(0).transform.GetChild(0).transform.Find("Produk_Item_Text_Price").GetComponent(typeof(Text))).text = RuntimeServices.op_Addition("Rp ", (string)productJson["data"][i]["sell_price"]);
+					((Text)newProductItem.transform.GetChild(0).transform.GetChild(0).transform.Find("Produk_Item_Text_Price").GetComponent(typeof(Text))).text = "Rp " + (string)productJson["data"][i]["sell_price"];
 					float anchoredPositionY = ((RectTransform)productItem.GetComponent(typeof(RectTransform))).anchoredPosition.y - 200 * i;
 					Vector2 newProductItemAnchoredPosition = ((RectTransform)newProductItem.GetComponent(typeof(RectTransform))).anchoredPosition;
 					newProductItemAnchoredPosition.y = anchoredPositionY;
@@ -125,8 +124,8 @@ public class Produk_Saya_Controller : MonoBehaviour
 	}
 	public virtual IEnumerator getImage(int i, SimpleJSON.JSONNode productJson)
 	{
-		print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(SylelinPath.image, "/products/"), (string)productJson["data"][i]["_id"]), "/thumbnails/"), (string)productJson["data"][i]["display_picts"][0]));
-		WWW thumb = new WWW(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(SylelinPath.image, "/products/"), (string)productJson["data"][i]["_id"]), "/thumbnails/"), (string)productJson["data"][i]["display_picts"][0]));
+		print(SylelinPath.image + "/products/" + (string)productJson["data"][i]["_id"] + "/thumbnails/" + (string)productJson["data"][i]["display_picts"][0]);
+		WWW thumb = new WWW(SylelinPath.image + "/products/" + (string)productJson["data"][i]["_id"] + "/thumbnails/" + (string)productJson["data"][i]["display_picts"][0]);
 		yield return thumb;
 		print(thumb);
 		if (string.IsNullOrEmpty(thumb.error))
@@ -159,8 +158,8 @@ public class Produk_Saya_Controller : MonoBehaviour
 		Hashtable headers = form.headers;
 		byte[] rawData = form.data;
 		headers["Cookie"] = PlayerPrefs.GetString("Cookie");
-		headers["Authorization"] = RuntimeServices.op_Addition("Basic ", Convert.ToBase64String(Encoding.ASCII.GetBytes(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PlayerPrefs.GetString("Email"), ":"), PlayerPrefs.GetString("Password")))));
-		WWW product_delete = new WWW(RuntimeServices.op_Addition(SylelinPath.server, "/seller/product/delete"), rawData, headers);
+		headers["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(PlayerPrefs.GetString("Email") + ":" + PlayerPrefs.GetString("Password")));
+		WWW product_delete = new WWW(SylelinPath.server + "/seller/product/delete", rawData, headers);
 		yield return product_delete;
 		if (!string.IsNullOrEmpty(product_delete.error))
 		{
@@ -191,8 +190,8 @@ public class Produk_Saya_Controller : MonoBehaviour
 		Hashtable headers = form.headers;
 		byte[] rawData = form.data;
 		headers["Cookie"] = PlayerPrefs.GetString("Cookie");
-		headers["Authorization"] = RuntimeServices.op_Addition("Basic ", Convert.ToBase64String(Encoding.ASCII.GetBytes(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PlayerPrefs.GetString("Email"), ":"), PlayerPrefs.GetString("Password")))));
-		WWW product = new WWW(RuntimeServices.op_Addition(SylelinPath.server, "/seller/product/activate"), rawData, headers);
+		headers["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(PlayerPrefs.GetString("Email") + ":" + PlayerPrefs.GetString("Password")));
+		WWW product = new WWW(SylelinPath.server + "/seller/product/activate", rawData, headers);
 		loadingImage.SetActive(true);
 		yield return product;
 		loadingImage.SetActive(false);
@@ -212,16 +211,16 @@ public class Produk_Saya_Controller : MonoBehaviour
 		Hashtable headers = form.headers;
 		byte[] rawData = form.data;
 		headers["Cookie"] = PlayerPrefs.GetString("Cookie");
-		headers["Authorization"] = RuntimeServices.op_Addition("Basic ", Convert.ToBase64String(Encoding.ASCII.GetBytes(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PlayerPrefs.GetString("Email"), ":"), PlayerPrefs.GetString("Password")))));
-		WWW product_delete = new WWW(RuntimeServices.op_Addition(SylelinPath.server, "/seller/product/deactivate"), rawData, headers);
+		headers["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(PlayerPrefs.GetString("Email") + ":" + PlayerPrefs.GetString("Password")));
+		WWW product_deactivate = new WWW(SylelinPath.server + "/seller/product/deactivate", rawData, headers);
 		loadingImage.SetActive(true);
-		yield return product_delete;
+		yield return product_deactivate;
 		loadingImage.SetActive(false);
-		if (!string.IsNullOrEmpty(product_delete.error))
+		if (!string.IsNullOrEmpty(product_deactivate.error))
 		{
 			productItem.transform.GetChild(0).transform.GetChild(0).transform.Find("Activate_Button").gameObject.SetActive(false);
 			productItem.transform.GetChild(0).transform.GetChild(0).transform.Find("Deactivate_Button").gameObject.SetActive(true);
-			StartCoroutine_Auto(BasicFunctions.ShowErrorToast(product_delete.error));
+			StartCoroutine_Auto(BasicFunctions.ShowErrorToast(product_deactivate.error));
 		}
 	}
 	public virtual IEnumerator sendEmailVerification()
@@ -230,8 +229,8 @@ public class Produk_Saya_Controller : MonoBehaviour
 		Hashtable headers = form.headers;
 		byte[] rawData = form.data;
 		headers["Cookie"] = PlayerPrefs.GetString("Cookie");
-		headers["Authorization"] = RuntimeServices.op_Addition("Basic ", Convert.ToBase64String(Encoding.ASCII.GetBytes(RuntimeServices.op_Addition(RuntimeServices.op_Addition(PlayerPrefs.GetString("Email"), ":"), PlayerPrefs.GetString("Password")))));
-		WWW verify_email_get = new WWW(RuntimeServices.op_Addition(SylelinPath.server, "/user/send_verify_email"), (byte[])null, headers);
+		headers["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(PlayerPrefs.GetString("Email") + ":" + PlayerPrefs.GetString("Password")));
+		WWW verify_email_get = new WWW(SylelinPath.server + "/user/send_verify_email", (byte[])null, headers);
 		yield return verify_email_get;
 		if (!string.IsNullOrEmpty(verify_email_get.error))
 		{
@@ -275,7 +274,7 @@ public class Produk_Saya_Controller : MonoBehaviour
 		if (productItem.transform.GetChild(0).transform.GetChild(0).transform.Find("Deactivate_Button").gameObject.active == true)
 		{
 			allController.productID = productItem.name;
-			allController.PushOverlay("Product Detail", RuntimeServices.op_Addition(RuntimeServices.op_Addition("{ID:", productItem.name), ",tab:description}"));
+			allController.PushOverlay("Product Detail", "{ID:" + productItem.name + ",tab:description}");
 		}
 	}
 	public virtual void GoToAddProduct()
@@ -286,10 +285,10 @@ public class Produk_Saya_Controller : MonoBehaviour
 	public virtual IEnumerator ShowToast(string message)
 	{
 		((Text)toast.transform.Find("Toast_Text").gameObject.GetComponent(typeof(Text))).text = message;
-		print(RuntimeServices.op_Addition("Layout vertikal toast: ", ((Text)toast.transform.Find("Toast_Text").gameObject.GetComponent(typeof(Text))).preferredHeight / 3));
-		float anchoredPositionY = 44f + ((Text)toast.transform.Find("Toast_Text").gameObject.GetComponent(typeof(Text))).preferredHeight / 3f;
+		print("Layout vertikal toast: " + ((Text)toast.transform.Find("Toast_Text").gameObject.GetComponent(typeof(Text))).preferredHeight / 3);
+		float toastHeight = 44f + ((Text)toast.transform.Find("Toast_Text").gameObject.GetComponent(typeof(Text))).preferredHeight / 3f;
 		Vector2 toastSizeDelta = ((RectTransform)toast.GetComponent(typeof(RectTransform))).sizeDelta;
-		toastSizeDelta.y = anchoredPositionY;
+		toastSizeDelta.y = toastHeight;
 		((RectTransform)toast.GetComponent(typeof(RectTransform))).sizeDelta = toastSizeDelta;
 		HOTween.To((Image)toast.GetComponent(typeof(Image)), 0.5f, "color", new Color(0.4745f, 0.7725f, 0.6588f, 1f), false, EaseType.EaseOutBack, 0f);
 		yield return new WaitForSeconds(2f);

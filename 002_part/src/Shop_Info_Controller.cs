@@ -392,17 +392,17 @@ public partial class Shop_Info_Controller : MonoBehaviour
 
 	public virtual void OnProvinsiDropdownContentClicked(GameObject @object)
 	{
-		string[] b = @object.name.Split('_');
-		Debug.Log(b[0] + " " + b[1] + " " + b[2]);
+		string[] nameParts = @object.name.Split('_');
+		Debug.Log(nameParts[0] + " " + nameParts[1] + " " + nameParts[2]);
 	
-		provinsiChosenText.text = b[0];
-		provinsiString = b[2];
+		provinsiChosenText.text = nameParts[0];
+		provinsiString = nameParts[2];
 
 		CloseAllDropdown();
 		MoveAllDropdownBack();
 
 		//tambahan harus merubah di dropdown region juga
-		int id = int.Parse(b[1]);
+		int id = int.Parse(nameParts[1]);
 		//WAJIB SLOW MOTION karena kita harus menghapus dan Instantiate lagi gameobject-nya dengan region sesuai provinsi
 				
 		Debug.Log("id setelah = " + id);
@@ -411,11 +411,11 @@ public partial class Shop_Info_Controller : MonoBehaviour
 
 	public virtual void OnRegionDropdownContentClicked(GameObject @object)
 	{
-		string[] b = @object.name.Split('_');
-		Debug.Log(b[0] + " " + b[1] + " " + b[2]);
+		string[] nameParts = @object.name.Split('_');
+		Debug.Log(nameParts[0] + " " + nameParts[1] + " " + nameParts[2]);
 		
-		regionChosenText.text = b[0];
-		regionString = b[2];
+		regionChosenText.text = nameParts[0];
+		regionString = nameParts[2];
 
 		CloseAllDropdown();
 		MoveAllDropdownBack();
@@ -423,15 +423,15 @@ public partial class Shop_Info_Controller : MonoBehaviour
 
 	public virtual void OnShippingOptionsClicked(GameObject @object)
 	{
-		string[] b = @object.name.Split('_');
+		string[] nameParts = @object.name.Split('_');
 
-		int id = int.Parse(b[1]);
+		int id = int.Parse(nameParts[1]);
 
 		if(shippingOptionsStringArray[id] == string.Empty)
 		{
 			@object.transform.Find("Selected_Icon").gameObject.SetActive(true);
 			@object.transform.Find("Unselected_Icon").gameObject.SetActive(false);
-			shippingOptionsStringArray[id] = b[0];
+			shippingOptionsStringArray[id] = nameParts[0];
 		}
 		else
 		{
@@ -505,11 +505,11 @@ public partial class Shop_Info_Controller : MonoBehaviour
 
 		print("Layout vertikal toast: " + toast.transform.Find("Toast_Text").gameObject.GetComponent<Text>().preferredHeight/3);
 		
-		float distanceMoveToastUpperEdge = 44 + toast.transform.Find("Toast_Text").gameObject.GetComponent<Text>().preferredHeight/3;
+		float toastHeight = 44 + toast.transform.Find("Toast_Text").gameObject.GetComponent<Text>().preferredHeight/3;
 		
 		
 		Vector2 sizeDeltaTemp = toast.GetComponent<RectTransform>().sizeDelta;
-		sizeDeltaTemp.y = distanceMoveToastUpperEdge;
+		sizeDeltaTemp.y = toastHeight;
 		toast.GetComponent<RectTransform>().sizeDelta = sizeDeltaTemp;
 
 		HOTween.To(toast.GetComponent<Image>(), 0.5f, "color", new Color(0.4745f, 0.7725f, 0.6588f, 1f), false, EaseType.EaseOutBack, 0);

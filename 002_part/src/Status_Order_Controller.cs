@@ -93,7 +93,7 @@ public partial class Status_Order_Controller : MonoBehaviour{
 
 		googleAnalytics.LogScreen ("Status Order");	
 
-		if (Convert.ToInt32 (PlayerPrefs.GetInt ("IsLoggedIn")) == 1) {
+		if (PlayerPrefs.GetInt ("IsLoggedIn") == 1) {
 			
 			orderIDDropdownMenu.SetActive (true);
 			orderIDInputFieldMenu.SetActive (false);
@@ -151,7 +151,7 @@ public partial class Status_Order_Controller : MonoBehaviour{
 			StartCoroutine (SendCekStatusRequest());
 		} else {
 
-			if (Convert.ToInt32(PlayerPrefs.GetInt ("IsLoggedIn")) != 1){
+			if (PlayerPrefs.GetInt ("IsLoggedIn") != 1){
 				scrollView.SetActive(true);
 				cekStatus.SetActive (true);
 				loadingIcon.SetActive(false);
@@ -223,13 +223,13 @@ public partial class Status_Order_Controller : MonoBehaviour{
 					if (i == count - 1) {
 						orderIDDropdown.transform.Find ("Order_ID_ScrollView").transform.Find ("Order_ID_ScrollContent").transform.Find ("0").gameObject.SetActive (false);
 						if (count >= 3) {
-							int setHeightInventory = 189;
-							(orderIDDropdown.transform.Find ("Order_ID_ScrollView").gameObject.GetComponent (typeof(RectTransform)) as RectTransform).sizeDelta = new Vector2 ((orderIDDropdown.transform.Find ("Order_ID_ScrollView").gameObject.GetComponent (typeof(RectTransform)) as RectTransform).sizeDelta.x, setHeightInventory);
+							int scrollViewHeight = 189;
+							(orderIDDropdown.transform.Find ("Order_ID_ScrollView").gameObject.GetComponent (typeof(RectTransform)) as RectTransform).sizeDelta = new Vector2 ((orderIDDropdown.transform.Find ("Order_ID_ScrollView").gameObject.GetComponent (typeof(RectTransform)) as RectTransform).sizeDelta.x, scrollViewHeight);
 							int setHeightOrderIDDropdown = 210;
 							(orderIDDropdown.GetComponent (typeof(RectTransform)) as RectTransform).sizeDelta = new Vector2 ((orderIDDropdown.GetComponent (typeof(RectTransform)) as RectTransform).sizeDelta.x, setHeightOrderIDDropdown);
 						} else {
-							int setHeightInventory = 63 * count;
-							(orderIDDropdown.transform.Find ("Order_ID_ScrollView").gameObject.GetComponent (typeof(RectTransform)) as RectTransform).sizeDelta = new Vector2 ((orderIDDropdown.transform.Find ("Order_ID_ScrollView").gameObject.GetComponent (typeof(RectTransform)) as RectTransform).sizeDelta.x, setHeightInventory);
+							int scrollViewHeight = 63 * count;
+							(orderIDDropdown.transform.Find ("Order_ID_ScrollView").gameObject.GetComponent (typeof(RectTransform)) as RectTransform).sizeDelta = new Vector2 ((orderIDDropdown.transform.Find ("Order_ID_ScrollView").gameObject.GetComponent (typeof(RectTransform)) as RectTransform).sizeDelta.x, scrollViewHeight);
 							int setHeightOrderIDDropdown = 63 * count + 21;
 							(orderIDDropdown.GetComponent (typeof(RectTransform)) as RectTransform).sizeDelta = new Vector2 ((orderIDDropdown.GetComponent (typeof(RectTransform)) as RectTransform).sizeDelta.x, setHeightOrderIDDropdown);
 						}
@@ -248,13 +248,13 @@ public partial class Status_Order_Controller : MonoBehaviour{
 				if (i == count - 1) {
 					orderIDDropdown.transform.Find ("Order_ID_ScrollView").transform.Find ("Order_ID_ScrollContent").transform.Find ("0").gameObject.SetActive (false);
 					if (count >= 3) {
-						int setHeightInventory = 189;
-						(orderIDDropdown.transform.Find ("Order_ID_ScrollView").gameObject.GetComponent (typeof(RectTransform)) as RectTransform).sizeDelta = new Vector2 ((orderIDDropdown.transform.Find ("Order_ID_ScrollView").gameObject.GetComponent (typeof(RectTransform)) as RectTransform).sizeDelta.x, setHeightInventory);
+						int scrollViewHeight = 189;
+						(orderIDDropdown.transform.Find ("Order_ID_ScrollView").gameObject.GetComponent (typeof(RectTransform)) as RectTransform).sizeDelta = new Vector2 ((orderIDDropdown.transform.Find ("Order_ID_ScrollView").gameObject.GetComponent (typeof(RectTransform)) as RectTransform).sizeDelta.x, scrollViewHeight);
 						int setHeightOrderIDDropdown = 210;
 						(orderIDDropdown.GetComponent (typeof(RectTransform)) as RectTransform).sizeDelta = new Vector2 ((orderIDDropdown.GetComponent (typeof(RectTransform)) as RectTransform).sizeDelta.x, setHeightOrderIDDropdown);
 					} else {
-						int setHeightInventory = 63 * count;
-						(orderIDDropdown.transform.Find ("Order_ID_ScrollView").gameObject.GetComponent (typeof(RectTransform)) as RectTransform).sizeDelta = new Vector2 ((orderIDDropdown.transform.Find ("Order_ID_ScrollView").gameObject.GetComponent (typeof(RectTransform)) as RectTransform).sizeDelta.x, setHeightInventory);
+						int scrollViewHeight = 63 * count;
+						(orderIDDropdown.transform.Find ("Order_ID_ScrollView").gameObject.GetComponent (typeof(RectTransform)) as RectTransform).sizeDelta = new Vector2 ((orderIDDropdown.transform.Find ("Order_ID_ScrollView").gameObject.GetComponent (typeof(RectTransform)) as RectTransform).sizeDelta.x, scrollViewHeight);
 						int setHeightOrderIDDropdown = 63 * count + 21;
 						(orderIDDropdown.GetComponent (typeof(RectTransform)) as RectTransform).sizeDelta = new Vector2 ((orderIDDropdown.GetComponent (typeof(RectTransform)) as RectTransform).sizeDelta.x, setHeightOrderIDDropdown);
 					}
@@ -265,9 +265,9 @@ public partial class Status_Order_Controller : MonoBehaviour{
 		}
 	}
 
-	public virtual void OnOrderIDDropdownContentClicked (GameObject gameObject){
-		orderIDChosenText.text = gameObject.GetComponent<Text> ().text;
-		orderIDString = gameObject.GetComponent<Text> ().text.Split (new char[]{ ' ' }) [0];
+	public virtual void OnOrderIDDropdownContentClicked (GameObject item){
+		orderIDChosenText.text = item.GetComponent<Text> ().text;
+		orderIDString = item.GetComponent<Text> ().text.Split (new char[]{ ' ' }) [0];
 		orderIDDropdown.SetActive (false);
 		StartCoroutine (SendCekStatusRequest());
 	}
@@ -352,7 +352,7 @@ public partial class Status_Order_Controller : MonoBehaviour{
 		shadow.SetActive(true);
 		print("orderIDString " + orderIDString);
 		WWWForm form = new WWWForm ();
-		form.AddField ("transaction_id", orderIDString.ToString ());
+		form.AddField ("transaction_id", orderIDString);
 		form.AddField ("time", System.DateTime.UtcNow.ToString ("yyyy-MM-dd") + "T" + System.DateTime.UtcNow.ToString ("HH:mm:ss") + ".000Z");
 		Hashtable header = form.headers;
 		byte[] rawData = form.data; 
@@ -738,7 +738,7 @@ public partial class Status_Order_Controller : MonoBehaviour{
 
 			}
 
-			(content.GetComponent<RectTransform>()).sizeDelta = new Vector2 (content.GetComponent<RectTransform>().sizeDelta.x, content.GetComponent<RectTransform>().sizeDelta.y + total_height) ;
+			content.GetComponent<RectTransform>().sizeDelta = new Vector2 (content.GetComponent<RectTransform>().sizeDelta.x, content.GetComponent<RectTransform>().sizeDelta.y + total_height) ;
 			checkRequested = true;
 		}
 	}

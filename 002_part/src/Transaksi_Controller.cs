@@ -58,7 +58,7 @@ public class Transaksi_Controller : MonoBehaviour
 				if(bought_list_count > 0){
 					GameObject newBoughtSubtitleContainer = (GameObject) Instantiate(boughtSubtitleContainer, 
 						new Vector3(boughtSubtitleContainer.transform.position.x, 
-						            boughtSubtitleContainer.transform.position.y - (1.8f),
+						            boughtSubtitleContainer.transform.position.y - 1.8f,
 						            boughtSubtitleContainer.transform.position.z), 
 						Quaternion.identity);
 					newBoughtSubtitleContainer.transform.parent = boughtSubtitleContainer.transform.parent.gameObject.transform;
@@ -73,7 +73,7 @@ public class Transaksi_Controller : MonoBehaviour
 				if(sold_list_count > 0){
 					GameObject newSoldSubtitleContainer = (GameObject) Instantiate(soldSubtitleContainer, 
 						new Vector3(soldSubtitleContainer.transform.position.x, 
-						            soldSubtitleContainer.transform.position.y - (1.8f),
+						            soldSubtitleContainer.transform.position.y - 1.8f,
 						            soldSubtitleContainer.transform.position.z), 
 						Quaternion.identity);
 					newSoldSubtitleContainer.transform.parent = soldSubtitleContainer.transform.parent.gameObject.transform;
@@ -97,9 +97,9 @@ public class Transaksi_Controller : MonoBehaviour
 
 					float height = allController.GetParams()["height"].AsFloat;
 					
-					Vector2 temp_vector = ((RectTransform) transform.parent.FindChild("Canvas/ScrollView/Content").GetComponent(typeof(RectTransform))).anchoredPosition;
-                    temp_vector.y = height;
-                    ((RectTransform) transform.parent.FindChild("Canvas/ScrollView/Content").GetComponent(typeof(RectTransform))).anchoredPosition = temp_vector;
+					Vector2 contentPosition = ((RectTransform) transform.parent.FindChild("Canvas/ScrollView/Content").GetComponent(typeof(RectTransform))).anchoredPosition;
+                    contentPosition.y = height;
+                    ((RectTransform) transform.parent.FindChild("Canvas/ScrollView/Content").GetComponent(typeof(RectTransform))).anchoredPosition = contentPosition;
 				}
 				
 			}else{
@@ -110,8 +110,6 @@ public class Transaksi_Controller : MonoBehaviour
 
 	public virtual void assignTransactionInfo(GameObject transactionItem, JSONNode transactionJson, int i, bool isBuyer)
 	{
-		bool isNewItem = true;
-		
 		GameObject newTransactionItem = (GameObject) Instantiate(transactionItem, 
 			new Vector3(transactionItem.transform.position.x, 
 			            transactionItem.transform.position.y - (1.8f * i),
@@ -173,7 +171,7 @@ public class Transaksi_Controller : MonoBehaviour
 		}
 
 		Debug.Log(transactionJson["isUnread"]);
-		if(transactionJson["isUnread"].AsBool == isNewItem){
+		if(transactionJson["isUnread"].AsBool){
 			((Image) newTransactionItem.transform.GetChild(0).transform.GetComponent(typeof(Image))).color = new Color(253f/255f, 189f/255f, 138f/255f);
 		}
 
@@ -226,11 +224,11 @@ public class Transaksi_Controller : MonoBehaviour
 		((Text) toast.transform.Find("Toast_Text").gameObject.GetComponent(typeof(Text))).text = message;
 		print ("message " + message);
 		print ("Layout vertikal toast: " + ((Text) toast.transform.Find("Toast_Text").gameObject.GetComponent(typeof(Text))).preferredHeight);
-		float temp_height = ((44f) + ((Text) toast.transform.Find("Toast_Text").gameObject.GetComponent(typeof(Text))).preferredHeight/3) ;
+		float toastHeight = 44f + ((Text) toast.transform.Find("Toast_Text").gameObject.GetComponent(typeof(Text))).preferredHeight/3;
 		
-		Vector2 default_delta = ((RectTransform) toast.GetComponent(typeof(RectTransform))).sizeDelta;
-		default_delta.y = temp_height;
-		((RectTransform) toast.GetComponent(typeof(RectTransform))).sizeDelta = default_delta;
+		Vector2 toastSize = ((RectTransform) toast.GetComponent(typeof(RectTransform))).sizeDelta;
+		toastSize.y = toastHeight;
+		((RectTransform) toast.GetComponent(typeof(RectTransform))).sizeDelta = toastSize;
 		
 		HOTween.To((Image) toast.GetComponent(typeof(Image)), 0.5f, "color", new Color(0.4745f, 0.7725f, 0.6588f, 1f), false, EaseType.EaseOutBack, 0);
 		

@@ -47,10 +47,6 @@ namespace Boo.Lang.Runtime
 {
     public class RuntimeServices
     {
-        public static string op_Addition(string lhs, string rhs) => string.Concat(lhs, rhs);
-
-        public static string op_Addition(string lhs, object rhs) => string.Concat(lhs, rhs);
-
         // The app compares strings only.
         public static bool EqualityOperator(object lhs, object rhs) => Equals(lhs, rhs);
 
