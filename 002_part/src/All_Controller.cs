@@ -77,7 +77,7 @@ public class All_Controller : MonoBehaviour
 	public Stack HiddenScene;
 	
 	//temporary object test
-	private Hashtable temporary;
+	private Hashtable storedParams;
 	
 	public virtual void Start ()
 	{	
@@ -106,7 +106,7 @@ public class All_Controller : MonoBehaviour
 		SceneList.Push("{name:Home, params:}");
 		HiddenScene = new Stack();
 		
-		temporary = new Hashtable();
+		storedParams = new Hashtable();
 	}
 	 
 	public virtual void ReinitSceneManager()
@@ -238,12 +238,12 @@ public class All_Controller : MonoBehaviour
     }
     public virtual object GetParams(string key)
     {
-        return temporary[key];
+        return storedParams[key];
     }
     
     public virtual void Clear(string key)
     {
-        temporary.Remove(key);
+        storedParams.Remove(key);
     }
     
     public virtual void Clear()
@@ -254,7 +254,7 @@ public class All_Controller : MonoBehaviour
 	
     public virtual void SetParams(string key, object item)
     {
-        temporary[key] = item;
+        storedParams[key] = item;
     }
 	
 	public virtual object PeekHidden()
@@ -518,7 +518,7 @@ public class All_Controller : MonoBehaviour
 	
 	public virtual void OnSuccessUploadImageTwitter(bool success, string json)
 	{
-		if(success == true)
+		if(success)
 		{
 			Debug.Log("Gambar terupload ke twitter!");
 			Twitter.AccessTokenResponse accessTokenResponse = new Twitter.AccessTokenResponse();
@@ -543,7 +543,7 @@ public class All_Controller : MonoBehaviour
 	}
 	
 	public virtual void OnSuccessUploadStatusTwitter(bool success) {
-		if(success == true)
+		if(success)
 		{
 			Debug.Log("Sukses upload status ke twitter");
 		}

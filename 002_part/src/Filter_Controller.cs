@@ -19,7 +19,7 @@ public class Filter_Controller : MonoBehaviour
 	public GoogleAnalyticsV3 googleAnalytics;
 		
 	private All_Controller allController;
-	private JSONNode jsonCategoryTemporary;
+	private JSONNode subCategoryJSON;
 
 	/// <summary>
 	/// The province list needs no controller, so it is built first; the sub-category list reads
@@ -34,24 +34,24 @@ public class Filter_Controller : MonoBehaviour
 		sortByText = "popular";
 		// Maps the category id handed over by the previous screen to its display label (any
 		// unmatched id falls back to "Semua Kategori") and filters by that category.
-		string tempCategory = allController.GetParams()["category"].Value;	
-		if (tempCategory.CompareTo("533edd565509ad71204e584a") == 0) 
+		string passedCategoryID = allController.GetParams()["category"].Value;	
+		if (passedCategoryID.CompareTo("533edd565509ad71204e584a") == 0) 
 			categoryText = "Pakaian";
-		else if (tempCategory.CompareTo("5429147bc4181d5440000064") == 0)
+		else if (passedCategoryID.CompareTo("5429147bc4181d5440000064") == 0)
 			categoryText = "Sepatu";
-		else if (tempCategory.CompareTo("533edd625509ad71204e584b") == 0)
+		else if (passedCategoryID.CompareTo("533edd625509ad71204e584b") == 0)
 			categoryText = "Tas & Aksesoris";
-		else if (tempCategory.CompareTo("533edd755509ad71204e584c") == 0)
+		else if (passedCategoryID.CompareTo("533edd755509ad71204e584c") == 0)
 			categoryText = "Health & Beauty";
-		else if (tempCategory.CompareTo("533edd825509ad71204e584d") == 0)
+		else if (passedCategoryID.CompareTo("533edd825509ad71204e584d") == 0)
 			categoryText = "Home & Road";
-		else if (tempCategory.CompareTo("54458d7062ec298ee0000018") == 0)
+		else if (passedCategoryID.CompareTo("54458d7062ec298ee0000018") == 0)
 			categoryText = "Baby & Kid";
-		else if (tempCategory.CompareTo("538ab5de2b03d2d816000001") == 0)
+		else if (passedCategoryID.CompareTo("538ab5de2b03d2d816000001") == 0)
 			categoryText = "Kuliner";	
 		else 
 			categoryText = "Semua Kategori";
-		categoryID = tempCategory;
+		categoryID = passedCategoryID;
 
 		// Runs on every Start, so each opening of the screen logs one view.
 		googleAnalytics.LogScreen("Filter");
@@ -142,8 +142,7 @@ public class Filter_Controller : MonoBehaviour
 	{
 		// Builds one row per province plus a leading "Semua Provinsi" row, and removes nothing
 		// first, so a second call duplicates the rows.
-		string jsonstr = provinceString;
-		JSONNode json = JSON.Parse(jsonstr);
+		JSONNode json = JSON.Parse(provinceString);
 		
 		// Runs Count+1 times: row 0 is the "all" entry and row i shows json[i-1]; number is i-1,
 		// so the "all" row gets -1 and the others carry their JSON index.
@@ -173,7 +172,7 @@ public class Filter_Controller : MonoBehaviour
 				// Content height is 70 per row plus 25; e.g. 5 provinces give 6 rows and 70*6+25 =
 				// 445.
 				int provinceSizeDelta = 70*(i+1)+25;
-				((RectTransform)((GameObject)provinceListText.transform.parent.gameObject).GetComponent(typeof(RectTransform))).sizeDelta = ((RectTransform)((GameObject)provinceListText.transform.parent.gameObject).GetComponent(typeof(RectTransform))).sizeDelta = new Vector2(((RectTransform)((GameObject)provinceListText.transform.parent.gameObject).GetComponent(typeof(RectTransform))).sizeDelta.x,provinceSizeDelta);
+				((RectTransform)provinceListText.transform.parent.gameObject.GetComponent(typeof(RectTransform))).sizeDelta = new Vector2(((RectTransform)provinceListText.transform.parent.gameObject.GetComponent(typeof(RectTransform))).sizeDelta.x,provinceSizeDelta);
 			}
 		}
 	}
@@ -181,8 +180,7 @@ public class Filter_Controller : MonoBehaviour
 	public void SetRegionList(int id)
 	{
 		// id selects which entry of regionString is parsed, so it must lie within the array.
-		string jsonstr = regionString[id];
-		JSONNode json = JSON.Parse(jsonstr);
+		JSONNode json = JSON.Parse(regionString[id]);
 		
 		// Destroy takes effect at the end of the frame, so childCount stays fixed during this loop
 		// and every index j is valid; only the child named Region_0_Text_Button survives.
@@ -214,7 +212,7 @@ public class Filter_Controller : MonoBehaviour
 			if (i==json.Count)
 			{
 				int regionSizeDelta = 70*(i+1)+25;
-				((RectTransform)((GameObject)regionListText.transform.parent.gameObject).GetComponent(typeof(RectTransform))).sizeDelta = ((RectTransform)((GameObject)regionListText.transform.parent.gameObject).GetComponent(typeof(RectTransform))).sizeDelta = new Vector2(((RectTransform)((GameObject)regionListText.transform.parent.gameObject).GetComponent(typeof(RectTransform))).sizeDelta.x,regionSizeDelta);
+				((RectTransform)regionListText.transform.parent.gameObject.GetComponent(typeof(RectTransform))).sizeDelta = new Vector2(((RectTransform)regionListText.transform.parent.gameObject.GetComponent(typeof(RectTransform))).sizeDelta.x,regionSizeDelta);
 			}
 		}
 		((Text)GameObject.Find("Region_Text").GetComponent(typeof(Text))).text = "Pilih Kota/Kabupaten";
@@ -223,46 +221,46 @@ public class Filter_Controller : MonoBehaviour
 	public void SetSubCategoryList(string id)
 	{
 		//Defining List
-		string tempCategory = null;
+		string categoryName = null;
 		// The first seven ids pick homeJSON categories by position 0 to 6, so that array order
 		// must match; any other id lists the top-level categories.
 		if (id.CompareTo("533edd565509ad71204e584a") == 0) 
 		{
-			jsonCategoryTemporary = allController.homeJSON["categories"][0]["categories"];
-			tempCategory = "Pakaian";
+			subCategoryJSON = allController.homeJSON["categories"][0]["categories"];
+			categoryName = "Pakaian";
 		} else if (id.CompareTo("5429147bc4181d5440000064") == 0)
 		{
-			jsonCategoryTemporary = allController.homeJSON["categories"][1]["categories"];
-			tempCategory = "Sepatu";
+			subCategoryJSON = allController.homeJSON["categories"][1]["categories"];
+			categoryName = "Sepatu";
 		} else if (id.CompareTo("533edd625509ad71204e584b") == 0)
 		{
-			jsonCategoryTemporary = allController.homeJSON["categories"][2]["categories"];
-			tempCategory = "Tas & Aksesoris";
+			subCategoryJSON = allController.homeJSON["categories"][2]["categories"];
+			categoryName = "Tas & Aksesoris";
 		} else if (id.CompareTo("533edd755509ad71204e584c") == 0)
 		{
-			jsonCategoryTemporary = allController.homeJSON["categories"][3]["categories"];
-			tempCategory = "Health & Beauty";
+			subCategoryJSON = allController.homeJSON["categories"][3]["categories"];
+			categoryName = "Health & Beauty";
 		} else if (id.CompareTo("533edd825509ad71204e584d") == 0)
 		{
-			jsonCategoryTemporary = allController.homeJSON["categories"][4]["categories"];
-			tempCategory = "Home & Road";
+			subCategoryJSON = allController.homeJSON["categories"][4]["categories"];
+			categoryName = "Home & Road";
 		} else if (id.CompareTo("54458d7062ec298ee0000018") == 0)
 		{
-			jsonCategoryTemporary = allController.homeJSON["categories"][5]["categories"];
-			tempCategory = "Baby & Kid";
+			subCategoryJSON = allController.homeJSON["categories"][5]["categories"];
+			categoryName = "Baby & Kid";
 		} else if (id.CompareTo("538ab5de2b03d2d816000001") == 0)
 		{
-			jsonCategoryTemporary = allController.homeJSON["categories"][6]["categories"];
-			tempCategory = "Kuliner";
+			subCategoryJSON = allController.homeJSON["categories"][6]["categories"];
+			categoryName = "Kuliner";
 		} else
 		{
 			// The all-categories id 533d863b2fda8bd83680cc95 (or any other id) lists the top-level
 			// categories themselves rather than one category's children.
-			jsonCategoryTemporary = allController.homeJSON["categories"];
-			tempCategory = "Hasil Pencarian";
+			subCategoryJSON = allController.homeJSON["categories"];
+			categoryName = "Hasil Pencarian";
 		}
 		
-		for (int i=0;i<jsonCategoryTemporary.Count+1;i++)
+		for (int i=0;i<subCategoryJSON.Count+1;i++)
 		{
 			//Instantiate
 			GameObject instanceSubCategoryText = (GameObject)Instantiate(subCategoryListText, new Vector3(subCategoryListText.transform.position.x, subCategoryListText.transform.position.y, subCategoryListText.transform.position.z), Quaternion.identity);			
@@ -275,28 +273,28 @@ public class Filter_Controller : MonoBehaviour
 			// category.
 			if (i==0)
 			{
-				((Text)instanceSubCategoryText.GetComponent(typeof(Text))).text = "Semua Sub-Kategori "+tempCategory;
+				((Text)instanceSubCategoryText.GetComponent(typeof(Text))).text = "Semua Sub-Kategori "+categoryName;
 				((Kategori_Content_Button)(instanceSubCategoryText.GetComponent(typeof(Kategori_Content_Button)))).id = id;
 			}else{
-				((Text)instanceSubCategoryText.GetComponent(typeof(Text))).text = jsonCategoryTemporary[i-1]["name"] ;
-				((Kategori_Content_Button)(instanceSubCategoryText.GetComponent(typeof(Kategori_Content_Button)))).id = jsonCategoryTemporary[i-1]["_id"] ;
+				((Text)instanceSubCategoryText.GetComponent(typeof(Text))).text = subCategoryJSON[i-1]["name"] ;
+				((Kategori_Content_Button)(instanceSubCategoryText.GetComponent(typeof(Kategori_Content_Button)))).id = subCategoryJSON[i-1]["_id"] ;
 			}
 			((Kategori_Content_Button)(instanceSubCategoryText.GetComponent(typeof(Kategori_Content_Button)))).number = i-1;
 			
-			if (i==jsonCategoryTemporary.Count)
+			if (i==subCategoryJSON.Count)
 			{
 				int subcategorySizeDelta = 70*(i+1)+25;
-				((RectTransform)((GameObject)instanceSubCategoryText.transform.parent.gameObject).GetComponent(typeof(RectTransform))).sizeDelta = new Vector2(((RectTransform)((GameObject)instanceSubCategoryText.transform.parent.gameObject).GetComponent(typeof(RectTransform))).sizeDelta.x,subcategorySizeDelta);
+				((RectTransform)instanceSubCategoryText.transform.parent.gameObject.GetComponent(typeof(RectTransform))).sizeDelta = new Vector2(((RectTransform)instanceSubCategoryText.transform.parent.gameObject.GetComponent(typeof(RectTransform))).sizeDelta.x,subcategorySizeDelta);
 			}
 		}
-		((Text)GameObject.Find("Kategori_Text").GetComponent(typeof(Text))).text = "Pilih Sub-Kategori "+tempCategory;
+		((Text)GameObject.Find("Kategori_Text").GetComponent(typeof(Text))).text = "Pilih Sub-Kategori "+categoryName;
 	}
 	
 	public void SetSubSubCategoryList(int id)
 	{
-		// id indexes jsonCategoryTemporary, so SetSubCategoryList must have run first; a
+		// id indexes subCategoryJSON, so SetSubCategoryList must have run first; a
 		// sub-category row's number gives this index.
-		JSONNode jsonSubCategoryTemporary = jsonCategoryTemporary[id]["categories"];
+		JSONNode subSubCategoryJSON = subCategoryJSON[id]["categories"];
         for (int j = 0; j < subSubCategoryParent.transform.childCount; j++)
         {
             Transform child = subSubCategoryParent.transform.GetChild(j);
@@ -305,7 +303,7 @@ public class Filter_Controller : MonoBehaviour
             if (child.gameObject.name != "SubKategori_0_Text_Button") Destroy(child.gameObject);
             print("Hancurkan!");
         }
-		for (int i=0;i<jsonSubCategoryTemporary.Count+1;i++)
+		for (int i=0;i<subSubCategoryJSON.Count+1;i++)
 		{
 			//Instantiate
 			GameObject instanceSubSubCategoryText = (GameObject)Instantiate(subSubCategoryListText, new Vector3(subSubCategoryListText.transform.position.x, subSubCategoryListText.transform.position.y, subSubCategoryListText.transform.position.z), Quaternion.identity);			
@@ -321,14 +319,14 @@ public class Filter_Controller : MonoBehaviour
 				((Text)instanceSubSubCategoryText.GetComponent(typeof(Text))).text = "Semua Sub-Kategori "+categoryText;
 				((Kategori_Content_Button)(instanceSubSubCategoryText.GetComponent(typeof(Kategori_Content_Button)))).id = tempCategoryID;
 			}else{
-				((Text)instanceSubSubCategoryText.GetComponent(typeof(Text))).text = jsonSubCategoryTemporary[i-1]["name"] ;
-				((Kategori_Content_Button)(instanceSubSubCategoryText.GetComponent(typeof(Kategori_Content_Button)))).id = jsonSubCategoryTemporary[i-1]["_id"] ;
+				((Text)instanceSubSubCategoryText.GetComponent(typeof(Text))).text = subSubCategoryJSON[i-1]["name"] ;
+				((Kategori_Content_Button)(instanceSubSubCategoryText.GetComponent(typeof(Kategori_Content_Button)))).id = subSubCategoryJSON[i-1]["_id"] ;
 			}
 			((Kategori_Content_Button)(instanceSubSubCategoryText.GetComponent(typeof(Kategori_Content_Button)))).number = i-1;
-			if (i==jsonSubCategoryTemporary.Count)
+			if (i==subSubCategoryJSON.Count)
 			{
 				int subCategorySizeDelta = 70*(i+1)+25;
-				((RectTransform)((GameObject)instanceSubSubCategoryText.transform.parent.gameObject).GetComponent(typeof(RectTransform))).sizeDelta = ((RectTransform)((GameObject)instanceSubSubCategoryText.transform.parent.gameObject).GetComponent(typeof(RectTransform))).sizeDelta = new Vector2(((RectTransform)((GameObject)instanceSubSubCategoryText.transform.parent.gameObject).GetComponent(typeof(RectTransform))).sizeDelta.x,subCategorySizeDelta);
+				((RectTransform)instanceSubSubCategoryText.transform.parent.gameObject.GetComponent(typeof(RectTransform))).sizeDelta = new Vector2(((RectTransform)instanceSubSubCategoryText.transform.parent.gameObject.GetComponent(typeof(RectTransform))).sizeDelta.x,subCategorySizeDelta);
 			}
 		}
 		((Text)GameObject.Find("SubKategori_Text").GetComponent(typeof(Text))).text = "Pilih Sub-Kategori "+categoryText;

@@ -28,14 +28,12 @@ public class Lokasi_Content_Button : MonoBehaviour {
 
 	public virtual  void  AssignToDropDownText ()
 	{
-		var isActive = true;
-
 		text.GetComponent<Text>().text = gameObject.GetComponent<Text>().text;
 		dropDown.SetActive(false);
 
 		if (isProvinsiContentButton) {
 			if (number > -1) {
-				if (region.active != isActive) {
+				if (!region.active) {
 					var positionRangeHargaY = GameObject.Find("Range_Harga").transform.position.y - 1.2f;
 					var positionRangeHargaV = GameObject.Find("Range_Harga").transform.position;
 					positionRangeHargaV.y = positionRangeHargaY;
@@ -45,10 +43,10 @@ public class Lokasi_Content_Button : MonoBehaviour {
 					positionFilterApplyV.y = positionFilterApplyY;
 					GameObject.Find("Filter_Apply_Button").transform.position = positionFilterApplyV;
 				}
-				region.SetActive(isActive);
+				region.SetActive(true);
 				filterController.SetRegionList(number);
 			} else {
-				if (region.active == isActive) {
+				if (region.active) {
 					var positionRangeHargaY = GameObject.Find("Range_Harga").transform.position.y + 1.2f;
 					var positionRangeHargaV = GameObject.Find("Range_Harga").transform.position;
 					positionRangeHargaV.y = positionRangeHargaY;
@@ -58,7 +56,7 @@ public class Lokasi_Content_Button : MonoBehaviour {
 					positionFilterApplyV.y = positionFilterApplyY;
 					GameObject.Find("Filter_Apply_Button").transform.position = positionFilterApplyV;
 				}
-				region.SetActive(!isActive);
+				region.SetActive(false);
 			}
 
 			filterController.provinceID = id;

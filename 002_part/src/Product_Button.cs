@@ -76,12 +76,12 @@ public class Product_Button : MonoBehaviour {
 	
 	public IEnumerator DownloadAndSetThumbnails() {
 		for (int i = 0; i < allController.productJSON[index]["data"][id]["thumbnail"].Count; i++) {
-			string stringStuff = allController.productJSON[index]["data"][id]["thumbnail"][i].Value;
+			string baseUrl = allController.productJSON[index]["data"][id]["thumbnail"][i].Value;
 			// The crop query is stripped so the cache name is built from the bare URL, then added
 			// back for the download.
-			stringStuff = stringStuff.Replace("?fit=crop&h=160&w=160","");
+			baseUrl = baseUrl.Replace("?fit=crop&h=160&w=160","");
 			
-			string[] urlArray = stringStuff.Split('/');
+			string[] urlArray = baseUrl.Split('/');
 			string imageName = urlArray[urlArray.Length-1];
 			
 			// Characters not allowed in file names become underscores so the name can be used as a
@@ -97,18 +97,18 @@ public class Product_Button : MonoBehaviour {
 			imageName = imageName.Replace('>', '_');
 			imageName = imageName.Replace('|', '_');
 			
-			Texture2D img;
-			Sprite spr;
+			Texture2D texture;
+			Sprite sprite;
 			
 			if (this.FileExists(Application.temporaryCachePath + "/" + imageName)) {
 				WWW fileContent = new WWW("file:///" + Application.temporaryCachePath + "/" + imageName);
 				yield return fileContent;
-				img = fileContent.texture;
+				texture = fileContent.texture;
 				fileContent.Dispose();
-				spr = Sprite.Create(img, new Rect(0, 0, img.width, img.height), new Vector2(0.5f, 0.5f));
+				sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
 			}
 			else {
-				string url = stringStuff + "?fit=crop&h=160&w=160";
+				string url = baseUrl + "?fit=crop&h=160&w=160";
 				
 				WWW www = new WWW(url);
 				yield return www;
@@ -122,25 +122,25 @@ public class Product_Button : MonoBehaviour {
 				// Marked as cached before writing, so a later tile reads the file from disk.
 				productController.fileList[Application.temporaryCachePath + "/" + imageName] = 1;
 				
-				img  = www.texture;
+				texture  = www.texture;
 				www.Dispose();
-				byte[] data = img.EncodeToPNG();
+				byte[] data = texture.EncodeToPNG();
 				System.IO.File.WriteAllBytes(Application.temporaryCachePath + "/" + imageName, data);
 				
-				spr = Sprite.Create(img, new Rect(0, 0, img.width, img.height), new Vector2(0.5f, 0.5f));
+				sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
 			}
 			
 			if (madeSprites[i] != null) {
 				Destroy(((Sprite)madeSprites[i]).texture);
 				Destroy((Sprite)madeSprites[i]);
 			}
-			madeSprites[i] = spr;
+			madeSprites[i] = sprite;
 			
 			// First picture goes on this tile's own image; picture i goes on sibling Base_Image_i.
 			if (i == 0)
-				gameObject.GetComponent<Image>().sprite = spr;
+				gameObject.GetComponent<Image>().sprite = sprite;
 			else {
-				transform.parent.Find("Base_Image_" + i).GetComponent<Image>().sprite = spr;
+				transform.parent.Find("Base_Image_" + i).GetComponent<Image>().sprite = sprite;
 			}
 		}
 	}
@@ -161,26 +161,26 @@ public class Product_Button : MonoBehaviour {
 			
 			print(allController.productJSON[index]["data"][id]["price"].Value);
 			
-			string s = allController.productJSON[index]["data"][id]["price_raw"].Value + "";
+			string priceText = allController.productJSON[index]["data"][id]["price_raw"].Value;
 			// Dots are thousands separators in price_raw and are removed before parsing, e.g.
 			// "150.000" becomes 150000.
-			s = s.Replace(".", "");
+			priceText = priceText.Replace(".", "");
 			
-			int a = int.Parse(s);
-			a = a / 1;
-			// type_nominal is a percentage: 150000 at 20 gives x = 30000 and a = 120000.
-			float x = allController.productJSON[index]["data"][id]["discount"]["detail"]["type_nominal"].AsInt * 0.01f * a;
-			a = (int)(a - x);
+			int price = int.Parse(priceText);
+			price = price / 1;
+			// type_nominal is a percentage: 150000 at 20 gives discount = 30000 and price = 120000.
+			float discount = allController.productJSON[index]["data"][id]["discount"]["detail"]["type_nominal"].AsInt * 0.01f * price;
+			price = (int)(price - discount);
 			
 			gameObject.transform.parent.Find("Product0_Base_Image/Product0_Price_Text").gameObject.SetActive(false);
 			gameObject.transform.parent.Find("Product0_Base_Image/Product0_OldPrice_Text").gameObject.SetActive(true);
 			gameObject.transform.parent.Find("Product0_Base_Image/Product0_OldPrice_Text").gameObject.GetComponent<Text>().text = "Rp " + allController.productJSON[index]["data"][id]["price_raw"].Value;
 			
 			// Regrouped with commas then turned to dots, so 120000 shows as "120.000".
-			s = String.Format("{0:0,0}", a);
-			s = s.Replace(",", ".");
+			priceText = String.Format("{0:0,0}", price);
+			priceText = priceText.Replace(",", ".");
 			gameObject.transform.parent.Find("Product0_Base_Image/Product0_DiscPrice_Text").gameObject.SetActive(true);
-			gameObject.transform.parent.Find("Product0_Base_Image/Product0_DiscPrice_Text").gameObject.GetComponent<Text>().text = "Rp " + s;
+			gameObject.transform.parent.Find("Product0_Base_Image/Product0_DiscPrice_Text").gameObject.GetComponent<Text>().text = "Rp " + priceText;
 			
 			gameObject.transform.parent.Find("Product0_Base_Image/Striketrough").gameObject.SetActive(true);
 			

@@ -99,10 +99,9 @@ public class Product_Controller : MonoBehaviour
 		// promoTitle[0] would throw on an empty promo, so an empty value falls back to the
 		// category name.
 		if (!string.IsNullOrEmpty(allController.GetParams () ["promo"].Value)) {
-			string camelTitle = promoTitle [0].ToString ().ToUpper () + promoTitle.Substring (1);
-			headerTitle.text = camelTitle;
+			headerTitle.text = promoTitle [0].ToString ().ToUpper () + promoTitle.Substring (1);
 		} else {
-			headerTitle.text = "" + allController.homeJSON ["categories"] [categoryIdx] ["name"].Value;
+			headerTitle.text = allController.homeJSON ["categories"] [categoryIdx] ["name"].Value;
 		}
 		
 		scrollIDPost = 1;
@@ -375,7 +374,7 @@ public class Product_Controller : MonoBehaviour
 				loadingIcon.SetActive(false);
 				shadow.SetActive(false);
 				
-				var json = SimpleJSON.JSON.Parse(cat_get.text) as JSONNode; 
+				var json = SimpleJSON.JSON.Parse(cat_get.text); 
 				allController.productJSON[categoryIdx] = json;
 			
 				// 24 slots fit a full three-column page. The two-column page uses only the first
@@ -411,8 +410,8 @@ public class Product_Controller : MonoBehaviour
 						// page 3 shows entries 20 to 29 of data.
 						var title = json["data"][10*(id-1)+i-1]["name"].Value;
 						((Text) productNameTexts[i-1].GetComponent(typeof(Text))).text = title;
-						var stocks = json["data"][10*(id-1)+i-1]["shop_name"].Value;
-						((Text) productNameTexts[i-1].transform.parent.FindChild("Product0_Stock_Text").gameObject.GetComponent(typeof(Text))).text = stocks;
+						var shopName = json["data"][10*(id-1)+i-1]["shop_name"].Value;
+						((Text) productNameTexts[i-1].transform.parent.FindChild("Product0_Stock_Text").gameObject.GetComponent(typeof(Text))).text = shopName;
 						
 						if(json["data"][10*(id-1)+i-1]["price"].Value != string.Empty)
 							((Text) productNameTexts[i-1].transform.parent.FindChild("Product0_Price_Text").gameObject.GetComponent(typeof(Text))).text = "Rp" + json["data"][10*(id-1)+i-1]["price"];
@@ -473,7 +472,7 @@ public class Product_Controller : MonoBehaviour
 			loadingIcon.SetActive(false);
 			shadow.SetActive(false);
 			
-			var json = allController.productJSON[categoryIdx] as JSONNode;
+			var json = allController.productJSON[categoryIdx];
 			
 			// Index 7 holds search results, so the header is replaced.
 			if(categoryIdx == 7) {
@@ -505,8 +504,8 @@ public class Product_Controller : MonoBehaviour
 					
 					var title = json["data"][10*(id-1)+i-1]["name"].Value;
 					((Text) productNameTexts[i-1].GetComponent(typeof(Text))).text = title;
-					var stocks = json["data"][10*(id-1)+i-1]["shop_name"].Value;
-					((Text) productNameTexts[i-1].transform.parent.FindChild("Product0_Stock_Text").gameObject.GetComponent(typeof(Text))).text = stocks;
+					var shopName = json["data"][10*(id-1)+i-1]["shop_name"].Value;
+					((Text) productNameTexts[i-1].transform.parent.FindChild("Product0_Stock_Text").gameObject.GetComponent(typeof(Text))).text = shopName;
 					
 					if(json["data"][10*(id-1)+i-1]["price"].Value != string.Empty)
 						((Text) productNameTexts[i-1].transform.parent.FindChild("Product0_Price_Text").gameObject.GetComponent(typeof(Text))).text = "Rp" + json["data"][10*(id-1)+i-1]["price"];
@@ -555,7 +554,6 @@ public class Product_Controller : MonoBehaviour
 		var headerTitle = (Text) GameObject.Find ("Product_Name_Text").GetComponent (typeof(Text));
 		headerTitle.text = "Promo " + ToTitleCase(promoTitle);
 		
-		WWWForm form = new WWWForm ();
 		var bannerName = promoTitle;
 		
 		WWW banner_get = new WWW (SylelinPath.server + "/promo/products?name=" + bannerName);
@@ -566,7 +564,7 @@ public class Product_Controller : MonoBehaviour
 			StartCoroutine(BasicFunctions.ShowErrorToast(banner_get.error));
 		} else {
 			print ("isi banner_get: " + banner_get.text);
-			var json = JSON.Parse(banner_get.text) as JSONNode;
+			var json = JSON.Parse(banner_get.text);
 			if(json["data"].Count > 0) {
 				allController.bannerName = bannerName;
 				// Only a non-empty result is stored. Otherwise the earlier data at index 7 stays

@@ -172,11 +172,8 @@ public class Shop_Page_Controller : MonoBehaviour {
 				
 				productBaseObject.transform.FindChild ("Product0_Comment").GetComponent <Image> ().enabled = true;
 				
-				GameObject comment = null;
-				GameObject love = null;
-				
-				comment = productBaseObject.transform.FindChild ("Product0_Comment").gameObject;
-				love = productBaseObject.transform.FindChild ("Product0_Love").gameObject;
+				GameObject comment = productBaseObject.transform.FindChild ("Product0_Comment").gameObject;
+				GameObject love = productBaseObject.transform.FindChild ("Product0_Love").gameObject;
 				
 				comment.transform.FindChild ("Product0_Comment_Text").GetComponent <Text> ().text =  json ["data"] ["products"] [i] ["discussions"];
 				love.transform.FindChild ("Product0_Love_Text").GetComponent <Text> ().text = json ["data"] ["products"] [i] ["love"];
@@ -402,16 +399,16 @@ public class Shop_Page_Controller : MonoBehaviour {
 			string ID = (string) queueToReadID [0];
 			string nameToSet = (string) queueToReadName [0];
 			
-			byte [] pngBytes = File.ReadAllBytes(Application.persistentDataPath + "/" + pictNameToLoad + ".jpg");
+			byte [] jpgBytes = File.ReadAllBytes(Application.persistentDataPath + "/" + pictNameToLoad + ".jpg");
 			loadedTexture = new Texture2D(240,240, TextureFormat.RGBA32, false);
-			loadedTexture.LoadImage (pngBytes);
+			loadedTexture.LoadImage (jpgBytes);
 			
 			thumbnailGameObject = GameObject.Find (nameToSet).transform.FindChild ("Product0_Button_Image").gameObject;
 			thumbnailGameObject.GetComponent<Image>().sprite = Sprite.Create(loadedTexture, 
 			                                                                 new Rect(0,0,loadedTexture.width, loadedTexture.height), 
 			                                                                 new Vector2(0.5f, 0.5f));
 			loadedTexture = null;
-			pngBytes = null;
+			jpgBytes = null;
 			
 			queueToReadTexture.RemoveAt (0);
 			queueToReadID.RemoveAt (0);

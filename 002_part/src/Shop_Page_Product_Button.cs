@@ -21,8 +21,8 @@ public class Shop_Page_Product_Button : MonoBehaviour
 	{
 		// Both controllers are looked up by exact scene object name. Start throws if either object
 		// is absent.
-		allController = ((All_Controller)GameObject.Find("All_Controller").GetComponent(typeof(All_Controller)));
-		shopPageController = ((Shop_Page_Controller)GameObject.Find("Shop_Page_Controller").GetComponent(typeof(Shop_Page_Controller)));
+		allController = (All_Controller)GameObject.Find("All_Controller").GetComponent(typeof(All_Controller));
+		shopPageController = (Shop_Page_Controller)GameObject.Find("Shop_Page_Controller").GetComponent(typeof(Shop_Page_Controller));
 		// Fills the tile as soon as it starts, because the shown code never calls DoesOnScreen
 		// from anywhere else.
 		DoesOnScreen();
@@ -74,7 +74,7 @@ public class Shop_Page_Product_Button : MonoBehaviour
 	{
 		// Every 30th index (30, 60, 90, ...) frees unused assets. Index 0 is skipped, so the first
 		// tile never triggers it.
-		if ((int.Parse(transform.parent.name) % 30) == 0 && (int.Parse(transform.parent.name) != 0))
+		if (int.Parse(transform.parent.name) % 30 == 0 && int.Parse(transform.parent.name) != 0)
 		{
 			Resources.UnloadUnusedAssets();
 		}
@@ -82,24 +82,24 @@ public class Shop_Page_Product_Button : MonoBehaviour
 		// attempted.
 		if (transform.name != string.Empty)
 		{
-			if (false == FileExists("Thumbnail_" + transform.name + ".jpg"))
+			if (!FileExists("Thumbnail_" + transform.name + ".jpg"))
 			{
 				// Only the first entry of "display_picts" is fetched.
-				WWW thumb1 = new WWW(SylelinPath.image+"/products/" + transform.name + "/thumbnails/" + (string)shopPageController.json["data"]["products"][int.Parse(transform.parent.name)]["display_picts"][0]);
-				yield return thumb1;
-				if (!String.IsNullOrEmpty(thumb1.error))
+				WWW thumb = new WWW(SylelinPath.image+"/products/" + transform.name + "/thumbnails/" + (string)shopPageController.json["data"]["products"][int.Parse(transform.parent.name)]["display_picts"][0]);
+				yield return thumb;
+				if (!String.IsNullOrEmpty(thumb.error))
 				{
-					print("gagal dengan error: " + thumb1.error);
-					thumb1.Dispose();
+					print("gagal dengan error: " + thumb.error);
+					thumb.Dispose();
 				}
 				else
 				{
 					// The 240x240 size is only an initial size, because LoadImageIntoTexture
 					// resizes the texture to the downloaded image.
 					Texture2D thumbnailTexture = new Texture2D(240, 240, TextureFormat.RGBA32, false);
-					thumb1.LoadImageIntoTexture(thumbnailTexture);
-					thumb1.Dispose();
-					thumb1 = null;
+					thumb.LoadImageIntoTexture(thumbnailTexture);
+					thumb.Dispose();
+					thumb = null;
 					Sprite thumbnail = Sprite.Create(thumbnailTexture, new Rect(0, 0, thumbnailTexture.width, thumbnailTexture.height), new Vector2(0.5f, 0.5f));
 					((Image)transform.parent.FindChild("Product0_Button_Image").gameObject.GetComponent(typeof(Image))).sprite = thumbnail;
 					// The texture and ID are pushed as a pair onto parallel queues, and the
@@ -129,12 +129,12 @@ public class Shop_Page_Product_Button : MonoBehaviour
 		if (shopPageController.json["data"]["products"][int.Parse(transform.parent.name)]["discount"]["is_discounted"].AsBool && shopPageController.json["data"]["products"][int.Parse(transform.parent.name)]["discount"]["detail"]["type"].AsInt == 0)
 		{
 			print("Harga: " + shopPageController.json["data"]["products"][int.Parse(transform.parent.name)]["price"].Value);
-			string formattedPrice = shopPageController.json["data"]["products"][int.Parse(transform.parent.name)]["price_raw"].Value.ToString();
+			string formattedPrice = shopPageController.json["data"]["products"][int.Parse(transform.parent.name)]["price_raw"].Value;
 			// Removes the dots used as thousands separators so the value parses, for example
 			// "150.000" becomes 150000.
 			formattedPrice = formattedPrice.Replace(".", string.Empty);
-			int price = UnityBuiltins.parseInt((string)(formattedPrice));
-			price = (int)(price / 1);
+			int price = UnityBuiltins.parseInt(formattedPrice);
+			price = price / 1;
 			// A type_nominal of 20 on 150000 gives 30000 off, and the cast on the next line
 			// truncates the result to 120000.
 			float priceDiscount = shopPageController.json["data"]["products"][int.Parse(transform.parent.name)]["discount"]["detail"]["type_nominal"].AsInt * 0.01f * price;
@@ -147,7 +147,7 @@ public class Shop_Page_Product_Button : MonoBehaviour
 			// swapped. The format shows at least two digits, so a price of 5 gives "05".
 			formattedPrice = String.Format("{0:0,0}", price);
 			formattedPrice = formattedPrice.Replace(",", ".");
-			print((string)(formattedPrice));
+			print(formattedPrice);
 			transform.parent.FindChild("Product0_Base_Image").transform.Find("Product0_DiscPrice_Text").gameObject.SetActive(true);
 			((Text)transform.parent.FindChild("Product0_Base_Image").transform.Find("Product0_DiscPrice_Text").gameObject.GetComponent(typeof(Text))).text = "Rp " + formattedPrice;
 			transform.parent.FindChild("Product0_Base_Image").transform.Find("Striketrough").gameObject.SetActive(true);
