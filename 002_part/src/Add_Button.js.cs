@@ -38,7 +38,7 @@ public class Add_Button : MonoBehaviour {
 
 			}else{
 				
-				if(toggled.active == false){
+				if(!toggled.active){
 					// The -135 degree turn here and +135 below are relative, so each press undoes
 					// the previous one.
 					Holoville.HOTween.HOTween.To(gameObject.transform, 0.5f, "rotation", new Vector3(0,0,-135), true, EaseType.EaseOutBack, 0);

@@ -22,8 +22,8 @@ public class Back_Button : MonoBehaviour {
 		}
 		else {
 			allController.prevSceneName = "Inbox Detail";
-			GameObject inboxDetailFrom = GameObject.Find(allController.prevSceneName);
-			inboxDetailFrom.transform.parent = allController.gameObject.transform;
+			GameObject inboxDetail = GameObject.Find(allController.prevSceneName);
+			inboxDetail.transform.parent = allController.gameObject.transform;
 
 			// With more than one stored ID, the detail screen is only hidden under the controller;
 			// otherwise it is destroyed.
@@ -104,9 +104,9 @@ public class Back_Button : MonoBehaviour {
 
 	public void BackToHomeFromFilter () {
 		Destroy (GameObject.Find("Filter"));
-		GameObject parent = GameObject.Find("All_Controller").transform.GetChild(0).gameObject;
-		parent.SetActive (true);
-		parent.transform.parent = null;
+		GameObject fromScreen = GameObject.Find("All_Controller").transform.GetChild(0).gameObject;
+		fromScreen.SetActive (true);
+		fromScreen.transform.parent = null;
 	}
 
 	public void BackToProductFromFilter () {

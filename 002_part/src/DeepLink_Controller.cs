@@ -33,56 +33,56 @@ public class DeepLink_Controller : MonoBehaviour{
         if (url != null && url != redirectedURL) {
             redirectedURL = url;
             print ("Resume + redirected by URL: " + url);
-            var urls = url.Split(new char[] {'/', '?'});
-            if (urls.Length < 4)
+            var segments = url.Split(new char[] {'/', '?'});
+            if (segments.Length < 4)
                 return;
-            if (urls[3] == "p") {
+            if (segments[3] == "p") {
                 string id;
-                if (urls.Length < 5)
+                if (segments.Length < 5)
                     return;
                     if (url.IndexOf("#tabs-2") >= 0) {
-                        if (urls[4].Length < 31)
+                        if (segments[4].Length < 31)
                             return;
                         // With the "#tabs-2" suffix, the last 31 characters hold a 24-character id
                         // followed by 7 more; the id is taken from the start of that tail.
-                        id = urls[4].Substring(urls[4].Length-31, 24);
+                        id = segments[4].Substring(segments[4].Length-31, 24);
                         allController.PushOverlay("Product Detail", "{ID:" + QuoteValue(id) + ",tab:description}");
                     } else if (url.IndexOf("#tabs-3") >= 0) {
-                        if (urls[4].Length < 31)
+                        if (segments[4].Length < 31)
                             return;
-                        id = urls[4].Substring(urls[4].Length-31, 24);
+                        id = segments[4].Substring(segments[4].Length-31, 24);
                         allController.productTab = "question";
                         allController.PushOverlay("Product Detail", "{ID:" + QuoteValue(id) + ",tab:description}");
                     } else {
                         // Without a tab suffix, the id is the last 24 characters of the segment.
-                        if (urls[4].Length < 24)
+                        if (segments[4].Length < 24)
                             return;
-                        id = urls[4].Substring(urls[4].Length-24);
+                        id = segments[4].Substring(segments[4].Length-24);
                         allController.PushOverlay("Product Detail", "{ID:" + QuoteValue(id) + ",tab:description}");
                     }
             }
-            else if (urls[3] == "u") {
+            else if (segments[3] == "u") {
             }
-            else if (urls[3] == "search") {
+            else if (segments[3] == "search") {
                 var category = AndroidDeepLink.GetValueInString("categories[]");
                 GoToCategory(category);
             }
-            else if (urls[3] == "order") {
+            else if (segments[3] == "order") {
                 orderID = AndroidDeepLink.GetValueInString("transaction_id");
                 allController.transactionId = orderID;
                 allController.PushScene("Status Order", null);
             }
-            else if (urls[3] == "konfirmasi_pembayaran") {
+            else if (segments[3] == "konfirmasi_pembayaran") {
                 transID = AndroidDeepLink.GetValueInString("transaction_id");
                 allController.transactionId = transID;
                 allController.PushOverlay("Konfirmasi Pembayaran", "{ID:" + QuoteValue(transID) + "}");
             }
-            else if (urls[3] == "konfirmasi_penerimaan") {
-                if (urls.Length < 5)
+            else if (segments[3] == "konfirmasi_penerimaan") {
+                if (segments.Length < 5)
                     return;
                 // Expects the segment to look like "name=value"; only the text after the first '='
                 // is kept, so a value containing '=' is cut at it.
-                var transParts = urls[4].Split(new char[] {'='});
+                var transParts = segments[4].Split(new char[] {'='});
                 if (transParts.Length < 2)
                     return;
                 transID = transParts[1];
@@ -96,25 +96,25 @@ public class DeepLink_Controller : MonoBehaviour{
                 else
                     GoToLogin("Detail Transaksi");
             }
-            else if (urls[3] == "dashboard") {
-                if (urls.Length < 5)
+            else if (segments[3] == "dashboard") {
+                if (segments.Length < 5)
                     return;
-                if (urls[4] == "withdraw") {
+                if (segments[4] == "withdraw") {
                     if (PlayerPrefs.GetInt("IsLoggedIn") == 1)
                         allController.PushScene("Tarik Uang", null);
                     else
                         GoToLogin("Tarik Uang");
-                } else if (urls[4] == "inbox") {
+                } else if (segments[4] == "inbox") {
                     if (PlayerPrefs.GetInt("IsLoggedIn") == 1)
                         allController.PushScene("Inbox", null);
                     else
                         GoToLogin("Inbox");
-                } else if (urls[4] == "transaction") {
+                } else if (segments[4] == "transaction") {
                     if (PlayerPrefs.GetInt("IsLoggedIn") == 1)
                         allController.PushScene("Transaksi", null);
                     else
                         GoToLogin("Transaksi");
-                } else if (urls[4] == "product" && urls.Length > 5 && urls[5] == "sell") {
+                } else if (segments[4] == "product" && segments.Length > 5 && segments[5] == "sell") {
                 	AddProductToSell();
                 }
             }

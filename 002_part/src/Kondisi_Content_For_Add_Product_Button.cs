@@ -27,10 +27,10 @@ public class Kondisi_Content_For_Add_Product_Button : MonoBehaviour
 	{
 		text.GetComponent<Text> ().text = GetComponent<Text> ().text;
 		dropDown.SetActive (false);
-		string konditionValue = (String.Empty + GetComponent<Text> ().text);
+		string label = GetComponent<Text> ().text;
 		// Only the exact label "New" maps to "Baru"; any other label, including an empty one, is
 		// stored as "Bekas".
-		if (string.Equals (konditionValue, "New")) {
+		if (string.Equals (label, "New")) {
 			addProductCameraController.conditionText = "Baru";
 		} else {
 			addProductCameraController.conditionText = "Bekas";

@@ -28,7 +28,7 @@ public class Kondisi_Dropdown_For_Add_Product_Button : MonoBehaviour
 	/// </summary>
 	public void ShowDropDown()
 	{
-		if (dropDown.active == false)
+		if (!dropDown.active)
 		{
 			dropDown.SetActive(true);
 		}

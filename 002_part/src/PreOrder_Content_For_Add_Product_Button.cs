@@ -35,8 +35,6 @@ public class PreOrder_Content_For_Add_Product_Button : MonoBehaviour {
 	/// twice moves nothing a second time.
 	/// </summary>
 	public void AssignToDropDownText() {
-		bool asu = true;
-		
 		text.GetComponent<Text>().text = this.GetComponent<Text>().text;
 		dropDown.SetActive(false);
 			
@@ -45,7 +43,7 @@ public class PreOrder_Content_For_Add_Product_Button : MonoBehaviour {
 		// Hiding moves share, return policy and variation rows up 117 and shrinks their parent by
 		// 200; showing does the exact reverse, so both branches must keep the same amounts.
 		if (isTidak) {
-			if (lamaBarang.active == asu) {
+			if (lamaBarang.active) {
 				Vector2 sharePosition = share.GetComponent<RectTransform>().anchoredPosition;
 				sharePosition.y += 117;
 				share.GetComponent<RectTransform>().anchoredPosition = sharePosition;

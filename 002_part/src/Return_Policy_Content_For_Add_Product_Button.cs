@@ -27,7 +27,6 @@ public class Return_Policy_Content_For_Add_Product_Button : MonoBehaviour
 	
 	public virtual void AssignToDropDownText()
 	{
-		var check = true;
 		((Text)text.GetComponent(typeof(Text))).text = ((Text)this.gameObject.GetComponent(typeof(Text))).text;
 		dropDown.SetActive(false);
 		addProductCameraController.returnPolicyText = ((Text)this.gameObject.GetComponent(typeof(Text))).text;
@@ -35,14 +34,14 @@ public class Return_Policy_Content_For_Add_Product_Button : MonoBehaviour
 		if (!isTidak)
 		{
 			// Only makes room when the terms block was hidden, mirroring the branch below.
-			if (syarat.active != check)
+			if (!syarat.active)
 			{
 				((RectTransform)dropDown.transform.parent.parent.gameObject.GetComponent(typeof(RectTransform))).sizeDelta = new Vector2(((RectTransform)dropDown.transform.parent.parent.gameObject.GetComponent(typeof(RectTransform))).sizeDelta.x, ((RectTransform)dropDown.transform.parent.parent.gameObject.GetComponent(typeof(RectTransform))).sizeDelta.y + 366);
 				share.GetComponent<RectTransform>().anchoredPosition =new Vector2(share.GetComponent<RectTransform>().anchoredPosition.x, share.GetComponent<RectTransform>().anchoredPosition.y - 366);
 			}
 			syarat.SetActive(true);
 		}
-		else if (syarat.active == check)
+		else if (syarat.active)
 		{
 			share.GetComponent<RectTransform>().anchoredPosition = new Vector2(share.GetComponent<RectTransform>().anchoredPosition.x, share.GetComponent<RectTransform>().anchoredPosition.y + 366);
 			((RectTransform)dropDown.transform.parent.parent.gameObject.GetComponent(typeof(RectTransform))).sizeDelta = new Vector2(((RectTransform)dropDown.transform.parent.parent.gameObject.GetComponent(typeof(RectTransform))).sizeDelta.x, ((RectTransform)dropDown.transform.parent.parent.gameObject.GetComponent(typeof(RectTransform))).sizeDelta.y - 366);

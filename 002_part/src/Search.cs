@@ -57,7 +57,7 @@ public class Search : MonoBehaviour
 		// A y below -1000 is taken as "parked off-screen": slide the background in to 0 and show
 		// the options only once it lands; otherwise slide it down by its own height.
 		if (((RectTransform)searchBackground.GetComponent(typeof(RectTransform))).anchoredPosition.y < -1000) {
-			HOTween.To((RectTransform)searchBackground.GetComponent(typeof(RectTransform)), 0.5f, (new TweenParms()).Prop("anchoredPosition", new Vector2(0, 0)).Ease(EaseType.EaseOutQuart).OnComplete(new global::Holoville.HOTween.Core.TweenDelegate.TweenCallback(ShowSearchOptions)));
+			HOTween.To((RectTransform)searchBackground.GetComponent(typeof(RectTransform)), 0.5f, new TweenParms().Prop("anchoredPosition", new Vector2(0, 0)).Ease(EaseType.EaseOutQuart).OnComplete(new global::Holoville.HOTween.Core.TweenDelegate.TweenCallback(ShowSearchOptions)));
 		}else{
 			HOTween.To((RectTransform)searchBackground.GetComponent(typeof(RectTransform)), 0.5f, "anchoredPosition", new Vector2(0, -((RectTransform)searchBackground.GetComponent(typeof(RectTransform))).sizeDelta.y), false, EaseType.EaseOutQuart, 0f);
 		}
@@ -152,7 +152,7 @@ public class Search : MonoBehaviour
 						int jsonCount;
 						// Buttons beyond the returned count are hidden; with 5 buttons and 3
 						// sellers, buttons 3 and 4 go inactive.
-						jsonCount = ((searchTypeIsToko == true) ? json["data"]["sellers"].Count : json["data"]["products"].Count);
+						jsonCount = searchTypeIsToko ? json["data"]["sellers"].Count : json["data"]["products"].Count;
 						if (i < jsonCount) {
 							suggestionButtons[i].SetActive(true);
 							if (searchTypeIsToko) {

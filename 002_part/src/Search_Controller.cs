@@ -49,7 +49,7 @@ public class Search_Controller: MonoBehaviour
 			googleAnalytics.LogScreen("Search-Product");
 		}
 
-		((Selectable)(InputField)searchText.GetComponent(typeof(InputField))).Select ();
+		((InputField)searchText.GetComponent(typeof(InputField))).Select ();
 		
 		Holoville.HOTween.HOTween.To (
 			(RectTransform)searchHeader.GetComponent(typeof(RectTransform)),
@@ -68,7 +68,7 @@ public class Search_Controller: MonoBehaviour
 				(RectTransform)searchBackground.GetComponent(typeof(RectTransform)), 
 				0.5f, 
 				new Holoville.HOTween.TweenParms()
-					.Prop("anchoredPosition", new Vector2(0, -0))
+					.Prop("anchoredPosition", new Vector2(0, 0))
 					.Ease(Holoville.HOTween.EaseType.EaseOutQuart)
 			);
 		}
@@ -211,13 +211,13 @@ public class Search_Controller: MonoBehaviour
 		}
 	}
 
-	public void OnClickSuggestionButton (GameObject p_object)
+	public void OnClickSuggestionButton (GameObject button)
 	{
-		string productId = p_object.name;
+		string id = button.name;
 		if(searchTypeIsToko)
-			allController.PushOverlay("Shop Page", "{ID:"+productId+"}");
+			allController.PushOverlay("Shop Page", "{ID:"+id+"}");
 		else
-			allController.PushOverlay("Product Detail", "{ID:"+productId+",tab:description}");
+			allController.PushOverlay("Product Detail", "{ID:"+id+",tab:description}");
 	}
 
 	public void OnEndEditSearchField()

@@ -16,13 +16,13 @@ public class Take_Photo : MonoBehaviour {
 	}
 	
 	public void AssignToTakenPhotoImage(Texture texture) {
-		Texture2D temp = (Texture2D)texture;
-		Sprite spr = Sprite.Create(temp, new Rect(0, 0, temp.width, temp.height), new Vector2(0.5f, 0.5f));
+		Texture2D photo = (Texture2D)texture;
+		Sprite sprite = Sprite.Create(photo, new Rect(0, 0, photo.width, photo.height), new Vector2(0.5f, 0.5f));
 
-		Debug.Log("Lebar gambar: " + temp.width);
-		Debug.Log("Tinggi gambar: " + temp.height);
+		Debug.Log("Lebar gambar: " + photo.width);
+		Debug.Log("Tinggi gambar: " + photo.height);
 
-		allController.takenImage = spr;
+		allController.takenImage = sprite;
 
 		if (allController.prevTakeImageScene == "Add Product") {
 
@@ -55,7 +55,7 @@ public class Take_Photo : MonoBehaviour {
 			}
 
 		} else {
-			gameObject.SendMessage("setTakenImage", spr);
+			gameObject.SendMessage("setTakenImage", sprite);
 		}
 	}
 	
