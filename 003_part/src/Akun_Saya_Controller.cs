@@ -310,17 +310,13 @@ public class Akun_Saya_Controller : MonoBehaviour {
 		profPictImg.GetComponent<Image>().sprite = takenImage;
 		profPictChanged = true;
 
-		Texture2D tex = takenImage.texture;
-
-		Texture2D thumbnailTexture = new Texture2D(tex.width, tex.height,TextureFormat.RGBA32,false);
-		thumbnailTexture = tex;
-		tex = null;
+		Texture2D thumbnailTexture = takenImage.texture;
 		Sprite fullThumbnail = Sprite.Create (thumbnailTexture, new Rect (0f,0f, thumbnailTexture.width, thumbnailTexture.height), new Vector2 (0.5f,0.5f));
 		if(thumbnailTexture.height >= thumbnailTexture.width){
-			float width = (((float)thumbnailTexture.width*1f/(float)thumbnailTexture.height*1f)*173f);
+			float width = (float)thumbnailTexture.width/thumbnailTexture.height*173f;
 			profPictImg.GetComponent<RectTransform>().sizeDelta = new Vector2(width,173);
 		}else{
-			float height = ((float)thumbnailTexture.height*1f/(float)thumbnailTexture.width*1f)*173f;
+			float height = (float)thumbnailTexture.height/thumbnailTexture.width*173f;
 			profPictImg.GetComponent<RectTransform>().sizeDelta = new Vector2(173f,height);
 		}
 
@@ -337,7 +333,7 @@ public class Akun_Saya_Controller : MonoBehaviour {
 		// ngubah warna border / outline
 		provinsiButton.GetComponent<Outline>().effectColor = new Color(192f/255f,192f/255f,192f/255f,1f);
 
-		if(provinsiDropdown.active == false){
+		if(!provinsiDropdown.active){
 			CloseAllDropdown();
 			MoveAllDropdown(scrollView.transform.Find("Content").transform.Find("Dropdown_List").gameObject);
 			provinsiDropdown.SetActive(true);
@@ -348,9 +344,9 @@ public class Akun_Saya_Controller : MonoBehaviour {
 		}
 	}
 
-	public void OnProvinsiDropdownContentClicked(GameObject object1){
+	public void OnProvinsiDropdownContentClicked(GameObject item){
 		// CloseDropdown
-		string[] objectNameSplited = object1.name.Split("_"[0]);
+		string[] objectNameSplited = item.name.Split('_');
 		provinsiChosenText.text = objectNameSplited[0];
 		provinsiString = objectNameSplited[2];
 		CloseAllDropdown();
@@ -358,7 +354,7 @@ public class Akun_Saya_Controller : MonoBehaviour {
 
 		// Lakukan shape untuk regionDropdown sesuai dengan jumlah provinsinya
 		int id = int.Parse(objectNameSplited[1]);
-		GetRegionInfo(id); // Dapetin JSON dari object1
+		GetRegionInfo(id); // Dapetin JSON dari item
 	}
 
 	public void OnRegionClicked(){
@@ -368,7 +364,7 @@ public class Akun_Saya_Controller : MonoBehaviour {
 		// ngubah warna border / outline
 		regionButton.GetComponent<Outline>().effectColor = new Color(192f/255f,192f/255f,192f/255f,1f);
 		
-		if(regionDropdown.active == false){
+		if(!regionDropdown.active){
 			CloseAllDropdown();
 			MoveAllDropdown(scrollView.transform.Find("Content").transform.Find("Dropdown_List").gameObject);
 			regionDropdown.SetActive(true);
@@ -379,9 +375,9 @@ public class Akun_Saya_Controller : MonoBehaviour {
 		}
 	}
 
-	public void OnRegionDropdownContentClicked(GameObject object1){
+	public void OnRegionDropdownContentClicked(GameObject item){
 		// CloseDropdown
-		string[] objectNameSplited = object1.name.Split("_"[0]);
+		string[] objectNameSplited = item.name.Split('_');
 		regionChosenText.text = objectNameSplited[0];
 		regionString = objectNameSplited[2];
 		CloseAllDropdown();
@@ -446,9 +442,9 @@ public class Akun_Saya_Controller : MonoBehaviour {
 		regionString = jsonRegion[0]["_id"].Value;
 
 		// Destroy all gameobject children dari Region_ScrollContent kecuali yg pertama (NamaRegion_ID)
-		foreach(Transform go in regionDropdown.transform.Find("Region_ScrollView").transform.Find("Region_ScrollContent").transform){
-			if(go.name != "NamaRegion_ID "){
-				Destroy(go.gameObject);
+		foreach(Transform child in regionDropdown.transform.Find("Region_ScrollView").transform.Find("Region_ScrollContent").transform){
+			if(child.name != "NamaRegion_ID "){
+				Destroy(child.gameObject);
 			}
 		}
 
@@ -468,7 +464,7 @@ public class Akun_Saya_Controller : MonoBehaviour {
 	#endregion
 
 	public void onClickShipping(int kurirNo){
-		if(isShippingOn[kurirNo] == false){
+		if(!isShippingOn[kurirNo]){
 			isShippingOn[kurirNo] = true;
 			shippingChecked[kurirNo].SetActive(true);
 			shippingUnchecked[kurirNo].SetActive(false);
@@ -484,7 +480,7 @@ public class Akun_Saya_Controller : MonoBehaviour {
 	public void onClickToggleActivation(){
 		// Buka Confirmation Dialogue untuk toggle activation
 		toggleActivationModal.SetActive(true);
-		if(isSellerActive == true){
+		if(isSellerActive){
 			toggleActivationModalHeader.GetComponent<Text>().text = "Deaktivasi Akun Shop";
 			toggleActivationModalContent.GetComponent<Text>().text = "Nonaktifkan akun shop kamu di Sylelin?";
 		}else{
@@ -499,7 +495,7 @@ public class Akun_Saya_Controller : MonoBehaviour {
 	}
 	
 	public void onClickToggleActivateKonfirmasi(){
-		if(isSellerActive == true){
+		if(isSellerActive){
 			StartCoroutine(deactivateAccount());
 		}else{
 			StartCoroutine(activateAccount());
@@ -625,7 +621,7 @@ public class Akun_Saya_Controller : MonoBehaviour {
 
 		string shippingJson = string.Empty;
 		for(int i = 0 ; i < isShippingOn.Length ; i++){
-			if(isShippingOn[i] == true){
+			if(isShippingOn[i]){
 				shippingJson = shippingJson + shippingString[i] + ',';
 			}
 		}
@@ -674,7 +670,7 @@ public class Akun_Saya_Controller : MonoBehaviour {
 				// Trus di save json shipping
 				for(int i = 1 ; i <= isShippingOn.Length ; i++){
 					
-					if(isShippingOn[i-1] == true){
+					if(isShippingOn[i-1]){
 						PlayerPrefs.SetString ("Shipping ID "+i, shippingString[i-1]);
 					}else{
 						PlayerPrefs.SetString ("Shipping ID "+i, string.Empty);
@@ -709,9 +705,9 @@ public class Akun_Saya_Controller : MonoBehaviour {
 	{
 		toast.transform.Find ("Toast_Text").gameObject.GetComponent<Text> ().text = message;
 		print ("Layout vertikal toast: " + toast.transform.Find ("Toast_Text").gameObject.GetComponent<Text> ().preferredHeight / 3f);
-		Vector2 temp = toast.GetComponent<RectTransform> ().sizeDelta;
-		temp.y = 44f + toast.transform.Find ("Toast_Text").gameObject.GetComponent<Text> ().preferredHeight;
-		toast.GetComponent<RectTransform> ().sizeDelta = temp;
+		Vector2 toastSize = toast.GetComponent<RectTransform> ().sizeDelta;
+		toastSize.y = 44f + toast.transform.Find ("Toast_Text").gameObject.GetComponent<Text> ().preferredHeight;
+		toast.GetComponent<RectTransform> ().sizeDelta = toastSize;
 		HOTween.To (toast.GetComponent<Image> (), 0.5f, "color", new Color(121f/255f,197f/255f,168f/255f,1f), false, EaseType.EaseOutBack, 0f);
 		yield return new WaitForSeconds(2);
 		HOTween.To (toast.GetComponent<Image> (), 0.5f, "color", new Color(121f/255f,197f/255f,168f/255f,0f), false, EaseType.EaseOutBack, 0f);
