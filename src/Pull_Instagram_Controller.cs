@@ -638,9 +638,6 @@ public class Pull_Instagram_Controller : MonoBehaviour
 
                     selectedThumbnail.transform.parent.gameObject.transform.position = startPos;
 
-                    string[] slotNameParts = selectedThumbnail.transform.parent.gameObject.name.Split(new char[] {'_'});
-                    int slotNumber = int.Parse(slotNameParts[2]);
-                
                     // A photo moved between groups can also open a new group when it is the first
                     // photo of the last group.
                     if (((last_index+1) % 5) == 1 && int.Parse(splitString[1]) == produkShowedIndex) 

@@ -628,7 +628,6 @@ public class Pull_Twitter_Controller : MonoBehaviour
 					
 					//Reset semua gambar mask foto di thumbnail produk bawah (yang sebelah kanan)
 					string[] maskSplit = selectedThumbnail.transform.parent.gameObject.name.Split('_');
-					int slotNumber = int.Parse(maskSplit[2]);
 					print("Gambar ke-"+maskSplit[2]+" yang digeser!");
 					//geser
 					for(int d=int.Parse(maskSplit[2]) ; d < 5; d++){
