@@ -10,7 +10,7 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 	/// category.
 	/// </summary>
 	public virtual void ActivateField (int id ){
-		if ((id == 0)) {
+		if (id == 0) {
 			// The "on" toggle is shown and the "off" toggle hidden before the rows are processed.
 			// The toggle therefore reflects multiple-size mode even when every row is switched off
 			// and no field gets unlocked.
@@ -22,13 +22,13 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 			// map to rows 1 to 10, so a count above 10 unlocks only the first ten rows. For
 			// example, a count of 3 unlocks rows 1, 2 and 3.
 			for (int i = 0; i < amountMultipleVariety; i++) {
-				if ((i == 0)) {
+				if (i == 0) {
 					// The activateOffN objects are the per-row "switched off" markers. The same
 					// marker gates row N in the size, colour and type blocks, so switching a row
 					// off keeps all three categories locked for that row. When the marker is
 					// active, the empty branch leaves that field's tint and enabled state exactly
 					// as they were.
-					if ((activateOff1.active == true)) {
+					if (activateOff1.active == true) {
 					
 					} else {
 						// The int 1 converts to 1f when stored in a Color channel, and 1f is the
@@ -62,10 +62,10 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 						// off.
 						size1.transform.FindChild ("Ukuran_1_Input_Field").GetComponent<InputField> ().enabled = true;
 					}
-				} else if ((i == 1)) {
+				} else if (i == 1) {
 					// Row 2 uses the activateOff2 marker. The same marker also gates color2 and
 					// type2 in the blocks below.
-					if ((activateOff2.active == true)) {
+					if (activateOff2.active == true) {
 					
 					} else {
 						int red = 1;
@@ -82,8 +82,8 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 						size2.transform.FindChild ("Ukuran_2_Input_Field").GetComponent<Image> ().color = blueColor;
 						size2.transform.FindChild ("Ukuran_2_Input_Field").GetComponent<InputField> ().enabled = true;
 					}
-				} else if ((i == 2)) {
-					if ((activateOff3.active == true)) {
+				} else if (i == 2) {
+					if (activateOff3.active == true) {
 					
 					} else {
 						int red = 1;
@@ -100,8 +100,8 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 						size3.transform.FindChild ("Ukuran_3_Input_Field").GetComponent<Image> ().color = blueColor;
 						size3.transform.FindChild ("Ukuran_3_Input_Field").GetComponent<InputField> ().enabled = true;
 					}
-				} else if ((i == 3)) {
-					if ((activateOff4.active == true)) {
+				} else if (i == 3) {
+					if (activateOff4.active == true) {
 					
 					} else {
 						int red = 1;
@@ -118,8 +118,8 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 						size4.transform.FindChild ("Ukuran_4_Input_Field").GetComponent<Image> ().color = blueColor;
 						size4.transform.FindChild ("Ukuran_4_Input_Field").GetComponent<InputField> ().enabled = true;
 					}
-				} else if ((i == 4)) {
-					if ((activateOff5.active == true)) {
+				} else if (i == 4) {
+					if (activateOff5.active == true) {
 					
 					} else {
 						int red = 1;
@@ -136,8 +136,8 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 						size5.transform.FindChild ("Ukuran_5_Input_Field").GetComponent<Image> ().color = blueColor;
 						size5.transform.FindChild ("Ukuran_5_Input_Field").GetComponent<InputField> ().enabled = true;
 					}
-				} else if ((i == 5)) {
-					if ((activateOff6.active == true)) {
+				} else if (i == 5) {
+					if (activateOff6.active == true) {
 					
 					} else {
 						int red = 1;
@@ -154,8 +154,8 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 						size6.transform.FindChild ("Ukuran_6_Input_Field").GetComponent<Image> ().color = blueColor;
 						size6.transform.FindChild ("Ukuran_6_Input_Field").GetComponent<InputField> ().enabled = true;
 					}
-				} else if ((i == 6)) {
-					if ((activateOff7.active == true)) {
+				} else if (i == 6) {
+					if (activateOff7.active == true) {
 					
 					} else {
 						int red = 1;
@@ -172,8 +172,8 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 						size7.transform.FindChild ("Ukuran_7_Input_Field").GetComponent<Image> ().color = blueColor;
 						size7.transform.FindChild ("Ukuran_7_Input_Field").GetComponent<InputField> ().enabled = true;
 					}
-				} else if ((i == 7)) {
-					if ((activateOff8.active == true)) {
+				} else if (i == 7) {
+					if (activateOff8.active == true) {
 					
 					} else {
 						int red = 1;
@@ -190,8 +190,8 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 						size8.transform.FindChild ("Ukuran_8_Input_Field").GetComponent<Image> ().color = blueColor;
 						size8.transform.FindChild ("Ukuran_8_Input_Field").GetComponent<InputField> ().enabled = true;
 					}
-				} else if ((i == 8)) {
-					if ((activateOff9.active == true)) {
+				} else if (i == 8) {
+					if (activateOff9.active == true) {
 					
 					} else {
 						int red = 1;
@@ -208,10 +208,10 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 						size9.transform.FindChild ("Ukuran_9_Input_Field").GetComponent<Image> ().color = blueColor;
 						size9.transform.FindChild ("Ukuran_9_Input_Field").GetComponent<InputField> ().enabled = true;
 					}
-				} else if ((i == 9)) {
+				} else if (i == 9) {
 					// Row 10 is the last row handled. An index of 10 or more falls through every
 					// branch without changing anything.
-					if ((activateOff10.active == true)) {
+					if (activateOff10.active == true) {
 					
 					} else {
 						int red = 1;
@@ -231,15 +231,15 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 				}
 			}
 		}
-		if ((id == 1)) {
+		if (id == 1) {
 			// Same pattern as the size block, applied to the colour rows and their
 			// "Warna_N_Input_Field" children. The row-off markers here are the same activateOffN
 			// objects that the size rows use.
 			colorOnMultipleToggle.SetActive (true);
 			colorOffMultipleToggle.SetActive (false);
 			for (int i = 0; i < amountMultipleVariety; i++) {
-				if ((i == 0)) {
-					if ((activateOff1.active == true)) {
+				if (i == 0) {
+					if (activateOff1.active == true) {
 					
 					} else {
 						int red = 1;
@@ -261,8 +261,8 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 						// step with the white tint set just above.
 						color1.transform.FindChild ("Warna_1_Input_Field").GetComponent<InputField> ().enabled = true;
 					}
-				} else if ((i == 1)) {
-					if ((activateOff2.active == true)) {
+				} else if (i == 1) {
+					if (activateOff2.active == true) {
 					
 					} else {
 						int red = 1;
@@ -279,8 +279,8 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 						color2.transform.FindChild ("Warna_2_Input_Field").GetComponent<Image> ().color = blueColor;
 						color2.transform.FindChild ("Warna_2_Input_Field").GetComponent<InputField> ().enabled = true;
 					}
-				} else if ((i == 2)) {
-					if ((activateOff3.active == true)) {
+				} else if (i == 2) {
+					if (activateOff3.active == true) {
 					
 					} else {
 						int red = 1;
@@ -297,8 +297,8 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 						color3.transform.FindChild ("Warna_3_Input_Field").GetComponent<Image> ().color = blueColor;
 						color3.transform.FindChild ("Warna_3_Input_Field").GetComponent<InputField> ().enabled = true;
 					}
-				} else if ((i == 3)) {
-					if ((activateOff4.active == true)) {
+				} else if (i == 3) {
+					if (activateOff4.active == true) {
 					
 					} else {
 						int red = 1;
@@ -315,8 +315,8 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 						color4.transform.FindChild ("Warna_4_Input_Field").GetComponent<Image> ().color = blueColor;
 						color4.transform.FindChild ("Warna_4_Input_Field").GetComponent<InputField> ().enabled = true;
 					}
-				} else if ((i == 4)) {
-					if ((activateOff5.active == true)) {
+				} else if (i == 4) {
+					if (activateOff5.active == true) {
 					
 					} else {
 						int red = 1;
@@ -333,8 +333,8 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 						color5.transform.FindChild ("Warna_5_Input_Field").GetComponent<Image> ().color = blueColor;
 						color5.transform.FindChild ("Warna_5_Input_Field").GetComponent<InputField> ().enabled = true;
 					}
-				} else if ((i == 5)) {
-					if ((activateOff6.active == true)) {
+				} else if (i == 5) {
+					if (activateOff6.active == true) {
 					
 					} else {
 						int red = 1;
@@ -351,8 +351,8 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 						color6.transform.FindChild ("Warna_6_Input_Field").GetComponent<Image> ().color = blueColor;
 						color6.transform.FindChild ("Warna_6_Input_Field").GetComponent<InputField> ().enabled = true;
 					}
-				} else if ((i == 6)) {
-					if ((activateOff7.active == true)) {
+				} else if (i == 6) {
+					if (activateOff7.active == true) {
 					
 					} else {
 						int red = 1;
@@ -369,8 +369,8 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 						color7.transform.FindChild ("Warna_7_Input_Field").GetComponent<Image> ().color = blueColor;
 						color7.transform.FindChild ("Warna_7_Input_Field").GetComponent<InputField> ().enabled = true;
 					}
-				} else if ((i == 7)) {
-					if ((activateOff8.active == true)) {
+				} else if (i == 7) {
+					if (activateOff8.active == true) {
 					
 					} else {
 						int red = 1;
@@ -387,8 +387,8 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 						color8.transform.FindChild ("Warna_8_Input_Field").GetComponent<Image> ().color = blueColor;
 						color8.transform.FindChild ("Warna_8_Input_Field").GetComponent<InputField> ().enabled = true;
 					}
-				} else if ((i == 8)) {
-					if ((activateOff9.active == true)) {
+				} else if (i == 8) {
+					if (activateOff9.active == true) {
 					
 					} else {
 						int red = 1;
@@ -405,8 +405,8 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 						color9.transform.FindChild ("Warna_9_Input_Field").GetComponent<Image> ().color = blueColor;
 						color9.transform.FindChild ("Warna_9_Input_Field").GetComponent<InputField> ().enabled = true;
 					}
-				} else if ((i == 9)) {
-					if ((activateOff10.active == true)) {
+				} else if (i == 9) {
+					if (activateOff10.active == true) {
 					
 					} else {
 						int red = 1;
@@ -426,14 +426,14 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 				}
 			}
 		}
-		if ((id == 2)) {
+		if (id == 2) {
 			// Same pattern again for the type rows and their "Tipe_N_Input_Field" children, gated
 			// by the shared activateOffN markers.
 			typeOnMultipleToggle.SetActive (true);
 			typeOffMultipleToggle.SetActive (false);
 			for (int i = 0; i < amountMultipleVariety; i++) {
-				if ((i == 0)) {
-					if ((activateOff1.active == true)) {
+				if (i == 0) {
+					if (activateOff1.active == true) {
 					
 					} else {
 						int red = 1;
@@ -455,8 +455,8 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 						// switched off.
 						type1.transform.FindChild ("Tipe_1_Input_Field").GetComponent<InputField> ().enabled = true;
 					}
-				} else if ((i == 1)) {
-					if ((activateOff2.active == true)) {
+				} else if (i == 1) {
+					if (activateOff2.active == true) {
 					
 					} else {
 						int red = 1;
@@ -473,8 +473,8 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 						type2.transform.FindChild ("Tipe_2_Input_Field").GetComponent<Image> ().color = blueColor;
 						type2.transform.FindChild ("Tipe_2_Input_Field").GetComponent<InputField> ().enabled = true;
 					}
-				} else if ((i == 2)) {
-					if ((activateOff3.active == true)) {
+				} else if (i == 2) {
+					if (activateOff3.active == true) {
 					
 					} else {
 						int red = 1;
@@ -491,8 +491,8 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 						type3.transform.FindChild ("Tipe_3_Input_Field").GetComponent<Image> ().color = blueColor;
 						type3.transform.FindChild ("Tipe_3_Input_Field").GetComponent<InputField> ().enabled = true;
 					}
-				} else if ((i == 3)) {
-					if ((activateOff4.active == true)) {
+				} else if (i == 3) {
+					if (activateOff4.active == true) {
 					
 					} else {
 						int red = 1;
@@ -509,8 +509,8 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 						type4.transform.FindChild ("Tipe_4_Input_Field").GetComponent<Image> ().color = blueColor;
 						type4.transform.FindChild ("Tipe_4_Input_Field").GetComponent<InputField> ().enabled = true;
 					}
-				} else if ((i == 4)) {
-					if ((activateOff5.active == true)) {
+				} else if (i == 4) {
+					if (activateOff5.active == true) {
 					
 					} else {
 						int red = 1;
@@ -527,8 +527,8 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 						type5.transform.FindChild ("Tipe_5_Input_Field").GetComponent<Image> ().color = blueColor;
 						type5.transform.FindChild ("Tipe_5_Input_Field").GetComponent<InputField> ().enabled = true;
 					}
-				} else if ((i == 5)) {
-					if ((activateOff6.active == true)) {
+				} else if (i == 5) {
+					if (activateOff6.active == true) {
 					
 					} else {
 						int red = 1;
@@ -545,8 +545,8 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 						type6.transform.FindChild ("Tipe_6_Input_Field").GetComponent<Image> ().color = blueColor;
 						type6.transform.FindChild ("Tipe_6_Input_Field").GetComponent<InputField> ().enabled = true;
 					}
-				} else if ((i == 6)) {
-					if ((activateOff7.active == true)) {
+				} else if (i == 6) {
+					if (activateOff7.active == true) {
 					
 					} else {
 						int red = 1;
@@ -563,8 +563,8 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 						type7.transform.FindChild ("Tipe_7_Input_Field").GetComponent<Image> ().color = blueColor;
 						type7.transform.FindChild ("Tipe_7_Input_Field").GetComponent<InputField> ().enabled = true;
 					}
-				} else if ((i == 7)) {
-					if ((activateOff8.active == true)) {
+				} else if (i == 7) {
+					if (activateOff8.active == true) {
 					
 					} else {
 						int red = 1;
@@ -581,8 +581,8 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 						type8.transform.FindChild ("Tipe_8_Input_Field").GetComponent<Image> ().color = blueColor;
 						type8.transform.FindChild ("Tipe_8_Input_Field").GetComponent<InputField> ().enabled = true;
 					}
-				} else if ((i == 8)) {
-					if ((activateOff9.active == true)) {
+				} else if (i == 8) {
+					if (activateOff9.active == true) {
 					
 					} else {
 						int red = 1;
@@ -599,8 +599,8 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
 						type9.transform.FindChild ("Tipe_9_Input_Field").GetComponent<Image> ().color = blueColor;
 						type9.transform.FindChild ("Tipe_9_Input_Field").GetComponent<InputField> ().enabled = true;
 					}
-				} else if ((i == 9)) {
-					if ((activateOff10.active == true)) {
+				} else if (i == 9) {
+					if (activateOff10.active == true) {
 					
 					} else {
 						int red = 1;
