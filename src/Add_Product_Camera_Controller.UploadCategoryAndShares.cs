@@ -228,7 +228,7 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour {
 	}
 
 	// SetCategoryList METHOD
-	public new void SetCategoryList() {
+	public void SetCategoryList() {
 		JSONNode json = JSON.Parse(categoryJSONString);
 		
 		categoryListText = categoryDropdownContent.transform
@@ -314,7 +314,7 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour {
 			new Vector2(636, 59 + index * 70 * (0.5625f / ((Screen.width * 1f) / (Screen.height *1f))));
 	}
 
-	public new void OnCategoryDropdownClicked() {
+	public void OnCategoryDropdownClicked() {
 		if(!isCategoryScrollOpened) {
 			isCategoryScrollOpened = true;
 			categoryDropdownContent.SetActive(true);
@@ -334,7 +334,7 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour {
 	}
 
 	// OnFacebookShareClicked
-	public new void OnFacebookShareClicked(GameObject @object) {
+	public void OnFacebookShareClicked(GameObject @object) {
 		if(@object.transform.Find("Toggled_Icon").gameObject.active == true) {
 			isShareFacebook = false;
 			@object.transform.Find("Toggled_Icon").gameObject.SetActive(false);
@@ -358,7 +358,7 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour {
 	}
 
 	// OnTwitterShareClicked
-	public new void OnTwitterShareClicked(GameObject @object) {
+	public void OnTwitterShareClicked(GameObject @object) {
 		if(@object.transform.Find("Toggled_Icon").gameObject.active == true) {
 
 			isShareTwitter = false;
@@ -387,7 +387,7 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour {
 	}
 
 	// OnInstagramShareClicked
-	public new void OnInstagramShareClicked(GameObject @object) {
+	public void OnInstagramShareClicked(GameObject @object) {
 		if(@object.transform.Find("Toggled_Icon").gameObject.active == true) {
 			
 			isShareInstagram = false;
@@ -414,7 +414,7 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour {
 	}
 
 	// Dari multiple jadi single.
-	public new void  FromMultipleToSingleVariety() {
+	public void  FromMultipleToSingleVariety() {
 		GameObject.Find("Return_Policy").GetComponent<RectTransform>().anchoredPosition = new Vector2(
 			GameObject.Find("Return_Policy").GetComponent<RectTransform>().anchoredPosition.x,
 			(GameObject.Find("Return_Policy").GetComponent<RectTransform>().anchoredPosition.y + 
