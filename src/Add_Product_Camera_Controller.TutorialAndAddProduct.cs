@@ -180,7 +180,7 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
                 form.AddField("is_returnable","true");
                 form.AddField("return_policy",requirementText);
             }
-            if((bool) GameObject.Find("Single"))
+            if(GameObject.Find("Single"))
             {
                 form.AddField("quantity-1",stockTextSingle);
                 form.AddField("n_sizes","0");
@@ -226,31 +226,31 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
                 form.AddField("product_id", allController.productID);
             }
             
-            if((bool) takenImage[0])
+            if(takenImage[0])
             {
                 byte[] body_bytes = takenImage[0].texture.EncodeToJPG();
                 form.AddBinaryData("image1", body_bytes, "image1.jpg", "image/jpeg");
             }
 
-            if((bool) takenImage[1])
+            if(takenImage[1])
             {
                 byte[] body_bytes = takenImage[1].texture.EncodeToJPG();
                 form.AddBinaryData("image2", body_bytes, "image2.jpg", "image/jpeg");
             }
 
-            if((bool) takenImage[2])
+            if(takenImage[2])
             {
                 byte[] body_bytes = takenImage[2].texture.EncodeToJPG();
                 form.AddBinaryData("image3", body_bytes, "image3.jpg", "image/jpeg");
             }
 
-            if((bool) takenImage[3])
+            if(takenImage[3])
             {
                 byte[] body_bytes = takenImage[3].texture.EncodeToJPG();
                 form.AddBinaryData("image4", body_bytes, "image4.jpg", "image/jpeg");
             }
 
-            if((bool) takenImage[4])
+            if(takenImage[4])
             {
                 byte[] body_bytes = takenImage[4].texture.EncodeToJPG();
                 form.AddBinaryData("image5", body_bytes, "image5.jpg", "image/jpeg");
@@ -317,19 +317,19 @@ public partial class Add_Product_Camera_Controller : MonoBehaviour
                     Texture2D texture3 = null;
                     Texture2D texture4 = null;
 
-                    if((bool) takenImage[1])
+                    if(takenImage[1])
                     {
                         texture1 = takenImage[1].texture;
                     }
-                    if((bool) takenImage[2])
+                    if(takenImage[2])
                     {
                         texture2 = takenImage[2].texture;
                     }
-                    if((bool) takenImage[3])
+                    if(takenImage[3])
                     {
                         texture3 = takenImage[3].texture;
                     }
-                    if((bool) takenImage[4])
+                    if(takenImage[4])
                     {
                         texture4 = takenImage[4].texture;
                     }
