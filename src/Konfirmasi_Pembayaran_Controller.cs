@@ -88,11 +88,11 @@ public partial class Konfirmasi_Pembayaran_Controller : MonoBehaviour
 		keRekeningString = "mandiri";
 		
 		StartCoroutine_Auto(GetDefaultInfo());
-		GameObject obj = GameObject.Find("Home");
-		if (null != obj && null == obj.transform.parent && true == obj.active)
+		GameObject home = GameObject.Find("Home");
+		if (null != home && null == home.transform.parent && true == home.active)
 		{
-			obj.SetActive(false);
-			obj.transform.parent = allController.gameObject.transform;
+			home.SetActive(false);
+			home.transform.parent = allController.gameObject.transform;
 		}
 		googleAnalytics.LogScreen("Payment Confirmation");
 	}
